@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace BomExcelDLL.DataModel.MLSetting
+{
+    /// <summary>
+    /// Named output block; each repeated Var element becomes one entry in Vars.
+    /// </summary>
+    public  class OutPut
+    {
+        [XmlAttribute]
+        public string Name { get; set; }
+        [XmlElement("Var")]
+        public List<Var> Vars { get; set; }
+
+    }
+}
