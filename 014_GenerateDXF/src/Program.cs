@@ -216,11 +216,9 @@ namespace GenerateDXF
                         pp2.Y = (float)p1[j].cy;
                         pp2.R = (float)p1[j].R;
                         pp2.Type = p1[j].Type;
-                        // An arc segment always reads the next point as its end, so an arc flagged
-                        // on the last entry throws here; the outer catch then turns it into a
-                        // false result and no file is written.
-                        pp1.X = (float)p1[j + 1].X;
-                        pp1.Y = (float)p1[j + 1].Y;
+                        // An arc segment ends at the next point; on the last entry that is the first point (the polyline is closed).
+                        pp1.X = (float)p1[(j + 1) % p1.Count].X;
+                        pp1.Y = (float)p1[(j + 1) % p1.Count].Y;
 
                         Position[] a1 = new Position[3];
 
