@@ -34,7 +34,7 @@ namespace ExcelTemplateDLL
                 // The caption picture is looked up from this static path, which is set here before
                 // any sheet is built. The caption is simply left without a picture when the file
                 // is not there.
-                InstallPath = install + "\\title.png";
+                InstallPath = Path.Combine(install, "title.png");
                 // "1" writes both the retail and the supply sheet. Any other value, including
                 // null, writes only the retail sheet.
                 if (type == "1")
@@ -89,7 +89,8 @@ namespace ExcelTemplateDLL
                 SetFooter(sheet2);
                 // Both exports write the same fixed file under the program's startup folder, so
                 // each run replaces the previous quotation.
-                string path = Application.StartupPath + @"\excel\定制家居报价.xls";
+                string path = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
                 if (File.Exists(path))
                 {
                     File.Delete(path);
@@ -140,7 +141,8 @@ namespace ExcelTemplateDLL
                 createExcelSheetCustom(sheet, sceneBom, newReportList, orderInfo);
 
                 SetFooter(sheet);
-                string path = Application.StartupPath + @"\excel\定制家居报价.xls";
+                string path = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
                 if (File.Exists(path))
                 {
                     File.Delete(path);
@@ -716,7 +718,7 @@ namespace ExcelTemplateDLL
                 // LastRowNum equals this row's index only because the caller created it as the new
                 // last row.
                 int rowIndex = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 0, CloudExcelTemplateApi.ColCount - 1));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 0, CloudExcelTemplateApi.ColCount - 1));
 
             }
             catch (Exception ex)
@@ -921,7 +923,7 @@ namespace ExcelTemplateDLL
 
                 ICell cell13 = row.CreateCell(13);
                 cell13.SetCellValue(ofsData.PriceMemo);//设置备注
-                cell13.SetCellType(CellType.STRING);
+                cell13.SetCellType(CellType.String);
                 cell13.CellStyle = Style;
                 // Error styling is applied after every cell exists, because SetErrorStyle only
                 // restyles cells already on the row. The error text then replaces any price memo
@@ -977,8 +979,8 @@ namespace ExcelTemplateDLL
                 cell0.SetCellValue("定制家居报价单");
 
                 //为合并单元格设置值
-                sheet.AddMergedRegion(new CellRangeAddress(0, 0, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(0, 0, 2, ColCount - 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 2, ColCount - 1));
             }
             catch (Exception ex)
             {
@@ -1004,7 +1006,7 @@ namespace ExcelTemplateDLL
                 // Merges the row at LastRowNum, so this must only be called on a row just created
                 // at the end of the sheet.
                 int rowIndex = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 0, ColCount - 1));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 0, ColCount - 1));
             }
             catch (Exception ex)
             {
@@ -1056,8 +1058,8 @@ namespace ExcelTemplateDLL
                 {
                     ICell cell = row.CreateCell(i);
                     cell.CellStyle = SheetHeadStyle;
-                    ICell cell2 = row2.CreateCell(i);
-                    cell2.CellStyle = SheetHeadStyle;
+                    ICell headCell2 = row2.CreateCell(i);
+                    headCell2.CellStyle = SheetHeadStyle;
                 }
                 //序号宽度
                 row.Sheet.SetColumnWidth(0, 2560);
@@ -1081,22 +1083,22 @@ namespace ExcelTemplateDLL
                 ICell cell0 = row.GetCell(0);
                 cell0.SetCellValue("序号");
                 //为合并单元格设置值
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 0, 0));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 0, 0));
                 //单元格名称
                 ICell cell1 = row.GetCell(1);
                 cell1.SetCellValue("单元名称");
                 //为合并单元格设置值
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 1, 1));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 1, 1));
                 //工艺编码/型号
                 ICell cell2 = row.GetCell(2);
                 cell2.SetCellValue("工艺编码/型号");
                 //为合并单元格设置值
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 2, 2));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 2, 2));
 
                 ICell cell3 = row.GetCell(3);
                 cell3.SetCellValue("花色");
                 //为合并单元格设置值
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 3, 3));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 3, 3));
 
                 ICell cell4 = row.GetCell(4);
                 cell4.CellStyle = SheetHeadStyle;
@@ -1109,43 +1111,43 @@ namespace ExcelTemplateDLL
                 ICell cell61 = row2.GetCell(6);
                 cell61.CellStyle = SheetHeadStyle;
                 cell61.SetCellValue("厚");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex1, 4, 6));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex1, 4, 6));
 
                 //计价单位
                 ICell cell7 = row.GetCell(7);
                 cell7.SetCellValue("计价单位");
                 //为合并单元格设置值
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 7, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 7, 7));
 
                 ICell cell8 = row.GetCell(8);
                 cell8.SetCellValue("件数");
                 //为合并单元格设置值
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 8, 8));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 8, 8));
 
                 ICell cell9 = row.GetCell(9);
                 cell9.SetCellValue("总面积");
                 //为合并单元格设置值
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 9, 9));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 9, 9));
 
                 ICell cell10 = row.GetCell(10);
                 cell10.SetCellValue("零售价");
                 //为合并单元格设置值
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 10, 10));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 10, 10));
 
                 ICell cell11 = row.GetCell(11);
                 cell11.SetCellValue("非标系数");
                 //为合并单元格设置值
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 11, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 11, 11));
 
                 ICell cell12 = row.GetCell(12);
                 cell12.SetCellValue("结算金额");
                 //为合并单元格设置值
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 12, 12));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 12, 12));
 
                 ICell cell13 = row.GetCell(13);
                 cell13.SetCellValue("备注");
                 //为合并单元格设置值
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 13, 13));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 13, 13));
 
             }
             catch (Exception ex)
@@ -1179,7 +1181,7 @@ namespace ExcelTemplateDLL
                 // Columns 0-10 are merged so the label "小计" sits in column 11 and the amount sits
                 // in column 12 (M). The grand total formula relies on subtotals living in column
                 // M.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex1, 0, 10));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex1, 0, 10));
                 ICell cell0 = row.GetCell(11);
                 cell0.SetCellValue("小计");
                 ICell cell1 = row.GetCell(12);
@@ -1218,8 +1220,8 @@ namespace ExcelTemplateDLL
                     ICell cell = row.CreateCell(i);
                     cell.CellStyle = SheetHeadStyle;
                 }
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex1, 0, 2));
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex1, 3, ColCount - 1));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex1, 0, 2));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex1, 3, ColCount - 1));
 
                 ICell cell0 = row.GetCell(0);
                 cell0.SetCellValue("合计");
@@ -1298,12 +1300,12 @@ namespace ExcelTemplateDLL
 
                 // Each label and value pair is merged so the info block lines up with the 14 table
                 // columns.
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 2, 3));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 4, 5));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 6, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 11, 13));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 2, 3));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 4, 5));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 6, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 11, 13));
 
 
                 var infoRow2 = sheet.GetRow(2);
@@ -1334,12 +1336,12 @@ namespace ExcelTemplateDLL
                 cell11.SetCellValue("");
 
 
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 2, 3));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 4, 5));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 6, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 11, 13));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 2, 3));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 4, 5));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 6, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 11, 13));
 
                 var infoRow3 = sheet.GetRow(3);
                 infoRow3.HeightInPoints = 23;
@@ -1359,10 +1361,10 @@ namespace ExcelTemplateDLL
                 cell16.CellStyle = Style;
                 cell16.SetCellValue(orderInfo.DesignerTel);
 
-                sheet.AddMergedRegion(new CellRangeAddress(3, 3, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(3, 3, 2, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(3, 3, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(3, 3, 11, 13));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 2, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 11, 13));
 
                 var infoRow4 = sheet.GetRow(4);
                 infoRow4.HeightInPoints = 23;
@@ -1382,10 +1384,10 @@ namespace ExcelTemplateDLL
                 cell21.CellStyle = Style;
                 cell21.SetCellValue("");
 
-                sheet.AddMergedRegion(new CellRangeAddress(4, 4, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(4, 4, 2, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(4, 4, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(4, 4, 11, 13));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 2, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 11, 13));
 
                 var infoRow5 = sheet.GetRow(5);
                 infoRow5.HeightInPoints = 23;
@@ -1405,10 +1407,10 @@ namespace ExcelTemplateDLL
                 cell26.CellStyle = Style;
                 cell26.SetCellValue(orderInfo.DesignerTel);
 
-                sheet.AddMergedRegion(new CellRangeAddress(5, 5, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(5, 5, 2, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(5, 5, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(5, 5, 11, 13));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 2, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 11, 13));
             }
             catch (Exception ex)
             {
@@ -1431,7 +1433,7 @@ namespace ExcelTemplateDLL
                 int rowIndex = sheet.LastRowNum + 1;
                 IRow rowEmpty = sheet.CreateRow(rowIndex);
                 createTableEmptyDataRow(rowEmpty);
-                sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 0, ColCount - 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 0, ColCount - 1));
                 //插入签名行
                 int rowIndex1 = sheet.LastRowNum + 1;
                 IRow row1 = sheet.CreateRow(rowIndex1);
@@ -1445,17 +1447,17 @@ namespace ExcelTemplateDLL
                 {
                     ICell cell0 = row1.CreateCell(i);
                     cell0.CellStyle = SheetHeadStyle;
-                    ICell cell4 = row5.CreateCell(i);
-                    cell4.CellStyle = SheetHeadStyle;
+                    ICell signCell4 = row5.CreateCell(i);
+                    signCell4.CellStyle = SheetHeadStyle;
                 }
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex1, 0, 2));
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex1, 3, 6));
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex1, 7, 8));
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex1, 9, ColCount - 1));
-                row5.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex5, rowIndex5, 0, 2));
-                row5.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex5, rowIndex5, 3, 6));
-                row5.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex5, rowIndex5, 7, 8));
-                row5.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex5, rowIndex5, 9, ColCount - 1));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex1, 0, 2));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex1, 3, 6));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex1, 7, 8));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex1, 9, ColCount - 1));
+                row5.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex5, rowIndex5, 0, 2));
+                row5.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex5, rowIndex5, 3, 6));
+                row5.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex5, rowIndex5, 7, 8));
+                row5.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex5, rowIndex5, 9, ColCount - 1));
 
                 ICell cell1 = row1.GetCell(0);
                 cell1.SetCellValue("经手人:");
@@ -1505,26 +1507,23 @@ namespace ExcelTemplateDLL
             {
                 if (PaletteRecord.STANDARD_PALETTE_SIZE < 255)
                 {
-                    // The library's static palette size is raised to 65 once, and the exact colour
-                    // is added. This change is process-wide. After that the size is no longer
-                    // below 64, so later unmatched colours map to the closest existing palette
-                    // colour.
+                    // The standard palette size is a constant (56) in NPOI 2.x: the exact colour is
+                    // added where a palette index is free, else the closest palette colour is used.
                     if (PaletteRecord.STANDARD_PALETTE_SIZE < 64)
                     {
                         //NPOI 不允许在自定义颜色序列中添加颜色
-                        PaletteRecord.STANDARD_PALETTE_SIZE = 64;//自定义颜色序列 从64开始 下面++变成65
-                        PaletteRecord.STANDARD_PALETTE_SIZE++;
-                        XlColour = XlPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B);
+                        try { XlColour = XlPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B); }
+                        catch { XlColour = XlPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B); } // no free palette index: the nearest colour
                     }
                     else
                     {
                         XlColour = XlPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B);
                     }
-                    s = XlColour.GetIndex();
+                    s = XlColour.Indexed;
                 }
             }
             else
-                s = XlColour.GetIndex();
+                s = XlColour.Indexed;
             return s;
         }
 
@@ -1540,37 +1539,37 @@ namespace ExcelTemplateDLL
             // Thin-bordered, left-aligned style filled with the colour for levels 0-4. Any other
             // level gets no fill.
             ICellStyle cellstyle = workbook.CreateCellStyle();
-            cellstyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.LEFT;
-            cellstyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
-            cellstyle.BorderBottom = CellBorderType.THIN;
-            cellstyle.BorderLeft = CellBorderType.THIN;
-            cellstyle.BorderRight = CellBorderType.THIN;
-            cellstyle.BorderTop = CellBorderType.THIN;
+            cellstyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;
+            cellstyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
+            cellstyle.BorderBottom = BorderStyle.Thin;
+            cellstyle.BorderLeft = BorderStyle.Thin;
+            cellstyle.BorderRight = BorderStyle.Thin;
+            cellstyle.BorderTop = BorderStyle.Thin;
             switch (layer)
             {
                 case 0:
                     cellstyle.FillForegroundColor = GetXLColour(workbook, LevelOneColor);
-                    cellstyle.FillPattern = FillPatternType.ALT_BARS;
+                    cellstyle.FillPattern = FillPattern.AltBars;
                     cellstyle.FillBackgroundColor = GetXLColour(workbook, LevelOneColor);
                     break;
                 case 1:
                     cellstyle.FillForegroundColor = GetXLColour(workbook, LevelTwoColor);
-                    cellstyle.FillPattern = FillPatternType.ALT_BARS;
+                    cellstyle.FillPattern = FillPattern.AltBars;
                     cellstyle.FillBackgroundColor = GetXLColour(workbook, LevelTwoColor);
                     break;
                 case 2:
                     cellstyle.FillForegroundColor = GetXLColour(workbook, LevelThreeColor);
-                    cellstyle.FillPattern = FillPatternType.ALT_BARS;
+                    cellstyle.FillPattern = FillPattern.AltBars;
                     cellstyle.FillBackgroundColor = GetXLColour(workbook, LevelThreeColor);
                     break;
                 case 3:
                     cellstyle.FillForegroundColor = GetXLColour(workbook, LevelFourColor);
-                    cellstyle.FillPattern = FillPatternType.ALT_BARS;
+                    cellstyle.FillPattern = FillPattern.AltBars;
                     cellstyle.FillBackgroundColor = GetXLColour(workbook, LevelFourColor);
                     break;
                 case 4:
                     cellstyle.FillForegroundColor = GetXLColour(workbook, LevelFiveColor);
-                    cellstyle.FillPattern = FillPatternType.ALT_BARS;
+                    cellstyle.FillPattern = FillPattern.AltBars;
                     cellstyle.FillBackgroundColor = GetXLColour(workbook, LevelFiveColor);
                     break;
                 default:
@@ -1901,7 +1900,7 @@ namespace ExcelTemplateDLL
         {
             fontCaption = workbook.CreateFont();
             fontCaption.FontHeightInPoints = 28;
-            fontCaption.Boldweight = (short)NPOI.SS.UserModel.FontBoldWeight.BOLD;
+            fontCaption.Boldweight = (short)NPOI.SS.UserModel.FontBoldWeight.Bold;
 
             fontContent = workbook.CreateFont();
             fontContent.FontName = "宋体";
@@ -1909,29 +1908,29 @@ namespace ExcelTemplateDLL
 
             fontSheetHead = workbook.CreateFont();
             fontSheetHead.FontName = "宋体";
-            fontSheetHead.Boldweight = (short)NPOI.SS.UserModel.FontBoldWeight.BOLD;
+            fontSheetHead.Boldweight = (short)NPOI.SS.UserModel.FontBoldWeight.Bold;
             fontSheetHead.FontHeightInPoints = fontsize;
 
 
             CaptiongStyle = workbook.CreateCellStyle();
-            CaptiongStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-            CaptiongStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+            CaptiongStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            CaptiongStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
 
-            CaptiongStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            CaptiongStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            CaptiongStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            CaptiongStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            CaptiongStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            CaptiongStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            CaptiongStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            CaptiongStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
 
             CaptiongStyle.SetFont(fontCaption);
 
             SheetHeadStyle = workbook.CreateCellStyle();
-            SheetHeadStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-            SheetHeadStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+            SheetHeadStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            SheetHeadStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
 
-            SheetHeadStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            SheetHeadStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            SheetHeadStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            SheetHeadStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            SheetHeadStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            SheetHeadStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            SheetHeadStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            SheetHeadStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
 
 
             SheetHeadStyle.SetFont(fontSheetHead);
@@ -1939,50 +1938,50 @@ namespace ExcelTemplateDLL
 
 
             AreaLeftStyle = workbook.CreateCellStyle();
-            AreaLeftStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.LEFT;
-            AreaLeftStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+            AreaLeftStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;
+            AreaLeftStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
 
-            AreaLeftStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            AreaLeftStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            AreaLeftStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            AreaLeftStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            AreaLeftStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            AreaLeftStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            AreaLeftStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            AreaLeftStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             AreaLeftStyle.SetFont(fontSheetHead);
 
             Style = workbook.CreateCellStyle();
-            Style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-            Style.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+            Style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            Style.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
 
-            Style.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            Style.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            Style.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            Style.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            Style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            Style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            Style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            Style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
 
             Style.SetFont(fontContent);
 
             //错误背景
             ErrorStyle = workbook.CreateCellStyle();
-            ErrorStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-            ErrorStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
-            ErrorStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ErrorStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ErrorStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ErrorStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            ErrorStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            ErrorStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
+            ErrorStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ErrorStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ErrorStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ErrorStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             // This value is overwritten below by the red background index.
             ErrorStyle.FillBackgroundColor = 10;
-            ErrorStyle.FillForegroundColor = HSSFColor.TAN.index;
-            ErrorStyle.FillPattern = FillPatternType.LEAST_DOTS;
-            ErrorStyle.FillBackgroundColor = HSSFColor.RED.index;
+            ErrorStyle.FillForegroundColor = HSSFColor.Tan.Index;
+            ErrorStyle.FillPattern = FillPattern.LeastDots;
+            ErrorStyle.FillBackgroundColor = HSSFColor.Red.Index;
             ErrorStyle.SetFont(fontContent);
 
             //价格样式
             PriceStyle = workbook.CreateCellStyle();
-            PriceStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-            PriceStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+            PriceStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            PriceStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
 
-            PriceStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            PriceStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
 
             PriceStyle.SetFont(fontContent);
             IDataFormat format = workbook.CreateDataFormat();
@@ -1990,13 +1989,13 @@ namespace ExcelTemplateDLL
             PriceStyle.DataFormat = format.GetFormat("￥#,##0");
 
             PriceStyle2 = workbook.CreateCellStyle();
-            PriceStyle2.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-            PriceStyle2.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+            PriceStyle2.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            PriceStyle2.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
 
-            PriceStyle2.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle2.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle2.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle2.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            PriceStyle2.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle2.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle2.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle2.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
 
             PriceStyle2.SetFont(fontContent);
             IDataFormat format2 = workbook.CreateDataFormat();
@@ -2004,13 +2003,13 @@ namespace ExcelTemplateDLL
             PriceStyle2.DataFormat = format2.GetFormat("￥#,##0.00");
 
             PriceStyle4 = workbook.CreateCellStyle();
-            PriceStyle4.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-            PriceStyle4.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+            PriceStyle4.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            PriceStyle4.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
 
-            PriceStyle4.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle4.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle4.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle4.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            PriceStyle4.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle4.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle4.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle4.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
 
             PriceStyle4.SetFont(fontContent);
             IDataFormat format4 = workbook.CreateDataFormat();
@@ -2018,12 +2017,12 @@ namespace ExcelTemplateDLL
 
             //值
             ValueStyle = workbook.CreateCellStyle();
-            ValueStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-            ValueStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+            ValueStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            ValueStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             ValueStyle.SetFont(fontContent);
             // Built-in integer format, used for the non-standard factor column.
             ValueStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");//设置为整数类型
@@ -2031,23 +2030,23 @@ namespace ExcelTemplateDLL
 
             //值
             ValueStyle2 = workbook.CreateCellStyle();
-            ValueStyle2.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle2.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle2.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle2.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle2.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-            ValueStyle2.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+            ValueStyle2.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle2.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle2.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle2.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle2.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            ValueStyle2.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             ValueStyle2.SetFont(fontContent);
             ValueStyle2.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");//设置为两位小数类型
 
             //值
             ValueStyle4 = workbook.CreateCellStyle();
-            ValueStyle4.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle4.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle4.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle4.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle4.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-            ValueStyle4.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+            ValueStyle4.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle4.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle4.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle4.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle4.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            ValueStyle4.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             ValueStyle4.SetFont(fontContent);
             // Built-in four-decimal format, used for the total area column.
             ValueStyle4.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0000");//设置为四位小数类型

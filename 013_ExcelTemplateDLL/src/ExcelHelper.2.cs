@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Spire.Xls;
-using DataModel.ExcelModel;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using NPOI.HSSF.Util;
@@ -34,9 +33,9 @@ namespace ExcelTemplateDLL
                 createTableCaption2(row1);
                 // The caption row is split into three merged blocks (columns A–B, C–E and F–L),
                 // covering the twelve columns used throughout this section.
-                sheet.AddMergedRegion(new CellRangeAddress(firstRow, firstRow, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(firstRow, firstRow, 2, 4));
-                sheet.AddMergedRegion(new CellRangeAddress(firstRow, firstRow, 5, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(firstRow, firstRow, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(firstRow, firstRow, 2, 4));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(firstRow, firstRow, 5, 11));
 
                 // Every following block is placed at LastRowNum + 1, so each helper must have
                 // created its rows before the next index is read. Reordering the steps shifts
@@ -49,19 +48,19 @@ namespace ExcelTemplateDLL
                 IRow blankRow = sheet.CreateRow(blackRow);
                 createFinshProductEmptyRow(blankRow);
                 // The blank row spans all twelve columns as a single merged cell.
-                blankRow.Sheet.AddMergedRegion(new CellRangeAddress(blackRow, blackRow, 0, 11));
+                blankRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(blackRow, blackRow, 0, 11));
 
                 // 样式
                 ICellStyle headstyle = sheet.Workbook.CreateCellStyle();
-                headstyle.BorderLeft = CellBorderType.THIN;
-                headstyle.BorderRight = CellBorderType.THIN;
-                headstyle.BorderTop = CellBorderType.THIN;
-                headstyle.BorderBottom = CellBorderType.THIN;
+                headstyle.BorderLeft = BorderStyle.Thin;
+                headstyle.BorderRight = BorderStyle.Thin;
+                headstyle.BorderTop = BorderStyle.Thin;
+                headstyle.BorderBottom = BorderStyle.Thin;
                 // fontCaption, fontSheetHead, fontContent and priceStyle are shared class members.
                 // They must be set before this method runs.
                 headstyle.SetFont(fontCaption);
-                headstyle.Alignment = HorizontalAlignment.CENTER;
-                headstyle.VerticalAlignment = VerticalAlignment.CENTER;
+                headstyle.Alignment = HorizontalAlignment.Center;
+                headstyle.VerticalAlignment = VerticalAlignment.Center;
 
                 // 分割行
                 int headRow = sheet.LastRowNum + 1;
@@ -69,19 +68,19 @@ namespace ExcelTemplateDLL
                 row2.HeightInPoints = 35;
                 createFinshProductEmptyRow(row2, headstyle);
                 // The section title "成品家具" sits in column A, and the merge widens it across A–L.
-                sheet.AddMergedRegion(new CellRangeAddress(headRow, headRow, 0, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(headRow, headRow, 0, 11));
                 ICell cell2 = row2.GetCell(0);
                 cell2.SetCellValue("成品家具");
                 cell2.CellStyle = headstyle;
 
 
                 ICellStyle headstyle2 = sheet.Workbook.CreateCellStyle();
-                headstyle2.BorderLeft = CellBorderType.THIN;
-                headstyle2.BorderRight = CellBorderType.THIN;
-                headstyle2.BorderTop = CellBorderType.THIN;
-                headstyle2.BorderBottom = CellBorderType.THIN;
-                headstyle2.Alignment = HorizontalAlignment.CENTER;
-                headstyle2.VerticalAlignment = VerticalAlignment.CENTER;
+                headstyle2.BorderLeft = BorderStyle.Thin;
+                headstyle2.BorderRight = BorderStyle.Thin;
+                headstyle2.BorderTop = BorderStyle.Thin;
+                headstyle2.BorderBottom = BorderStyle.Thin;
+                headstyle2.Alignment = HorizontalAlignment.Center;
+                headstyle2.VerticalAlignment = VerticalAlignment.Center;
                 headstyle2.SetFont(fontSheetHead);
 
                 // 分割行
@@ -126,7 +125,7 @@ namespace ExcelTemplateDLL
                 // Quantity, unit price and amount each occupy two merged columns (G–H, I–J, K–L).
                 // The data rows and the total row use the same pairs, so the amount formula reads
                 // G and I, and the total sums K.
-                sheet.AddMergedRegion(new CellRangeAddress(headRow2, headRow2, 6, 7));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(headRow2, headRow2, 6, 7));
                 cell9.SetCellValue("数量/面积");
                 ICell cell10 = row3.GetCell(7);
                 cell10.CellStyle = headstyle2;
@@ -135,13 +134,13 @@ namespace ExcelTemplateDLL
                 cell11.SetCellValue("单价");
                 ICell cell12 = row3.GetCell(9);
                 cell12.CellStyle = headstyle2;
-                sheet.AddMergedRegion(new CellRangeAddress(headRow2, headRow2, 8, 9));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(headRow2, headRow2, 8, 9));
                 ICell cell13 = row3.GetCell(10);
                 cell13.CellStyle = headstyle2;
                 cell13.SetCellValue("金额");
                 ICell cell14 = row3.GetCell(11);
                 cell14.CellStyle = headstyle2;
-                sheet.AddMergedRegion(new CellRangeAddress(headRow2, headRow2, 10, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(headRow2, headRow2, 10, 11));
 
 
                 // 填充数据
@@ -156,9 +155,9 @@ namespace ExcelTemplateDLL
                         int comRow = sheet.LastRowNum + 1;
                         // These merges are added before the row exists. The row helpers also add
                         // merges for the same cells, so this column layout must match theirs.
-                        sheet.AddMergedRegion(new CellRangeAddress(comRow, comRow, 6, 7));
-                        sheet.AddMergedRegion(new CellRangeAddress(comRow, comRow, 8, 9));
-                        sheet.AddMergedRegion(new CellRangeAddress(comRow, comRow, 10, 11));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(comRow, comRow, 6, 7));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(comRow, comRow, 8, 9));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(comRow, comRow, 10, 11));
                         IRow comDataRow = sheet.CreateRow(comRow);
                         // The helper sets the height to 18 afterwards, so the height the row ends
                         // up with is 18.
@@ -174,9 +173,9 @@ namespace ExcelTemplateDLL
                         if (single.IsReport == "1")
                         {
                             int singRow = sheet.LastRowNum + 1;
-                            sheet.AddMergedRegion(new CellRangeAddress(singRow, singRow, 6, 7));
-                            sheet.AddMergedRegion(new CellRangeAddress(singRow, singRow, 8, 9));
-                            sheet.AddMergedRegion(new CellRangeAddress(singRow, singRow, 10, 11));
+                            sheet.AddMergedRegionUnsafe(new CellRangeAddress(singRow, singRow, 6, 7));
+                            sheet.AddMergedRegionUnsafe(new CellRangeAddress(singRow, singRow, 8, 9));
+                            sheet.AddMergedRegionUnsafe(new CellRangeAddress(singRow, singRow, 10, 11));
                             IRow singleDataRow = sheet.CreateRow(singRow);
                             singleDataRow.HeightInPoints = 80;
                             createFinshProductDataRow(singleDataRow, single);
@@ -193,9 +192,9 @@ namespace ExcelTemplateDLL
                         if (good.PartsNumber == "" || good.PartsName == "" || good.SalesName == "其他")
                             continue;
                         int goodRow = sheet.LastRowNum + 1;
-                        sheet.AddMergedRegion(new CellRangeAddress(goodRow, goodRow, 6, 7));
-                        sheet.AddMergedRegion(new CellRangeAddress(goodRow, goodRow, 8, 9));
-                        sheet.AddMergedRegion(new CellRangeAddress(goodRow, goodRow, 10, 11));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(goodRow, goodRow, 6, 7));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(goodRow, goodRow, 8, 9));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(goodRow, goodRow, 10, 11));
                         IRow goodDataRow = sheet.CreateRow(goodRow);
                         goodDataRow.HeightInPoints = 80;
                         createFinshProductDataRow(goodDataRow, good);
@@ -208,13 +207,13 @@ namespace ExcelTemplateDLL
                 IRow blankRow1 = sheet.CreateRow(emtry_blkRow1);
                 blankRow1.HeightInPoints = 23;
                 createFinshProductEmptyRow(blankRow1);
-                blankRow1.Sheet.AddMergedRegion(new CellRangeAddress(emtry_blkRow1, emtry_blkRow1, 0, 11));
+                blankRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(emtry_blkRow1, emtry_blkRow1, 0, 11));
 
                 int emtry_blkRow2 = sheet.LastRowNum + 1;
                 IRow blankRow2 = sheet.CreateRow(emtry_blkRow2);
                 blankRow2.HeightInPoints = 23;
                 createFinshProductEmptyRow(blankRow2);
-                blankRow2.Sheet.AddMergedRegion(new CellRangeAddress(emtry_blkRow2, emtry_blkRow2, 0, 11));
+                blankRow2.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(emtry_blkRow2, emtry_blkRow2, 0, 11));
 
                 // 总行
                 int totalRow = sheet.LastRowNum + 1;
@@ -253,7 +252,7 @@ namespace ExcelTemplateDLL
                 ICell cell_column11 = row.CreateCell(10);
                 ICell cell_column12 = row.CreateCell(11);
                 // This merge always targets row 0, columns A–L, whichever row was passed in.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(0, 0, 0, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 0, 11));
 
             }
             catch (Exception ex)
@@ -311,12 +310,12 @@ namespace ExcelTemplateDLL
             try
             {
                 ICellStyle style = row.Sheet.Workbook.CreateCellStyle();
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
-                style.BorderBottom = CellBorderType.THIN;
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
+                style.BorderBottom = BorderStyle.Thin;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
                 style.SetFont(fontContent);
                 // 创建单元格 
                 ICell cell_column1 = row.CreateCell(0);
@@ -360,13 +359,13 @@ namespace ExcelTemplateDLL
             {
                 row.HeightInPoints = 18;
                 ICellStyle style = row.Sheet.Workbook.CreateCellStyle();
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
-                style.BorderBottom = CellBorderType.THIN;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
+                style.BorderBottom = BorderStyle.Thin;
                 style.SetFont(fontContent);
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
 
                 // 创建单元格
                 ICell cell_column1 = row.CreateCell(0);
@@ -391,13 +390,13 @@ namespace ExcelTemplateDLL
                 // its 1-based Excel number. For example, index 9 gives dis 10 and the formula
                 // "G10*I10".
                 int dis = row.Sheet.LastRowNum + 1;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(dis, dis, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(dis, dis, 6, 7));
                 ICell cell_column7 = row.CreateCell(6);
                 cell_column7.CellStyle = style;
                 cell_column7.SetCellValue(fpf.Count);
                 ICell cell_column8 = row.CreateCell(7);
                 cell_column8.CellStyle = style;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(dis, dis, 8, 9));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(dis, dis, 8, 9));
                 float price = 0;
                 // On the sheet named "成品销售报价表", the customer price is used, falling back to the
                 // sales price when the customer price is 0. Every other sheet uses the factory
@@ -422,7 +421,7 @@ namespace ExcelTemplateDLL
                 cell_column9.SetCellValue(price);
                 ICell cell_column10 = row.CreateCell(9);
                 cell_column10.CellStyle = style;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(dis, dis, 10, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(dis, dis, 10, 11));
                 // Amount = quantity (G) × unit price (I) on the same 1-based row. For example, 3 ×
                 // 150.00 gives 450.00.
                 string formula = "G" + dis + "*I" + dis;
@@ -448,13 +447,13 @@ namespace ExcelTemplateDLL
             {
                 row.HeightInPoints = 18;
                 ICellStyle style = row.Sheet.Workbook.CreateCellStyle();
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
-                style.BorderBottom = CellBorderType.THIN;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
+                style.BorderBottom = BorderStyle.Thin;
                 style.SetFont(fontContent);
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
 
                 // 创建单元格
                 ICell cell_column1 = row.CreateCell(0);
@@ -496,13 +495,13 @@ namespace ExcelTemplateDLL
                 // Here dis is the 0-based row index used for the merges. The formula below needs
                 // the 1-based number, dis2 = dis + 1.
                 int dis = row.Sheet.LastRowNum ;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(dis, dis, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(dis, dis, 6, 7));
                 ICell cell_column7 = row.CreateCell(6);
                 cell_column7.CellStyle = style;
                 cell_column7.SetCellValue(compose.Number);
                 ICell cell_column8 = row.CreateCell(7);
                 cell_column8.CellStyle = style;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(dis, dis, 8, 9));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(dis, dis, 8, 9));
                 float price = 0;
                 // This uses the same price rule as the other row kinds: on "成品销售报价表", the customer
                 // price, or the sales price when that is 0; elsewhere, the factory price.
@@ -526,7 +525,7 @@ namespace ExcelTemplateDLL
                 cell_column9.SetCellValue(price);
                 ICell cell_column10 = row.CreateCell(9);
                 cell_column10.CellStyle = style;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(dis, dis, 10, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(dis, dis, 10, 11));
                 int dis2 = row.Sheet.LastRowNum + 1;
                 // For a row at index 12, dis2 is 13, so the cell holds "G13*I13".
                 string formula = "G" + dis2 + "*I" + dis2;
@@ -551,13 +550,13 @@ namespace ExcelTemplateDLL
             {
                 row.HeightInPoints = 18;
                 ICellStyle style = row.Sheet.Workbook.CreateCellStyle();
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
-                style.BorderBottom = CellBorderType.THIN;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
+                style.BorderBottom = BorderStyle.Thin;
                 style.SetFont(fontContent);
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
 
                 // 创建单元格
                 ICell cell_column1 = row.CreateCell(0);
@@ -597,13 +596,13 @@ namespace ExcelTemplateDLL
                 cell_column6.SetCellValue(single.UnitName);
                 // This is the 0-based index of the new row, used for the G–H, I–J and K–L merges.
                 int dis = row.Sheet.LastRowNum ;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(dis, dis, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(dis, dis, 6, 7));
                 ICell cell_column7 = row.CreateCell(6);
                 cell_column7.CellStyle = style;
                 cell_column7.SetCellValue(single.Count);
                 ICell cell_column8 = row.CreateCell(7);
                 cell_column8.CellStyle = style;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(dis, dis, 8, 9));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(dis, dis, 8, 9));
                 float price = 0;
                 if (row.Sheet.SheetName == "成品销售报价表")
                 {
@@ -625,7 +624,7 @@ namespace ExcelTemplateDLL
                 cell_column9.SetCellValue(price);
                 ICell cell_column10 = row.CreateCell(9);
                 cell_column10.CellStyle = style;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(dis, dis, 10, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(dis, dis, 10, 11));
                 // This is the 1-based row number used in the formula, one more than the index
                 // above.
                 int dis2 = row.Sheet.LastRowNum + 1;
@@ -690,24 +689,24 @@ namespace ExcelTemplateDLL
                 // sum is in K.
                 row.HeightInPoints = 23;
                 ICellStyle style = row.Sheet.Workbook.CreateCellStyle();
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
-                style.BorderBottom = CellBorderType.THIN;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
+                style.BorderBottom = BorderStyle.Thin;
                 style.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
                 style.SetFont(fontContent);
-                style.Alignment = HorizontalAlignment.RIGHT;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.Alignment = HorizontalAlignment.Right;
+                style.VerticalAlignment = VerticalAlignment.Center;
 
 
                 ICellStyle style2 = row.Sheet.Workbook.CreateCellStyle();
-                style2.BorderLeft = CellBorderType.THIN;
-                style2.BorderRight = CellBorderType.THIN;
-                style2.BorderTop = CellBorderType.THIN;
-                style2.BorderBottom = CellBorderType.THIN;
+                style2.BorderLeft = BorderStyle.Thin;
+                style2.BorderRight = BorderStyle.Thin;
+                style2.BorderTop = BorderStyle.Thin;
+                style2.BorderBottom = BorderStyle.Thin;
                 style2.SetFont(fontSheetHead);
-                style2.Alignment = HorizontalAlignment.CENTER;
-                style2.VerticalAlignment = VerticalAlignment.CENTER;
+                style2.Alignment = HorizontalAlignment.Center;
+                style2.VerticalAlignment = VerticalAlignment.Center;
 
                 ICell cell_title1 = row.CreateCell(0);
                 cell_title1.CellStyle = style;
@@ -748,9 +747,9 @@ namespace ExcelTemplateDLL
                 int t = row.Sheet.LastRowNum;
                 // In the total row, columns A–H are merged into one blank block, and the label and
                 // sum pairs match the data rows.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(t, t, 0, 7));
-                row.Sheet.AddMergedRegion(new CellRangeAddress(t, t, 8, 9));
-                row.Sheet.AddMergedRegion(new CellRangeAddress(t, t, 10, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(t, t, 0, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(t, t, 8, 9));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(t, t, 10, 11));
 
 
             }

@@ -28,12 +28,12 @@ namespace ExcelTemplateDLL
                 row.HeightInPoints = 23;
                 ICellStyle cellStyle = row.Sheet.Workbook.CreateCellStyle();//设置单元格样式
                 //边框
-                cellStyle.BorderBottom = CellBorderType.THIN;
-                cellStyle.BorderLeft = CellBorderType.THIN;
-                cellStyle.BorderRight = CellBorderType.THIN;
-                cellStyle.BorderTop = CellBorderType.THIN;
-                cellStyle.Alignment = HorizontalAlignment.CENTER;
-                cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle.BorderBottom = BorderStyle.Thin;
+                cellStyle.BorderLeft = BorderStyle.Thin;
+                cellStyle.BorderRight = BorderStyle.Thin;
+                cellStyle.BorderTop = BorderStyle.Thin;
+                cellStyle.Alignment = HorizontalAlignment.Center;
+                cellStyle.VerticalAlignment = VerticalAlignment.Center;
                 cellStyle.SetFont(fontSheetHead);
                 // Column 0 is created without a style, so the bordered band covers columns 1 to 16
                 // only.
@@ -79,7 +79,7 @@ namespace ExcelTemplateDLL
                 // The merge targets LastRowNum rather than row.RowNum, so this row must be the
                 // last one created on the sheet when this is called, or a different row is merged.
                 int sheetNum = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(sheetNum, sheetNum, 1, 16));//设计区合并列
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(sheetNum, sheetNum, 1, 16));//设计区合并列
             }
             catch (Exception ex)
             {
@@ -102,22 +102,22 @@ namespace ExcelTemplateDLL
                 row.HeightInPoints = 23;
                 ICellStyle cellStyle = row.Sheet.Workbook.CreateCellStyle();//设置单元格样式
                 //边框
-                cellStyle.BorderBottom = CellBorderType.THIN;
-                cellStyle.BorderLeft = CellBorderType.THIN;
-                cellStyle.BorderRight = CellBorderType.THIN;
-                cellStyle.BorderTop = CellBorderType.THIN;
+                cellStyle.BorderBottom = BorderStyle.Thin;
+                cellStyle.BorderLeft = BorderStyle.Thin;
+                cellStyle.BorderRight = BorderStyle.Thin;
+                cellStyle.BorderTop = BorderStyle.Thin;
 
-                cellStyle.Alignment = HorizontalAlignment.LEFT;
-                cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle.Alignment = HorizontalAlignment.Left;
+                cellStyle.VerticalAlignment = VerticalAlignment.Center;
                 // Only the exact string "1" turns on the fill. Null or any other text falls
                 // through to a plain bordered row.
                 if (type=="1")
                 {
-                    cellStyle.FillForegroundColor = HSSFColor.TAN.index;
+                    cellStyle.FillForegroundColor = HSSFColor.Tan.Index;
              
-                    cellStyle.FillPattern = FillPatternType.LEAST_DOTS;
+                    cellStyle.FillPattern = FillPattern.LeastDots;
                
-                    cellStyle.FillBackgroundColor = HSSFColor.TAN.index;
+                    cellStyle.FillBackgroundColor = HSSFColor.Tan.Index;
                 }
                 cellStyle.SetFont(fontSheetHead);
                 ICell tempCell = row.CreateCell(0);
@@ -158,7 +158,7 @@ namespace ExcelTemplateDLL
                 // As above, this merges the sheet's last row, so it relies on this row having just
                 // been appended at the end.
                 int sheetNum =row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(sheetNum, sheetNum,  1,16));//数据区合并列
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(sheetNum, sheetNum,  1,16));//数据区合并列
             }
             catch (Exception ex)
             {

@@ -225,7 +225,7 @@ namespace ExcelTemplateDLL
                 // Sheet.LastRowNum, so this row must be the last one created on the sheet when it
                 // is filled. LastRowNum is zero-based and A1 references are one-based, so
                 // LastRowNum 4 gives references like "J5".
-                row.Sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(iindex, iindex, 14, 15));
+                row.Sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(iindex, iindex, 14, 15));
                 ICell describe = row.CreateCell(14);
                 int caddr = iindex + 1;
                 if (row.Sheet.SheetName == "出厂报价表")
@@ -458,7 +458,7 @@ namespace ExcelTemplateDLL
                 int iindex = row.Sheet.LastRowNum;
                 // As in the single-item rows, the merge and all formulas assume this row is the
                 // sheet's last row (LastRowNum).
-                row.Sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(iindex, iindex, 14, 15));
+                row.Sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(iindex, iindex, 14, 15));
                 ICell describe = row.CreateCell(14);
                 int caddr = iindex + 1;
                 if (row.Sheet.SheetName == "出厂报价表")

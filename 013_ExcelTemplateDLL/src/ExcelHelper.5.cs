@@ -152,7 +152,7 @@ namespace ExcelTemplateDLL
                 celltmfm13.SetCellValue("1.0");
                 // Columns 14 and 15 are merged on every row so the amount occupies both; the merge
                 // uses the same row index the formulas rely on.
-                sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(rowindex, rowindex, 14, 15));
+                sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(rowindex, rowindex, 14, 15));
                 ICell celltmfm14 = rowtmfm.CreateCell(14);//金额
                 var currIndex = rowindex + 1;
                 if (rowtmfm.Sheet.SheetName == "出厂报价表")
@@ -332,7 +332,7 @@ namespace ExcelTemplateDLL
                 ICell celltmbb13 = rowtmbb.CreateCell(13);//AddCoef2
                 celltmbb13.CellStyle = priceStyle;
                 celltmbb13.SetCellValue("1.0");
-                sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(rowindex, rowindex, 14, 15));
+                sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(rowindex, rowindex, 14, 15));
                 ICell celltmbb14 = rowtmbb.CreateCell(14);//金额
                 var currIndex = rowindex + 1;
                 if (rowtmbb.Sheet.SheetName == "出厂报价表")
@@ -635,7 +635,7 @@ namespace ExcelTemplateDLL
                 ICell cell13 = row.CreateCell(13);//AddCoef2
                 cell13.CellStyle = priceStyle;
                 cell13.SetCellValue("1.0");
-                row.Sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(rowindex, rowindex, 14, 15));
+                row.Sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(rowindex, rowindex, 14, 15));
                 ICell cell14 = row.CreateCell(14);//金额
                 var currIndex = rowindex + 1;
                 if (row.Sheet.SheetName == "出厂报价表")

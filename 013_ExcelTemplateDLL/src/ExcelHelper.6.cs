@@ -45,7 +45,7 @@ namespace ExcelTemplateDLL
                 IDrawing drawing = row.Sheet.CreateDrawingPatriarch();
                 // The image is read from the application folder each time a caption row is built.
                 // A missing file throws, and the exception is passed on to the caller.
-                string url = Application.StartupPath + "\\title.png";
+                string url = Path.Combine(Application.StartupPath, "title.png");
                 byte[] bytes = File.ReadAllBytes(url);
                 int pictureIndex = row.Sheet.Workbook.AddPicture(bytes, PictureType.JPEG);
                 // HSSF anchor offsets run 0 to 1023 across a column and 0 to 255 down a row. This
@@ -59,8 +59,8 @@ namespace ExcelTemplateDLL
                 // font.
                 c6.SetCellValue("");
                 ICellStyle style = c6.Sheet.Workbook.CreateCellStyle();
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
                 style.SetFont(fontCaption);
                 c6.CellStyle = style;
             }
@@ -95,7 +95,7 @@ namespace ExcelTemplateDLL
                 ICell c13 = row.CreateCell(fontsize);
                 //图片位置
                 IDrawing drawing = row.Sheet.CreateDrawingPatriarch();
-                string url = Application.StartupPath + "\\title.png";
+                string url = Path.Combine(Application.StartupPath, "title.png");
                 byte[] bytes = File.ReadAllBytes(url);
                 int pictureIndex = row.Sheet.Workbook.AddPicture(bytes, PictureType.JPEG);
                 // The picture stays inside column 0 of row 0, leaving column 2 free for the title
@@ -105,8 +105,8 @@ namespace ExcelTemplateDLL
 
                 c3.SetCellValue("定制家具报价单");
                 ICellStyle style = c3.Sheet.Workbook.CreateCellStyle();
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
                 style.SetFont(fontCaption);
                 c3.CellStyle = style;
                 
@@ -148,7 +148,7 @@ namespace ExcelTemplateDLL
                 // it is the newest row on the sheet. The merge spans all 17 columns used by the
                 // template, 0 to 16.
                 int i = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(i, i, 0, 16));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(i, i, 0, 16));
 
             }
             catch (Exception ex)
@@ -169,10 +169,10 @@ namespace ExcelTemplateDLL
             {
                 
                 ICellStyle bs1 = row.Sheet.Workbook.CreateCellStyle();
-                bs1.BorderBottom = CellBorderType.THIN;
-                bs1.BorderLeft = CellBorderType.THIN;
-                bs1.BorderRight = CellBorderType.THIN;
-                bs1.BorderTop = CellBorderType.THIN;
+                bs1.BorderBottom = BorderStyle.Thin;
+                bs1.BorderLeft = BorderStyle.Thin;
+                bs1.BorderRight = BorderStyle.Thin;
+                bs1.BorderTop = BorderStyle.Thin;
                 row.HeightInPoints = 23f;
                 ICell c1 = row.CreateCell(0);
                 ICell c2 = row.CreateCell(1);
@@ -269,15 +269,15 @@ namespace ExcelTemplateDLL
                 }
 
                 ICellStyle bs2 = row.Sheet.Workbook.CreateCellStyle();
-                bs2.BorderBottom = CellBorderType.THIN;
-                bs2.BorderLeft = CellBorderType.THIN;
-                bs2.BorderRight = CellBorderType.THIN;
-                bs2.BorderTop = CellBorderType.THIN;
-                bs2.FillForegroundColor = HSSFColor.TAN.index;
-                bs2.FillPattern = FillPatternType.LEAST_DOTS;
-                bs2.FillBackgroundColor = HSSFColor.TAN.index;
-                bs2.Alignment = HorizontalAlignment.CENTER;
-                bs2.VerticalAlignment = VerticalAlignment.CENTER;
+                bs2.BorderBottom = BorderStyle.Thin;
+                bs2.BorderLeft = BorderStyle.Thin;
+                bs2.BorderRight = BorderStyle.Thin;
+                bs2.BorderTop = BorderStyle.Thin;
+                bs2.FillForegroundColor = HSSFColor.Tan.Index;
+                bs2.FillPattern = FillPattern.LeastDots;
+                bs2.FillBackgroundColor = HSSFColor.Tan.Index;
+                bs2.Alignment = HorizontalAlignment.Center;
+                bs2.VerticalAlignment = VerticalAlignment.Center;
                 bs2.WrapText = true;
                 bs2.SetFont(fontSheetHead);
                 // Both merges and the formula rows below rely on i being this header row's index.
@@ -292,7 +292,7 @@ namespace ExcelTemplateDLL
                 c3.SetCellValue("基材/颜色 ");
                 // "规格" spans columns 3 to 5, so only cell 3 gets text. Cells 4 and 5 are still
                 // created with the bordered style, so the merged area draws its full border.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(i, i, 3, 5));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(i, i, 3, 5));
                 ICell c4 = row.CreateCell(3);
                 c4.CellStyle = bs2;
                 c4.SetCellValue("规格(单位：MM)");
@@ -328,7 +328,7 @@ namespace ExcelTemplateDLL
                     c14.SetCellValue("不完整配套系数");
                     // "金额" spans columns 14 and 15, and the value sits in cell 14. This matches
                     // the O column that the subtotal and total formulas sum.
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(i, i, 14, 15));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(i, i, 14, 15));
                     ICell c15 = row.CreateCell(14);
                     c15.CellStyle = bs2;
                     c15.SetCellValue("金额");
@@ -361,7 +361,7 @@ namespace ExcelTemplateDLL
                     ICell c14 = row.CreateCell(13);
                     c14.CellStyle = bs2;
                     c14.SetCellValue("不完整配套系数");
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(i, i, 14, 15));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(i, i, 14, 15));
                     ICell c15 = row.CreateCell(14);
                     c15.CellStyle = bs2;
                     c15.SetCellValue("金额");
@@ -391,12 +391,12 @@ namespace ExcelTemplateDLL
             {
                 row.HeightInPoints = 23f;
                 ICellStyle bs1 = row.Sheet.Workbook.CreateCellStyle();
-                bs1.BorderBottom = CellBorderType.THIN;
-                bs1.BorderLeft = CellBorderType.THIN;
-                bs1.BorderRight = CellBorderType.THIN;
-                bs1.BorderTop = CellBorderType.THIN;
-                bs1.Alignment = HorizontalAlignment.CENTER;
-                bs1.VerticalAlignment = VerticalAlignment.CENTER;
+                bs1.BorderBottom = BorderStyle.Thin;
+                bs1.BorderLeft = BorderStyle.Thin;
+                bs1.BorderRight = BorderStyle.Thin;
+                bs1.BorderTop = BorderStyle.Thin;
+                bs1.Alignment = HorizontalAlignment.Center;
+                bs1.VerticalAlignment = VerticalAlignment.Center;
                 // Merges below use LastRowNum as this row's index. So this row must be the last
                 // row created on the sheet when the method runs, or the merges land on another
                 // row.
@@ -428,13 +428,13 @@ namespace ExcelTemplateDLL
                     c12.CellStyle = bs1;
                     // The label area merges columns 1 through fontsize. "小计" is placed in column
                     // 13, so fontsize must stay below 13 or the merge overlaps the label.
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(i, i, 1, fontsize));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(i, i, 1, fontsize));
                     ICell c13 = row.CreateCell(13);
                     c13.CellStyle = bs1;
                     c13.SetCellValue("小计");
                     ICell c14 = row.CreateCell(14);
                     c14.CellStyle = bs1;
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(i, i, 14, 15));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(i, i, 14, 15));
                     ICell c15 = row.CreateCell(14);
                     // The detail sheet formats the amount with priceStyle2, and other sheets use
                     // priceStyle.
@@ -457,13 +457,13 @@ namespace ExcelTemplateDLL
                     c11.CellStyle = bs1;
                     ICell c12 = row.CreateCell(11);
                     c12.CellStyle = bs1;
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(i, i, 1, fontsize));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(i, i, 1, fontsize));
                     ICell c13 = row.CreateCell(13);
                     c13.CellStyle = bs1;
                     c13.SetCellValue("小计");
                     ICell c14 = row.CreateCell(14);
                     c14.CellStyle = bs1;
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(i, i, 14, 15));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(i, i, 14, 15));
                     ICell c15 = row.CreateCell(14);
                     c15.CellStyle = priceStyle;
                     string css = "SUM(O" + startIndex + ":O" + i + ")";
@@ -491,12 +491,12 @@ namespace ExcelTemplateDLL
             {
                 row.HeightInPoints = 23f;
                 ICellStyle bs1 = row.Sheet.Workbook.CreateCellStyle();
-                bs1.BorderBottom = CellBorderType.THIN;
-                bs1.BorderLeft = CellBorderType.THIN;
-                bs1.BorderRight = CellBorderType.THIN;
-                bs1.BorderTop = CellBorderType.THIN;
-                bs1.Alignment = HorizontalAlignment.CENTER;
-                bs1.VerticalAlignment = VerticalAlignment.CENTER;
+                bs1.BorderBottom = BorderStyle.Thin;
+                bs1.BorderLeft = BorderStyle.Thin;
+                bs1.BorderRight = BorderStyle.Thin;
+                bs1.BorderTop = BorderStyle.Thin;
+                bs1.Alignment = HorizontalAlignment.Center;
+                bs1.VerticalAlignment = VerticalAlignment.Center;
                 // As in the subtotal row, i is only this row's index if no later row exists yet.
                 int i = row.Sheet.LastRowNum;
                 ICell c1 = row.CreateCell(0);
@@ -524,10 +524,10 @@ namespace ExcelTemplateDLL
                     c11.CellStyle = bs1;
                     // Columns 1 to 11 form one blank block. The "总计" label goes in column
                     // fontsize, and the formula goes in cell 13, merged with 14.
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(i, i, 1, 11));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(i, i, 1, 11));
                     ICell c12 = row.CreateCell(11);
                     c12.CellStyle = bs1;
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(i, i, 13, 14));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(i, i, 13, 14));
                     ICell c13 = row.CreateCell(fontsize);
                     c13.CellStyle = bs1;
                     c13.SetCellValue("总计");
@@ -554,11 +554,11 @@ namespace ExcelTemplateDLL
                     c11.CellStyle = bs1;
 
                     //合并后创建列
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(i, i, 1, 11));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(i, i, 1, 11));
                     ICell c12 = row.CreateCell(11);
                     c12.CellStyle = bs1;
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(i, i, 13, 14));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(i, i, 13, 14));
                     ICell c13 = row.CreateCell(fontsize);
                     c13.CellStyle = priceStyle;
                     c13.SetCellValue("总计");

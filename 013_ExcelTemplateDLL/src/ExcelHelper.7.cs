@@ -29,20 +29,20 @@ namespace ExcelTemplateDLL
                 // ======================================行头恒定===========================================================================
                 // cell的边框样式
                 ICellStyle cellStyle = sheet.Workbook.CreateCellStyle();
-                cellStyle.BorderBottom = CellBorderType.THIN;
-                cellStyle.BorderLeft = CellBorderType.THIN;
-                cellStyle.BorderRight = CellBorderType.THIN;
-                cellStyle.BorderTop = CellBorderType.THIN;
+                cellStyle.BorderBottom = BorderStyle.Thin;
+                cellStyle.BorderLeft = BorderStyle.Thin;
+                cellStyle.BorderRight = BorderStyle.Thin;
+                cellStyle.BorderTop = BorderStyle.Thin;
                 // 样式定义
                 ICellStyle newstyle = sheet.Workbook.CreateCellStyle();
-                newstyle.BorderBottom = CellBorderType.THIN;
-                newstyle.BorderLeft = CellBorderType.THIN;
-                newstyle.BorderRight = CellBorderType.THIN;
-                newstyle.BorderTop = CellBorderType.THIN;
+                newstyle.BorderBottom = BorderStyle.Thin;
+                newstyle.BorderLeft = BorderStyle.Thin;
+                newstyle.BorderRight = BorderStyle.Thin;
+                newstyle.BorderTop = BorderStyle.Thin;
                 newstyle.SetFont(fontContent);
                 // cell的对齐方式
-                newstyle.Alignment = HorizontalAlignment.LEFT;
-                newstyle.VerticalAlignment = VerticalAlignment.CENTER;
+                newstyle.Alignment = HorizontalAlignment.Left;
+                newstyle.VerticalAlignment = VerticalAlignment.Center;
 
                 // CreateRow replaces any row that already exists at these indexes, which wipes
                 // earlier content in rows 1 to 3. Every column from 0 to 16 is created here so the
@@ -53,10 +53,10 @@ namespace ExcelTemplateDLL
                     // Column 0 is created without a style, so it stays as an unbordered margin to
                     // the left of the table.
                     ICell cell1 = row.CreateCell(0); // 每一行的第1个单元格
-                    ICell cell2 = row.CreateCell(1);
-                    cell2.CellStyle = cellStyle;
-                    ICell cell3 = row.CreateCell(2);
-                    cell3.CellStyle = cellStyle;
+                    ICell cellB = row.CreateCell(1);
+                    cellB.CellStyle = cellStyle;
+                    ICell cellC = row.CreateCell(2);
+                    cellC.CellStyle = cellStyle;
                     ICell cell4 = row.CreateCell(3);
                     cell4.CellStyle = cellStyle;
                     ICell cell5 = row.CreateCell(4);
@@ -94,13 +94,13 @@ namespace ExcelTemplateDLL
 
                 // cell的边框样式
                 ICellStyle cellStyle2 = sheet.Workbook.CreateCellStyle();
-                cellStyle2.BorderBottom = CellBorderType.THIN;
-                cellStyle2.BorderLeft = CellBorderType.THIN;
-                cellStyle2.BorderRight = CellBorderType.THIN;
-                cellStyle2.BorderTop = CellBorderType.THIN;
+                cellStyle2.BorderBottom = BorderStyle.Thin;
+                cellStyle2.BorderLeft = BorderStyle.Thin;
+                cellStyle2.BorderRight = BorderStyle.Thin;
+                cellStyle2.BorderTop = BorderStyle.Thin;
                 // cell的对齐方式
-                cellStyle2.Alignment = HorizontalAlignment.LEFT;
-                cellStyle2.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle2.Alignment = HorizontalAlignment.Left;
+                cellStyle2.VerticalAlignment = VerticalAlignment.Center;
                 // cell的字体
                 cellStyle2.SetFont(fontOrderHead);
                 // 单元格赋值
@@ -113,21 +113,21 @@ namespace ExcelTemplateDLL
                 cell2.SetCellValue(orderInfo.ShopName);
                 ICell cell3 = row2.GetCell(8);
                 ICellStyle cellStyle3 = sheet.Workbook.CreateCellStyle();
-                cellStyle3.Alignment = HorizontalAlignment.CENTER;
-                cellStyle3.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle3.Alignment = HorizontalAlignment.Center;
+                cellStyle3.VerticalAlignment = VerticalAlignment.Center;
                 cellStyle3.SetFont(fontOrderDocument);
-                cellStyle3.BorderBottom = CellBorderType.THIN;
-                cellStyle3.BorderLeft = CellBorderType.THIN;
-                cellStyle3.BorderRight = CellBorderType.THIN;
-                cellStyle3.BorderTop = CellBorderType.THIN;
+                cellStyle3.BorderBottom = BorderStyle.Thin;
+                cellStyle3.BorderLeft = BorderStyle.Thin;
+                cellStyle3.BorderRight = BorderStyle.Thin;
+                cellStyle3.BorderTop = BorderStyle.Thin;
                 cell3.CellStyle = cellStyle3;
                 // The leading ideographic spaces push the brand text to the right inside the
                 // merged block, even though the cell is centered.
                 cell3.SetCellValue("\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000—中国整体衣柜·橱柜十大品牌");
 
                 //合并单元格
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 2, 7));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 8, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 2, 7));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 8, 16));
                 // ======================================行头恒定===========================================================================
 
                 // ======================================订单信息表格Start==================================================================
@@ -162,12 +162,12 @@ namespace ExcelTemplateDLL
                 // Each label or value spans a fixed group of columns, so all header rows line up
                 // on the same 17-column grid. Order number sits in column 2 alone; the date sits
                 // in columns 5 to 7.
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 3, 4));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 5, 7));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 8, 9));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 10, 11));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 12, 13));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 14, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 3, 4));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 5, 7));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 8, 9));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 10, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 12, 13));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 14, 16));
                 // 业主姓名、业主电话、业主地址
                 count++;
                 IRow row4 = sheet.GetRow(count);
@@ -193,12 +193,12 @@ namespace ExcelTemplateDLL
                 ICell cell38 = row4.GetCell(10); // 获取cell
                 cell38.CellStyle = newstyle;
                 cell38.SetCellValue(orderInfo.CustomerAddress);
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 3, 4));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 5, 7));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 8, 9));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 3, 4));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 5, 7));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 8, 9));
                 // The customer address takes the whole right side, columns 10 to 16, which leaves
                 // room for long addresses.
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 10, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 10, 16));
                 // ======================================订单信息表格END==================================================================
                 count++;
             }
@@ -225,20 +225,20 @@ namespace ExcelTemplateDLL
                 // ======================================行头恒定===========================================================================
                 // cell的边框样式
                 ICellStyle cellStyle = sheet.Workbook.CreateCellStyle();
-                cellStyle.BorderBottom = CellBorderType.THIN;
-                cellStyle.BorderLeft = CellBorderType.THIN;
-                cellStyle.BorderRight = CellBorderType.THIN;
-                cellStyle.BorderTop = CellBorderType.THIN;
+                cellStyle.BorderBottom = BorderStyle.Thin;
+                cellStyle.BorderLeft = BorderStyle.Thin;
+                cellStyle.BorderRight = BorderStyle.Thin;
+                cellStyle.BorderTop = BorderStyle.Thin;
                 // 样式定义
                 ICellStyle newstyle = sheet.Workbook.CreateCellStyle();
-                newstyle.BorderBottom = CellBorderType.THIN;
-                newstyle.BorderLeft = CellBorderType.THIN;
-                newstyle.BorderRight = CellBorderType.THIN;
-                newstyle.BorderTop = CellBorderType.THIN;
+                newstyle.BorderBottom = BorderStyle.Thin;
+                newstyle.BorderLeft = BorderStyle.Thin;
+                newstyle.BorderRight = BorderStyle.Thin;
+                newstyle.BorderTop = BorderStyle.Thin;
                 newstyle.SetFont(fontContent);
                 // cell的对齐方式
-                newstyle.Alignment = HorizontalAlignment.LEFT;
-                newstyle.VerticalAlignment = VerticalAlignment.CENTER;
+                newstyle.Alignment = HorizontalAlignment.Left;
+                newstyle.VerticalAlignment = VerticalAlignment.Center;
 
                 // Only columns 0 to 11 are created, so every GetCell call and merged region below
                 // must stay within index 11.
@@ -246,10 +246,10 @@ namespace ExcelTemplateDLL
                 {
                     IRow row = sheet.CreateRow(i);
                     ICell cell1 = row.CreateCell(0); // 每一行的第1个单元格
-                    ICell cell2 = row.CreateCell(1);
-                    cell2.CellStyle = cellStyle;
-                    ICell cell3 = row.CreateCell(2);
-                    cell3.CellStyle = cellStyle;
+                    ICell cellB = row.CreateCell(1);
+                    cellB.CellStyle = cellStyle;
+                    ICell cellC = row.CreateCell(2);
+                    cellC.CellStyle = cellStyle;
                     ICell cell4 = row.CreateCell(3);
                     cell4.CellStyle = cellStyle;
                     ICell cell5 = row.CreateCell(4);
@@ -277,13 +277,13 @@ namespace ExcelTemplateDLL
 
                 // cell的边框样式
                 ICellStyle cellStyle2 = sheet.Workbook.CreateCellStyle();
-                cellStyle2.BorderBottom = CellBorderType.THIN;
-                cellStyle2.BorderLeft = CellBorderType.THIN;
-                cellStyle2.BorderRight = CellBorderType.THIN;
-                cellStyle2.BorderTop = CellBorderType.THIN;
+                cellStyle2.BorderBottom = BorderStyle.Thin;
+                cellStyle2.BorderLeft = BorderStyle.Thin;
+                cellStyle2.BorderRight = BorderStyle.Thin;
+                cellStyle2.BorderTop = BorderStyle.Thin;
                 // cell的对齐方式
-                cellStyle2.Alignment = HorizontalAlignment.LEFT;
-                cellStyle2.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle2.Alignment = HorizontalAlignment.Left;
+                cellStyle2.VerticalAlignment = VerticalAlignment.Center;
                 // cell的字体
                 cellStyle2.SetFont(fontOrderHead);
                 // 单元格赋值
@@ -296,19 +296,19 @@ namespace ExcelTemplateDLL
                 cell2.SetCellValue(orderInfo.StorefrontName);
                 ICell cell3 = row2.GetCell(3);
                 ICellStyle cellStyle3 = sheet.Workbook.CreateCellStyle();
-                cellStyle3.Alignment = HorizontalAlignment.CENTER;
-                cellStyle3.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle3.Alignment = HorizontalAlignment.Center;
+                cellStyle3.VerticalAlignment = VerticalAlignment.Center;
                 cellStyle3.SetFont(fontOrderDocument);
-                cellStyle3.BorderBottom = CellBorderType.THIN;
-                cellStyle3.BorderLeft = CellBorderType.THIN;
-                cellStyle3.BorderRight = CellBorderType.THIN;
-                cellStyle3.BorderTop = CellBorderType.THIN;
+                cellStyle3.BorderBottom = BorderStyle.Thin;
+                cellStyle3.BorderLeft = BorderStyle.Thin;
+                cellStyle3.BorderRight = BorderStyle.Thin;
+                cellStyle3.BorderTop = BorderStyle.Thin;
                 cell3.CellStyle = cellStyle3;
                 cell3.SetCellValue("\u3000\u3000\u3000\u3000\u3000\u3000\u3000\u3000—中国整体衣柜·橱柜十大品牌");
 
                 //合并单元格
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 1, 2));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 3, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 1, 2));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 3, 11));
                 // ======================================行头恒定===========================================================================
 
                 // ======================================订单信息表格Start==================================================================
@@ -343,8 +343,8 @@ namespace ExcelTemplateDLL
                 // In this layout most labels and values sit in single cells. Only the
                 // designer-phone label, in columns 6 to 7, and its value, in columns 8 to 11, are
                 // merged.
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 6, 7));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 8, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 6, 7));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 8, 11));
                 // 业主姓名、业主电话、业主地址
                 count++;
                 IRow row4 = sheet.GetRow(count);
@@ -371,7 +371,7 @@ namespace ExcelTemplateDLL
                 cell38.CellStyle = newstyle;
                 cell38.SetCellValue(orderInfo.CustomerAddress);
                 // The address spans columns 5 to 11, to the right edge of this narrower table.
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 5, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 5, 11));
                 // ======================================订单信息表格END==================================================================
                 count++;
             }
@@ -396,29 +396,29 @@ namespace ExcelTemplateDLL
                 #region HSSFCellStyle  样式
                 row.HeightInPoints = 23; // 设置行高
                 ICellStyle cellStyle = row.Sheet.Workbook.CreateCellStyle();
-                cellStyle.BorderBottom = CellBorderType.THIN;
-                cellStyle.BorderLeft = CellBorderType.THIN;
-                cellStyle.BorderRight = CellBorderType.THIN;
-                cellStyle.BorderTop = CellBorderType.THIN;
+                cellStyle.BorderBottom = BorderStyle.Thin;
+                cellStyle.BorderLeft = BorderStyle.Thin;
+                cellStyle.BorderRight = BorderStyle.Thin;
+                cellStyle.BorderTop = BorderStyle.Thin;
 
                 ICellStyle cellStyle7 = row.Sheet.Workbook.CreateCellStyle(); // 表格主题名字 样式
-                cellStyle7.BorderBottom = CellBorderType.THIN;
-                cellStyle7.BorderLeft = CellBorderType.THIN;
-                cellStyle7.BorderRight = CellBorderType.THIN;
-                cellStyle7.BorderTop = CellBorderType.THIN;
+                cellStyle7.BorderBottom = BorderStyle.Thin;
+                cellStyle7.BorderLeft = BorderStyle.Thin;
+                cellStyle7.BorderRight = BorderStyle.Thin;
+                cellStyle7.BorderTop = BorderStyle.Thin;
                 cellStyle7.SetFont(fontSheetHead);
 
                 // cell的对齐方式
-                cellStyle.Alignment = HorizontalAlignment.CENTER;
+                cellStyle.Alignment = HorizontalAlignment.Center;
 
                 // cell的边框样式
                 ICellStyle cellStyle2 = row.Sheet.Workbook.CreateCellStyle();
-                cellStyle2.BorderBottom = CellBorderType.THIN;
-                cellStyle2.BorderLeft = CellBorderType.THIN;
-                cellStyle2.BorderRight = CellBorderType.THIN;
-                cellStyle2.BorderTop = CellBorderType.THIN;
-                cellStyle2.Alignment = HorizontalAlignment.CENTER;
-                cellStyle2.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle2.BorderBottom = BorderStyle.Thin;
+                cellStyle2.BorderLeft = BorderStyle.Thin;
+                cellStyle2.BorderRight = BorderStyle.Thin;
+                cellStyle2.BorderTop = BorderStyle.Thin;
+                cellStyle2.Alignment = HorizontalAlignment.Center;
+                cellStyle2.VerticalAlignment = VerticalAlignment.Center;
 
                 // cell的字体
                 cellStyle2.SetFont(fontContent);
@@ -470,8 +470,8 @@ namespace ExcelTemplateDLL
                 ICell cell17 = row.CreateCell(16);
                 cell17.CellStyle = cellStyle;
                 //合并单元格
-                row.Sheet.AddMergedRegion(new CellRangeAddress(count, count, 1, 5));
-                row.Sheet.AddMergedRegion(new CellRangeAddress(count, count, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 1, 5));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 6, 7));
             }
             catch (Exception ex)
             {
@@ -492,21 +492,21 @@ namespace ExcelTemplateDLL
                 #region HSSFCellStyle  样式
                 row.HeightInPoints = 23; // 设置行高
                 ICellStyle cellStyle = row.Sheet.Workbook.CreateCellStyle();
-                cellStyle.BorderBottom = CellBorderType.THIN;
-                cellStyle.BorderLeft = CellBorderType.THIN;
-                cellStyle.BorderRight = CellBorderType.THIN;
-                cellStyle.BorderTop = CellBorderType.THIN;
-                cellStyle.Alignment = HorizontalAlignment.CENTER;
-                cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle.BorderBottom = BorderStyle.Thin;
+                cellStyle.BorderLeft = BorderStyle.Thin;
+                cellStyle.BorderRight = BorderStyle.Thin;
+                cellStyle.BorderTop = BorderStyle.Thin;
+                cellStyle.Alignment = HorizontalAlignment.Center;
+                cellStyle.VerticalAlignment = VerticalAlignment.Center;
 
                 ICellStyle cellStyle7 = row.Sheet.Workbook.CreateCellStyle(); // 表格主题名字 样式
-                cellStyle7.BorderBottom = CellBorderType.THIN;
-                cellStyle7.BorderLeft = CellBorderType.THIN;
-                cellStyle7.BorderRight = CellBorderType.THIN;
-                cellStyle7.BorderTop = CellBorderType.THIN;
+                cellStyle7.BorderBottom = BorderStyle.Thin;
+                cellStyle7.BorderLeft = BorderStyle.Thin;
+                cellStyle7.BorderRight = BorderStyle.Thin;
+                cellStyle7.BorderTop = BorderStyle.Thin;
                 cellStyle7.SetFont(fontSheetHead);
-                cellStyle7.Alignment = HorizontalAlignment.CENTER;
-                cellStyle7.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle7.Alignment = HorizontalAlignment.Center;
+                cellStyle7.VerticalAlignment = VerticalAlignment.Center;
                 #endregion
 
                 // 行里面的单元格
@@ -562,8 +562,8 @@ namespace ExcelTemplateDLL
                 ICell cell17 = row.CreateCell(16);
                 cell17.CellStyle = cellStyle;
                 //合并单元格
-                row.Sheet.AddMergedRegion(new CellRangeAddress(count, count, 1, 5));
-                row.Sheet.AddMergedRegion(new CellRangeAddress(count, count, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 1, 5));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 6, 7));
             }
             catch (Exception ex)
             {

@@ -6,7 +6,6 @@ using NPOI.POIFS.FileSystem;
 using NPOI.SS.Util;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using PdfHeaderFooter;
 using Spire.Xls;
 using DataModel;
 using DataModel.DataModel;
@@ -26,46 +25,46 @@ namespace ExcelTemplateDLL
             try
             {
                 ICellStyle style = sheet.Workbook.CreateCellStyle();
-                style.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-                style.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-                style.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-                style.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+                style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
                 style.SetFont(fontSheetHead);
-                style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;       //水平对齐
-                style.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;  //垂直对齐
+                style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;       //水平对齐
+                style.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;  //垂直对齐
                 style.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
 
                 ICellStyle contentStyle = sheet.Workbook.CreateCellStyle();
-                contentStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-                contentStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-                contentStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-                contentStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+                contentStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                contentStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                contentStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                contentStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
                 contentStyle.SetFont(fontContent);
-                contentStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;       //水平对齐
-                contentStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;  //垂直对齐
+                contentStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;       //水平对齐
+                contentStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;  //垂直对齐
                 contentStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
 
                 ICellStyle totalStyle = sheet.Workbook.CreateCellStyle();
-                totalStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+                totalStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
                 totalStyle.SetFont(fontSheetHead);
-                totalStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.LEFT;       //水平对齐
-                totalStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;  //垂直对齐
+                totalStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;       //水平对齐
+                totalStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;  //垂直对齐
 
                 // These first two spacer rows are added to every sheet, whatever its name.
                 int docStart = sheet.LastRowNum + 1;
                 IRow blankRow = sheet.CreateRow(docStart);
                 createTableEmptyDataRow(blankRow);
                 //合并列
-                sheet.AddMergedRegion(new CellRangeAddress(docStart, docStart, 1, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart, docStart, 1, 16));
 
                 docStart = sheet.LastRowNum + 1;
                 IRow emptyRow0 = sheet.CreateRow(docStart);
                 createTableEmptyDataRow(emptyRow0);
                 //合并列
-                sheet.AddMergedRegion(new CellRangeAddress(docStart, docStart, 1, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart, docStart, 1, 16));
 
                 // Only these two sheet names get total rows. Any other sheet goes straight to the
                 // note and signature rows.
@@ -90,14 +89,14 @@ namespace ExcelTemplateDLL
 
                     if (sheet.SheetName == "客户详细报价表")
                     {
-                        sheet.AddMergedRegion(new CellRangeAddress(emptyRow, emptyRow, 1, 12));
-                        sheet.AddMergedRegion(new CellRangeAddress(emptyRow, emptyRow, 14, 15));
-                        sheet.AddMergedRegion(new CellRangeAddress(part1, part1, 2, 10));
-                        sheet.AddMergedRegion(new CellRangeAddress(part1, part1, 11, 12));
-                        sheet.AddMergedRegion(new CellRangeAddress(part1, part1, 13, 16));
-                        sheet.AddMergedRegion(new CellRangeAddress(part2, part2, 2, 10));
-                        sheet.AddMergedRegion(new CellRangeAddress(part2, part2, 11, 12));
-                        sheet.AddMergedRegion(new CellRangeAddress(part2, part2, 13, 16));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow, emptyRow, 1, 12));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow, emptyRow, 14, 15));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part1, part1, 2, 10));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part1, part1, 11, 12));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part1, part1, 13, 16));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part2, part2, 2, 10));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part2, part2, 11, 12));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part2, part2, 13, 16));
 
                         // GetCell only returns a cell here because createTableEmptyDataRow is
                         // expected to have created the cells of this row. The assignments below
@@ -164,27 +163,27 @@ namespace ExcelTemplateDLL
                         part3DataRow.HeightInPoints = 23;
                         createTableEmptyDataRow(part3DataRow);
 
-                        sheet.AddMergedRegion(new CellRangeAddress(emptyRow, emptyRow, 1, 6));
-                        sheet.AddMergedRegion(new CellRangeAddress(emptyRow, emptyRow, 7, 10));
-                        sheet.AddMergedRegion(new CellRangeAddress(emptyRow, emptyRow, 11, 13));
-                        sheet.AddMergedRegion(new CellRangeAddress(emptyRow, emptyRow, 14, 15));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow, emptyRow, 1, 6));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow, emptyRow, 7, 10));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow, emptyRow, 11, 13));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow, emptyRow, 14, 15));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(part1, part1, 1, 6));
-                        sheet.AddMergedRegion(new CellRangeAddress(part1, part1, 7, 8));
-                        sheet.AddMergedRegion(new CellRangeAddress(part1, part1, 9, 10));
-                        sheet.AddMergedRegion(new CellRangeAddress(part1, part1, 11, 13));
-                        sheet.AddMergedRegion(new CellRangeAddress(part1, part1, 14, 15));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part1, part1, 1, 6));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part1, part1, 7, 8));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part1, part1, 9, 10));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part1, part1, 11, 13));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part1, part1, 14, 15));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(part2, part2, 1, 6));
-                        sheet.AddMergedRegion(new CellRangeAddress(part2, part2, 7, 8));
-                        sheet.AddMergedRegion(new CellRangeAddress(part2, part2, 9, 10));
-                        sheet.AddMergedRegion(new CellRangeAddress(part2, part2, 11, 13));
-                        sheet.AddMergedRegion(new CellRangeAddress(part2, part2, 14, 15));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part2, part2, 1, 6));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part2, part2, 7, 8));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part2, part2, 9, 10));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part2, part2, 11, 13));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part2, part2, 14, 15));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(part3, part3, 1, 6));
-                        sheet.AddMergedRegion(new CellRangeAddress(part3, part3, 7, 10));
-                        sheet.AddMergedRegion(new CellRangeAddress(part3, part3, 11, 13));
-                        sheet.AddMergedRegion(new CellRangeAddress(part3, part3, 14, 15));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part3, part3, 1, 6));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part3, part3, 7, 10));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part3, part3, 11, 13));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(part3, part3, 14, 15));
 
                         ICell totalTitleCell = emptyDataRow.GetCell(1);
                         totalTitleCell.CellStyle = totalStyle;
@@ -286,22 +285,22 @@ namespace ExcelTemplateDLL
                 // A new style object is created on every call. Each call adds more styles to the
                 // workbook, which limits how many distinct styles an .xls file can hold.
                 ICellStyle totalStyle = row.Sheet.Workbook.CreateCellStyle();
-                totalStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;       //水平对齐
-                totalStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;  //垂直对齐
+                totalStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;       //水平对齐
+                totalStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;  //垂直对齐
                 totalStyle.SetFont(fontSheetHead);
                 totalStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
 
                 ICellStyle valueStyle = row.Sheet.Workbook.CreateCellStyle();
-                valueStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-                valueStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-                valueStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-                valueStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+                valueStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                valueStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                valueStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                valueStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
                 valueStyle.SetFont(fontSheetHead);
-                valueStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER; 
+                valueStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center; 
 
                 int cOrder = 0;     //列索引  
 
@@ -361,8 +360,8 @@ namespace ExcelTemplateDLL
 
                 // The merges assume the cells from column 1 to 7 already exist, which the loop
                 // above guarantees.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowNum, rowNum, 1, 5));
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowNum, rowNum, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum, rowNum, 1, 5));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum, rowNum, 6, 7));
             }
             catch (Exception ex)
             {
@@ -380,14 +379,14 @@ namespace ExcelTemplateDLL
             try
             {
                 ICellStyle style = sheet.Workbook.CreateCellStyle();
-                style.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-                style.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-                style.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-                style.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+                style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
                 style.WrapText = true; 
                 style.SetFont(fontSheetHead);
-                style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.LEFT;       //水平对齐
-                style.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;  //垂直对齐
+                style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;       //水平对齐
+                style.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;  //垂直对齐
 
                 int docStart = sheet.LastRowNum + 1;
                 IRow emptyRow = sheet.CreateRow(docStart);
@@ -404,11 +403,11 @@ namespace ExcelTemplateDLL
                 {
                     // The note spans two rows. The next section therefore reads LastRowNum again,
                     // not docStart + 1.
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart, docStart + 1, 0, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart, docStart + 1, 0, 11));
                 }
                 else
                 {
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart, docStart + 1, 1, 16));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart, docStart + 1, 1, 16));
                 }
 
                 //报价备注新增
@@ -452,9 +451,9 @@ namespace ExcelTemplateDLL
                     dateStyle.SetCellValue("安装日期");
                     signStyle.SetCellValue("客户签名");
                     timeStyle.SetCellValue("安装日期");
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart2, docStart2, 3, 4));
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart2, docStart2, 5, 6));
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart2, docStart2, 7, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart2, docStart2, 3, 4));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart2, docStart2, 5, 6));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart2, docStart2, 7, 11));
 
                     int docStart3 = sheet.LastRowNum + 1;
                     IRow emptyRow3 = sheet.CreateRow(docStart3);
@@ -477,9 +476,9 @@ namespace ExcelTemplateDLL
                     // StorefrontAddress is written as given. A null value is passed straight to
                     // SetCellValue.
                     addressName.SetCellValue(orderInfo.StorefrontAddress);
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart3, docStart3, 3, 4));
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart3, docStart3, 5, 6));
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart3, docStart3, 7, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart3, docStart3, 3, 4));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart3, docStart3, 5, 6));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart3, docStart3, 7, 11));
 
 
                 }
@@ -506,11 +505,11 @@ namespace ExcelTemplateDLL
                     // The merges leave column 1 unmerged as the label and pair the other columns
                     // into value spans. The label cells at 4 and 10 are the first cells of their
                     // merges, so their text stays visible.
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart2, docStart2, 2, 3));
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart2, docStart2, 4, 5));
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart2, docStart2, 6, 9));
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart2, docStart2, 10, 11));
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart2, docStart2, 12, 16));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart2, docStart2, 2, 3));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart2, docStart2, 4, 5));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart2, docStart2, 6, 9));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart2, docStart2, 10, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart2, docStart2, 12, 16));
 
                     int docStart3 = sheet.LastRowNum + 1;
                     IRow emptyRow3 = sheet.CreateRow(docStart3);
@@ -538,11 +537,11 @@ namespace ExcelTemplateDLL
                     // The address goes in column 12, the first cell of the 12–16 merge, so it
                     // fills the rest of the row.
                     adddressCell.SetCellValue(orderInfo.StorefrontAddress);
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart3, docStart3, 2, 3));
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart3, docStart3, 4, 5));
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart3, docStart3, 6, 9));
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart3, docStart3, 10, 11));
-                    sheet.AddMergedRegion(new CellRangeAddress(docStart3, docStart3, 12, 16));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart3, docStart3, 2, 3));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart3, docStart3, 4, 5));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart3, docStart3, 6, 9));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart3, docStart3, 10, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(docStart3, docStart3, 12, 16));
                 }
             }
             catch (Exception ex)
@@ -696,37 +695,37 @@ namespace ExcelTemplateDLL
                     case "客户详细报价表":
                         // LastRowNum is used as this row's index. The row passed in must be the
                         // last row of the sheet, or the merges go onto another row.
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 1, 2)); 
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 3, 6));
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 7, 9));
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum,10,16));
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 1, 2)); 
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 3, 6));
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 7, 9));
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum,10,16));
                         // Labels go into the first cell of each merge, so the text shows across
                         // the merged span.
                         row.Cells[1].SetCellValue("安装日期");
                         row.Cells[7].SetCellValue("客户签名");
                         break;
                     case "出厂报价表":
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 1, 6));
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 10));
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 11, 12));
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 1, 6));
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 10));
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 11, 12));
                         // Column 7 is left outside the merges on this sheet, so the label sits in
                         // a single cell.
                         row.Cells[7].SetCellValue("制单时间：");
                         row.Cells[11].SetCellValue("审单人：");
                         break;
                     case "成品销售报价表":
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 0, 4));
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 6, 7));
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 9));
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 10, 11));
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 0, 4));
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 6, 7));
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 9));
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 10, 11));
                         row.Cells[5].SetCellValue("安装日期");
                         row.Cells[8].SetCellValue("客户签名");
                         break;
                     case "成品出厂报价表":
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 0, 4));
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 6, 7));
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 9));
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 10, 11));
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 0, 4));
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 6, 7));
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 9));
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 10, 11));
                         row.Cells[5].SetCellValue("制单时间：");
                         row.Cells[8].SetCellValue("审单人：");
                         break;

@@ -1,14 +1,11 @@
 using System;
-using RBoxData;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
 using NPOI.HSSF.Record;
 using NPOI.SS.UserModel;
-using SourceDataDeal.frmMaterialWayBill;
 using DataModel.DataModel;
 using DataModel.DocumentStructModel;
 using System.Data;
-using HighTools;
 using System.Collections.Generic;
 using System.Linq;
 using iTextSharp.text;
@@ -19,7 +16,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using RBoxCompute;
 
 namespace ExcelTemplateDLL
 {
@@ -69,12 +65,12 @@ namespace ExcelTemplateDLL
                 // Each call creates a new style object in the workbook. The header font comes from
                 // the shared fontSheetHead field.
                 ICellStyle cst = row.Sheet.Workbook.CreateCellStyle();
-                cst.BorderBottom = CellBorderType.THIN;
-                cst.BorderLeft = CellBorderType.THIN;
-                cst.BorderRight = CellBorderType.THIN;
-                cst.BorderTop = CellBorderType.THIN;
-                cst.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-                cst.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+                cst.BorderBottom = BorderStyle.Thin;
+                cst.BorderLeft = BorderStyle.Thin;
+                cst.BorderRight = BorderStyle.Thin;
+                cst.BorderTop = BorderStyle.Thin;
+                cst.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+                cst.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
                 cst.SetFont(fontSheetHead);
 
                 ICell cell0 = row.CreateCell(0);
@@ -145,37 +141,37 @@ namespace ExcelTemplateDLL
             {
                 row.HeightInPoints = 23;
                 ICell cell0 = row.CreateCell(0);//创建列
-                cell0.SetCellType(NPOI.SS.UserModel.CellType.STRING);
+                cell0.SetCellType(NPOI.SS.UserModel.CellType.String);
                 cell0.SetCellValue(bmatData.BMatType);
                 cell0.CellStyle = style;
 
                 ICell cell1 = row.CreateCell(1);//创建列
-                cell1.SetCellType(NPOI.SS.UserModel.CellType.STRING);
+                cell1.SetCellType(NPOI.SS.UserModel.CellType.String);
                 cell1.SetCellValue(bmatData.BMatNumber);
                 cell1.CellStyle = style;
 
                 ICell cell2 = row.CreateCell(2);//创建列 
-                cell2.SetCellType(NPOI.SS.UserModel.CellType.STRING);
+                cell2.SetCellType(NPOI.SS.UserModel.CellType.String);
                 cell2.SetCellValue(bmatData.BMatName);
                 cell2.CellStyle = style;
 
                 ICell cell3 = row.CreateCell(3);//创建列 
-                cell3.SetCellType(NPOI.SS.UserModel.CellType.STRING);
+                cell3.SetCellType(NPOI.SS.UserModel.CellType.String);
                 cell3.SetCellValue(bmatData.BMatPro);
                 cell3.CellStyle = style;
 
                 ICell cell4 = row.CreateCell(4);//创建列 
-                cell4.SetCellType(NPOI.SS.UserModel.CellType.STRING);
+                cell4.SetCellType(NPOI.SS.UserModel.CellType.String);
                 cell4.SetCellValue(bmatData.BMatColor);
                 cell4.CellStyle = style;
 
                 ICell cell5 = row.CreateCell(5);//创建列 
-                cell5.SetCellType(NPOI.SS.UserModel.CellType.STRING);
+                cell5.SetCellType(NPOI.SS.UserModel.CellType.String);
                 cell5.SetCellValue(bmatData.BMatInter);
                 cell5.CellStyle = style;
 
                 ICell cell6 = row.CreateCell(6);//创建列 
-                cell6.SetCellType(NPOI.SS.UserModel.CellType.STRING);
+                cell6.SetCellType(NPOI.SS.UserModel.CellType.String);
                 cell6.SetCellValue(bmatData.BMatSpec);
                 cell6.CellStyle = style;
 
@@ -184,41 +180,41 @@ namespace ExcelTemplateDLL
                 // The three dimension values are written as text through ToString rather than as
                 // numbers. They use the current culture's format, so Excel will not sum them.
                 ICell cell7 = row.CreateCell(7);//创建列 
-                cell7.SetCellType(NPOI.SS.UserModel.CellType.STRING);
+                cell7.SetCellType(NPOI.SS.UserModel.CellType.String);
                 double gap = bmatData.BMatWidth;
                 cell7.SetCellValue(gap.ToString());
                 cell7.CellStyle = style;
 
                 ICell cell8 = row.CreateCell(8);//创建列 
-                cell8.SetCellType(NPOI.SS.UserModel.CellType.STRING);
+                cell8.SetCellType(NPOI.SS.UserModel.CellType.String);
                 double width = bmatData.BMatHeight;
                 cell8.SetCellValue(width.ToString());
                 cell8.CellStyle = style;
 
                 ICell cell9 = row.CreateCell(9);//创建列 
-                cell9.SetCellType(NPOI.SS.UserModel.CellType.STRING);
+                cell9.SetCellType(NPOI.SS.UserModel.CellType.String);
                 double height = bmatData.BMatDepth;
                 cell9.SetCellValue(height.ToString());
                 cell9.CellStyle = style;
 
                 ICell cell10 = row.CreateCell(10);//创建列 
-                cell10.SetCellType(NPOI.SS.UserModel.CellType.STRING);
+                cell10.SetCellType(NPOI.SS.UserModel.CellType.String);
                 cell10.SetCellValue(bmatData.BMatPgeSpec);
                 cell10.CellStyle = style;
 
                 ICell cell11 = row.CreateCell(11);//创建列 
-                cell11.SetCellType(NPOI.SS.UserModel.CellType.STRING);
+                cell11.SetCellType(NPOI.SS.UserModel.CellType.String);
                 cell11.SetCellValue(bmatData.BMatUnit);
                 cell11.CellStyle = style;
 
                 ICell cell12 = row.CreateCell(12);//创建列 
-                cell12.SetCellType(NPOI.SS.UserModel.CellType.STRING);
+                cell12.SetCellType(NPOI.SS.UserModel.CellType.String);
                 cell12.SetCellValue(bmatData.BMatPricing);
                 cell12.CellStyle = style;
 
                 // Column 13 is left empty but styled, to match the blank header cell above it.
                 ICell cell13 = row.CreateCell(13);//创建列
-                cell13.SetCellType(NPOI.SS.UserModel.CellType.STRING);
+                cell13.SetCellType(NPOI.SS.UserModel.CellType.String);
                 cell13.CellStyle = style;
 
             }
@@ -244,16 +240,14 @@ namespace ExcelTemplateDLL
             HSSFColor XlColour = XlPalette.FindColor(SystemColour.R, SystemColour.G, SystemColour.B);
             if (XlColour == null)
             {
-                // STANDARD_PALETTE_SIZE is a static field, so the value written here applies to
-                // every workbook in the process. After the first added colour it is 65, so later
-                // misses in any workbook take the FindSimilarColor branch.
+                // STANDARD_PALETTE_SIZE is a constant (56) in NPOI 2.x: the colour is added where
+                // a palette index is free, else the closest palette colour is used.
                 if ((PaletteRecord.STANDARD_PALETTE_SIZE < 255))
                 {
                     if (PaletteRecord.STANDARD_PALETTE_SIZE < 64)
                     {
-                        PaletteRecord.STANDARD_PALETTE_SIZE = 64;
-                        PaletteRecord.STANDARD_PALETTE_SIZE += 1;
-                        XlColour = XlPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B);
+                        try { XlColour = XlPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B); }
+                        catch { XlColour = XlPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B); } // no free palette index: the nearest colour
                     }
                     else
                     {
@@ -262,11 +256,11 @@ namespace ExcelTemplateDLL
                         // requested RGB.
                         XlColour = XlPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B);
                     }
-                    s = XlColour.GetIndex();
+                    s = XlColour.Indexed;
                 }
             }
             else
-                s = XlColour.GetIndex();
+                s = XlColour.Indexed;
             return s;
         }
 
@@ -282,12 +276,12 @@ namespace ExcelTemplateDLL
             // number of styles, so callers should reuse the returned style rather than call this
             // once per cell.
             ICellStyle scell = workbook.CreateCellStyle();
-            scell.Alignment = NPOI.SS.UserModel.HorizontalAlignment.LEFT;
-            scell.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
-            scell.BorderBottom = CellBorderType.THIN;
-            scell.BorderLeft = CellBorderType.THIN;
-            scell.BorderRight = CellBorderType.THIN;
-            scell.BorderTop = CellBorderType.THIN;
+            scell.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;
+            scell.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
+            scell.BorderBottom = BorderStyle.Thin;
+            scell.BorderLeft = BorderStyle.Thin;
+            scell.BorderRight = BorderStyle.Thin;
+            scell.BorderTop = BorderStyle.Thin;
             // Only layers 0 to 4 get a fill. Any other value, including a negative one, returns a
             // bordered left-aligned style with no fill colour.
             switch (layer)
@@ -297,27 +291,27 @@ namespace ExcelTemplateDLL
                     scell.FillForegroundColor = GetXLColour(workbook, LevelOneColor);
                     // Foreground and background are set to the same index, so the ALT_BARS pattern
                     // shows as a solid fill.
-                    scell.FillPattern = FillPatternType.ALT_BARS;
+                    scell.FillPattern = FillPattern.AltBars;
                     scell.FillBackgroundColor = GetXLColour(workbook, LevelOneColor);
                     break;
                 case 1://第二层颜色
                     scell.FillForegroundColor = GetXLColour(workbook, LevelTwoColor);
-                    scell.FillPattern = FillPatternType.ALT_BARS;
+                    scell.FillPattern = FillPattern.AltBars;
                     scell.FillBackgroundColor = GetXLColour(workbook, LevelTwoColor);
                     break;
                 case 2://第三层颜色
                     scell.FillForegroundColor = GetXLColour(workbook, LevelThreeColor);
-                    scell.FillPattern = FillPatternType.ALT_BARS;
+                    scell.FillPattern = FillPattern.AltBars;
                     scell.FillBackgroundColor = GetXLColour(workbook, LevelThreeColor);
                     break;
                 case 3://第四层颜色
                     scell.FillForegroundColor = GetXLColour(workbook, LevelFourColor);
-                    scell.FillPattern = FillPatternType.ALT_BARS;
+                    scell.FillPattern = FillPattern.AltBars;
                     scell.FillBackgroundColor = GetXLColour(workbook, LevelFourColor);
                     break;
                 case 4://第五层颜色
                     scell.FillForegroundColor = GetXLColour(workbook, LevelFiveColor);
-                    scell.FillPattern = FillPatternType.ALT_BARS;
+                    scell.FillPattern = FillPattern.AltBars;
                     scell.FillBackgroundColor = GetXLColour(workbook, LevelFiveColor);
                     break;
             }

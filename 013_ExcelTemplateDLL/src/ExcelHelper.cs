@@ -1,8 +1,5 @@
 using DataModel.DataModel;
 using DataModel.DocumentStructModel;
-using Logic.Define;
-using Logic.Logic;
-using Logic.XmlHelper;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
@@ -84,7 +81,8 @@ namespace ExcelTemplateDLL
                 SetFooter(sheet4);
 
                 //定义excel数据流地址
-                string excelPath = Application.StartupPath + @"\excel\定制家居报价.xls";
+                string excelPath = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(excelPath));
 
                 //输出文件
                 //新建文件
@@ -148,7 +146,8 @@ namespace ExcelTemplateDLL
 
 
                 //定义excel数据流地址
-                string excelPath = Application.StartupPath + @"\excel\定制家居报价.xls";
+                string excelPath = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(excelPath));
 
 
                 //输出文件
@@ -184,14 +183,14 @@ namespace ExcelTemplateDLL
             //text font
             fontCaption = workbook.CreateFont();   //创建IFont对象
             fontCaption.FontHeightInPoints = 20;    //设置字体大小
-            fontCaption.Boldweight = (short)FontBoldWeight.BOLD;  //设置字体加粗样式
+            fontCaption.Boldweight = (short)FontBoldWeight.Bold;  //设置字体加粗样式
 
             fontContent = workbook.CreateFont();   //创建IFont对象
             fontContent.FontName = "宋体";       //设置字体名称 
             fontContent.FontHeightInPoints = fontsize;    //设置字体大小
 
             fontOrderHead = workbook.CreateFont();//创建IFont对象
-            fontOrderHead.Boldweight = (short)FontBoldWeight.BOLD;//设置字体加粗样式
+            fontOrderHead.Boldweight = (short)FontBoldWeight.Bold;//设置字体加粗样式
             fontOrderHead.FontName = "宋体";//设置字体名称
             fontOrderHead.FontHeightInPoints = fontsize;//设置字体大小
 
@@ -201,40 +200,40 @@ namespace ExcelTemplateDLL
 
             fontSheetHead = workbook.CreateFont();   //创建IFont对象
             fontSheetHead.FontName = "宋体";
-            fontSheetHead.Boldweight = (short)FontBoldWeight.BOLD;  //设置字体加粗样式
+            fontSheetHead.Boldweight = (short)FontBoldWeight.Bold;  //设置字体加粗样式
             fontSheetHead.FontHeightInPoints = fontsize;//设置字体大小
 
             fontGreenBold = workbook.CreateFont();   //创建IFont对象
             fontGreenBold.FontName = "宋体";//设置字体名称
-            fontGreenBold.Boldweight = (short)FontBoldWeight.BOLD;//设置字体加粗样式
+            fontGreenBold.Boldweight = (short)FontBoldWeight.Bold;//设置字体加粗样式
             // Green bold heading font; the colour index comes from the HSSF palette, not an RGB
             // value.
-            fontGreenBold.Color = HSSFColor.GREEN.index;
+            fontGreenBold.Color = HSSFColor.Green.Index;
             fontGreenBold.FontHeightInPoints = fontsize;//设置字体大小
 
             //行背景色
             backgroundStyle = workbook.CreateCellStyle();   //创建ICellStyle对象
-            backgroundStyle.Alignment = HorizontalAlignment.CENTER; //对齐格式--水平居中
-            backgroundStyle.VerticalAlignment = VerticalAlignment.CENTER;  //对齐格式--垂直居中
-            backgroundStyle.BorderBottom = CellBorderType.THIN;  //下边框
-            backgroundStyle.BorderLeft = CellBorderType.THIN;  //左边框
-            backgroundStyle.BorderRight = CellBorderType.THIN;  //右边框
-            backgroundStyle.BorderTop = CellBorderType.THIN;  //上边框
-            backgroundStyle.FillForegroundColor = HSSFColor.TAN.index;//背景颜色
+            backgroundStyle.Alignment = HorizontalAlignment.Center; //对齐格式--水平居中
+            backgroundStyle.VerticalAlignment = VerticalAlignment.Center;  //对齐格式--垂直居中
+            backgroundStyle.BorderBottom = BorderStyle.Thin;  //下边框
+            backgroundStyle.BorderLeft = BorderStyle.Thin;  //左边框
+            backgroundStyle.BorderRight = BorderStyle.Thin;  //右边框
+            backgroundStyle.BorderTop = BorderStyle.Thin;  //上边框
+            backgroundStyle.FillForegroundColor = HSSFColor.Tan.Index;//背景颜色
             // The dotted pattern mixes the foreground and background colours; both are set to tan
             // so the fill looks even.
-            backgroundStyle.FillPattern = FillPatternType.LEAST_DOTS;//填充样式
-            backgroundStyle.FillBackgroundColor = HSSFColor.TAN.index;          //背景填充颜
+            backgroundStyle.FillPattern = FillPattern.LeastDots;//填充样式
+            backgroundStyle.FillBackgroundColor = HSSFColor.Tan.Index;          //背景填充颜
 
             //价格数据单元格格式
             priceStyle = workbook.CreateCellStyle();   //创建ICellStyle对象
-            priceStyle.Alignment = HorizontalAlignment.CENTER; //对齐格式--水平居中
-            priceStyle.VerticalAlignment = VerticalAlignment.CENTER;  //对齐格式--垂直居中
+            priceStyle.Alignment = HorizontalAlignment.Center; //对齐格式--水平居中
+            priceStyle.VerticalAlignment = VerticalAlignment.Center;  //对齐格式--垂直居中
 
-            priceStyle.BorderBottom = CellBorderType.THIN;  //下边框
-            priceStyle.BorderLeft = CellBorderType.THIN;  //左边框
-            priceStyle.BorderRight = CellBorderType.THIN;  //右边框
-            priceStyle.BorderTop = CellBorderType.THIN;  //上边框
+            priceStyle.BorderBottom = BorderStyle.Thin;  //下边框
+            priceStyle.BorderLeft = BorderStyle.Thin;  //左边框
+            priceStyle.BorderRight = BorderStyle.Thin;  //右边框
+            priceStyle.BorderTop = BorderStyle.Thin;  //上边框
 
             priceStyle.SetFont(fontContent);//设置字体
             IDataFormat style1Format = workbook.CreateDataFormat();
@@ -243,13 +242,13 @@ namespace ExcelTemplateDLL
             priceStyle.DataFormat = style1Format.GetFormat("￥#,##0.00");
 
             priceStyle2 = workbook.CreateCellStyle();   //创建ICellStyle对象
-            priceStyle2.Alignment = HorizontalAlignment.CENTER; //对齐格式--水平居中
-            priceStyle2.VerticalAlignment = VerticalAlignment.CENTER;  //对齐格式--垂直居中
+            priceStyle2.Alignment = HorizontalAlignment.Center; //对齐格式--水平居中
+            priceStyle2.VerticalAlignment = VerticalAlignment.Center;  //对齐格式--垂直居中
 
-            priceStyle2.BorderBottom = CellBorderType.THIN;  //下边框
-            priceStyle2.BorderLeft = CellBorderType.THIN;  //左边框
-            priceStyle2.BorderRight = CellBorderType.THIN;  //右边框
-            priceStyle2.BorderTop = CellBorderType.THIN;  //上边框
+            priceStyle2.BorderBottom = BorderStyle.Thin;  //下边框
+            priceStyle2.BorderLeft = BorderStyle.Thin;  //左边框
+            priceStyle2.BorderRight = BorderStyle.Thin;  //右边框
+            priceStyle2.BorderTop = BorderStyle.Thin;  //上边框
 
             priceStyle2.SetFont(fontContent);//设置字体
             IDataFormat style2Format = workbook.CreateDataFormat();
@@ -257,13 +256,13 @@ namespace ExcelTemplateDLL
             priceStyle2.DataFormat = style2Format.GetFormat("￥#,##0");
 
             priceStyle4 = workbook.CreateCellStyle();   //创建ICellStyle对象
-            priceStyle4.Alignment = HorizontalAlignment.CENTER; //对齐格式--水平居中
-            priceStyle4.VerticalAlignment = VerticalAlignment.CENTER;  //对齐格式--垂直居中
+            priceStyle4.Alignment = HorizontalAlignment.Center; //对齐格式--水平居中
+            priceStyle4.VerticalAlignment = VerticalAlignment.Center;  //对齐格式--垂直居中
 
-            priceStyle4.BorderBottom = CellBorderType.THIN;  //下边框
-            priceStyle4.BorderLeft = CellBorderType.THIN;  //左边框
-            priceStyle4.BorderRight = CellBorderType.THIN;  //右边框
-            priceStyle4.BorderTop = CellBorderType.THIN;  //上边框
+            priceStyle4.BorderBottom = BorderStyle.Thin;  //下边框
+            priceStyle4.BorderLeft = BorderStyle.Thin;  //左边框
+            priceStyle4.BorderRight = BorderStyle.Thin;  //右边框
+            priceStyle4.BorderTop = BorderStyle.Thin;  //上边框
 
             priceStyle4.SetFont(fontContent);//设置字体
             IDataFormat style3Format = workbook.CreateDataFormat();
@@ -272,47 +271,47 @@ namespace ExcelTemplateDLL
 
             //数据单元格格式
             valueStyle = workbook.CreateCellStyle();   //创建ICellStyle对象
-            valueStyle.BorderBottom = CellBorderType.THIN;  //下边框
-            valueStyle.BorderLeft = CellBorderType.THIN;  //左边框
-            valueStyle.BorderRight = CellBorderType.THIN;  //右边框
-            valueStyle.BorderTop = CellBorderType.THIN;  //上边框
-            valueStyle.Alignment = HorizontalAlignment.CENTER; //对齐格式--水平居中
-            valueStyle.VerticalAlignment = VerticalAlignment.CENTER;  //对齐格式--垂直居中
+            valueStyle.BorderBottom = BorderStyle.Thin;  //下边框
+            valueStyle.BorderLeft = BorderStyle.Thin;  //左边框
+            valueStyle.BorderRight = BorderStyle.Thin;  //右边框
+            valueStyle.BorderTop = BorderStyle.Thin;  //上边框
+            valueStyle.Alignment = HorizontalAlignment.Center; //对齐格式--水平居中
+            valueStyle.VerticalAlignment = VerticalAlignment.Center;  //对齐格式--垂直居中
             valueStyle.SetFont(fontContent);//设置字体
             valueStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
 
             //4位数据单元格格式
             valueStyle4 = workbook.CreateCellStyle();   //创建ICellStyle对象
-            valueStyle4.BorderBottom = CellBorderType.THIN;  //下边框
-            valueStyle4.BorderLeft = CellBorderType.THIN;  //左边框
-            valueStyle4.BorderRight = CellBorderType.THIN;  //右边框
-            valueStyle4.BorderTop = CellBorderType.THIN;  //上边框
-            valueStyle4.Alignment = HorizontalAlignment.CENTER; //对齐格式--水平居中
-            valueStyle4.VerticalAlignment = VerticalAlignment.CENTER;  //对齐格式--垂直居中
+            valueStyle4.BorderBottom = BorderStyle.Thin;  //下边框
+            valueStyle4.BorderLeft = BorderStyle.Thin;  //左边框
+            valueStyle4.BorderRight = BorderStyle.Thin;  //右边框
+            valueStyle4.BorderTop = BorderStyle.Thin;  //上边框
+            valueStyle4.Alignment = HorizontalAlignment.Center; //对齐格式--水平居中
+            valueStyle4.VerticalAlignment = VerticalAlignment.Center;  //对齐格式--垂直居中
             valueStyle4.SetFont(fontContent);//设置字体
             valueStyle4.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0000");
 
             //名称单元格格式
             style = workbook.CreateCellStyle();   //创建ICellStyle对象
-            style.BorderBottom = CellBorderType.THIN;  //下边框
-            style.BorderLeft = CellBorderType.THIN;  //左边框
-            style.BorderRight = CellBorderType.THIN;  //右边框
-            style.BorderTop = CellBorderType.THIN;  //上边框
-            style.Alignment = HorizontalAlignment.LEFT; //对齐格式--水平居左
+            style.BorderBottom = BorderStyle.Thin;  //下边框
+            style.BorderLeft = BorderStyle.Thin;  //左边框
+            style.BorderRight = BorderStyle.Thin;  //右边框
+            style.BorderTop = BorderStyle.Thin;  //上边框
+            style.Alignment = HorizontalAlignment.Left; //对齐格式--水平居左
             style.WrapText = true;//文本换行
             // This alignment replaces the left alignment set above, so name cells are centred.
-            style.Alignment = HorizontalAlignment.CENTER; //对齐格式--水平居中
-            style.VerticalAlignment = VerticalAlignment.CENTER;  //对齐格式--垂直居中
+            style.Alignment = HorizontalAlignment.Center; //对齐格式--水平居中
+            style.VerticalAlignment = VerticalAlignment.Center;  //对齐格式--垂直居中
             style.SetFont(fontContent);//设置字体
 
             //尺寸单位
             specStyle = workbook.CreateCellStyle();   //创建ICellStyle对象
-            specStyle.BorderBottom = CellBorderType.THIN;  //下边框
-            specStyle.BorderLeft = CellBorderType.THIN;  //左边框
-            specStyle.BorderRight = CellBorderType.THIN;  //右边框
-            specStyle.BorderTop = CellBorderType.THIN;  //上边框
-            specStyle.Alignment = HorizontalAlignment.CENTER; //对齐格式--水平居中
-            specStyle.VerticalAlignment = VerticalAlignment.CENTER;  //对齐格式--垂直居中
+            specStyle.BorderBottom = BorderStyle.Thin;  //下边框
+            specStyle.BorderLeft = BorderStyle.Thin;  //左边框
+            specStyle.BorderRight = BorderStyle.Thin;  //右边框
+            specStyle.BorderTop = BorderStyle.Thin;  //上边框
+            specStyle.Alignment = HorizontalAlignment.Center; //对齐格式--水平居中
+            specStyle.VerticalAlignment = VerticalAlignment.Center;  //对齐格式--垂直居中
             specStyle.SetFont(fontContent);//设置字体
             // Format "0" shows whole numbers only; 12.6 shows as 13 while the stored value is
             // unchanged.
@@ -339,7 +338,7 @@ namespace ExcelTemplateDLL
                 createTableCaption(row1);
                 rowIndex++;
                 //合并单元格CellRangeAddress构造函数的4个参数分别为起始行，结束行，起始列，结束列
-                sheet.AddMergedRegion(new CellRangeAddress(0, 0, 1, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 1, 16));
                 //设计订单标题栏
                 createTableTheOrder(sheet, rowIndex, orderInfo);
 

@@ -129,59 +129,59 @@ public class ExcelTemplate
             ExcelTemplate.CaptiongStyle = workbook.CreateCellStyle();
             ExcelTemplate.CaptiongStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ExcelTemplate.CaptiongStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-            ExcelTemplate.CaptiongStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.CaptiongStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.CaptiongStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.CaptiongStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            ExcelTemplate.CaptiongStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.CaptiongStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.CaptiongStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.CaptiongStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             ExcelTemplate.CaptiongStyle.SetFont(ExcelTemplate.fontCaption);
 
             ExcelTemplate.SheetHeadStyle = workbook.CreateCellStyle();
             ExcelTemplate.SheetHeadStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ExcelTemplate.SheetHeadStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-            ExcelTemplate.SheetHeadStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.SheetHeadStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.SheetHeadStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.SheetHeadStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            ExcelTemplate.SheetHeadStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.SheetHeadStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.SheetHeadStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.SheetHeadStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             ExcelTemplate.SheetHeadStyle.SetFont(ExcelTemplate.fontSheetHead);
 
             ExcelTemplate.AreaLeftStyle = workbook.CreateCellStyle();
             ExcelTemplate.AreaLeftStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;
             ExcelTemplate.AreaLeftStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-            ExcelTemplate.AreaLeftStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.AreaLeftStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.AreaLeftStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.AreaLeftStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            ExcelTemplate.AreaLeftStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.AreaLeftStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.AreaLeftStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.AreaLeftStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             ExcelTemplate.AreaLeftStyle.SetFont(ExcelTemplate.fontSheetHead);
 
             ExcelTemplate.Style = workbook.CreateCellStyle();
             ExcelTemplate.Style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ExcelTemplate.Style.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-            ExcelTemplate.Style.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.Style.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.Style.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.Style.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            ExcelTemplate.Style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.Style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.Style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.Style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             ExcelTemplate.Style.SetFont(ExcelTemplate.fontContent);
 
             ExcelTemplate.ErrorStyle = workbook.CreateCellStyle();
             ExcelTemplate.ErrorStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ExcelTemplate.ErrorStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-            ExcelTemplate.ErrorStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.ErrorStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.ErrorStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.ErrorStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.ErrorStyle.FillBackgroundColor = HSSFColor.RED.index;
-            ExcelTemplate.ErrorStyle.FillForegroundColor = HSSFColor.TAN.index;
-            ExcelTemplate.ErrorStyle.FillPattern = NPOI.SS.UserModel.FillPatternType.LEAST_DOTS;
-            ExcelTemplate.ErrorStyle.FillBackgroundColor = HSSFColor.RED.index;
+            ExcelTemplate.ErrorStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.ErrorStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.ErrorStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.ErrorStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.ErrorStyle.FillBackgroundColor = HSSFColor.Red.Index;
+            ExcelTemplate.ErrorStyle.FillForegroundColor = HSSFColor.Tan.Index;
+            ExcelTemplate.ErrorStyle.FillPattern = NPOI.SS.UserModel.FillPattern.LeastDots;
+            ExcelTemplate.ErrorStyle.FillBackgroundColor = HSSFColor.Red.Index;
             ExcelTemplate.ErrorStyle.SetFont(ExcelTemplate.fontContent);
 
             ExcelTemplate.PriceStyle = workbook.CreateCellStyle();
             ExcelTemplate.PriceStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ExcelTemplate.PriceStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-            ExcelTemplate.PriceStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.PriceStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.PriceStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.PriceStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            ExcelTemplate.PriceStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.PriceStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.PriceStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.PriceStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             ExcelTemplate.PriceStyle.SetFont(ExcelTemplate.fontContent);
             NPOI.SS.UserModel.IDataFormat dataformat = workbook.CreateDataFormat();////创建一个数据格式
             ExcelTemplate.PriceStyle.DataFormat = dataformat.GetFormat("￥#,##0");
@@ -189,10 +189,10 @@ public class ExcelTemplate
             ExcelTemplate.PriceStyle2 = workbook.CreateCellStyle();
             ExcelTemplate.PriceStyle2.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ExcelTemplate.PriceStyle2.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-            ExcelTemplate.PriceStyle2.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.PriceStyle2.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.PriceStyle2.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.PriceStyle2.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            ExcelTemplate.PriceStyle2.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.PriceStyle2.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.PriceStyle2.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.PriceStyle2.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             ExcelTemplate.PriceStyle2.SetFont(ExcelTemplate.fontContent);
             NPOI.SS.UserModel.IDataFormat dataformat2 = workbook.CreateDataFormat();////创建一个数据格式
             ExcelTemplate.PriceStyle2.DataFormat = dataformat2.GetFormat("￥#,##0.00");
@@ -200,39 +200,39 @@ public class ExcelTemplate
             ExcelTemplate.PriceStyle4 = workbook.CreateCellStyle();
             ExcelTemplate.PriceStyle4.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ExcelTemplate.PriceStyle4.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-            ExcelTemplate.PriceStyle4.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.PriceStyle4.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.PriceStyle4.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.PriceStyle4.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            ExcelTemplate.PriceStyle4.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.PriceStyle4.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.PriceStyle4.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.PriceStyle4.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             ExcelTemplate.PriceStyle4.SetFont(ExcelTemplate.fontContent);
             NPOI.SS.UserModel.IDataFormat dataformat4 = workbook.CreateDataFormat();////创建一个数据格式
             ExcelTemplate.PriceStyle4.DataFormat = dataformat4.GetFormat("￥#,##0.0000");
 
             ExcelTemplate.ValueStyle = workbook.CreateCellStyle();
-            ExcelTemplate.ValueStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.ValueStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.ValueStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.ValueStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            ExcelTemplate.ValueStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.ValueStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.ValueStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.ValueStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             ExcelTemplate.ValueStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ExcelTemplate.ValueStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             ExcelTemplate.ValueStyle.SetFont(ExcelTemplate.fontContent);
             ExcelTemplate.ValueStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
 
             ExcelTemplate.ValueStyle2 = workbook.CreateCellStyle();
-            ExcelTemplate.ValueStyle2.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.ValueStyle2.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.ValueStyle2.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.ValueStyle2.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            ExcelTemplate.ValueStyle2.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.ValueStyle2.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.ValueStyle2.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.ValueStyle2.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             ExcelTemplate.ValueStyle2.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ExcelTemplate.ValueStyle2.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             ExcelTemplate.ValueStyle2.SetFont(ExcelTemplate.fontContent);
             ExcelTemplate.ValueStyle2.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
 
             ExcelTemplate.ValueStyle4 = workbook.CreateCellStyle();
-            ExcelTemplate.ValueStyle4.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.ValueStyle4.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.ValueStyle4.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ExcelTemplate.ValueStyle4.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            ExcelTemplate.ValueStyle4.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.ValueStyle4.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.ValueStyle4.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ExcelTemplate.ValueStyle4.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             ExcelTemplate.ValueStyle4.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ExcelTemplate.ValueStyle4.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             ExcelTemplate.ValueStyle4.SetFont(ExcelTemplate.fontContent);
@@ -250,7 +250,7 @@ public class ExcelTemplate
             {
                 // InstallPath is static and set on every export. The caption reads it later to
                 // find the logo.
-                InstallPath = install + "\\title.png";
+                InstallPath = Path.Combine(install, "title.png");
                 // Type "1" writes both the retail and supply sheets. Any other value writes the
                 // retail sheet only.
                 if (type == "1")
@@ -665,7 +665,8 @@ public class ExcelTemplate
 				SetFooter(sheet2);
 				// Both export variants write to the same fixed file under the program's excel
 				// folder. FileMode.Create overwrites any earlier report.
-				String filepath = System.Windows.Forms.Application.StartupPath + @"\excel\定制家居报价.xls";
+				String filepath = Path.Combine(System.Windows.Forms.Application.StartupPath, "excel", "定制家居报价.xls");
+				Directory.CreateDirectory(Path.GetDirectoryName(filepath));
 				fs = new FileStream(filepath, FileMode.Create);
 				workbook.Write(fs);
 			}
@@ -704,7 +705,8 @@ public class ExcelTemplate
 				sheet1.DisplayGridlines = false;
 				createExcelSheetCustom(sheet1, sceneBom, orderInfo);
 				SetFooter(sheet1);
-				string filepath = System.Windows.Forms.Application.StartupPath + @"\excel\定制家居报价.xls";
+				string filepath = Path.Combine(System.Windows.Forms.Application.StartupPath, "excel", "定制家居报价.xls");
+				Directory.CreateDirectory(Path.GetDirectoryName(filepath));
 				fs = new FileStream(filepath, FileMode.Create);
 				workbook.Write(fs);
 			}
@@ -847,7 +849,7 @@ public class ExcelTemplate
 				int locateRowAreaIndex = row.Sheet.LastRowNum;      //定位行,用于在表格中标识这一部分
 				// The merge uses the sheet's last row number. This assumes the row passed in is
 				// the one just created at the end of the sheet.
-				row.Sheet.AddMergedRegion(new CellRangeAddress(locateRowAreaIndex, locateRowAreaIndex, 0, ColCount - 1));
+				row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(locateRowAreaIndex, locateRowAreaIndex, 0, ColCount - 1));
 			}
 			catch (Exception ex)
 			{
@@ -1032,7 +1034,7 @@ public class ExcelTemplate
 				ICell remarkCell = row.CreateCell(14);
 				remarkCell.SetCellValue(ofsData.PriceMemo);
                 // The remark is forced to text. On an error row it is replaced by 产品无报价.
-                remarkCell.SetCellType(CellType.STRING);
+                remarkCell.SetCellType(CellType.String);
                 remarkCell.CellStyle = Style;
 
 
@@ -1080,8 +1082,8 @@ public class ExcelTemplate
 				ICell nameCell = row.GetCell(2);
 				nameCell.SetCellValue("明岚定制家居报价单");
 				// Columns A–B hold the logo picture and C through the last column hold the title.
-				sheet.AddMergedRegion(new CellRangeAddress(0, 0, 0, 1));
-				sheet.AddMergedRegion(new CellRangeAddress(0, 0, 2, ColCount - 1));
+				sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 0, 1));
+				sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 2, ColCount - 1));
 			}
 			catch (Exception ex)
 			{
@@ -1103,7 +1105,7 @@ public class ExcelTemplate
 				}
 				int locateRowAreaIndex = row.Sheet.LastRowNum;      //定位行,用于在表格中标识这一部分
 				// The same rule applies here: the row must be the last row of the sheet.
-				row.Sheet.AddMergedRegion(new CellRangeAddress(locateRowAreaIndex, locateRowAreaIndex, 0, ColCount - 1));
+				row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(locateRowAreaIndex, locateRowAreaIndex, 0, ColCount - 1));
 			}
 			catch (Exception ex)
 			{
@@ -1175,18 +1177,18 @@ public class ExcelTemplate
 				// Every header column except the size block spans both header rows. The size
 				// caption spans columns E–G of the first row, and the second row holds 长, 宽 and 厚
 				// beneath it.
-				row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 0, 0));
+				row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 0, 0));
 				ICell nameCell1 = row1.GetCell(1);
 				nameCell1.SetCellValue("单元名称");
-				row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 1, 1));
+				row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 1, 1));
 
 				ICell modelNumCell1 = row1.GetCell(2);
 				modelNumCell1.SetCellValue("工艺编码/型号");
-				row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 2, 2));
+				row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 2, 2));
 
 				ICell flowerCell1 = row1.GetCell(3);
 				flowerCell1.SetCellValue("花色");
-				row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 3, 3));
+				row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 3, 3));
 
 				ICell specCell1 = row1.GetCell(4);
 				specCell1.CellStyle = SheetHeadStyle;
@@ -1199,39 +1201,39 @@ public class ExcelTemplate
 				ICell thickCell2 = row2.GetCell(6);
 				thickCell2.CellStyle = SheetHeadStyle;
 				thickCell2.SetCellValue("厚");
-				row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex1, 4, 6));
+				row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex1, 4, 6));
 
 				ICell unitCell1 = row1.GetCell(7);
 				unitCell1.SetCellValue("计价单位");
-				row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 7, 7));
+				row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 7, 7));
 
 				ICell countCell1 = row1.GetCell(8);
 				countCell1.SetCellValue("件数");
-				row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 8, 8));
+				row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 8, 8));
 
 				ICell areaCell1 = row1.GetCell(9);
 				areaCell1.SetCellValue("总面积");
-				row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 9, 9));
+				row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 9, 9));
 
 				ICell priceCell1 = row1.GetCell(10);
 				priceCell1.SetCellValue("零售价");
-				row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 10, 10));
+				row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 10, 10));
 
 				ICell NoStandCell1 = row1.GetCell(11);
 				NoStandCell1.SetCellValue("非标系数");
-				row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 11, 11));
+				row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 11, 11));
 
 				ICell discountCell1 = row1.GetCell(12);
 				discountCell1.SetCellValue("折扣");
-				row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 12, 12));
+				row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 12, 12));
 
 				ICell CountMoneyCell1 = row1.GetCell(13);
 				CountMoneyCell1.SetCellValue("结算金额");
-				row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 13, 13));
+				row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 13, 13));
 
 				ICell remarkCell1 = row1.GetCell(14);
 				remarkCell1.SetCellValue("备注");
-				row1.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex1, rowIndex2, 14, 14));
+				row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex1, rowIndex2, 14, 14));
 
 			}
 			catch (Exception ex)
@@ -1259,7 +1261,7 @@ public class ExcelTemplate
 				}
 				// The label and amount sit in columns M and N. Columns A–L are merged into one
 				// blank cell.
-				row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 0, 11));
+				row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 0, 11));
 				ICell nameCell = row.GetCell(12);
 				nameCell.SetCellValue("小计");
 				ICell moneyCell = row.GetCell(13);
@@ -1294,8 +1296,8 @@ public class ExcelTemplate
 					cell.CellStyle = ExcelTemplate.SheetHeadStyle;
 				}
 				// 合计 sits in the merged A–C cell and the amount in the merged D–O cell.
-				row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 0, 2));
-				row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 3, ColCount - 1));
+				row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 0, 2));
+				row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 3, ColCount - 1));
 
 				ICell nameCell = row.GetCell(0);
 				nameCell.SetCellValue("合计");
@@ -1359,12 +1361,12 @@ public class ExcelTemplate
 				ICell orderDateValueCell = orderTotalRow.GetCell(11);
 				orderDateValueCell.CellStyle = ExcelTemplate.Style;
 				orderDateValueCell.SetCellValue("");
-				orderTotalRow.Sheet.AddMergedRegion(new CellRangeAddress(1, 1, 0, 1));
-				orderTotalRow.Sheet.AddMergedRegion(new CellRangeAddress(1, 1, 2, 3));
-				orderTotalRow.Sheet.AddMergedRegion(new CellRangeAddress(1, 1, 4, 5));
-				orderTotalRow.Sheet.AddMergedRegion(new CellRangeAddress(1, 1, 6, 8));
-				orderTotalRow.Sheet.AddMergedRegion(new CellRangeAddress(1, 1, 9, 10));
-				orderTotalRow.Sheet.AddMergedRegion(new CellRangeAddress(1, 1, 11, 14));
+				orderTotalRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 0, 1));
+				orderTotalRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 2, 3));
+				orderTotalRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 4, 5));
+				orderTotalRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 6, 8));
+				orderTotalRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 9, 10));
+				orderTotalRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 11, 14));
 
 				IRow contactTelRow = sheet.GetRow(2);
 				contactTelRow.HeightInPoints = 23;
@@ -1386,12 +1388,12 @@ public class ExcelTemplate
 				ICell ExpectDateValueCell = contactTelRow.GetCell(11);
 				ExpectDateValueCell.CellStyle = ExcelTemplate.Style;
 				ExpectDateValueCell.SetCellValue("");
-				contactTelRow.Sheet.AddMergedRegion(new CellRangeAddress(2, 2, 0, 1));
-				contactTelRow.Sheet.AddMergedRegion(new CellRangeAddress(2, 2, 2, 3));
-				contactTelRow.Sheet.AddMergedRegion(new CellRangeAddress(2, 2, 4, 5));
-				contactTelRow.Sheet.AddMergedRegion(new CellRangeAddress(2, 2, 6, 8));
-				contactTelRow.Sheet.AddMergedRegion(new CellRangeAddress(2, 2, 9, 10));
-				contactTelRow.Sheet.AddMergedRegion(new CellRangeAddress(2, 2, 11, 14));
+				contactTelRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 0, 1));
+				contactTelRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 2, 3));
+				contactTelRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 4, 5));
+				contactTelRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 6, 8));
+				contactTelRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 9, 10));
+				contactTelRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 11, 14));
 
 				IRow customerAddress = sheet.GetRow(3);
 				customerAddress.HeightInPoints = 23;
@@ -1407,10 +1409,10 @@ public class ExcelTemplate
 				ICell designerValueCell = customerAddress.GetCell(11);
 				designerValueCell.CellStyle = ExcelTemplate.Style;
 				designerValueCell.SetCellValue(orderInfo.DesignerTel);
-				customerAddress.Sheet.AddMergedRegion(new CellRangeAddress(3, 3, 0, 1));
-				customerAddress.Sheet.AddMergedRegion(new CellRangeAddress(3, 3, 2, 8));
-				customerAddress.Sheet.AddMergedRegion(new CellRangeAddress(3, 3, 9, 10));
-				customerAddress.Sheet.AddMergedRegion(new CellRangeAddress(3, 3, 11, 14));
+				customerAddress.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 0, 1));
+				customerAddress.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 2, 8));
+				customerAddress.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 9, 10));
+				customerAddress.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 11, 14));
 
 				IRow storeTelRowAddress = sheet.GetRow(4);
 				storeTelRowAddress.HeightInPoints = 23;
@@ -1426,10 +1428,10 @@ public class ExcelTemplate
 				ICell producRoomValueCell = storeTelRowAddress.GetCell(11);
 				producRoomValueCell.CellStyle = ExcelTemplate.Style;
 				producRoomValueCell.SetCellValue("");
-				storeTelRowAddress.Sheet.AddMergedRegion(new CellRangeAddress(4, 4, 0, 1));
-				storeTelRowAddress.Sheet.AddMergedRegion(new CellRangeAddress(4, 4, 2, 8));
-				storeTelRowAddress.Sheet.AddMergedRegion(new CellRangeAddress(4, 4, 9, 10));
-				storeTelRowAddress.Sheet.AddMergedRegion(new CellRangeAddress(4, 4, 11, 14));
+				storeTelRowAddress.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 0, 1));
+				storeTelRowAddress.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 2, 8));
+				storeTelRowAddress.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 9, 10));
+				storeTelRowAddress.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 11, 14));
 
 				IRow productNameRow = sheet.GetRow(5);
 				productNameRow.HeightInPoints = 23;
@@ -1445,10 +1447,10 @@ public class ExcelTemplate
 				ICell productSizeValueCell = productNameRow.GetCell(11);
 				productSizeValueCell.CellStyle = ExcelTemplate.Style;
 				productSizeValueCell.SetCellValue(orderInfo.DesignerTel);
-				productNameRow.Sheet.AddMergedRegion(new CellRangeAddress(5, 5, 0, 1));
-				productNameRow.Sheet.AddMergedRegion(new CellRangeAddress(5, 5, 2, 8));
-				productNameRow.Sheet.AddMergedRegion(new CellRangeAddress(5, 5, 9, 10));
-				productNameRow.Sheet.AddMergedRegion(new CellRangeAddress(5, 5, 11, 14));
+				productNameRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 0, 1));
+				productNameRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 2, 8));
+				productNameRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 9, 10));
+				productNameRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 11, 14));
 			}
 			catch (Exception ex)
 			{
@@ -1469,7 +1471,7 @@ public class ExcelTemplate
 				IRow emptyRow = sheet.CreateRow(locateEmptyRowIndex);
 				createTableEmptyDataRow(emptyRow);
 
-				sheet.AddMergedRegion(new CellRangeAddress(locateEmptyRowIndex, locateEmptyRowIndex, 0, ColCount - 1));
+				sheet.AddMergedRegionUnsafe(new CellRangeAddress(locateEmptyRowIndex, locateEmptyRowIndex, 0, ColCount - 1));
 				int logRowIndex = sheet.LastRowNum + 1;
 				IRow logRowItem = sheet.CreateRow(logRowIndex);
 				logRowItem.HeightInPoints = 23;
@@ -1483,15 +1485,15 @@ public class ExcelTemplate
 					ICell cell2 = customerRowItem.CreateCell(i);
 					cell2.CellStyle = ExcelTemplate.SheetHeadStyle;
 				}
-				logRowItem.Sheet.AddMergedRegion(new CellRangeAddress(logRowIndex, logRowIndex, 0, 2));
-				logRowItem.Sheet.AddMergedRegion(new CellRangeAddress(logRowIndex, logRowIndex, 3, 6));
-				logRowItem.Sheet.AddMergedRegion(new CellRangeAddress(logRowIndex, logRowIndex, 7, 8));
-				logRowItem.Sheet.AddMergedRegion(new CellRangeAddress(logRowIndex, logRowIndex, 9, ColCount - 1));
+				logRowItem.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(logRowIndex, logRowIndex, 0, 2));
+				logRowItem.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(logRowIndex, logRowIndex, 3, 6));
+				logRowItem.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(logRowIndex, logRowIndex, 7, 8));
+				logRowItem.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(logRowIndex, logRowIndex, 9, ColCount - 1));
 
-				customerRowItem.Sheet.AddMergedRegion(new CellRangeAddress(customerRowInex, customerRowInex, 0, 2));
-				customerRowItem.Sheet.AddMergedRegion(new CellRangeAddress(customerRowInex, customerRowInex, 3, 6));
-				customerRowItem.Sheet.AddMergedRegion(new CellRangeAddress(customerRowInex, customerRowInex, 7, 8));
-				customerRowItem.Sheet.AddMergedRegion(new CellRangeAddress(customerRowInex, customerRowInex, 9, ColCount - 1));
+				customerRowItem.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(customerRowInex, customerRowInex, 0, 2));
+				customerRowItem.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(customerRowInex, customerRowInex, 3, 6));
+				customerRowItem.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(customerRowInex, customerRowInex, 7, 8));
+				customerRowItem.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(customerRowInex, customerRowInex, 9, ColCount - 1));
 
 				ICell logicNameCell = logRowItem.GetCell(0);
 				logicNameCell.SetCellValue("经手人:");
@@ -1546,19 +1548,18 @@ public class ExcelTemplate
 				{
 					if (NPOI.HSSF.Record.PaletteRecord.STANDARD_PALETTE_SIZE < 64)
 					{
-						NPOI.HSSF.Record.PaletteRecord.STANDARD_PALETTE_SIZE = 64;
-						NPOI.HSSF.Record.PaletteRecord.STANDARD_PALETTE_SIZE += 1;
-						XlColour = XlPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B);
+						try { XlColour = XlPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B); }
+						catch { XlColour = XlPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B); } // no free palette index: the nearest colour
 					}
 					else
 					{
 						XlColour = XlPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B);
 					}
-					S = XlColour.GetIndex();
+					S = XlColour.Indexed;
 				}
 			}
 			else
-				S = XlColour.GetIndex();
+				S = XlColour.Indexed;
 			return S;
 		}
 		/// <summary>
@@ -1572,37 +1573,37 @@ public class ExcelTemplate
 			ICellStyle cs = workbook.CreateCellStyle();
 			cs.Alignment = HorizontalAlignment.Left;
 			cs.VerticalAlignment = VerticalAlignment.Center;
-			cs.BorderBottom = CellBorderType.THIN;
-			cs.BorderLeft = CellBorderType.THIN;
-			cs.BorderRight = CellBorderType.THIN;
-			cs.BorderTop = CellBorderType.THIN;
+			cs.BorderBottom = BorderStyle.Thin;
+			cs.BorderLeft = BorderStyle.Thin;
+			cs.BorderRight = BorderStyle.Thin;
+			cs.BorderTop = BorderStyle.Thin;
 			// Layers 0–4 get the five level colours. Any other layer keeps the bordered style
 			// without a fill.
 			switch (layer)
 			{
 				case 0:
 					cs.FillForegroundColor = GetXLColour(workbook, LevelOneColor);
-					cs.FillPattern = FillPatternType.ALT_BARS;
+					cs.FillPattern = FillPattern.AltBars;
 					cs.FillBackgroundColor = GetXLColour(workbook, LevelOneColor);
 					break;
 				case 1:
 					cs.FillForegroundColor = GetXLColour(workbook, LevelTwoColor);
-					cs.FillPattern = FillPatternType.ALT_BARS;
+					cs.FillPattern = FillPattern.AltBars;
 					cs.FillBackgroundColor = GetXLColour(workbook, LevelTwoColor);
 					break;
 				case 2:
 					cs.FillForegroundColor = GetXLColour(workbook, LevelThreeColor);
-					cs.FillPattern = FillPatternType.ALT_BARS;
+					cs.FillPattern = FillPattern.AltBars;
 					cs.FillBackgroundColor = GetXLColour(workbook, LevelThreeColor);
 					break;
 				case 3:
 					cs.FillForegroundColor = GetXLColour(workbook, LevelFourColor);
-					cs.FillPattern = FillPatternType.ALT_BARS;
+					cs.FillPattern = FillPattern.AltBars;
 					cs.FillBackgroundColor = GetXLColour(workbook, LevelFourColor);
 					break;
 				case 4:
 					cs.FillForegroundColor = GetXLColour(workbook, LevelFiveColor);
-					cs.FillPattern = FillPatternType.ALT_BARS;
+					cs.FillPattern = FillPattern.AltBars;
 					cs.FillBackgroundColor = GetXLColour(workbook, LevelFiveColor);
 					break;
 			}

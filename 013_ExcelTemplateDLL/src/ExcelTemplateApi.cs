@@ -72,63 +72,63 @@ namespace ExcelTemplateDLL
             CaptiongStyle = workbook.CreateCellStyle();
             CaptiongStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             CaptiongStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-            CaptiongStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            CaptiongStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            CaptiongStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            CaptiongStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            CaptiongStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            CaptiongStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            CaptiongStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            CaptiongStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             CaptiongStyle.SetFont(fontCaption);
 
             //表格标题
             SheetHeadStyle = workbook.CreateCellStyle();
             SheetHeadStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             SheetHeadStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-            SheetHeadStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            SheetHeadStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            SheetHeadStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            SheetHeadStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            SheetHeadStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            SheetHeadStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            SheetHeadStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            SheetHeadStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             SheetHeadStyle.SetFont(fontSheetHead);
 
             //表格标题
             AreaLeftStyle = workbook.CreateCellStyle();
             AreaLeftStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;
             AreaLeftStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-            AreaLeftStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            AreaLeftStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            AreaLeftStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            AreaLeftStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            AreaLeftStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            AreaLeftStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            AreaLeftStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            AreaLeftStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             AreaLeftStyle.SetFont(fontSheetHead);
 
             Style = workbook.CreateCellStyle();
             Style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             Style.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-            Style.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            Style.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            Style.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            Style.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            Style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            Style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            Style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            Style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             Style.SetFont(fontContent);
 
             ErrorStyle = workbook.CreateCellStyle();
             ErrorStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ErrorStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-            ErrorStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ErrorStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ErrorStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ErrorStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            ErrorStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ErrorStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ErrorStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ErrorStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             // The first background colour is replaced three lines below, so the final fill is tan
             // dots on red.
             ErrorStyle.FillBackgroundColor = 10;
-            ErrorStyle.FillForegroundColor = NPOI.HSSF.Util.HSSFColor.TAN.index;
-            ErrorStyle.FillPattern = NPOI.SS.UserModel.FillPatternType.LEAST_DOTS;
-            ErrorStyle.FillBackgroundColor = HSSFColor.RED.index;
+            ErrorStyle.FillForegroundColor = NPOI.HSSF.Util.HSSFColor.Tan.Index;
+            ErrorStyle.FillPattern = NPOI.SS.UserModel.FillPattern.LeastDots;
+            ErrorStyle.FillBackgroundColor = HSSFColor.Red.Index;
             ErrorStyle.SetFont(fontContent);
 
             PriceStyle = workbook.CreateCellStyle();
             PriceStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             PriceStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-            PriceStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            PriceStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             PriceStyle.SetFont(fontContent);
             IDataFormat format = workbook.CreateDataFormat();
             // The three price styles differ only in decimals: 0, 2 and 4 places.
@@ -137,10 +137,10 @@ namespace ExcelTemplateDLL
             PriceStyle2 = workbook.CreateCellStyle();
             PriceStyle2.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             PriceStyle2.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-            PriceStyle2.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle2.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle2.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle2.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            PriceStyle2.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle2.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle2.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle2.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             PriceStyle2.SetFont(fontContent);
             IDataFormat format2 = workbook.CreateDataFormat();
             PriceStyle2.DataFormat = format2.GetFormat("￥#,##0.00");
@@ -148,19 +148,19 @@ namespace ExcelTemplateDLL
             PriceStyle4 = workbook.CreateCellStyle();
             PriceStyle4.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             PriceStyle4.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
-            PriceStyle4.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle4.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle4.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            PriceStyle4.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            PriceStyle4.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle4.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle4.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            PriceStyle4.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             PriceStyle4.SetFont(fontContent);
             IDataFormat format3 = workbook.CreateDataFormat();
             PriceStyle4.DataFormat = format3.GetFormat("￥#,##0.0000");
 
             ValueStyle = workbook.CreateCellStyle();
-            ValueStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            ValueStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             ValueStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ValueStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             ValueStyle.SetFont(fontContent);
@@ -168,20 +168,20 @@ namespace ExcelTemplateDLL
             ValueStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
 
             ValueStyle2 = workbook.CreateCellStyle();
-            ValueStyle2.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle2.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle2.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle2.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            ValueStyle2.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle2.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle2.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle2.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             ValueStyle2.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ValueStyle2.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             ValueStyle2.SetFont(fontContent);
             ValueStyle2.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
 
             ValueStyle4 = workbook.CreateCellStyle();
-            ValueStyle4.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle4.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle4.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            ValueStyle4.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            ValueStyle4.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle4.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle4.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            ValueStyle4.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             ValueStyle4.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ValueStyle4.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             ValueStyle4.SetFont(fontContent);
@@ -197,7 +197,7 @@ namespace ExcelTemplateDLL
             {
                 // The logo is read from install\title.png. If that file is missing, the caption is
                 // drawn without a picture.
-                InstallPath =install+"\\title.png";
+                InstallPath =Path.Combine(install, "title.png");
                 // Type "1" writes both the retail and the supply-price sheets. Any other value
                 // writes the retail sheet only.
                 if(type=="1") // 普通员工导出
@@ -620,7 +620,8 @@ namespace ExcelTemplateDLL
                 createExcelSheetCustom(sheet1, sceneBom, newList, orderInfo);
                 SetFooter(sheet);
                 SetFooter(sheet1);
-                string foldPath = Application.StartupPath+"\\excel\\定制家居报价.xls";
+                string foldPath = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(foldPath));
                 // The fixed output file is replaced on every export. File.Delete throws if the
                 // file is still open in another program, for example in Excel.
                 if (File.Exists(foldPath))
@@ -671,7 +672,8 @@ namespace ExcelTemplateDLL
                 sheet.DisplayGridlines = false;
                 createExcelSheetCustom(sheet, sceneBom, newList, orderInfo);
                 SetFooter(sheet);
-                string foldPath = Application.StartupPath + "\\excel\\定制家居报价.xls";
+                string foldPath = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(foldPath));
                 if (File.Exists(foldPath))
                 {
                     File.Delete(foldPath);
@@ -873,7 +875,7 @@ namespace ExcelTemplateDLL
 
                 
                 // The category name fills the whole width, columns A to N.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 0, ColCount-1));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 0, ColCount-1));
             }
             catch (Exception ex)
             {
@@ -1062,7 +1064,7 @@ namespace ExcelTemplateDLL
                 //设置备注
                 ICell cell12 = row.CreateCell(13);
                 cell12.SetCellValue(ofsData.PriceMemo);
-                cell12.SetCellType(CellType.STRING);
+                cell12.SetCellType(CellType.String);
                 cell12.CellStyle = Style;
                 if (isUnitPriceNull)
                 {
@@ -1116,9 +1118,9 @@ namespace ExcelTemplateDLL
                
                 cell2.SetCellValue(title);
 
-                sheet.AddMergedRegion(new CellRangeAddress(0, 0, 0,1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 0,1));
 
-                sheet.AddMergedRegion(new CellRangeAddress(0, 0, 2,ColCount-1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 2,ColCount-1));
             }
             catch (Exception ex)
             {
@@ -1140,7 +1142,7 @@ namespace ExcelTemplateDLL
                     ICell cell = row.CreateCell(i);
                 }
                 int rowIndex = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 0, ColCount - 1));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 0, ColCount - 1));
             }
             catch (Exception ex)
             {
@@ -1214,17 +1216,17 @@ namespace ExcelTemplateDLL
                 ICell cell0 = row.GetCell(0);
                
                 cell0.SetCellValue("序号");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex2, 0, 0));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex2, 0, 0));
                 ICell cell1 = row.GetCell(1);
                 cell1.SetCellValue("单元名称");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex2, 1, 1));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex2, 1, 1));
                 ICell cell3 = row.GetCell(2);
                 cell3.SetCellValue("工艺编码/型号");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex2, 2, 2));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex2, 2, 2));
              
                 ICell cell4 = row.GetCell(3);
                 cell4.SetCellValue("花色");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex2, 3, 3));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex2, 3, 3));
 
                 ICell cell5 = row.GetCell(4);
                 cell5.CellStyle = SheetHeadStyle;
@@ -1238,37 +1240,37 @@ namespace ExcelTemplateDLL
                 cell7.SetCellValue("厚");
                 // The size heading spans columns E–G on the upper row only. The lower row holds
                 // 长/宽/厚, while every other header is merged down across both rows.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 4, 6));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 4, 6));
 
                 ICell cell8 = row.GetCell(7);
                 cell8.SetCellValue("计价单位");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex2, 7, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex2, 7, 7));
 
                 ICell cell9 = row.GetCell(8);
                 cell9.SetCellValue("件数");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex2, 8, 8));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex2, 8, 8));
 
                 ICell cell10 = row.GetCell(9);
                 cell10.SetCellValue("总面积");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex2, 9, 9));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex2, 9, 9));
 
                 ICell cell11 = row.GetCell(10);
                 cell11.SetCellValue("零售价");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex2, 10, 10));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex2, 10, 10));
 
                 ICell cell12 = row.GetCell(11);
                 cell12.SetCellValue("非标系数");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex2, 11, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex2, 11, 11));
 
                 // fontsize is 12, so this is column M, the amount header.
                 ICell cell13 = row.GetCell(fontsize);
                 cell13.SetCellValue("结算金额");
                 // Header column M is merged across both header rows, like the other columns.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex2, fontsize, fontsize));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex2, fontsize, fontsize));
 
                 ICell cell15 = row.GetCell(13);
                 cell15.SetCellValue("备注");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex2, 13, 13));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex2, 13, 13));
             }
             catch (Exception ex)
             {
@@ -1297,7 +1299,7 @@ namespace ExcelTemplateDLL
                         cell.CellStyle = Style;
                     }
                     // Columns A–K are merged empty, the label goes in L and the sum in M.
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 0, 10));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 0, 10));
                 ICell cell11 = row.GetCell(11);
                 cell11.SetCellValue("小计");
                 ICell cell12 = row.GetCell(fontsize);
@@ -1332,8 +1334,8 @@ namespace ExcelTemplateDLL
                 ICell cell3 = row.GetCell(0);
                 cell3.SetCellValue("合计");
                     // The label is merged over A–C, and the total is merged over D to N.
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 0, 2));
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 3, ColCount - 1));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 0, 2));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 3, ColCount - 1));
 
                 // The grand total sits in column D, not in column M.
                 ICell cell12 = row.GetCell(3);
@@ -1401,12 +1403,12 @@ namespace ExcelTemplateDLL
                 cell05.CellStyle = Style;
                 cell05.SetCellValue("");
 
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 2, 3));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 4, 5));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 6, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 11, 13));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 2, 3));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 4, 5));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 6, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 11, 13));
 
 
                 IRow row2_ = sheet.GetRow(2);//第三行
@@ -1435,12 +1437,12 @@ namespace ExcelTemplateDLL
                 cell15.CellStyle = Style;
                 cell15.SetCellValue("");
 
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 2, 3));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 4, 5));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 6, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 11, 13));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 2, 3));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 4, 5));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 6, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 11, 13));
 
                 IRow rowdm = sheet.GetRow(3);//第四行
                 rowdm.HeightInPoints = (float)23;
@@ -1462,10 +1464,10 @@ namespace ExcelTemplateDLL
 
                
 
-                sheet.AddMergedRegion(new CellRangeAddress(3, 3, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(3, 3, 2, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(3, 3, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(3, 3, 11, 13));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 2, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 11, 13));
 
 
                 IRow rowsd = sheet.GetRow(4);//第五行
@@ -1486,10 +1488,10 @@ namespace ExcelTemplateDLL
                 cell33.CellStyle = Style;
                 cell33.SetCellValue("");
 
-                sheet.AddMergedRegion(new CellRangeAddress(4, 4, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(4, 4, 2, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(4, 4, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(4, 4, 11, 13));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 2, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 11, 13));
 
 
 
@@ -1513,10 +1515,10 @@ namespace ExcelTemplateDLL
                 cell43.SetCellValue(orderInfo.DesignerTel);
 
    
-                sheet.AddMergedRegion(new CellRangeAddress(5, 5, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(5, 5, 2, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(5, 5, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(5, 5, 11, 13));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 2, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 11, 13));
 
             }
             catch (Exception ex)
@@ -1534,7 +1536,7 @@ namespace ExcelTemplateDLL
                 int rowIndex = sheet.LastRowNum + 1;
                 IRow emptyRow = sheet.CreateRow(rowIndex);
                 createTableEmptyDataRow(emptyRow);
-                sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 0, ColCount - 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 0, ColCount - 1));
                 
                 int rowIndex2 = sheet.LastRowNum + 1;
                 IRow rowHead = sheet.CreateRow(rowIndex2);
@@ -1553,15 +1555,15 @@ namespace ExcelTemplateDLL
                     cell3.CellStyle = SheetHeadStyle;
                 }
 
-                sheet.AddMergedRegion(new CellRangeAddress(rowIndex2, rowIndex2, 0, 2));
-                sheet.AddMergedRegion(new CellRangeAddress(rowIndex2, rowIndex2, 3, 6));
-                sheet.AddMergedRegion(new CellRangeAddress(rowIndex2, rowIndex2, 7, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(rowIndex2, rowIndex2, 9, ColCount - 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex2, rowIndex2, 0, 2));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex2, rowIndex2, 3, 6));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex2, rowIndex2, 7, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex2, rowIndex2, 9, ColCount - 1));
 
-                sheet.AddMergedRegion(new CellRangeAddress(rowIndex3, rowIndex3, 0, 2));
-                sheet.AddMergedRegion(new CellRangeAddress(rowIndex3, rowIndex3, 3, 6));
-                sheet.AddMergedRegion(new CellRangeAddress(rowIndex3, rowIndex3, 7, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(rowIndex3, rowIndex3, 9, ColCount - 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex3, rowIndex3, 0, 2));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex3, rowIndex3, 3, 6));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex3, rowIndex3, 7, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex3, rowIndex3, 9, ColCount - 1));
 
 
                 ICell cell0 = rowHead.GetCell(0);
@@ -1645,9 +1647,8 @@ namespace ExcelTemplateDLL
                     if (PaletteRecord.STANDARD_PALETTE_SIZE < 64)
                     {
                         //如果此颜色索引已经超过文件的标准颜色量，则经行增加。
-                        PaletteRecord.STANDARD_PALETTE_SIZE = 64;
-                        PaletteRecord.STANDARD_PALETTE_SIZE++;
-                        XLColour = oldPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B);
+                        try { XLColour = oldPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B); }
+                        catch { XLColour = oldPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B); } // no free palette index: the nearest colour
                     }
                     else
                     {//如果已经超过255，则用下列找一个相似颜色。
@@ -1655,11 +1656,11 @@ namespace ExcelTemplateDLL
                     }
 
                     //得到颜色的索引值
-                    S = XLColour.GetIndex();
+                    S = XLColour.Indexed;
 
                 }
             }
-            else S = XLColour.GetIndex();
+            else S = XLColour.Indexed;
 
             return S;
         }
@@ -1675,37 +1676,37 @@ namespace ExcelTemplateDLL
             cellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;
             cellStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             
-            cellStyle.BorderBottom = CellBorderType.THIN;
-            cellStyle.BorderLeft = CellBorderType.THIN;
-            cellStyle.BorderRight = CellBorderType.THIN;
-            cellStyle.BorderTop = CellBorderType.THIN;
+            cellStyle.BorderBottom = BorderStyle.Thin;
+            cellStyle.BorderLeft = BorderStyle.Thin;
+            cellStyle.BorderRight = BorderStyle.Thin;
+            cellStyle.BorderTop = BorderStyle.Thin;
 
             // Layers 0 to 4 get the five level fills. Any other layer gets borders only.
             switch (layer)
             {
                 case 0:
                     cellStyle.FillForegroundColor = GetXLColour(workbook, LevelOneColor);
-                    cellStyle.FillPattern = NPOI.SS.UserModel.FillPatternType.ALT_BARS;
+                    cellStyle.FillPattern = NPOI.SS.UserModel.FillPattern.AltBars;
                     cellStyle.FillBackgroundColor = GetXLColour(workbook, LevelOneColor);
                     break;
                 case 1:
                     cellStyle.FillForegroundColor = GetXLColour(workbook, LevelTwoColor);
-                    cellStyle.FillPattern = NPOI.SS.UserModel.FillPatternType.ALT_BARS;
+                    cellStyle.FillPattern = NPOI.SS.UserModel.FillPattern.AltBars;
                     cellStyle.FillBackgroundColor = GetXLColour(workbook, LevelTwoColor);
                     break;
                 case 2:
                     cellStyle.FillForegroundColor = GetXLColour(workbook, LevelThreeColor);
-                    cellStyle.FillPattern = NPOI.SS.UserModel.FillPatternType.ALT_BARS;
+                    cellStyle.FillPattern = NPOI.SS.UserModel.FillPattern.AltBars;
                     cellStyle.FillBackgroundColor = GetXLColour(workbook, LevelThreeColor);
                     break;
                 case 3:
                     cellStyle.FillForegroundColor = GetXLColour(workbook, LevelFourColor);
-                    cellStyle.FillPattern = NPOI.SS.UserModel.FillPatternType.ALT_BARS;
+                    cellStyle.FillPattern = NPOI.SS.UserModel.FillPattern.AltBars;
                     cellStyle.FillBackgroundColor = GetXLColour(workbook, LevelFourColor);
                     break;
                 case 4:
                     cellStyle.FillForegroundColor = GetXLColour(workbook, LevelFiveColor);
-                    cellStyle.FillPattern = NPOI.SS.UserModel.FillPatternType.ALT_BARS;
+                    cellStyle.FillPattern = NPOI.SS.UserModel.FillPattern.AltBars;
                     cellStyle.FillBackgroundColor = GetXLColour(workbook, LevelFiveColor);
                     break;
             }

@@ -78,64 +78,64 @@ namespace ExcelTemplateDLL
             CaptiongStyle = workbook.CreateCellStyle();
             CaptiongStyle.Alignment = HorizontalAlignment.Center;
             CaptiongStyle.VerticalAlignment = VerticalAlignment.Center;
-            CaptiongStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            CaptiongStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            CaptiongStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            CaptiongStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            CaptiongStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            CaptiongStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            CaptiongStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            CaptiongStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             CaptiongStyle.SetFont(fontCaption);
 
 
             SheetHeadStyle = workbook.CreateCellStyle();
             SheetHeadStyle.Alignment = HorizontalAlignment.Center;
             SheetHeadStyle.VerticalAlignment = VerticalAlignment.Center;
-            SheetHeadStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            SheetHeadStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            SheetHeadStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            SheetHeadStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            SheetHeadStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            SheetHeadStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            SheetHeadStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            SheetHeadStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             SheetHeadStyle.SetFont(fontSheetHead);
 
 
             AreaLeftStyle = workbook.CreateCellStyle();
             AreaLeftStyle.Alignment = HorizontalAlignment.Left;
             AreaLeftStyle.VerticalAlignment = VerticalAlignment.Center;
-            AreaLeftStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            AreaLeftStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            AreaLeftStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            AreaLeftStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            AreaLeftStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            AreaLeftStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            AreaLeftStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            AreaLeftStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             AreaLeftStyle.SetFont(fontSheetHead);
 
 
             Style = workbook.CreateCellStyle();
             Style.Alignment = HorizontalAlignment.Center;
             Style.VerticalAlignment = VerticalAlignment.Center;
-            Style.BorderBottom = CellBorderType.THIN;
-            Style.BorderLeft = CellBorderType.THIN;
-            Style.BorderRight = CellBorderType.THIN;
-            Style.BorderTop = CellBorderType.THIN;
+            Style.BorderBottom = BorderStyle.Thin;
+            Style.BorderLeft = BorderStyle.Thin;
+            Style.BorderRight = BorderStyle.Thin;
+            Style.BorderTop = BorderStyle.Thin;
             Style.SetFont(fontContent);
 
 
             ErrorStyle = workbook.CreateCellStyle();
             ErrorStyle.Alignment = HorizontalAlignment.Center;
             ErrorStyle.VerticalAlignment = VerticalAlignment.Center;
-            ErrorStyle.BorderBottom = CellBorderType.THIN;
-            ErrorStyle.BorderLeft = CellBorderType.THIN;
-            ErrorStyle.BorderRight = CellBorderType.THIN;
-            ErrorStyle.BorderTop = CellBorderType.THIN;
+            ErrorStyle.BorderBottom = BorderStyle.Thin;
+            ErrorStyle.BorderLeft = BorderStyle.Thin;
+            ErrorStyle.BorderRight = BorderStyle.Thin;
+            ErrorStyle.BorderTop = BorderStyle.Thin;
             ErrorStyle.FillBackgroundColor = 10;
-            ErrorStyle.FillForegroundColor = NPOI.HSSF.Util.HSSFColor.TAN.index;
-            ErrorStyle.FillPattern = FillPatternType.LEAST_DOTS;
-            ErrorStyle.FillBackgroundColor = NPOI.HSSF.Util.HSSFColor.RED.index;
+            ErrorStyle.FillForegroundColor = NPOI.HSSF.Util.HSSFColor.Tan.Index;
+            ErrorStyle.FillPattern = FillPattern.LeastDots;
+            ErrorStyle.FillBackgroundColor = NPOI.HSSF.Util.HSSFColor.Red.Index;
             ErrorStyle.SetFont(fontContent);
 
 
             PriceStyle = workbook.CreateCellStyle();
             PriceStyle.Alignment = HorizontalAlignment.Center;
             PriceStyle.VerticalAlignment = VerticalAlignment.Center;
-            PriceStyle.BorderBottom = CellBorderType.THIN;
-            PriceStyle.BorderLeft = CellBorderType.THIN;
-            PriceStyle.BorderRight = CellBorderType.THIN;
-            PriceStyle.BorderTop = CellBorderType.THIN;
+            PriceStyle.BorderBottom = BorderStyle.Thin;
+            PriceStyle.BorderLeft = BorderStyle.Thin;
+            PriceStyle.BorderRight = BorderStyle.Thin;
+            PriceStyle.BorderTop = BorderStyle.Thin;
             PriceStyle.SetFont(fontContent);
             var format = workbook.CreateDataFormat();
             PriceStyle.DataFormat = format.GetFormat("￥#,##0");
@@ -144,10 +144,10 @@ namespace ExcelTemplateDLL
             PriceStyle2 = workbook.CreateCellStyle();
             PriceStyle2.Alignment = HorizontalAlignment.Center;
             PriceStyle2.VerticalAlignment = VerticalAlignment.Center;
-            PriceStyle2.BorderBottom = CellBorderType.THIN;
-            PriceStyle2.BorderLeft = CellBorderType.THIN;
-            PriceStyle2.BorderRight = CellBorderType.THIN;
-            PriceStyle2.BorderTop = CellBorderType.THIN;
+            PriceStyle2.BorderBottom = BorderStyle.Thin;
+            PriceStyle2.BorderLeft = BorderStyle.Thin;
+            PriceStyle2.BorderRight = BorderStyle.Thin;
+            PriceStyle2.BorderTop = BorderStyle.Thin;
             PriceStyle2.SetFont(fontContent);
             var format2 = workbook.CreateDataFormat();
             PriceStyle2.DataFormat = format2.GetFormat("￥#,##0.00");
@@ -155,30 +155,30 @@ namespace ExcelTemplateDLL
             PriceStyle4 = workbook.CreateCellStyle();
             PriceStyle4.Alignment = HorizontalAlignment.Center;
             PriceStyle4.VerticalAlignment = VerticalAlignment.Center;
-            PriceStyle4.BorderBottom = CellBorderType.THIN;
-            PriceStyle4.BorderLeft = CellBorderType.THIN;
-            PriceStyle4.BorderRight = CellBorderType.THIN;
-            PriceStyle4.BorderTop = CellBorderType.THIN;
+            PriceStyle4.BorderBottom = BorderStyle.Thin;
+            PriceStyle4.BorderLeft = BorderStyle.Thin;
+            PriceStyle4.BorderRight = BorderStyle.Thin;
+            PriceStyle4.BorderTop = BorderStyle.Thin;
             PriceStyle4.SetFont(fontContent);
             var format4 = workbook.CreateDataFormat();
             PriceStyle4.DataFormat = format4.GetFormat("￥#,##0.0000");
 
 
             ValueStyle = workbook.CreateCellStyle();
-            ValueStyle.BorderBottom = CellBorderType.THIN;
-            ValueStyle.BorderLeft = CellBorderType.THIN;
-            ValueStyle.BorderRight = CellBorderType.THIN;
-            ValueStyle.BorderTop = CellBorderType.THIN;
+            ValueStyle.BorderBottom = BorderStyle.Thin;
+            ValueStyle.BorderLeft = BorderStyle.Thin;
+            ValueStyle.BorderRight = BorderStyle.Thin;
+            ValueStyle.BorderTop = BorderStyle.Thin;
             ValueStyle.Alignment = HorizontalAlignment.Center;
             ValueStyle.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle.SetFont(fontContent);
             ValueStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
 
             ValueStyle2 = workbook.CreateCellStyle();
-            ValueStyle2.BorderBottom = CellBorderType.THIN;
-            ValueStyle2.BorderLeft = CellBorderType.THIN;
-            ValueStyle2.BorderRight = CellBorderType.THIN;
-            ValueStyle2.BorderTop = CellBorderType.THIN;
+            ValueStyle2.BorderBottom = BorderStyle.Thin;
+            ValueStyle2.BorderLeft = BorderStyle.Thin;
+            ValueStyle2.BorderRight = BorderStyle.Thin;
+            ValueStyle2.BorderTop = BorderStyle.Thin;
             ValueStyle2.Alignment = HorizontalAlignment.Center;
             ValueStyle2.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle2.SetFont(fontContent);
@@ -186,10 +186,10 @@ namespace ExcelTemplateDLL
 
 
             ValueStyle4 = workbook.CreateCellStyle();
-            ValueStyle4.BorderBottom = CellBorderType.THIN;
-            ValueStyle4.BorderLeft = CellBorderType.THIN;
-            ValueStyle4.BorderRight = CellBorderType.THIN;
-            ValueStyle4.BorderTop = CellBorderType.THIN;
+            ValueStyle4.BorderBottom = BorderStyle.Thin;
+            ValueStyle4.BorderLeft = BorderStyle.Thin;
+            ValueStyle4.BorderRight = BorderStyle.Thin;
+            ValueStyle4.BorderTop = BorderStyle.Thin;
             ValueStyle4.Alignment = HorizontalAlignment.Center;
             ValueStyle4.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle4.SetFont(fontContent);
@@ -204,7 +204,7 @@ namespace ExcelTemplateDLL
         {
             try
             {
-                InstallPath = install + "\\title.png";
+                InstallPath = Path.Combine(install, "title.png");
                 if (type == "1")//定制家居报价
                 {
                     creatExcelOfferSTemplate(sceneBom, reportList, orderInfo);
@@ -616,7 +616,8 @@ namespace ExcelTemplateDLL
                 SetFooter(sheet2);
                 // Both export kinds write to this one fixed file under the application folder. Any
                 // earlier file there is overwritten.
-                string fileFullName = System.Windows.Forms.Application.StartupPath + "\\excel\\定制家居报价.xls";          
+                string fileFullName = Path.Combine(System.Windows.Forms.Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(fileFullName));
                 fs = new FileStream(fileFullName, FileMode.Create);
                 workbook.Write(fs);
             } 
@@ -653,7 +654,8 @@ namespace ExcelTemplateDLL
                 sheet.DisplayGridlines = false;
                 createExcelSheetCustom(sheet, sceneBom, reportList, orderInfo);
                 SetFooter(sheet);
-                string fileFullName = System.Windows.Forms.Application.StartupPath + "\\excel\\定制家居报价.xls";
+                string fileFullName = Path.Combine(System.Windows.Forms.Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(fileFullName));
                 fs = new FileStream(fileFullName, FileMode.Create);
                 workbook.Write(fs);
             }
@@ -825,8 +827,8 @@ namespace ExcelTemplateDLL
                 }
                 ICell cell = Captionrow.GetCell(2);//标题
                 cell.SetCellValue("云杉定制家居报价单");
-                sheet.AddMergedRegion(new CellRangeAddress(0, 0, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(0, 0, 2, ColCount - 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 2, ColCount - 1));
 
             }
             catch (Exception ex)
@@ -850,7 +852,7 @@ namespace ExcelTemplateDLL
                 }
                 // LastRowNum is only this row's index when the row was created last.
                 int CurrRow = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(CurrRow, CurrRow, 0, ColCount - 1));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(CurrRow, CurrRow, 0, ColCount - 1));
             }
             catch (Exception ex)
             {
@@ -919,16 +921,16 @@ namespace ExcelTemplateDLL
 
                 ICell SeriaCell = row.GetCell(0);//序号
                 SeriaCell.SetCellValue("序号");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum2, 0, 0));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum2, 0, 0));
                 ICell NameCell = row.GetCell(1);//单元名称
                 NameCell.SetCellValue("单元名称");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum2, 1, 1));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum2, 1, 1));
                 ICell NumberCell = row.GetCell(2);//型号
                 NumberCell.SetCellValue("工艺编码/型号");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum2, 2, 2));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum2, 2, 2));
                 ICell ColorCell = row.GetCell(3);//花色
                 ColorCell.SetCellValue("花色");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum2, 3, 3));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum2, 3, 3));
                 ICell SpecCell = row.GetCell(4);//规格
                 SpecCell.CellStyle = SheetHeadStyle;
                 SpecCell.SetCellValue("规格（mm）");
@@ -939,31 +941,31 @@ namespace ExcelTemplateDLL
                 ICell HCell = row2.GetCell(6);//厚
                 HCell.CellStyle = SheetHeadStyle;
                 HCell.SetCellValue("厚");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum1, 4, 6));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum1, 4, 6));
                 ICell UnitCell = row.GetCell(7);//计件单位
                 UnitCell.SetCellValue("计价单位");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum2, 7, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum2, 7, 7));
                 ICell NumCell = row.GetCell(8);//件数
                 NumCell.SetCellValue("件数");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum2, 8, 8));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum2, 8, 8));
                 ICell AreaCell = row.GetCell(9);//总面积
                 AreaCell.SetCellValue("总面积");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum2, 9, 9));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum2, 9, 9));
                 ICell PriceCell = row.GetCell(10);//零售价
                 PriceCell.SetCellValue("零售价");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum2, 10, 10));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum2, 10, 10));
                 ICell NoStandRateCell = row.GetCell(11);//非标系数
                 NoStandRateCell.SetCellValue("非标系数");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum2, 11, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum2, 11, 11));
                 ICell DiscountRateCell = row.GetCell(12);//折扣
                 DiscountRateCell.SetCellValue("折扣");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum2, 12, 12));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum2, 12, 12));
                 ICell Count1Cell = row.GetCell(13);//结算金额
                 Count1Cell.SetCellValue("结算金额");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum2, 13, 13));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum2, 13, 13));
                 ICell Count2Cell = row.GetCell(14);//备注
                 Count2Cell.SetCellValue("备注");
-                row.Sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum2, 14, 14));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum2, 14, 14));
             }
             catch (Exception ex)
             {
@@ -994,7 +996,7 @@ namespace ExcelTemplateDLL
                 // The merge uses the sheet's last row, which is only this row because the caller
                 // created it immediately before.
                 int CurrRow = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(CurrRow, CurrRow, 0, ColCount - 1));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(CurrRow, CurrRow, 0, ColCount - 1));
             }
             catch (Exception ex)
             {
@@ -1199,7 +1201,7 @@ namespace ExcelTemplateDLL
                     rowCell.CellStyle = Style;
                 }
                 //*****合并单元格
-                row.Sheet.AddMergedRegion(new CellRangeAddress(LastRowNum, LastRowNum, 0, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum, LastRowNum, 0, 11));
                 ICell leftOne = row.GetCell(12);//小计
                 leftOne.CellStyle = Style;
                 leftOne.SetCellValue("小计");
@@ -1235,8 +1237,8 @@ namespace ExcelTemplateDLL
                     rowCell.CellStyle = SheetHeadStyle;
                 }
                 //*****合并单元格
-                row.Sheet.AddMergedRegion(new CellRangeAddress(LastRowNum, LastRowNum, 0, 2));
-                row.Sheet.AddMergedRegion(new CellRangeAddress(LastRowNum, LastRowNum, 3, ColCount - 1));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum, LastRowNum, 0, 2));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum, LastRowNum, 3, ColCount - 1));
                 ICell valueName = row.GetCell(0);//合计
                 valueName.SetCellValue("合计");
 
@@ -1298,12 +1300,12 @@ namespace ExcelTemplateDLL
                 ICell numbercell5 = row.GetCell(11);//订货日期
                 numbercell5.CellStyle = Style;
                 numbercell5.SetCellValue("");
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 2, 3));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 4, 5));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 6, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 11, 14));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 2, 3));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 4, 5));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 6, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 11, 14));
 
 
                 row = sheet.GetRow(2);
@@ -1326,12 +1328,12 @@ namespace ExcelTemplateDLL
                 ICell numbercell25 = row.GetCell(11);//交货日期
                 numbercell25.CellStyle = Style;
                 numbercell25.SetCellValue("");
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 2, 3));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 4, 5));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 6, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 11, 14));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 2, 3));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 4, 5));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 6, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 11, 14));
 
                 row = sheet.GetRow(3);
                 row.HeightInPoints = 23f;
@@ -1347,10 +1349,10 @@ namespace ExcelTemplateDLL
                 ICell numbercell35 = row.GetCell(11);//设计师电话
                 numbercell35.CellStyle = Style;
                 numbercell35.SetCellValue(orderInfo.DesignerTel);
-                sheet.AddMergedRegion(new CellRangeAddress(3, 3, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(3, 3, 2, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(3, 3, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(3, 3, 11, 14));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 2, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 11, 14));
 
 
                 row = sheet.GetRow(4);
@@ -1367,10 +1369,10 @@ namespace ExcelTemplateDLL
                 ICell numbercell45 = row.GetCell(11);//产品空间
                 numbercell45.CellStyle = Style;
                 numbercell45.SetCellValue("");
-                sheet.AddMergedRegion(new CellRangeAddress(4, 4, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(4, 4, 2, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(4, 4, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(4, 4, 11, 14));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 2, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 11, 14));
 
 
                 row = sheet.GetRow(5);
@@ -1387,10 +1389,10 @@ namespace ExcelTemplateDLL
                 ICell numbercell55 = row.GetCell(11);//产品尺寸
                 numbercell55.CellStyle = Style;
                 numbercell55.SetCellValue(orderInfo.DesignerTel);
-                sheet.AddMergedRegion(new CellRangeAddress(5, 5, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(5, 5, 2, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(5, 5, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(5, 5, 11, 14));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 2, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 11, 14));
             }
             catch (Exception ex)
             {
@@ -1415,7 +1417,7 @@ namespace ExcelTemplateDLL
                 int LastRowNum = sheet.LastRowNum + 1;
                 IRow row = sheet.CreateRow(LastRowNum);
                 createTableEmptyDataRow(row);
-                sheet.AddMergedRegion(new CellRangeAddress(LastRowNum, LastRowNum, 0, ColCount - 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum, LastRowNum, 0, ColCount - 1));
 
                 int LastRowNum1 = sheet.LastRowNum + 1;
                 IRow row1 = sheet.CreateRow(LastRowNum1);
@@ -1430,14 +1432,14 @@ namespace ExcelTemplateDLL
                     ICell rowCell2 = row2.CreateCell(i);
                     rowCell2.CellStyle = SheetHeadStyle;
                 }
-                sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum1, 0, 2));
-                sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum1, 3, 6));
-                sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum1, 7, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(LastRowNum1, LastRowNum1, 9, ColCount - 1));
-                sheet.AddMergedRegion(new CellRangeAddress(LastRowNum2, LastRowNum2, 0, 2));
-                sheet.AddMergedRegion(new CellRangeAddress(LastRowNum2, LastRowNum2, 3, 6));
-                sheet.AddMergedRegion(new CellRangeAddress(LastRowNum2, LastRowNum2, 7, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(LastRowNum2, LastRowNum2, 9, ColCount - 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum1, 0, 2));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum1, 3, 6));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum1, 7, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum1, LastRowNum1, 9, ColCount - 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum2, LastRowNum2, 0, 2));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum2, LastRowNum2, 3, 6));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum2, LastRowNum2, 7, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(LastRowNum2, LastRowNum2, 9, ColCount - 1));
                 ICell ReportCell1 = row1.GetCell(0);
                 ReportCell1.SetCellValue("经手人:");
                 ICell ReportCell2 = row1.GetCell(3);
@@ -1495,10 +1497,9 @@ namespace ExcelTemplateDLL
                     // 检查16调色板是否需要调整 
                     if (PaletteRecord.STANDARD_PALETTE_SIZE < 64)
                     {
-                        PaletteRecord.STANDARD_PALETTE_SIZE = 64;
-                        PaletteRecord.STANDARD_PALETTE_SIZE++;
                         // 如果它没有用于HSSF的颜色进行定制，则创建一个新颜色。 
-                        XlColour = XlPalette.AddColor((byte)(SystemColour.R), (byte)(SystemColour.G), (byte)(SystemColour.B));
+                        try { XlColour = XlPalette.AddColor((byte)(SystemColour.R), (byte)(SystemColour.G), (byte)(SystemColour.B)); }
+                        catch { XlColour = XlPalette.FindSimilarColor((byte)(SystemColour.R), (byte)(SystemColour.G), (byte)(SystemColour.B)); } // no free palette index: the nearest colour
 
                     }
                     else
@@ -1506,12 +1507,12 @@ namespace ExcelTemplateDLL
                         // 找最匹配的颜色 
                         XlColour = XlPalette.FindSimilarColor((byte)(SystemColour.R), (byte)(SystemColour.G), (byte)(SystemColour.B));
                     }
-                    s = XlColour.GetIndex();
+                    s = XlColour.Indexed;
                 }
             }
             else
 
-                s = XlColour.GetIndex();
+                s = XlColour.Indexed;
             return s;
         }
         //设置各级样式
@@ -1521,44 +1522,44 @@ namespace ExcelTemplateDLL
             ICellStyle cellstyle = workbook.CreateCellStyle();
             cellstyle.Alignment = HorizontalAlignment.Left;
             cellstyle.VerticalAlignment = VerticalAlignment.Center;
-            cellstyle.BorderBottom = CellBorderType.THIN;
-            cellstyle.BorderLeft = CellBorderType.THIN;
-            cellstyle.BorderRight = CellBorderType.THIN;
-            cellstyle.BorderTop = CellBorderType.THIN;
+            cellstyle.BorderBottom = BorderStyle.Thin;
+            cellstyle.BorderLeft = BorderStyle.Thin;
+            cellstyle.BorderRight = BorderStyle.Thin;
+            cellstyle.BorderTop = BorderStyle.Thin;
             switch (layer)
             {
                 case 0:
                     {
                         cellstyle.FillForegroundColor = GetXLColour(workbook, LevelOneColor);//背景色
-                        cellstyle.FillPattern = FillPatternType.ALT_BARS;//填充
+                        cellstyle.FillPattern = FillPattern.AltBars;//填充
                         cellstyle.FillBackgroundColor = GetXLColour(workbook, LevelOneColor);
                     }
                     break;//第一行的数据设置样式
                 case 1:
                     {
                         cellstyle.FillForegroundColor = GetXLColour(workbook, LevelTwoColor);//背景色
-                        cellstyle.FillPattern = FillPatternType.ALT_BARS;//填充
+                        cellstyle.FillPattern = FillPattern.AltBars;//填充
                         cellstyle.FillBackgroundColor = GetXLColour(workbook, LevelTwoColor);
                     }
                     break;//第二层data设置样式
                 case 2:
                     {
                         cellstyle.FillForegroundColor = GetXLColour(workbook, LevelThreeColor);//背景色
-                        cellstyle.FillPattern = FillPatternType.ALT_BARS;//填充
+                        cellstyle.FillPattern = FillPattern.AltBars;//填充
                         cellstyle.FillBackgroundColor = GetXLColour(workbook, LevelThreeColor);
                     }
                     break;//第三层
                 case 3:
                     {
                         cellstyle.FillForegroundColor = GetXLColour(workbook, LevelFourColor);//背景色
-                        cellstyle.FillPattern = FillPatternType.ALT_BARS;//填充
+                        cellstyle.FillPattern = FillPattern.AltBars;//填充
                         cellstyle.FillBackgroundColor = GetXLColour(workbook, LevelFourColor);
                     }
                     break;//第四层
                 case 4:
                     {
                         cellstyle.FillForegroundColor = GetXLColour(workbook, LevelFiveColor);//背景色
-                        cellstyle.FillPattern = FillPatternType.ALT_BARS;//填充
+                        cellstyle.FillPattern = FillPattern.AltBars;//填充
                         cellstyle.FillBackgroundColor = GetXLColour(workbook, LevelFiveColor);
                     }
                     break;//第五层

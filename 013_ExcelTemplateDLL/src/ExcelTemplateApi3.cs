@@ -14,7 +14,6 @@ using NPOI.HSSF.Record;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.Util;
 using NPOI.HSSF.Util;
-using HorizontalAlignment = NPOI.SS.UserModel.HorizontalAlignment;
 
 namespace ExcelTemplateDLL
 {
@@ -80,7 +79,7 @@ namespace ExcelTemplateDLL
             {
                 // Stored in a static field that the caption reads later, so it must be set before
                 // either template is built. Calls running at the same time would share it.
-                ExcelTemplateApi3.InstallPath = install + "\\title.png";
+                ExcelTemplateApi3.InstallPath = Path.Combine(install, "title.png");
                 // Only "1" selects the retail workbook. Any other value, including null, builds
                 // the staff workbook.
                 if (type == "1")
@@ -708,7 +707,8 @@ namespace ExcelTemplateDLL
 
                 // A fixed file name under the application folder. FileMode.Create overwrites the
                 // previous quotation, and the "excel" folder must already exist.
-                string fileNames = Application.StartupPath + "\\excel\\定制家居报价.xls";
+                string fileNames = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(fileNames));
                 //保存工作簿
                 file = new FileStream(fileNames, FileMode.Create);
                 workbook.Write(file);
@@ -757,7 +757,8 @@ namespace ExcelTemplateDLL
                 //页脚
                 SetFooter(sheet);
 
-                string fileNames = Application.StartupPath + "\\excel\\定制家居报价.xls";
+                string fileNames = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(fileNames));
                 //保存工作簿
                 file = new FileStream(fileNames, FileMode.Create);
                 workbook.Write(file);
@@ -877,7 +878,7 @@ namespace ExcelTemplateDLL
                 int lastRow = row.Sheet.LastRowNum;
                 // The row was just created, so LastRowNum is this row and the merge covers its
                 // full width.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(lastRow, lastRow, 0, ColCount - 1));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(lastRow, lastRow, 0, ColCount - 1));
             }
             catch (Exception ex)
             {
@@ -1065,7 +1066,7 @@ namespace ExcelTemplateDLL
                 memoCell.SetCellValue(ofsData.PriceMemo);
                 // The memo is forced to text so a numeric-looking memo is not turned into a
                 // number.
-                memoCell.SetCellType(CellType.STRING);
+                memoCell.SetCellType(CellType.String);
                 memoCell.CellStyle = Style;
                 //设置红底
                 if (isError)
@@ -1109,8 +1110,8 @@ namespace ExcelTemplateDLL
                     IPicture pict = pa.CreatePicture(anchor, pictureIdx);
                 }
                 //合并单元格，第一个参数代表起始行，第二个参数代表结束行，第三个参数代表起始列，第四个参数代表结束列
-                sheet.AddMergedRegion(new CellRangeAddress(0, 0, 0, (ColCount - 1)));
-                sheet.AddMergedRegion(new CellRangeAddress(0, 0, 2, (ColCount - 1)));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 0, (ColCount - 1)));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 2, (ColCount - 1)));
 
             }
             catch (Exception ex)
@@ -1132,7 +1133,7 @@ namespace ExcelTemplateDLL
                     ICell valueCell = row.CreateCell(i);
                 }
                 var lastRow = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(lastRow, lastRow, 0, (ColCount - 1)));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(lastRow, lastRow, 0, (ColCount - 1)));
             }
             catch (Exception ex)
             {
@@ -1205,16 +1206,16 @@ namespace ExcelTemplateDLL
                 #endregion
                 ICell noCell = row1.GetCell(0);
                 noCell.SetCellValue("序号");
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(row1Index, row2Index, 0, 0));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row1Index, row2Index, 0, 0));
                 ICell name = row1.GetCell(1);
                 name.SetCellValue("单元名称");
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(row1Index, row2Index, 1, 1));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row1Index, row2Index, 1, 1));
                 ICell modeCell = row1.GetCell(2);
                 modeCell.SetCellValue("工艺编码/型号");
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(row1Index, row2Index, 2, 2));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row1Index, row2Index, 2, 2));
                 ICell colorCell = row1.GetCell(3);
                 colorCell.SetCellValue("花色");
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(row1Index, row2Index, 3, 3));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row1Index, row2Index, 3, 3));
                 // 规格
                 ICell spaceCell = row1.GetCell(4);//规格
                 spaceCell.CellStyle = SheetHeadStyle;
@@ -1226,32 +1227,32 @@ namespace ExcelTemplateDLL
                 ICell deptCell = row2.GetCell(6);//深
                 deptCell.CellStyle = SheetHeadStyle;
                 deptCell.SetCellValue("深");
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(row1Index, row1Index, 4, 6));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row1Index, row1Index, 4, 6));
 
                 ICell unitCell = row1.GetCell(7);
                 unitCell.SetCellValue("计价单位");
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(row1Index, row2Index, 7, 7));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row1Index, row2Index, 7, 7));
                 ICell numCell = row1.GetCell(8);
                 numCell.SetCellValue("件数");
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(row1Index, row2Index, 8, 8));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row1Index, row2Index, 8, 8));
                 ICell areaCell = row1.GetCell(9);
                 areaCell.SetCellValue("总面积");
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(row1Index, row2Index, 9, 9));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row1Index, row2Index, 9, 9));
                 ICell priceCell = row1.GetCell(10);
                 priceCell.SetCellValue("零售价");
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(row1Index, row2Index, 10, 10));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row1Index, row2Index, 10, 10));
                 ICell hebiaoCell = row1.GetCell(11);
                 hebiaoCell.SetCellValue("非标系数");
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(row1Index, row2Index, 11, 11));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row1Index, row2Index, 11, 11));
                 ICell cheapCell = row1.GetCell(12);
                 cheapCell.SetCellValue("折扣");
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(row1Index, row2Index, 12, 12));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row1Index, row2Index, 12, 12));
                 ICell sumCell = row1.GetCell(13);
                 sumCell.SetCellValue("结算金额");
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(row1Index, row2Index, 13, 13));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row1Index, row2Index, 13, 13));
                 ICell memoCell = row1.GetCell(14);
                 memoCell.SetCellValue("备注");
-                row1.Sheet.AddMergedRegion(new CellRangeAddress(row1Index, row2Index, 14, 14));
+                row1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row1Index, row2Index, 14, 14));
             }
             catch (Exception ex)
             {
@@ -1281,7 +1282,7 @@ namespace ExcelTemplateDLL
 
                 // Columns 0 to 11 are merged, the "小计" label goes in column 12 and the formula in
                 // column 13.
-                subtotalRow.Sheet.AddMergedRegion(new CellRangeAddress(subtotalIndex, subtotalIndex, 0, (ColCount - 4)));
+                subtotalRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(subtotalIndex, subtotalIndex, 0, (ColCount - 4)));
                 ICell titleCell = subtotalRow.GetCell(12);
                 const string AREA_TIP = "小计";
                 titleCell.SetCellValue(AREA_TIP);
@@ -1318,8 +1319,8 @@ namespace ExcelTemplateDLL
                     ICell newCell = subtotalRow.CreateCell(j);
                     newCell.CellStyle = SheetHeadStyle;
                 }
-                subtotalRow.Sheet.AddMergedRegion(new CellRangeAddress(subtotalIndex, subtotalIndex, 0, (2)));
-                subtotalRow.Sheet.AddMergedRegion(new CellRangeAddress(subtotalIndex, subtotalIndex, 3, (ColCount - 1)));
+                subtotalRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(subtotalIndex, subtotalIndex, 0, (2)));
+                subtotalRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(subtotalIndex, subtotalIndex, 3, (ColCount - 1)));
                 ICell titleCell = subtotalRow.GetCell(0);
                 titleCell.SetCellValue("合计");
 
@@ -1390,12 +1391,12 @@ namespace ExcelTemplateDLL
                 cellValue3.CellStyle = Style;
                 cellValue3.SetCellValue((""));
 
-                row3_0.Sheet.AddMergedRegion(new CellRangeAddress(1, 1, 0, 1));
-                row3_0.Sheet.AddMergedRegion(new CellRangeAddress(1, 1, 2, 3));
-                row3_0.Sheet.AddMergedRegion(new CellRangeAddress(1, 1, 4, 5));
-                row3_0.Sheet.AddMergedRegion(new CellRangeAddress(1, 1, 6, 8));
-                row3_0.Sheet.AddMergedRegion(new CellRangeAddress(1, 1, 9, 10));
-                row3_0.Sheet.AddMergedRegion(new CellRangeAddress(1, 1, 11, 14));
+                row3_0.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 0, 1));
+                row3_0.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 2, 3));
+                row3_0.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 4, 5));
+                row3_0.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 6, 8));
+                row3_0.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 9, 10));
+                row3_0.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 11, 14));
                 // 第二行
                 IRow row3_1 = sheet.GetRow(2);
                 row3_1.HeightInPoints = 23;
@@ -1423,12 +1424,12 @@ namespace ExcelTemplateDLL
                 cellValue6.CellStyle = Style;
                 cellValue6.SetCellValue("");
 
-                row3_1.Sheet.AddMergedRegion(new CellRangeAddress(2, 2, 0, 1));
-                row3_1.Sheet.AddMergedRegion(new CellRangeAddress(2, 2, 2, 3));
-                row3_1.Sheet.AddMergedRegion(new CellRangeAddress(2, 2, 4, 5));
-                row3_1.Sheet.AddMergedRegion(new CellRangeAddress(2, 2, 6, 8));
-                row3_1.Sheet.AddMergedRegion(new CellRangeAddress(2, 2, 9, 10));
-                row3_1.Sheet.AddMergedRegion(new CellRangeAddress(2, 2, 11, 14));
+                row3_1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 0, 1));
+                row3_1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 2, 3));
+                row3_1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 4, 5));
+                row3_1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 6, 8));
+                row3_1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 9, 10));
+                row3_1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 11, 14));
                 // 第三行
                 IRow row3_2 = sheet.GetRow(3);
                 row3_2.HeightInPoints = 23;
@@ -1448,10 +1449,10 @@ namespace ExcelTemplateDLL
                 cellValue8.CellStyle = Style;
                 cellValue8.SetCellValue(orderInfo.DesignerTel);
 
-                row3_2.Sheet.AddMergedRegion(new CellRangeAddress(3, 3, 0, 1));
-                row3_2.Sheet.AddMergedRegion(new CellRangeAddress(3, 3, 2, 8));
-                row3_2.Sheet.AddMergedRegion(new CellRangeAddress(3, 3, 9, 10));
-                row3_2.Sheet.AddMergedRegion(new CellRangeAddress(3, 3, 11, 14));
+                row3_2.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 0, 1));
+                row3_2.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 2, 8));
+                row3_2.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 9, 10));
+                row3_2.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 11, 14));
                 // 第四行
                 IRow row3_3 = sheet.GetRow(4);
                 row3_3.HeightInPoints = 23;
@@ -1471,10 +1472,10 @@ namespace ExcelTemplateDLL
                 cellValue10.CellStyle = Style;
                 cellValue10.SetCellValue("");
 
-                row3_3.Sheet.AddMergedRegion(new CellRangeAddress(4, 4, 0, 1));
-                row3_3.Sheet.AddMergedRegion(new CellRangeAddress(4, 4, 2, 8));
-                row3_3.Sheet.AddMergedRegion(new CellRangeAddress(4, 4, 9, 10));
-                row3_3.Sheet.AddMergedRegion(new CellRangeAddress(4, 4, 11, 14));
+                row3_3.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 0, 1));
+                row3_3.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 2, 8));
+                row3_3.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 9, 10));
+                row3_3.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 11, 14));
                 // 第五行
                 IRow row3_4 = sheet.GetRow(5);
                 row3_4.HeightInPoints = 23;
@@ -1494,10 +1495,10 @@ namespace ExcelTemplateDLL
                 cellValue12.CellStyle = Style;
                 cellValue12.SetCellValue(orderInfo.DesignerTel);
 
-                row3_4.Sheet.AddMergedRegion(new CellRangeAddress(5, 5, 0, 1));
-                row3_4.Sheet.AddMergedRegion(new CellRangeAddress(5, 5, 2, 8));
-                row3_4.Sheet.AddMergedRegion(new CellRangeAddress(5, 5, 9, 10));
-                row3_4.Sheet.AddMergedRegion(new CellRangeAddress(5, 5, 11, 14));
+                row3_4.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 0, 1));
+                row3_4.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 2, 8));
+                row3_4.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 9, 10));
+                row3_4.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 11, 14));
                 #endregion
             }
             catch (Exception ex)
@@ -1519,7 +1520,7 @@ namespace ExcelTemplateDLL
                 var row5Index = (sheet.LastRowNum + 1);
                 IRow row5 = sheet.CreateRow(row5Index);
                 createTableEmptyDataRow(row5);
-                row5.Sheet.AddMergedRegion(new CellRangeAddress(row5Index, row5Index, 0, (ColCount - 1)));
+                row5.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row5Index, row5Index, 0, (ColCount - 1)));
 
                 var row6Index = (sheet.LastRowNum + 1);
                 IRow row6 = sheet.CreateRow(row6Index);
@@ -1534,15 +1535,15 @@ namespace ExcelTemplateDLL
                     ICell newCell2 = row7.CreateCell(j);
                     newCell2.CellStyle = SheetHeadStyle;
                 }
-                row6.Sheet.AddMergedRegion(new CellRangeAddress(row6Index, row6Index, 0, 2));
-                row6.Sheet.AddMergedRegion(new CellRangeAddress(row6Index, row6Index, 3, 6));
-                row6.Sheet.AddMergedRegion(new CellRangeAddress(row6Index, row6Index, 7, 8));
-                row6.Sheet.AddMergedRegion(new CellRangeAddress(row6Index, row6Index, 9, (ColCount - 1)));
+                row6.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row6Index, row6Index, 0, 2));
+                row6.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row6Index, row6Index, 3, 6));
+                row6.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row6Index, row6Index, 7, 8));
+                row6.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row6Index, row6Index, 9, (ColCount - 1)));
 
-                row7.Sheet.AddMergedRegion(new CellRangeAddress(row7Index, row7Index, 0, 2));
-                row7.Sheet.AddMergedRegion(new CellRangeAddress(row7Index, row7Index, 3, 6));
-                row7.Sheet.AddMergedRegion(new CellRangeAddress(row7Index, row7Index, 7, 8));
-                row7.Sheet.AddMergedRegion(new CellRangeAddress(row7Index, row7Index, 9, (ColCount - 1)));
+                row7.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row7Index, row7Index, 0, 2));
+                row7.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row7Index, row7Index, 3, 6));
+                row7.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row7Index, row7Index, 7, 8));
+                row7.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row7Index, row7Index, 9, (ColCount - 1)));
 
                 ICell cell6_0 = row6.GetCell(0);
                 cell6_0.SetCellValue("经手人:");
@@ -1600,17 +1601,16 @@ namespace ExcelTemplateDLL
                 {
                     if (NPOI.HSSF.Record.PaletteRecord.STANDARD_PALETTE_SIZE < 64)
                     {
-                        NPOI.HSSF.Record.PaletteRecord.STANDARD_PALETTE_SIZE = 64;
-                        NPOI.HSSF.Record.PaletteRecord.STANDARD_PALETTE_SIZE++;
-                        XlColour = XlPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B);
+                        try { XlColour = XlPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B); }
+                        catch { XlColour = XlPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B); } // no free palette index: the nearest colour
                     }
                     else
                         XlColour = XlPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B);
-                    s = XlColour.GetIndex();
+                    s = XlColour.Indexed;
                 }
             }
             else
-                s = XlColour.GetIndex();
+                s = XlColour.Indexed;
             return s;
         }
 
@@ -1620,37 +1620,37 @@ namespace ExcelTemplateDLL
         public ICellStyle SetStyle(HSSFWorkbook workbook, int layer)
         {
             ICellStyle style = workbook.CreateCellStyle();
-            style.Alignment = (HorizontalAlignment.LEFT);
-            style.VerticalAlignment = (VerticalAlignment.CENTER);
-            style.BorderBottom = (CellBorderType.THIN);
-            style.BorderLeft = (CellBorderType.THIN);
-            style.BorderRight = (CellBorderType.THIN);
-            style.BorderTop = (CellBorderType.THIN);
+            style.Alignment = (HorizontalAlignment.Left);
+            style.VerticalAlignment = (VerticalAlignment.Center);
+            style.BorderBottom = (BorderStyle.Thin);
+            style.BorderLeft = (BorderStyle.Thin);
+            style.BorderRight = (BorderStyle.Thin);
+            style.BorderTop = (BorderStyle.Thin);
             switch (layer)
             {
                 case 0:
                     style.FillForegroundColor = (GetXLColour(workbook, LevelOneColor));
-                    style.FillPattern = (FillPatternType.ALT_BARS);
+                    style.FillPattern = (FillPattern.AltBars);
                     style.FillBackgroundColor = GetXLColour(workbook, LevelOneColor);
                     break;
                 case 1:
                     style.FillForegroundColor = GetXLColour(workbook, LevelTwoColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelTwoColor);
                     break;
                 case 2:
                     style.FillForegroundColor = GetXLColour(workbook, LevelThreeColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelThreeColor);
                     break;
                 case 3:
                     style.FillForegroundColor = GetXLColour(workbook, LevelFourColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelFourColor);
                     break;
                 case 4:
                     style.FillForegroundColor = GetXLColour(workbook, LevelFiveColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelFiveColor);
                     break;
             }
@@ -1957,65 +1957,65 @@ namespace ExcelTemplateDLL
 
             // 标题格式
             CaptiongStyle = workbook.CreateCellStyle();
-            CaptiongStyle.Alignment = HorizontalAlignment.CENTER;
-            CaptiongStyle.VerticalAlignment = VerticalAlignment.CENTER;
-            CaptiongStyle.BorderBottom = CellBorderType.THIN;
-            CaptiongStyle.BorderLeft = CellBorderType.THIN;
-            CaptiongStyle.BorderRight = CellBorderType.THIN;
-            CaptiongStyle.BorderTop = CellBorderType.THIN;
+            CaptiongStyle.Alignment = HorizontalAlignment.Center;
+            CaptiongStyle.VerticalAlignment = VerticalAlignment.Center;
+            CaptiongStyle.BorderBottom = BorderStyle.Thin;
+            CaptiongStyle.BorderLeft = BorderStyle.Thin;
+            CaptiongStyle.BorderRight = BorderStyle.Thin;
+            CaptiongStyle.BorderTop = BorderStyle.Thin;
             CaptiongStyle.SetFont(fontCaption);
 
             // 表格头格式
             SheetHeadStyle = workbook.CreateCellStyle();
-            SheetHeadStyle.Alignment = HorizontalAlignment.CENTER;
-            SheetHeadStyle.VerticalAlignment = VerticalAlignment.CENTER;
-            SheetHeadStyle.BorderBottom = CellBorderType.THIN;
-            SheetHeadStyle.BorderLeft = CellBorderType.THIN;
-            SheetHeadStyle.BorderRight = CellBorderType.THIN;
-            SheetHeadStyle.BorderTop = CellBorderType.THIN;
+            SheetHeadStyle.Alignment = HorizontalAlignment.Center;
+            SheetHeadStyle.VerticalAlignment = VerticalAlignment.Center;
+            SheetHeadStyle.BorderBottom = BorderStyle.Thin;
+            SheetHeadStyle.BorderLeft = BorderStyle.Thin;
+            SheetHeadStyle.BorderRight = BorderStyle.Thin;
+            SheetHeadStyle.BorderTop = BorderStyle.Thin;
             SheetHeadStyle.SetFont(fontSheetHead);
 
             AreaLeftStyle = workbook.CreateCellStyle();
-            AreaLeftStyle.Alignment = HorizontalAlignment.LEFT;
-            AreaLeftStyle.VerticalAlignment = VerticalAlignment.CENTER;
-            AreaLeftStyle.BorderBottom = CellBorderType.THIN;
-            AreaLeftStyle.BorderLeft = CellBorderType.THIN;
-            AreaLeftStyle.BorderRight = CellBorderType.THIN;
-            AreaLeftStyle.BorderTop = CellBorderType.THIN;
+            AreaLeftStyle.Alignment = HorizontalAlignment.Left;
+            AreaLeftStyle.VerticalAlignment = VerticalAlignment.Center;
+            AreaLeftStyle.BorderBottom = BorderStyle.Thin;
+            AreaLeftStyle.BorderLeft = BorderStyle.Thin;
+            AreaLeftStyle.BorderRight = BorderStyle.Thin;
+            AreaLeftStyle.BorderTop = BorderStyle.Thin;
             AreaLeftStyle.SetFont(fontSheetHead);
 
             // 数据内容格式
             Style = workbook.CreateCellStyle();
-            Style.Alignment = HorizontalAlignment.CENTER;
-            Style.VerticalAlignment = VerticalAlignment.CENTER;
-            Style.BorderBottom = CellBorderType.THIN;
-            Style.BorderLeft = CellBorderType.THIN;
-            Style.BorderRight = CellBorderType.THIN;
-            Style.BorderTop = CellBorderType.THIN;
+            Style.Alignment = HorizontalAlignment.Center;
+            Style.VerticalAlignment = VerticalAlignment.Center;
+            Style.BorderBottom = BorderStyle.Thin;
+            Style.BorderLeft = BorderStyle.Thin;
+            Style.BorderRight = BorderStyle.Thin;
+            Style.BorderTop = BorderStyle.Thin;
             Style.SetFont(fontContent);
 
             ErrorStyle = workbook.CreateCellStyle();
-            ErrorStyle.Alignment = HorizontalAlignment.CENTER;
-            ErrorStyle.VerticalAlignment = VerticalAlignment.CENTER;
-            ErrorStyle.BorderBottom = CellBorderType.THIN;
-            ErrorStyle.BorderLeft = CellBorderType.THIN;
-            ErrorStyle.BorderRight = CellBorderType.THIN;
-            ErrorStyle.BorderTop = CellBorderType.THIN;
+            ErrorStyle.Alignment = HorizontalAlignment.Center;
+            ErrorStyle.VerticalAlignment = VerticalAlignment.Center;
+            ErrorStyle.BorderBottom = BorderStyle.Thin;
+            ErrorStyle.BorderLeft = BorderStyle.Thin;
+            ErrorStyle.BorderRight = BorderStyle.Thin;
+            ErrorStyle.BorderTop = BorderStyle.Thin;
             // The background colour is set again below, so red is the value that takes effect.
             ErrorStyle.FillBackgroundColor = 10;
-            ErrorStyle.FillForegroundColor = HSSFColor.TAN.index;
-            ErrorStyle.FillPattern = FillPatternType.LEAST_DOTS;
-            ErrorStyle.FillBackgroundColor = HSSFColor.RED.index;
+            ErrorStyle.FillForegroundColor = HSSFColor.Tan.Index;
+            ErrorStyle.FillPattern = FillPattern.LeastDots;
+            ErrorStyle.FillBackgroundColor = HSSFColor.Red.Index;
             ErrorStyle.SetFont(fontContent);
 
             // 数据内容格式
             PriceStyle = workbook.CreateCellStyle();
-            PriceStyle.Alignment = HorizontalAlignment.CENTER;
-            PriceStyle.VerticalAlignment = VerticalAlignment.CENTER;
-            PriceStyle.BorderBottom = CellBorderType.THIN;
-            PriceStyle.BorderLeft = CellBorderType.THIN;
-            PriceStyle.BorderRight = CellBorderType.THIN;
-            PriceStyle.BorderTop = CellBorderType.THIN;
+            PriceStyle.Alignment = HorizontalAlignment.Center;
+            PriceStyle.VerticalAlignment = VerticalAlignment.Center;
+            PriceStyle.BorderBottom = BorderStyle.Thin;
+            PriceStyle.BorderLeft = BorderStyle.Thin;
+            PriceStyle.BorderRight = BorderStyle.Thin;
+            PriceStyle.BorderTop = BorderStyle.Thin;
             PriceStyle.SetFont(fontContent);
             IDataFormat format = workbook.CreateDataFormat();
             // No decimals. The supply sheet uses this for its amounts.
@@ -2023,55 +2023,55 @@ namespace ExcelTemplateDLL
 
             // 数据内容格式
             PriceStyle2 = workbook.CreateCellStyle();
-            PriceStyle2.Alignment = HorizontalAlignment.CENTER;
-            PriceStyle2.VerticalAlignment = VerticalAlignment.CENTER;
-            PriceStyle2.BorderBottom = CellBorderType.THIN;
-            PriceStyle2.BorderLeft = CellBorderType.THIN;
-            PriceStyle2.BorderRight = CellBorderType.THIN;
-            PriceStyle2.BorderTop = CellBorderType.THIN;
+            PriceStyle2.Alignment = HorizontalAlignment.Center;
+            PriceStyle2.VerticalAlignment = VerticalAlignment.Center;
+            PriceStyle2.BorderBottom = BorderStyle.Thin;
+            PriceStyle2.BorderLeft = BorderStyle.Thin;
+            PriceStyle2.BorderRight = BorderStyle.Thin;
+            PriceStyle2.BorderTop = BorderStyle.Thin;
             PriceStyle2.SetFont(fontContent);
             IDataFormat format2 = workbook.CreateDataFormat();
             PriceStyle2.DataFormat = format2.GetFormat("￥#,##0.00");
 
             // 数据内容格式
             PriceStyle4 = workbook.CreateCellStyle();
-            PriceStyle4.Alignment = HorizontalAlignment.CENTER;
-            PriceStyle4.VerticalAlignment = VerticalAlignment.CENTER;
-            PriceStyle4.BorderBottom = CellBorderType.THIN;
-            PriceStyle4.BorderLeft = CellBorderType.THIN;
-            PriceStyle4.BorderRight = CellBorderType.THIN;
-            PriceStyle4.BorderTop = CellBorderType.THIN;
+            PriceStyle4.Alignment = HorizontalAlignment.Center;
+            PriceStyle4.VerticalAlignment = VerticalAlignment.Center;
+            PriceStyle4.BorderBottom = BorderStyle.Thin;
+            PriceStyle4.BorderLeft = BorderStyle.Thin;
+            PriceStyle4.BorderRight = BorderStyle.Thin;
+            PriceStyle4.BorderTop = BorderStyle.Thin;
             PriceStyle4.SetFont(fontContent);
             IDataFormat format4 = workbook.CreateDataFormat();
             PriceStyle4.DataFormat = format4.GetFormat("￥#,##0.0000");
 
             ValueStyle = workbook.CreateCellStyle();
-            ValueStyle.BorderBottom = CellBorderType.THIN;
-            ValueStyle.BorderLeft = CellBorderType.THIN;
-            ValueStyle.BorderRight = CellBorderType.THIN;
-            ValueStyle.BorderTop = CellBorderType.THIN;
-            ValueStyle.Alignment = HorizontalAlignment.CENTER;
-            ValueStyle.VerticalAlignment = VerticalAlignment.CENTER;
+            ValueStyle.BorderBottom = BorderStyle.Thin;
+            ValueStyle.BorderLeft = BorderStyle.Thin;
+            ValueStyle.BorderRight = BorderStyle.Thin;
+            ValueStyle.BorderTop = BorderStyle.Thin;
+            ValueStyle.Alignment = HorizontalAlignment.Center;
+            ValueStyle.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle.SetFont(fontContent);
             ValueStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
 
             ValueStyle2 = workbook.CreateCellStyle();
-            ValueStyle2.BorderBottom = CellBorderType.THIN;
-            ValueStyle2.BorderLeft = CellBorderType.THIN;
-            ValueStyle2.BorderRight = CellBorderType.THIN;
-            ValueStyle2.BorderTop = CellBorderType.THIN;
-            ValueStyle2.Alignment = HorizontalAlignment.CENTER;
-            ValueStyle2.VerticalAlignment = VerticalAlignment.CENTER;
+            ValueStyle2.BorderBottom = BorderStyle.Thin;
+            ValueStyle2.BorderLeft = BorderStyle.Thin;
+            ValueStyle2.BorderRight = BorderStyle.Thin;
+            ValueStyle2.BorderTop = BorderStyle.Thin;
+            ValueStyle2.Alignment = HorizontalAlignment.Center;
+            ValueStyle2.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle2.SetFont(fontContent);
             ValueStyle2.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
 
             ValueStyle4 = workbook.CreateCellStyle();
-            ValueStyle4.BorderBottom = CellBorderType.THIN;
-            ValueStyle4.BorderLeft = CellBorderType.THIN;
-            ValueStyle4.BorderRight = CellBorderType.THIN;
-            ValueStyle4.BorderTop = CellBorderType.THIN;
-            ValueStyle4.Alignment = HorizontalAlignment.CENTER;
-            ValueStyle4.VerticalAlignment = VerticalAlignment.CENTER;
+            ValueStyle4.BorderBottom = BorderStyle.Thin;
+            ValueStyle4.BorderLeft = BorderStyle.Thin;
+            ValueStyle4.BorderRight = BorderStyle.Thin;
+            ValueStyle4.BorderTop = BorderStyle.Thin;
+            ValueStyle4.Alignment = HorizontalAlignment.Center;
+            ValueStyle4.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle4.SetFont(fontContent);
             ValueStyle4.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0000");
         }

@@ -64,7 +64,7 @@ namespace ExcelTemplateDLL
         {
             fontCaption = workbook.CreateFont();
             fontCaption.FontHeightInPoints = 28;
-            fontCaption.Boldweight = (short)HSSFFont.BOLDWEIGHT_BOLD;
+            fontCaption.Boldweight = (short)FontBoldWeight.Bold;
 
             fontContent = workbook.CreateFont();
             fontContent.FontName = "宋体";
@@ -72,66 +72,66 @@ namespace ExcelTemplateDLL
 
             fontSheetHead = workbook.CreateFont();
             fontSheetHead.FontName = "宋体";
-            fontSheetHead.Boldweight = (short)HSSFFont.BOLDWEIGHT_BOLD;
+            fontSheetHead.Boldweight = (short)FontBoldWeight.Bold;
             fontSheetHead.FontHeightInPoints = fontsize;
 
             CaptiongStyle = workbook.CreateCellStyle();
-            CaptiongStyle.Alignment = HorizontalAlignment.CENTER;
-            CaptiongStyle.VerticalAlignment = VerticalAlignment.CENTER;
-            CaptiongStyle.BorderBottom = CellBorderType.THIN;
-            CaptiongStyle.BorderLeft = CellBorderType.THIN;
-            CaptiongStyle.BorderRight = CellBorderType.THIN;
-            CaptiongStyle.BorderTop = CellBorderType.THIN;
+            CaptiongStyle.Alignment = HorizontalAlignment.Center;
+            CaptiongStyle.VerticalAlignment = VerticalAlignment.Center;
+            CaptiongStyle.BorderBottom = BorderStyle.Thin;
+            CaptiongStyle.BorderLeft = BorderStyle.Thin;
+            CaptiongStyle.BorderRight = BorderStyle.Thin;
+            CaptiongStyle.BorderTop = BorderStyle.Thin;
             CaptiongStyle.SetFont(fontCaption);
 
             SheetHeadStyle = workbook.CreateCellStyle();
-            SheetHeadStyle.Alignment = HorizontalAlignment.CENTER;
-            SheetHeadStyle.VerticalAlignment = VerticalAlignment.CENTER;
-            SheetHeadStyle.BorderBottom = CellBorderType.THIN;
-            SheetHeadStyle.BorderLeft = CellBorderType.THIN;
-            SheetHeadStyle.BorderRight = CellBorderType.THIN;
-            SheetHeadStyle.BorderTop = CellBorderType.THIN;
+            SheetHeadStyle.Alignment = HorizontalAlignment.Center;
+            SheetHeadStyle.VerticalAlignment = VerticalAlignment.Center;
+            SheetHeadStyle.BorderBottom = BorderStyle.Thin;
+            SheetHeadStyle.BorderLeft = BorderStyle.Thin;
+            SheetHeadStyle.BorderRight = BorderStyle.Thin;
+            SheetHeadStyle.BorderTop = BorderStyle.Thin;
             SheetHeadStyle.SetFont(fontSheetHead);
 
             AreaLeftStyle = workbook.CreateCellStyle();
-            AreaLeftStyle.Alignment = HorizontalAlignment.LEFT;
-            AreaLeftStyle.VerticalAlignment = VerticalAlignment.CENTER;
-            AreaLeftStyle.BorderBottom = CellBorderType.THIN;
-            AreaLeftStyle.BorderLeft = CellBorderType.THIN;
-            AreaLeftStyle.BorderRight = CellBorderType.THIN;
-            AreaLeftStyle.BorderTop = CellBorderType.THIN;
+            AreaLeftStyle.Alignment = HorizontalAlignment.Left;
+            AreaLeftStyle.VerticalAlignment = VerticalAlignment.Center;
+            AreaLeftStyle.BorderBottom = BorderStyle.Thin;
+            AreaLeftStyle.BorderLeft = BorderStyle.Thin;
+            AreaLeftStyle.BorderRight = BorderStyle.Thin;
+            AreaLeftStyle.BorderTop = BorderStyle.Thin;
             AreaLeftStyle.SetFont(fontSheetHead);
 
             Style = workbook.CreateCellStyle();
-            Style.Alignment = HorizontalAlignment.CENTER;
-            Style.VerticalAlignment = VerticalAlignment.CENTER;
-            Style.BorderBottom = CellBorderType.THIN;
-            Style.BorderLeft = CellBorderType.THIN;
-            Style.BorderRight = CellBorderType.THIN;
-            Style.BorderTop = CellBorderType.THIN;
+            Style.Alignment = HorizontalAlignment.Center;
+            Style.VerticalAlignment = VerticalAlignment.Center;
+            Style.BorderBottom = BorderStyle.Thin;
+            Style.BorderLeft = BorderStyle.Thin;
+            Style.BorderRight = BorderStyle.Thin;
+            Style.BorderTop = BorderStyle.Thin;
             Style.SetFont(fontContent);
 
             ErrorStyle = workbook.CreateCellStyle();
-            ErrorStyle.Alignment = HorizontalAlignment.CENTER;
-            ErrorStyle.VerticalAlignment = VerticalAlignment.CENTER;
-            ErrorStyle.BorderBottom = CellBorderType.THIN;
-            ErrorStyle.BorderLeft = CellBorderType.THIN;
-            ErrorStyle.BorderRight = CellBorderType.THIN;
-            ErrorStyle.BorderTop = CellBorderType.THIN;
+            ErrorStyle.Alignment = HorizontalAlignment.Center;
+            ErrorStyle.VerticalAlignment = VerticalAlignment.Center;
+            ErrorStyle.BorderBottom = BorderStyle.Thin;
+            ErrorStyle.BorderLeft = BorderStyle.Thin;
+            ErrorStyle.BorderRight = BorderStyle.Thin;
+            ErrorStyle.BorderTop = BorderStyle.Thin;
             // FillBackgroundColor is set twice. Only the later RED value remains.
             ErrorStyle.FillBackgroundColor = (short)10;
-            ErrorStyle.FillForegroundColor = HSSFColor.TAN.index;
-            ErrorStyle.FillPattern = FillPatternType.LEAST_DOTS;
-            ErrorStyle.FillBackgroundColor = HSSFColor.RED.index;
+            ErrorStyle.FillForegroundColor = HSSFColor.Tan.Index;
+            ErrorStyle.FillPattern = FillPattern.LeastDots;
+            ErrorStyle.FillBackgroundColor = HSSFColor.Red.Index;
             ErrorStyle.SetFont(fontContent);
 
             PriceStyle = workbook.CreateCellStyle();
-            PriceStyle.Alignment = HorizontalAlignment.CENTER;
-            PriceStyle.VerticalAlignment = VerticalAlignment.CENTER;
-            PriceStyle.BorderBottom = CellBorderType.THIN;
-            PriceStyle.BorderLeft = CellBorderType.THIN;
-            PriceStyle.BorderRight = CellBorderType.THIN;
-            PriceStyle.BorderTop = CellBorderType.THIN;
+            PriceStyle.Alignment = HorizontalAlignment.Center;
+            PriceStyle.VerticalAlignment = VerticalAlignment.Center;
+            PriceStyle.BorderBottom = BorderStyle.Thin;
+            PriceStyle.BorderLeft = BorderStyle.Thin;
+            PriceStyle.BorderRight = BorderStyle.Thin;
+            PriceStyle.BorderTop = BorderStyle.Thin;
             PriceStyle.SetFont(fontContent);
             IDataFormat format = workbook.CreateDataFormat();
             // Each price style gets its own IDataFormat call, but GetFormat returns the same index
@@ -139,63 +139,63 @@ namespace ExcelTemplateDLL
             PriceStyle.DataFormat = format.GetFormat("￥#,##0");
 
             PriceStyle2 = workbook.CreateCellStyle();
-            PriceStyle2.Alignment = HorizontalAlignment.CENTER;
-            PriceStyle2.VerticalAlignment = VerticalAlignment.CENTER;
-            PriceStyle2.BorderBottom = CellBorderType.THIN;
-            PriceStyle2.BorderLeft = CellBorderType.THIN;
-            PriceStyle2.BorderRight = CellBorderType.THIN;
-            PriceStyle2.BorderTop = CellBorderType.THIN;
+            PriceStyle2.Alignment = HorizontalAlignment.Center;
+            PriceStyle2.VerticalAlignment = VerticalAlignment.Center;
+            PriceStyle2.BorderBottom = BorderStyle.Thin;
+            PriceStyle2.BorderLeft = BorderStyle.Thin;
+            PriceStyle2.BorderRight = BorderStyle.Thin;
+            PriceStyle2.BorderTop = BorderStyle.Thin;
             PriceStyle2.SetFont(fontContent);
             IDataFormat format2 = workbook.CreateDataFormat();
             PriceStyle2.DataFormat = format2.GetFormat("￥#,##0.00");
 
             PriceStyle4 = workbook.CreateCellStyle();
-            PriceStyle4.Alignment = HorizontalAlignment.CENTER;
-            PriceStyle4.VerticalAlignment = VerticalAlignment.CENTER;
-            PriceStyle4.BorderBottom = CellBorderType.THIN;
-            PriceStyle4.BorderLeft = CellBorderType.THIN;
-            PriceStyle4.BorderRight = CellBorderType.THIN;
-            PriceStyle4.BorderTop = CellBorderType.THIN;
+            PriceStyle4.Alignment = HorizontalAlignment.Center;
+            PriceStyle4.VerticalAlignment = VerticalAlignment.Center;
+            PriceStyle4.BorderBottom = BorderStyle.Thin;
+            PriceStyle4.BorderLeft = BorderStyle.Thin;
+            PriceStyle4.BorderRight = BorderStyle.Thin;
+            PriceStyle4.BorderTop = BorderStyle.Thin;
             PriceStyle4.SetFont(fontContent);
             IDataFormat format4 = workbook.CreateDataFormat();
             PriceStyle4.DataFormat = format4.GetFormat("￥#,##0.0000");
 
             ValueStyle = workbook.CreateCellStyle();
-            ValueStyle.BorderBottom = CellBorderType.THIN;
-            ValueStyle.BorderLeft = CellBorderType.THIN;
-            ValueStyle.BorderRight = CellBorderType.THIN;
-            ValueStyle.BorderTop = CellBorderType.THIN;
-            ValueStyle.Alignment = HorizontalAlignment.CENTER;
-            ValueStyle.VerticalAlignment = VerticalAlignment.CENTER;
+            ValueStyle.BorderBottom = BorderStyle.Thin;
+            ValueStyle.BorderLeft = BorderStyle.Thin;
+            ValueStyle.BorderRight = BorderStyle.Thin;
+            ValueStyle.BorderTop = BorderStyle.Thin;
+            ValueStyle.Alignment = HorizontalAlignment.Center;
+            ValueStyle.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle.SetFont(fontContent);
             // Built-in formats: "0" is a whole number, "0.00" has two decimals, "0.0000" has four,
             // and "0.00%" is a percentage with two decimals.
             ValueStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
             ValueStyle2 = workbook.CreateCellStyle();
-            ValueStyle2.BorderBottom = CellBorderType.THIN;
-            ValueStyle2.BorderLeft = CellBorderType.THIN;
-            ValueStyle2.BorderRight = CellBorderType.THIN;
-            ValueStyle2.BorderTop = CellBorderType.THIN;
-            ValueStyle2.Alignment = HorizontalAlignment.CENTER;
-            ValueStyle2.VerticalAlignment = VerticalAlignment.CENTER;
+            ValueStyle2.BorderBottom = BorderStyle.Thin;
+            ValueStyle2.BorderLeft = BorderStyle.Thin;
+            ValueStyle2.BorderRight = BorderStyle.Thin;
+            ValueStyle2.BorderTop = BorderStyle.Thin;
+            ValueStyle2.Alignment = HorizontalAlignment.Center;
+            ValueStyle2.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle2.SetFont(fontContent);
             ValueStyle2.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
             ValueStyle4 = workbook.CreateCellStyle();
-            ValueStyle4.BorderBottom = CellBorderType.THIN;
-            ValueStyle4.BorderLeft = CellBorderType.THIN;
-            ValueStyle4.BorderRight = CellBorderType.THIN;
-            ValueStyle4.BorderTop = CellBorderType.THIN;
-            ValueStyle4.Alignment = HorizontalAlignment.CENTER;
-            ValueStyle4.VerticalAlignment = VerticalAlignment.CENTER;
+            ValueStyle4.BorderBottom = BorderStyle.Thin;
+            ValueStyle4.BorderLeft = BorderStyle.Thin;
+            ValueStyle4.BorderRight = BorderStyle.Thin;
+            ValueStyle4.BorderTop = BorderStyle.Thin;
+            ValueStyle4.Alignment = HorizontalAlignment.Center;
+            ValueStyle4.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle4.SetFont(fontContent);
             ValueStyle4.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0000");
             ValueStyle5 = workbook.CreateCellStyle();
-            ValueStyle5.BorderBottom = CellBorderType.THIN;
-            ValueStyle5.BorderLeft = CellBorderType.THIN;
-            ValueStyle5.BorderRight = CellBorderType.THIN;
-            ValueStyle5.BorderTop = CellBorderType.THIN;
-            ValueStyle5.Alignment = HorizontalAlignment.CENTER;
-            ValueStyle5.VerticalAlignment = VerticalAlignment.CENTER;
+            ValueStyle5.BorderBottom = BorderStyle.Thin;
+            ValueStyle5.BorderLeft = BorderStyle.Thin;
+            ValueStyle5.BorderRight = BorderStyle.Thin;
+            ValueStyle5.BorderTop = BorderStyle.Thin;
+            ValueStyle5.Alignment = HorizontalAlignment.Center;
+            ValueStyle5.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle5.SetFont(fontContent);
             ValueStyle5.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00%");
 
@@ -215,7 +215,7 @@ namespace ExcelTemplateDLL
             {
                 // The logo path is kept in a static field that createTableCaption reads. The file
                 // name is fixed as title.png in the given folder.
-                InstallPath = install + "\\title.png";
+                InstallPath = Path.Combine(install, "title.png");
                 // Type "1" writes both the dealer and supply sheets. Any other value writes only
                 // the dealer sheet.
                 if (type == "1")
@@ -632,7 +632,8 @@ namespace ExcelTemplateDLL
                 // FileMode.OpenOrCreate writes from the start of an existing file without
                 // truncating it. Both export paths write to this same fixed file under the startup
                 // folder.
-                string path = System.Windows.Forms.Application.StartupPath + "\\excel\\定制家居报价.xls";
+                string path = Path.Combine(System.Windows.Forms.Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
                 writeStream = new FileStream(path, FileMode.OpenOrCreate);
                 workbook.Write(writeStream);
             }
@@ -678,7 +679,8 @@ namespace ExcelTemplateDLL
                 createExcelSheetCustom(dealerSheet, sceneBom, reportList, orderInfo);
 
                 SetFooter(dealerSheet);
-                string path = System.Windows.Forms.Application.StartupPath + "\\excel\\定制家居报价.xls";
+                string path = Path.Combine(System.Windows.Forms.Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
                 writeStream = new FileStream(path, FileMode.OpenOrCreate);
                 workbook.Write(writeStream);
             }
@@ -775,7 +777,7 @@ namespace ExcelTemplateDLL
                 ICell Areacell = row.GetCell(0);
                 Areacell.SetCellValue(designArea);
                 int endRowIndex = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(endRowIndex, endRowIndex, 0, ColCount - 1));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(endRowIndex, endRowIndex, 0, ColCount - 1));
             }
 
             catch (Exception e)
@@ -943,7 +945,7 @@ namespace ExcelTemplateDLL
 
                     ICell Remarkcell2 = row.CreateCell(15);
                     Remarkcell2.SetCellValue(ofsData.PriceMemo);
-                    Remarkcell2.SetCellType(CellType.STRING);
+                    Remarkcell2.SetCellType(CellType.String);
                     Remarkcell2.CellStyle = Style;
 
                     if (noPrice)
@@ -958,12 +960,12 @@ namespace ExcelTemplateDLL
                 {
                     ICell Remarkcell2 = row.CreateCell(14);
                     Remarkcell2.SetCellValue(ofsData.PriceMemo);
-                    Remarkcell2.SetCellType(CellType.STRING);
+                    Remarkcell2.SetCellType(CellType.String);
                     Remarkcell2.CellStyle = Style;
                     ICell Remarkcell2_1 = row.CreateCell(15);
                     Remarkcell2_1.CellStyle = Style;
                     //备注
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 14, ColCount - 1));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 14, ColCount - 1));
                     if (noPrice)
                     {
                         SetErrorStyle(row);
@@ -1006,9 +1008,9 @@ namespace ExcelTemplateDLL
                 }
 
                 //标题
-                sheet.AddMergedRegion(new CellRangeAddress(0, 0, 0, 15));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 0, 15));
                 //主题行
-                sheet.AddMergedRegion(new CellRangeAddress(0, 0, 2, ColCount - 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 2, ColCount - 1));
             }
 
             catch (Exception e)
@@ -1028,7 +1030,7 @@ namespace ExcelTemplateDLL
                     ICell cell = row.CreateCell(i);
                 }
                 int ridx = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(ridx, ridx, 0, ColCount - 1));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(ridx, ridx, 0, ColCount - 1));
             }
 
             catch (Exception e)
@@ -1107,19 +1109,19 @@ namespace ExcelTemplateDLL
                 //头部序号0
                 ICell cindex = headRow.GetCell(0);
                 cindex.SetCellValue("序号");
-                headRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, endRowIndex, 0, 0));
+                headRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, endRowIndex, 0, 0));
                 //头部单元名称1
                 ICell cname = headRow.GetCell(1);
                 cname.SetCellValue("单元名称");
-                headRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, endRowIndex, 1, 1));
+                headRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, endRowIndex, 1, 1));
                 //头部工艺编码/型号2
                 ICell ccode = headRow.GetCell(2);
                 ccode.SetCellValue("工艺编码/型号");
-                headRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, endRowIndex, 2, 2));
+                headRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, endRowIndex, 2, 2));
                 //头部花色3
                 ICell chuase = headRow.GetCell(3);
                 chuase.SetCellValue("花色");
-                headRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, endRowIndex, 3, 3));
+                headRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, endRowIndex, 3, 3));
                 // 头部 规格 4，5，6
                 ICell cspec = headRow.GetCell(4);
                 cspec.CellStyle = SheetHeadStyle;
@@ -1131,55 +1133,55 @@ namespace ExcelTemplateDLL
                 ICell cspec3 = specWHDRow.GetCell(6);
                 cspec3.CellStyle = SheetHeadStyle;
                 cspec3.SetCellValue("厚");
-                headRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, startRowIndex, 4, 6));
+                headRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, startRowIndex, 4, 6));
 
                 //头部计价单位7
                 ICell cunit = headRow.GetCell(7);
                 cunit.SetCellValue("计价单位");
-                headRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, endRowIndex, 7, 7));
+                headRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, endRowIndex, 7, 7));
 
                 //头部件数8
                 ICell cnumber = headRow.GetCell(8);
                 cnumber.SetCellValue("件数");
-                headRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, endRowIndex, 8, 8));
+                headRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, endRowIndex, 8, 8));
 
                 //头部总面积9
                 ICell ctotarea = headRow.GetCell(9);
                 ctotarea.SetCellValue("总面积");
-                headRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, endRowIndex, 9, 9));
+                headRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, endRowIndex, 9, 9));
                 //头部零售价10
                 ICell cactprice = headRow.GetCell(10);
                 cactprice.SetCellValue("零售价");
-                headRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, endRowIndex, 10, 10));
+                headRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, endRowIndex, 10, 10));
                 //头部非标系数11
                 ICell cnotstandardradio = headRow.GetCell(11);
                 cnotstandardradio.SetCellValue("非标系数");
-                headRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, endRowIndex, 11, 11));
+                headRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, endRowIndex, 11, 11));
                 //头部折扣12
                 ICell cdiscount = headRow.GetCell(12);
                 cdiscount.SetCellValue("折扣");
-                headRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, endRowIndex, 12, 12));
+                headRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, endRowIndex, 12, 12));
                 //头部结算价13
                 ICell csubtotal = headRow.GetCell(13);
                 csubtotal.SetCellValue("结算金额");
-                headRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, endRowIndex, 13, 13));
+                headRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, endRowIndex, 13, 13));
                 if (headRow.Sheet.SheetName == "供货报价明细")
                 {
                     //头部毛利率14
                     ICell cgrossmarginrate = headRow.GetCell(14);
                     cgrossmarginrate.SetCellValue("毛利率");
-                    headRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, endRowIndex, 14, 14));
+                    headRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, endRowIndex, 14, 14));
                     //头部备注15
                     ICell cremark = headRow.GetCell(15);
                     cremark.SetCellValue("备注");
-                    headRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, endRowIndex, 15, 15));
+                    headRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, endRowIndex, 15, 15));
                 }
                 else
                 {
                     //头部备注14，15
                     ICell cremark2 = headRow.GetCell(14);
                     cremark2.SetCellValue("备注");
-                    headRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, endRowIndex, 14, 15));
+                    headRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, endRowIndex, 14, 15));
                 }
 
 
@@ -1207,7 +1209,7 @@ namespace ExcelTemplateDLL
                     ICell cell = subRow.CreateCell(i);
                     cell.CellStyle = Style;
                 }
-                subRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, startRowIndex, 0, 11));
+                subRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, startRowIndex, 0, 11));
                 ICell Polccell = subRow.GetCell(12);
                 Polccell.SetCellValue("小计");
                 ICell ptotalcell = subRow.GetCell(13);
@@ -1224,7 +1226,7 @@ namespace ExcelTemplateDLL
                 // sheet puts a margin formula in 14 instead.
                 if (sheet.SheetName == "经销商报价明细")
                 {
-                    subRow.Sheet.AddMergedRegion(new CellRangeAddress(subRow.Sheet.LastRowNum, subRow.Sheet.LastRowNum, 14, ColCount - 1));
+                    subRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(subRow.Sheet.LastRowNum, subRow.Sheet.LastRowNum, 14, ColCount - 1));
                 }
                 else
                 {
@@ -1259,8 +1261,8 @@ namespace ExcelTemplateDLL
                     ICell cell = subRow.CreateCell(i);
                     cell.CellStyle = SheetHeadStyle;
                 }
-                subRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, startRowIndex, 0, 2));
-                subRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, startRowIndex, 3, 13));
+                subRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, startRowIndex, 0, 2));
+                subRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, startRowIndex, 3, 13));
                 ICell Indexcell = subRow.GetCell(0);
                 Indexcell.SetCellValue("合计");
                 ICell totalcell = subRow.GetCell(3);
@@ -1276,7 +1278,7 @@ namespace ExcelTemplateDLL
                 totalcell.CellFormula = Str;
                 if (sheet.SheetName == "经销商报价明细")
                 {
-                    subRow.Sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, startRowIndex, 14, ColCount - 1));
+                    subRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, startRowIndex, 14, ColCount - 1));
                 }
                 else
                 {
@@ -1338,15 +1340,15 @@ namespace ExcelTemplateDLL
                 corderdatev.CellStyle = Style;
                 corderdatev.SetCellValue("");
                 //订单号
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 0, 1));
                 //订单号值
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 2, 3));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 2, 3));
                 //客户姓名
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 4, 5));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 4, 5));
                 //客户姓名值
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 6, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(1, 1, 11, 15));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 6, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 11, 15));
 
                 IRow row2 = sheet.GetRow(2);
                 row2.HeightInPoints = 23;
@@ -1369,14 +1371,14 @@ namespace ExcelTemplateDLL
                 cdeliverydatev.CellStyle = Style;
                 cdeliverydatev.SetCellValue("");
                 //经销商电话
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 0, 1));
                 //经销商电话值
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 2, 3));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 2, 3));
                 //客户电话
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 4, 5));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 6, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(2, 2, 11, 15));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 4, 5));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 6, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 11, 15));
 
                 IRow row3 = sheet.GetRow(3);
                 row3.HeightInPoints = 23;
@@ -1393,11 +1395,11 @@ namespace ExcelTemplateDLL
                 cdesignercontactphonev.CellStyle = Style;
                 cdesignercontactphonev.SetCellValue(orderInfo.DesignerTel);
                 //客户地址
-                sheet.AddMergedRegion(new CellRangeAddress(3, 3, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 0, 1));
                 //客户地址值
-                sheet.AddMergedRegion(new CellRangeAddress(3, 3, 2, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(3, 3, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(3, 3, 11, 15));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 2, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 11, 15));
 
                 IRow row4 = sheet.GetRow(4);
                 row4.HeightInPoints = 23;
@@ -1414,13 +1416,13 @@ namespace ExcelTemplateDLL
                 cattachdatev.CellStyle = Style;
                 cattachdatev.SetCellValue("");
                 //经销商专卖店
-                sheet.AddMergedRegion(new CellRangeAddress(4, 4, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 0, 1));
                 //经销商专卖店值
-                sheet.AddMergedRegion(new CellRangeAddress(4, 4, 2, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 2, 8));
                 //产品空间
-                sheet.AddMergedRegion(new CellRangeAddress(4, 4, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 9, 10));
                 //产品空间值
-                sheet.AddMergedRegion(new CellRangeAddress(4, 4, 11, 15));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 11, 15));
                 IRow row5 = sheet.GetRow(5);
                 row5.HeightInPoints = 23;
                 ICell cprojectname = row5.GetCell(0);
@@ -1436,10 +1438,10 @@ namespace ExcelTemplateDLL
                 cprojectsizev.CellStyle = Style;
                 cprojectsizev.SetCellValue(orderInfo.DesignerTel);
                 //产品名称 产品名称    产品尺寸     产品尺寸
-                sheet.AddMergedRegion(new CellRangeAddress(5, 5, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(5, 5, 2, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(5, 5, 9, 10));
-                sheet.AddMergedRegion(new CellRangeAddress(5, 5, 11, 15));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 2, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 9, 10));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 11, 15));
             }
             catch (Exception e)
             {
@@ -1459,7 +1461,7 @@ namespace ExcelTemplateDLL
                 int startRowIndex = sheet.LastRowNum + 1;
                 IRow dataRow = sheet.CreateRow(startRowIndex);
                 createTableEmptyDataRow(dataRow);
-                sheet.AddMergedRegion(new CellRangeAddress(startRowIndex, startRowIndex, 0, ColCount - 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex, startRowIndex, 0, ColCount - 1));
                 int startRowIndex2 = sheet.LastRowNum + 1;
                 IRow row = sheet.CreateRow(startRowIndex2);
                 row.HeightInPoints = 23;
@@ -1474,15 +1476,15 @@ namespace ExcelTemplateDLL
                     cellT2.CellStyle = SheetHeadStyle;
                 }
                 //经手人 经手人    客户确认     客户信息
-                sheet.AddMergedRegion(new CellRangeAddress(startRowIndex2, startRowIndex2, 0, 2));
-                sheet.AddMergedRegion(new CellRangeAddress(startRowIndex2, startRowIndex2, 3, 6));
-                sheet.AddMergedRegion(new CellRangeAddress(startRowIndex2, startRowIndex2, 7, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(startRowIndex2, startRowIndex2, 9, ColCount - 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex2, startRowIndex2, 0, 2));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex2, startRowIndex2, 3, 6));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex2, startRowIndex2, 7, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex2, startRowIndex2, 9, ColCount - 1));
                 //日期    日期    日期     日期
-                sheet.AddMergedRegion(new CellRangeAddress(startRowIndex3, startRowIndex3, 0, 2));
-                sheet.AddMergedRegion(new CellRangeAddress(startRowIndex3, startRowIndex3, 3, 6));
-                sheet.AddMergedRegion(new CellRangeAddress(startRowIndex3, startRowIndex3, 7, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(startRowIndex3, startRowIndex3, 9, ColCount - 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex3, startRowIndex3, 0, 2));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex3, startRowIndex3, 3, 6));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex3, startRowIndex3, 7, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRowIndex3, startRowIndex3, 9, ColCount - 1));
 
 
                 ICell cestomInputterName = row.GetCell(0);
@@ -1519,9 +1521,8 @@ namespace ExcelTemplateDLL
 
         /// <summary>
         /// Returns the palette index for a color. An exact match is used if present. Otherwise,
-        /// while the standard palette size is below 64, it is raised to 65 and the color is added.
-        /// From 64 up to 254 the nearest existing color is used. At 255 or more the result is 0.
-        /// STANDARD_PALETTE_SIZE is a static shared by every workbook in the process.
+        /// the color is added where a palette index is free, else the nearest existing color is used
+        /// (STANDARD_PALETTE_SIZE is a constant, 56, in NPOI 2.x).
         /// </summary>
         private short GetXLColour(HSSFWorkbook workbook, Color SystemColour)
         {
@@ -1534,19 +1535,18 @@ namespace ExcelTemplateDLL
                 {
                     if (NPOI.HSSF.Record.PaletteRecord.STANDARD_PALETTE_SIZE < 64)
                     {
-                        NPOI.HSSF.Record.PaletteRecord.STANDARD_PALETTE_SIZE = 64;
                         // Allow myself to add a new colour
-                        NPOI.HSSF.Record.PaletteRecord.STANDARD_PALETTE_SIZE++;
-                        XlColour = XlPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B);
+                        try { XlColour = XlPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B); }
+                        catch { XlColour = XlPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B); } // no free palette index: the nearest colour
                     }
                     else
                     {
                         XlColour = XlPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B);
                     }
-                    s = XlColour.GetIndex();
+                    s = XlColour.Indexed;
                 }
             }
-            else s = XlColour.GetIndex();
+            else s = XlColour.Indexed;
 
             return s;
         }
@@ -1558,37 +1558,37 @@ namespace ExcelTemplateDLL
         public ICellStyle SetStyle(HSSFWorkbook workbook, int layer)
         {
             ICellStyle style = workbook.CreateCellStyle();
-            style.Alignment = HorizontalAlignment.LEFT;
-            style.VerticalAlignment = VerticalAlignment.CENTER;
-            style.BorderBottom = CellBorderType.THIN;
-            style.BorderLeft = CellBorderType.THIN;
-            style.BorderRight = CellBorderType.THIN;
-            style.BorderTop = CellBorderType.THIN;
+            style.Alignment = HorizontalAlignment.Left;
+            style.VerticalAlignment = VerticalAlignment.Center;
+            style.BorderBottom = BorderStyle.Thin;
+            style.BorderLeft = BorderStyle.Thin;
+            style.BorderRight = BorderStyle.Thin;
+            style.BorderTop = BorderStyle.Thin;
             switch (layer)
             {
                 case 0:
                     style.FillForegroundColor = GetXLColour(workbook, LevelOneColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelOneColor);
                     break;
                 case 1:
                     style.FillForegroundColor = GetXLColour(workbook, LevelTwoColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelTwoColor);
                     break;
                 case 2:
                     style.FillForegroundColor = GetXLColour(workbook, LevelThreeColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelThreeColor);
                     break;
                 case 3:
                     style.FillForegroundColor = GetXLColour(workbook, LevelFourColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelFourColor);
                     break;
                 case 4:
                     style.FillForegroundColor = GetXLColour(workbook, LevelFiveColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelFiveColor);
                     break;
                 default:

@@ -91,71 +91,71 @@ namespace ExcelTemplateDLL
             CaptiongStyle = workbook.CreateCellStyle();
             CaptiongStyle.Alignment = HorizontalAlignment.Center;
             CaptiongStyle.VerticalAlignment = VerticalAlignment.Center;
-            CaptiongStyle.BorderBottom = CellBorderType.THIN;
-            CaptiongStyle.BorderLeft = CellBorderType.THIN;
-            CaptiongStyle.BorderRight = CellBorderType.THIN;
-            CaptiongStyle.BorderTop = CellBorderType.THIN;
+            CaptiongStyle.BorderBottom = BorderStyle.Thin;
+            CaptiongStyle.BorderLeft = BorderStyle.Thin;
+            CaptiongStyle.BorderRight = BorderStyle.Thin;
+            CaptiongStyle.BorderTop = BorderStyle.Thin;
             CaptiongStyle.SetFont(fontCaption);
 
 
             SheetHeadStyle = workbook.CreateCellStyle();
             SheetHeadStyle.Alignment = HorizontalAlignment.Center;
             SheetHeadStyle.VerticalAlignment = VerticalAlignment.Center;
-            SheetHeadStyle.BorderBottom = CellBorderType.THIN;
-            SheetHeadStyle.BorderLeft = CellBorderType.THIN;
-            SheetHeadStyle.BorderRight = CellBorderType.THIN;
-            SheetHeadStyle.BorderTop = CellBorderType.THIN;
+            SheetHeadStyle.BorderBottom = BorderStyle.Thin;
+            SheetHeadStyle.BorderLeft = BorderStyle.Thin;
+            SheetHeadStyle.BorderRight = BorderStyle.Thin;
+            SheetHeadStyle.BorderTop = BorderStyle.Thin;
             SheetHeadStyle.SetFont(fontSheetHead);
 
             //设定区域头格式
             AreaLeftStyle = workbook.CreateCellStyle();
             AreaLeftStyle.Alignment = HorizontalAlignment.Left;
             AreaLeftStyle.VerticalAlignment = VerticalAlignment.Center;
-            AreaLeftStyle.BorderBottom = CellBorderType.THIN;
-            AreaLeftStyle.BorderLeft = CellBorderType.THIN;
-            AreaLeftStyle.BorderRight = CellBorderType.THIN;
-            AreaLeftStyle.BorderTop = CellBorderType.THIN;
+            AreaLeftStyle.BorderBottom = BorderStyle.Thin;
+            AreaLeftStyle.BorderLeft = BorderStyle.Thin;
+            AreaLeftStyle.BorderRight = BorderStyle.Thin;
+            AreaLeftStyle.BorderTop = BorderStyle.Thin;
             AreaLeftStyle.SetFont(fontSheetHead);
 
 
             AreaLeftTopStyle = workbook.CreateCellStyle();
             AreaLeftTopStyle.Alignment = HorizontalAlignment.Left;
             AreaLeftTopStyle.VerticalAlignment = VerticalAlignment.Top;
-            AreaLeftTopStyle.BorderBottom = CellBorderType.THIN;
-            AreaLeftTopStyle.BorderLeft = CellBorderType.THIN;
-            AreaLeftTopStyle.BorderRight = CellBorderType.THIN;
-            AreaLeftTopStyle.BorderTop = CellBorderType.THIN;
+            AreaLeftTopStyle.BorderBottom = BorderStyle.Thin;
+            AreaLeftTopStyle.BorderLeft = BorderStyle.Thin;
+            AreaLeftTopStyle.BorderRight = BorderStyle.Thin;
+            AreaLeftTopStyle.BorderTop = BorderStyle.Thin;
             AreaLeftTopStyle.SetFont(fontSheetHead);
   
             Style = workbook.CreateCellStyle();
             Style.Alignment = HorizontalAlignment.Center;
             Style.VerticalAlignment = VerticalAlignment.Center;
-            Style.BorderBottom = CellBorderType.THIN;
-            Style.BorderLeft = CellBorderType.THIN;
-            Style.BorderRight = CellBorderType.THIN;
-            Style.BorderTop = CellBorderType.THIN;
+            Style.BorderBottom = BorderStyle.Thin;
+            Style.BorderLeft = BorderStyle.Thin;
+            Style.BorderRight = BorderStyle.Thin;
+            Style.BorderTop = BorderStyle.Thin;
             Style.SetFont(fontContent);
 
             ErrorStyle = workbook.CreateCellStyle();
             ErrorStyle.Alignment = HorizontalAlignment.Center;
             ErrorStyle.VerticalAlignment = VerticalAlignment.Center;
-            ErrorStyle.BorderBottom = CellBorderType.THIN;
-            ErrorStyle.BorderLeft = CellBorderType.THIN;
-            ErrorStyle.BorderRight = CellBorderType.THIN;
-            ErrorStyle.BorderTop = CellBorderType.THIN;
+            ErrorStyle.BorderBottom = BorderStyle.Thin;
+            ErrorStyle.BorderLeft = BorderStyle.Thin;
+            ErrorStyle.BorderRight = BorderStyle.Thin;
+            ErrorStyle.BorderTop = BorderStyle.Thin;
             ErrorStyle.FillBackgroundColor = 10;
-            ErrorStyle.FillForegroundColor = NPOI.HSSF.Util.HSSFColor.TAN.index;
-            ErrorStyle.FillPattern = FillPatternType.LEAST_DOTS;
-            ErrorStyle.FillBackgroundColor = NPOI.HSSF.Util.HSSFColor.RED.index;
+            ErrorStyle.FillForegroundColor = NPOI.HSSF.Util.HSSFColor.Tan.Index;
+            ErrorStyle.FillPattern = FillPattern.LeastDots;
+            ErrorStyle.FillBackgroundColor = NPOI.HSSF.Util.HSSFColor.Red.Index;
             ErrorStyle.SetFont(fontContent);
 
             PriceStyle = workbook.CreateCellStyle();
             PriceStyle.Alignment = HorizontalAlignment.Center;
             PriceStyle.VerticalAlignment = VerticalAlignment.Center;
-            PriceStyle.BorderBottom = CellBorderType.THIN;
-            PriceStyle.BorderLeft = CellBorderType.THIN;
-            PriceStyle.BorderRight = CellBorderType.THIN;
-            PriceStyle.BorderTop = CellBorderType.THIN;
+            PriceStyle.BorderBottom = BorderStyle.Thin;
+            PriceStyle.BorderLeft = BorderStyle.Thin;
+            PriceStyle.BorderRight = BorderStyle.Thin;
+            PriceStyle.BorderTop = BorderStyle.Thin;
             PriceStyle.SetFont(fontContent);
             IDataFormat dataformat = workbook.CreateDataFormat();
             PriceStyle.DataFormat = dataformat.GetFormat("￥#,##0");
@@ -163,10 +163,10 @@ namespace ExcelTemplateDLL
             PriceStyle2 = workbook.CreateCellStyle();
             PriceStyle2.Alignment = HorizontalAlignment.Center;
             PriceStyle2.VerticalAlignment = VerticalAlignment.Center;
-            PriceStyle2.BorderBottom = CellBorderType.THIN;
-            PriceStyle2.BorderLeft = CellBorderType.THIN;
-            PriceStyle2.BorderRight = CellBorderType.THIN;
-            PriceStyle2.BorderTop = CellBorderType.THIN;
+            PriceStyle2.BorderBottom = BorderStyle.Thin;
+            PriceStyle2.BorderLeft = BorderStyle.Thin;
+            PriceStyle2.BorderRight = BorderStyle.Thin;
+            PriceStyle2.BorderTop = BorderStyle.Thin;
             PriceStyle2.SetFont(fontContent);
             IDataFormat dataformat2 = workbook.CreateDataFormat();
             PriceStyle2.DataFormat = dataformat2.GetFormat("￥#,##0.00");
@@ -174,49 +174,49 @@ namespace ExcelTemplateDLL
             PriceStyle4 = workbook.CreateCellStyle();
             PriceStyle4.Alignment = HorizontalAlignment.Center;
             PriceStyle4.VerticalAlignment = VerticalAlignment.Center;
-            PriceStyle4.BorderBottom = CellBorderType.THIN;
-            PriceStyle4.BorderLeft = CellBorderType.THIN;
-            PriceStyle4.BorderRight = CellBorderType.THIN;
-            PriceStyle4.BorderTop = CellBorderType.THIN;
+            PriceStyle4.BorderBottom = BorderStyle.Thin;
+            PriceStyle4.BorderLeft = BorderStyle.Thin;
+            PriceStyle4.BorderRight = BorderStyle.Thin;
+            PriceStyle4.BorderTop = BorderStyle.Thin;
             PriceStyle4.SetFont(fontContent);
             IDataFormat dataformat4 = workbook.CreateDataFormat();
             PriceStyle4.DataFormat = dataformat4.GetFormat("￥#,##0.0000");
 
             ValueStyle = workbook.CreateCellStyle();
-            ValueStyle.BorderBottom = CellBorderType.THIN;
-            ValueStyle.BorderLeft = CellBorderType.THIN;
-            ValueStyle.BorderRight = CellBorderType.THIN;
-            ValueStyle.BorderTop = CellBorderType.THIN;
+            ValueStyle.BorderBottom = BorderStyle.Thin;
+            ValueStyle.BorderLeft = BorderStyle.Thin;
+            ValueStyle.BorderRight = BorderStyle.Thin;
+            ValueStyle.BorderTop = BorderStyle.Thin;
             ValueStyle.Alignment = HorizontalAlignment.Center;
             ValueStyle.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle.SetFont(fontContent);
             ValueStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
 
             ValueStyle2 = workbook.CreateCellStyle();
-            ValueStyle2.BorderBottom = CellBorderType.THIN;
-            ValueStyle2.BorderLeft = CellBorderType.THIN;
-            ValueStyle2.BorderRight = CellBorderType.THIN;
-            ValueStyle2.BorderTop = CellBorderType.THIN;
+            ValueStyle2.BorderBottom = BorderStyle.Thin;
+            ValueStyle2.BorderLeft = BorderStyle.Thin;
+            ValueStyle2.BorderRight = BorderStyle.Thin;
+            ValueStyle2.BorderTop = BorderStyle.Thin;
             ValueStyle2.Alignment = HorizontalAlignment.Center;
             ValueStyle2.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle2.SetFont(fontContent);
             ValueStyle2.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
 
             ValueStyle4 = workbook.CreateCellStyle();
-            ValueStyle4.BorderBottom = CellBorderType.THIN;
-            ValueStyle4.BorderLeft = CellBorderType.THIN;
-            ValueStyle4.BorderRight = CellBorderType.THIN;
-            ValueStyle4.BorderTop = CellBorderType.THIN;
+            ValueStyle4.BorderBottom = BorderStyle.Thin;
+            ValueStyle4.BorderLeft = BorderStyle.Thin;
+            ValueStyle4.BorderRight = BorderStyle.Thin;
+            ValueStyle4.BorderTop = BorderStyle.Thin;
             ValueStyle4.Alignment = HorizontalAlignment.Center;
             ValueStyle4.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle4.SetFont(fontContent);
             ValueStyle4.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0000");
 
             ValueStyle5 = workbook.CreateCellStyle();
-            ValueStyle5.BorderBottom = CellBorderType.THIN;
-            ValueStyle5.BorderLeft = CellBorderType.THIN;
-            ValueStyle5.BorderRight = CellBorderType.THIN;
-            ValueStyle5.BorderTop = CellBorderType.THIN;
+            ValueStyle5.BorderBottom = BorderStyle.Thin;
+            ValueStyle5.BorderLeft = BorderStyle.Thin;
+            ValueStyle5.BorderRight = BorderStyle.Thin;
+            ValueStyle5.BorderTop = BorderStyle.Thin;
             ValueStyle5.Alignment = HorizontalAlignment.Center;
             ValueStyle5.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle5.SetFont(fontContent);
@@ -233,7 +233,7 @@ namespace ExcelTemplateDLL
 
             try
             {
-                InstallPath = install + "\\title.png";
+                InstallPath = Path.Combine(install, "title.png");
                 // "1" builds the owner workbook (staff sheet plus owner sheet). Any other value
                 // builds the staff sheet only.
                 if (type == "1")
@@ -687,7 +687,8 @@ namespace ExcelTemplateDLL
                 SetFooter(sheet2);
                 // Both the owner and staff exports write to the same file and replace it each
                 // time.
-                var path = System.Windows.Forms.Application.StartupPath + "\\excel\\定制家居报价.xls";
+                var path = Path.Combine(System.Windows.Forms.Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
                 file = new FileStream(path, FileMode.Create);
                 workbook.Write(file);
             }
@@ -724,7 +725,8 @@ namespace ExcelTemplateDLL
                 createExcelSheetCustom(sheet1, sceneBom, reportList, orderInfo);
 
                 SetFooter(sheet1);
-                var path = System.Windows.Forms.Application.StartupPath + "\\excel\\定制家居报价.xls";
+                var path = Path.Combine(System.Windows.Forms.Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
                 file = new FileStream(path, FileMode.Create);
                 workbook.Write(file);
             }
@@ -858,7 +860,7 @@ namespace ExcelTemplateDLL
                 int RowLastNum = row.Sheet.LastRowNum;
                 // RowLastNum is this title row, because it was just created last. The name spans
                 // the full width of the current layout.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(RowLastNum, RowLastNum, 0, ColCount - 1));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(RowLastNum, RowLastNum, 0, ColCount - 1));
             }
             catch (Exception exp)
             {
@@ -1064,7 +1066,7 @@ namespace ExcelTemplateDLL
                     cellMemo.SetCellValue(ofsData.PriceMemo);
                     // The memo cell is forced to text so an empty memo still holds a string cell,
                     // which is overwritten when the row is flagged.
-                    cellMemo.SetCellType(CellType.STRING);
+                    cellMemo.SetCellType(CellType.String);
                     cellMemo.CellStyle = Style;
 
                     //无报价设置为红色
@@ -1151,7 +1153,7 @@ namespace ExcelTemplateDLL
                 }
 
                 //合并单元格行
-                sheet.AddMergedRegion(new CellRangeAddress(0, 0, 0, lastIndex));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 0, lastIndex));
             }
             catch (Exception exp)
             {
@@ -1177,7 +1179,7 @@ namespace ExcelTemplateDLL
                 var rowLastNum = row.Sheet.LastRowNum;
                 // This also assumes the row is the last one created, and it leaves the cells
                 // unstyled.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowLastNum, rowLastNum, 0, ColCount - 1));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowLastNum, rowLastNum, 0, ColCount - 1));
             }
             catch (Exception exp)
             {
@@ -1246,16 +1248,16 @@ namespace ExcelTemplateDLL
                 cellIndex.SetCellValue("序号");
                 // Every column except the size block spans both head rows. The size caption sits
                 // on the first row, and 长, 宽 and 厚 are on the second.
-                headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 0, 0));
+                headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 0, 0));
                 ICell cellName = headRow1.GetCell(1);
                 cellName.SetCellValue("名称");
-                headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 1, 1));
+                headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 1, 1));
                 ICell cellOClass = headRow1.GetCell(2);
                 cellOClass.SetCellValue("基材/编码");
-                headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 2, 2));
+                headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 2, 2));
                 ICell cellColorName = headRow1.GetCell(3);
                 cellColorName.SetCellValue("花色/规格");
-                headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 3, 3));
+                headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 3, 3));
                 ICell cellSize = headRow1.GetCell(4);
                 cellSize.CellStyle = SheetHeadStyle;
                 cellSize.SetCellValue("规格（mm）");
@@ -1266,16 +1268,16 @@ namespace ExcelTemplateDLL
                 ICell cellT = headRow2.GetCell(6);
                 cellT.CellStyle = SheetHeadStyle;
                 cellT.SetCellValue("厚");
-                headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg1Index, 4, 6));
+                headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg1Index, 4, 6));
                 ICell cellDisUnit = headRow1.GetCell(7);
                 cellDisUnit.SetCellValue("计价单位");
-                headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 7, 7));
+                headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 7, 7));
                 ICell cellCount = headRow1.GetCell(8);
                 cellCount.SetCellValue("件数");
-                headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 8, 8));
+                headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 8, 8));
                 ICell cellTotalArea = headRow1.GetCell(9);
                 cellTotalArea.SetCellValue("总面积");
-                headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 9, 9));
+                headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 9, 9));
                 if (headRow1.Sheet.SheetName == BossTitle)
                 {
                     headRow1.Sheet.SetColumnWidth(10, 3840);//出厂单价
@@ -1290,37 +1292,37 @@ namespace ExcelTemplateDLL
 
                     ICell cellFPrice = headRow1.GetCell(10);
                     cellFPrice.SetCellValue("出厂单价");
-                    headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 10, 10));
+                    headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 10, 10));
                     ICell cellFStand = headRow1.GetCell(11);
                     cellFStand.SetCellValue("非标系数");
-                    headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 11, 11));
+                    headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 11, 11));
                     ICell cellFHe = headRow1.GetCell(12);
                     cellFHe.SetCellValue("合计");
-                    headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 12, 12));
+                    headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 12, 12));
 
                     ICell cellDiscountPrice = headRow1.GetCell(13);
                     cellDiscountPrice.SetCellValue("标准单价");
-                    headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 13, 13));
+                    headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 13, 13));
                     ICell cellSaleHe = headRow1.GetCell(14);
                     cellSaleHe.SetCellValue("合计");
-                    headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 14, 14));
+                    headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 14, 14));
                     ICell cellDiscount = headRow1.GetCell(15);
                     cellDiscount.SetCellValue("折扣");
-                    headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 15, 15));
+                    headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 15, 15));
 
                     ICell cellDiscountPrice2 = headRow1.GetCell(16);
                     cellDiscountPrice2.SetCellValue("合计");
-                    headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 16, 16));
+                    headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 16, 16));
 
                     ICell cellMll = headRow1.GetCell(17);
                     cellMll.SetCellValue("经销商毛利");
-                    headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 17, 17));
+                    headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 17, 17));
 
                     //备注
                     IRow headRow = sheet.GetRow(headReg1Index - 1);
                     // The remark column is merged from the group header row (index 6) down through
                     // both head rows, so its title set on row 6 covers all three.
-                    headRow.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index - 1, headReg2Index, 18, 18));
+                    headRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index - 1, headReg2Index, 18, 18));
                 }
                 else
                 {
@@ -1331,14 +1333,14 @@ namespace ExcelTemplateDLL
 
                     ICell cellDiscountPrice = headRow1.GetCell(10);
                     cellDiscountPrice.SetCellValue("零售单价");
-                    headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 10, 10));
+                    headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 10, 10));
 
                     ICell cellDiscount = headRow1.GetCell(11);
                     cellDiscount.SetCellValue("折扣");
-                    headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 11, 11));
+                    headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 11, 11));
                     ICell cellDiscountPrice2 = headRow1.GetCell(12);
                     cellDiscountPrice2.SetCellValue("零售价");
-                    headRow1.Sheet.AddMergedRegion(new CellRangeAddress(headReg1Index, headReg2Index, 12, 12));
+                    headRow1.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(headReg1Index, headReg2Index, 12, 12));
 
                 }
 
@@ -1371,11 +1373,11 @@ namespace ExcelTemplateDLL
                 // Staff subtotal: a blank span A–J, the label across K–L, and the sum in M.
                 if (sheet.SheetName == StaffTitle)
                 {
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowLastindex, rowLastindex, 0, 9));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowLastindex, rowLastindex, 0, 9));
 
                     ICell cellRetailHe = row.GetCell(9 + 1);
                     cellRetailHe.SetCellValue("小计");
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowLastindex, rowLastindex, (9 + 1), (10 + 1)));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowLastindex, rowLastindex, (9 + 1), (10 + 1)));
 
                     ICell cellRetailHeSum = row.GetCell(12);
                     // startIndex is the 0-based index of the group title row, so startIndex + 1 is
@@ -1391,11 +1393,11 @@ namespace ExcelTemplateDLL
                 {
                     // The owner subtotal adds retail (O) and discounted (Q) sums, plus a margin
                     // that refers to this row's own totals.
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowLastindex, rowLastindex, 0, 9));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowLastindex, rowLastindex, 0, 9));
 
                     ICell cellRetailHe = row.GetCell(9 + 1);
                     cellRetailHe.SetCellValue("小计");
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowLastindex, rowLastindex, (9 + 1), (10 + 1)));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowLastindex, rowLastindex, (9 + 1), (10 + 1)));
 
                     ICell cellRetailHeSum = row.GetCell(12);
                     // Same range rule as the staff sheet: from the group title row (empty in M)
@@ -1458,8 +1460,8 @@ namespace ExcelTemplateDLL
                 // sums.
                 if (sheet.SheetName == StaffTitle)
                 {
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowLastindex, rowLastindex, 0, 9));
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowLastindex, rowLastindex, (9 + 1), (10 + 1)));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowLastindex, rowLastindex, 0, 9));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowLastindex, rowLastindex, (9 + 1), (10 + 1)));
 
                     ICell cellRetailHe = row.GetCell(9 + 1);
                     cellRetailHe.SetCellValue("零售价合计");
@@ -1479,8 +1481,8 @@ namespace ExcelTemplateDLL
                 }
                 else
                 {
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowLastindex, rowLastindex, 0, 9));
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowLastindex, rowLastindex, (9 + 1), (10 + 1)));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowLastindex, rowLastindex, 0, 9));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowLastindex, rowLastindex, (9 + 1), (10 + 1)));
 
                     ICell cellPurchaseHe = row.GetCell(9 + 1);
                     cellPurchaseHe.SetCellValue("出厂价合计");
@@ -1572,10 +1574,10 @@ namespace ExcelTemplateDLL
                     cella4.SetCellValue(orderInfo.CustomerName);
                     // Order rows on the owner sheet pair label A–B with value C–J, and label K–M
                     // with value N to the last column.
-                    sheet.AddMergedRegion(new CellRangeAddress(1, 1, 0, 1));
-                    sheet.AddMergedRegion(new CellRangeAddress(1, 1, 2, 9));
-                    sheet.AddMergedRegion(new CellRangeAddress(1, 1, 10, 12));
-                    sheet.AddMergedRegion(new CellRangeAddress(1, 1, 13, ColCount - 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 0, 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 2, 9));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 10, 12));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 13, ColCount - 1));
 
                     IRow row17 = sheet.GetRow(2);
                     row17.HeightInPoints = 23;
@@ -1592,10 +1594,10 @@ namespace ExcelTemplateDLL
                     ICell cellb4 = row17.GetCell(13);
                     cellb4.CellStyle = Style;
                     cellb4.SetCellValue(orderInfo.CustomerPhone);
-                    sheet.AddMergedRegion(new CellRangeAddress(2, 2, 0, 1));
-                    sheet.AddMergedRegion(new CellRangeAddress(2, 2, 2, 9));
-                    sheet.AddMergedRegion(new CellRangeAddress(2, 2, 10, 12));
-                    sheet.AddMergedRegion(new CellRangeAddress(2, 2, 13, ColCount - 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 0, 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 2, 9));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 10, 12));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 13, ColCount - 1));
 
                     IRow row27 = sheet.GetRow(3);
                     row27.HeightInPoints = 23;
@@ -1606,8 +1608,8 @@ namespace ExcelTemplateDLL
                     ICell cellc2 = row27.GetCell(2);
                     cellc2.CellStyle = Style;
                     cellc2.SetCellValue(orderInfo.CustomerAddress);
-                    sheet.AddMergedRegion(new CellRangeAddress(3, 3, 0, 1));
-                    sheet.AddMergedRegion(new CellRangeAddress(3, 3, 2, ColCount - 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 0, 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 2, ColCount - 1));
 
                     IRow row37 = sheet.GetRow(4);
                     row37.HeightInPoints = 23;
@@ -1618,8 +1620,8 @@ namespace ExcelTemplateDLL
                     ICell celld2 = row37.GetCell(2);
                     celld2.CellStyle = Style;
                     celld2.SetCellValue("");
-                    sheet.AddMergedRegion(new CellRangeAddress(4, 4, 0, 1));
-                    sheet.AddMergedRegion(new CellRangeAddress(4, 4, 2, ColCount - 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 0, 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 2, ColCount - 1));
 
 
                     IRow row47 = sheet.GetRow(5);
@@ -1631,8 +1633,8 @@ namespace ExcelTemplateDLL
                     ICell celle2 = row47.GetCell(2);
                     celle2.CellStyle = Style;
                     celle2.SetCellValue("");
-                    sheet.AddMergedRegion(new CellRangeAddress(5, 5, 0, 1));
-                    sheet.AddMergedRegion(new CellRangeAddress(5, 5, 2, ColCount - 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 0, 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 2, ColCount - 1));
 
                     //创建表头行
                     IRow row67 = sheet.GetRow(6);
@@ -1659,10 +1661,10 @@ namespace ExcelTemplateDLL
 
                     // The group header row spans basic info A–I, factory price J–M, standard price
                     // N–O and retail P–Q, with R and S left as single cells.
-                    sheet.AddMergedRegion(new CellRangeAddress(6, 6, 0, 8));
-                    sheet.AddMergedRegion(new CellRangeAddress(6, 6, 9, 12));
-                    sheet.AddMergedRegion(new CellRangeAddress(6, 6, 13, 14));
-                    sheet.AddMergedRegion(new CellRangeAddress(6, 6, 15, 16));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(6, 6, 0, 8));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(6, 6, 9, 12));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(6, 6, 13, 14));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(6, 6, 15, 16));
 
                 }
                 else
@@ -1682,10 +1684,10 @@ namespace ExcelTemplateDLL
                     ICell cella4 = row07.GetCell(6);
                     cella4.CellStyle = Style;
                     cella4.SetCellValue(orderInfo.CustomerName);
-                    sheet.AddMergedRegion(new CellRangeAddress(1, 1, 0, 1));
-                    sheet.AddMergedRegion(new CellRangeAddress(1, 1, 2, 3));
-                    sheet.AddMergedRegion(new CellRangeAddress(1, 1, 4, 5));
-                    sheet.AddMergedRegion(new CellRangeAddress(1, 1, 6, ColCount - 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 0, 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 2, 3));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 4, 5));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(1, 1, 6, ColCount - 1));
 
                     IRow row1 = sheet.GetRow(2);
                     row1.HeightInPoints = 23;
@@ -1702,10 +1704,10 @@ namespace ExcelTemplateDLL
                     ICell cellb4 = row1.GetCell(6);
                     cellb4.CellStyle = Style;
                     cellb4.SetCellValue(orderInfo.CustomerPhone);
-                    sheet.AddMergedRegion(new CellRangeAddress(2, 2, 0, 1));
-                    sheet.AddMergedRegion(new CellRangeAddress(2, 2, 2, 3));
-                    sheet.AddMergedRegion(new CellRangeAddress(2, 2, 4, 5));
-                    sheet.AddMergedRegion(new CellRangeAddress(2, 2, 6, ColCount - 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 0, 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 2, 3));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 4, 5));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(2, 2, 6, ColCount - 1));
 
                     IRow row2 = sheet.GetRow(3);
                     row2.HeightInPoints = 23;
@@ -1716,8 +1718,8 @@ namespace ExcelTemplateDLL
                     ICell cellc2 = row2.GetCell(2);
                     cellc2.CellStyle = Style;
                     cellc2.SetCellValue(orderInfo.CustomerAddress);
-                    sheet.AddMergedRegion(new CellRangeAddress(3, 3, 0, 1));
-                    sheet.AddMergedRegion(new CellRangeAddress(3, 3, 2, ColCount - 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 0, 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(3, 3, 2, ColCount - 1));
 
                     IRow row3 = sheet.GetRow(4);
                     row3.HeightInPoints = 23;
@@ -1728,8 +1730,8 @@ namespace ExcelTemplateDLL
                     ICell celld2 = row3.GetCell(2);
                     celld2.CellStyle = Style;
                     celld2.SetCellValue("");
-                    sheet.AddMergedRegion(new CellRangeAddress(4, 4, 0, 1));
-                    sheet.AddMergedRegion(new CellRangeAddress(4, 4, 2, ColCount - 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 0, 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(4, 4, 2, ColCount - 1));
 
 
                     IRow row4 = sheet.GetRow(5);
@@ -1741,8 +1743,8 @@ namespace ExcelTemplateDLL
                     ICell celle2 = row4.GetCell(2);
                     celle2.CellStyle = Style;
                     celle2.SetCellValue("");
-                    sheet.AddMergedRegion(new CellRangeAddress(5, 5, 0, 1));
-                    sheet.AddMergedRegion(new CellRangeAddress(5, 5, 2, ColCount - 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 0, 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 2, ColCount - 1));
 
                     //创建表头行
                     IRow row6 = sheet.GetRow(6);
@@ -1755,8 +1757,8 @@ namespace ExcelTemplateDLL
                     cellf2.SetCellValue("零售价");
                     // The staff group header has only two spans: basic info A–J and retail K to
                     // the last column.
-                    sheet.AddMergedRegion(new CellRangeAddress(6, 6, 0, 9));
-                    sheet.AddMergedRegion(new CellRangeAddress(6, 6, 10, ColCount - 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(6, 6, 0, 9));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(6, 6, 10, ColCount - 1));
                 }
             }
             catch (Exception exp)
@@ -1783,9 +1785,9 @@ namespace ExcelTemplateDLL
                     for (int i = 1; i < 5; i++)
                     {
                         int index = sheet.LastRowNum + 1;
-                        IRow dataRow = sheet.CreateRow(index);
-                        dataRow.HeightInPoints = 120;
-                        createTableEmptyDataRow(dataRow);
+                        IRow emptyRow = sheet.CreateRow(index);
+                        emptyRow.HeightInPoints = 120;
+                        createTableEmptyDataRow(emptyRow);
                     }
                     IRow rowb = sheet.GetRow(rindex);
                     ICell cello = rowb.GetCell(0);
@@ -1793,7 +1795,7 @@ namespace ExcelTemplateDLL
                     cello.SetCellValue("其他备注：");
                     // rindex is the first of the four rows just added, so rindex + 3 is the last
                     // of them.
-                    sheet.AddMergedRegion(new CellRangeAddress(rindex, rindex + 3, 0, ColCount - 1));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rindex, rindex + 3, 0, ColCount - 1));
                 }
 
                 //创建备注签名信息
@@ -1812,15 +1814,15 @@ namespace ExcelTemplateDLL
                     cell1.CellStyle = SheetHeadStyle;
                 }
                 //赋值
-                sheet.AddMergedRegion(new CellRangeAddress(rfindex, rfindex, 0, 2));
-                sheet.AddMergedRegion(new CellRangeAddress(rfindex, rfindex, 3, 6));
-                sheet.AddMergedRegion(new CellRangeAddress(rfindex, rfindex, 7, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(rfindex, rfindex, 9, ColCount - 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rfindex, rfindex, 0, 2));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rfindex, rfindex, 3, 6));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rfindex, rfindex, 7, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rfindex, rfindex, 9, ColCount - 1));
 
-                sheet.AddMergedRegion(new CellRangeAddress(index2, index2, 0, 2));
-                sheet.AddMergedRegion(new CellRangeAddress(index2, index2, 3, 6));
-                sheet.AddMergedRegion(new CellRangeAddress(index2, index2, 7, 8));
-                sheet.AddMergedRegion(new CellRangeAddress(index2, index2, 9, ColCount - 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(index2, index2, 0, 2));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(index2, index2, 3, 6));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(index2, index2, 7, 8));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(index2, index2, 9, ColCount - 1));
                 ICell cellBuyer = dataRow1.GetCell(0);
                 cellBuyer.SetCellValue("导购：");
 
@@ -1877,20 +1879,19 @@ namespace ExcelTemplateDLL
                 {
                     if (NPOI.HSSF.Record.PaletteRecord.STANDARD_PALETTE_SIZE < 64)
                     {
-                        NPOI.HSSF.Record.PaletteRecord.STANDARD_PALETTE_SIZE = 64;
-                        NPOI.HSSF.Record.PaletteRecord.STANDARD_PALETTE_SIZE++;
 
-                        XlColour = XlPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B);
+                        try { XlColour = XlPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B); }
+                        catch { XlColour = XlPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B); } // no free palette index: the nearest colour
                     }
                     else
                     {
 
                         XlColour = XlPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B);
                     }
-                    s = XlColour.GetIndex();
+                    s = XlColour.Indexed;
                 }
             }
-            else s = XlColour.GetIndex();
+            else s = XlColour.Indexed;
 
             return s;
         }
@@ -1905,36 +1906,36 @@ namespace ExcelTemplateDLL
 
             SectionStyle.Alignment = HorizontalAlignment.Left;
             SectionStyle.VerticalAlignment = VerticalAlignment.Center;
-            SectionStyle.BorderBottom = CellBorderType.THIN;
-            SectionStyle.BorderLeft = CellBorderType.THIN;
-            SectionStyle.BorderRight = CellBorderType.THIN;
-            SectionStyle.BorderTop = CellBorderType.THIN;
+            SectionStyle.BorderBottom = BorderStyle.Thin;
+            SectionStyle.BorderLeft = BorderStyle.Thin;
+            SectionStyle.BorderRight = BorderStyle.Thin;
+            SectionStyle.BorderTop = BorderStyle.Thin;
 
             switch (layer)
             {
                 case 0:
                     SectionStyle.FillForegroundColor = GetXLColour(workbook, LevelOneColor);
-                    SectionStyle.FillPattern = FillPatternType.ALT_BARS;
+                    SectionStyle.FillPattern = FillPattern.AltBars;
                     SectionStyle.FillBackgroundColor = GetXLColour(workbook, LevelOneColor);
                     break;
                 case 1:
                     SectionStyle.FillForegroundColor = GetXLColour(workbook, LevelTwoColor);
-                    SectionStyle.FillPattern = FillPatternType.ALT_BARS;
+                    SectionStyle.FillPattern = FillPattern.AltBars;
                     SectionStyle.FillBackgroundColor = GetXLColour(workbook, LevelTwoColor);
                     break;
                 case 2:
                     SectionStyle.FillForegroundColor = GetXLColour(workbook, LevelThreeColor);
-                    SectionStyle.FillPattern = FillPatternType.ALT_BARS;
+                    SectionStyle.FillPattern = FillPattern.AltBars;
                     SectionStyle.FillBackgroundColor = GetXLColour(workbook, LevelThreeColor);
                     break;
                 case 3:
                     SectionStyle.FillForegroundColor = GetXLColour(workbook, LevelFourColor);
-                    SectionStyle.FillPattern = FillPatternType.ALT_BARS;
+                    SectionStyle.FillPattern = FillPattern.AltBars;
                     SectionStyle.FillBackgroundColor = GetXLColour(workbook, LevelFourColor);
                     break;
                 case 4:
                     SectionStyle.FillForegroundColor = GetXLColour(workbook, LevelFiveColor);
-                    SectionStyle.FillPattern = FillPatternType.ALT_BARS;
+                    SectionStyle.FillPattern = FillPattern.AltBars;
                     SectionStyle.FillBackgroundColor = GetXLColour(workbook, LevelFiveColor);
                     break;
             }

@@ -39,9 +39,9 @@ namespace ExcelTemplateDLL
                 IRow row1 = sheet.CreateRow(rowIndex);
                 createTableCaption2(row1);
                 // These caption merges follow the column groups A:B, C:E and F:L.
-                sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 2, 4));
-                sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 5, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 2, 4));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 5, 11));
                 ////订单内容
                 int orderRow = sheet.LastRowNum + 1;
                 createTableTheOrderF(sheet, orderRow, orderInfo);
@@ -49,33 +49,33 @@ namespace ExcelTemplateDLL
                 int emptyRowone = sheet.LastRowNum + 1;
                 IRow emptyRow = sheet.CreateRow(emptyRowone);
                 createFinshProductEmptyRow(emptyRow);
-                emptyRow.Sheet.AddMergedRegion(new CellRangeAddress(emptyRowone, emptyRowone, 0, 11));
+                emptyRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRowone, emptyRowone, 0, 11));
                 ////合并空白行
                 ICellStyle style1 = sheet.Workbook.CreateCellStyle();
-                style1.BorderLeft = CellBorderType.THIN;
-                style1.BorderRight = CellBorderType.THIN;
-                style1.BorderTop = CellBorderType.THIN;
-                style1.BorderBottom = CellBorderType.THIN;
+                style1.BorderLeft = BorderStyle.Thin;
+                style1.BorderRight = BorderStyle.Thin;
+                style1.BorderTop = BorderStyle.Thin;
+                style1.BorderBottom = BorderStyle.Thin;
                 style1.SetFont(fontCaption);
-                style1.Alignment = HorizontalAlignment.CENTER;
-                style1.VerticalAlignment = VerticalAlignment.CENTER;
+                style1.Alignment = HorizontalAlignment.Center;
+                style1.VerticalAlignment = VerticalAlignment.Center;
 
                 int emptyRowtwo = sheet.LastRowNum + 1;
                 IRow emptyRowSecond = sheet.CreateRow(emptyRowtwo);
                 emptyRowSecond.HeightInPoints = 35f;
                 createFinshProductEmptyRow(emptyRowSecond, style1);
-                sheet.AddMergedRegion(new CellRangeAddress(emptyRowtwo, emptyRowtwo, 0, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRowtwo, emptyRowtwo, 0, 11));
                 ICell cell = emptyRowSecond.GetCell(0);
                 cell.SetCellValue("成品家具");
                 cell.CellStyle = style1;
                 ////表头
                 ICellStyle style2 = sheet.Workbook.CreateCellStyle();
-                style2.BorderLeft = CellBorderType.THIN;
-                style2.BorderRight = CellBorderType.THIN;
-                style2.BorderTop = CellBorderType.THIN;
-                style2.BorderBottom = CellBorderType.THIN;
-                style2.Alignment = HorizontalAlignment.CENTER;
-                style2.VerticalAlignment = VerticalAlignment.CENTER;
+                style2.BorderLeft = BorderStyle.Thin;
+                style2.BorderRight = BorderStyle.Thin;
+                style2.BorderTop = BorderStyle.Thin;
+                style2.BorderBottom = BorderStyle.Thin;
+                style2.Alignment = HorizontalAlignment.Center;
+                style2.VerticalAlignment = VerticalAlignment.Center;
                 style2.SetFont(fontSheetHead);
 
                 int emptyRowthree = sheet.LastRowNum + 1;
@@ -128,7 +128,7 @@ namespace ExcelTemplateDLL
                 celleight.CellStyle = style2;
                 // Quantity covers G:H, unit price covers I:J and amount covers K:L. The data-row
                 // formulas read G and I, and the total sums K.
-                sheet.AddMergedRegion(new CellRangeAddress(emptyRowthree, emptyRowthree, 6, 7));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRowthree, emptyRowthree, 6, 7));
 
                 ICell cellnine = emptyRowThird.GetCell(8);
                 cellnine.CellStyle = style2;
@@ -136,7 +136,7 @@ namespace ExcelTemplateDLL
 
                 ICell cellten = emptyRowThird.GetCell(9);
                 cellten.CellStyle = style2;
-                sheet.AddMergedRegion(new CellRangeAddress(emptyRowthree, emptyRowthree, 8, 9));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRowthree, emptyRowthree, 8, 9));
 
                 ICell cellE = emptyRowThird.GetCell(10);
                 cellE.CellStyle = style2;
@@ -144,7 +144,7 @@ namespace ExcelTemplateDLL
 
                 ICell cellF = emptyRowThird.GetCell(11);
                 cellF.CellStyle = style2;
-                sheet.AddMergedRegion(new CellRangeAddress(emptyRowthree, emptyRowthree, 10, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRowthree, emptyRowthree, 10, 11));
                 ////表格数据
                 int tableDataStartRow = sheet.LastRowNum + 1;
 
@@ -158,9 +158,9 @@ namespace ExcelTemplateDLL
                     // These merges are added before the row exists and are added again inside
                     // createFinshProductDataRow. The column pairs G:H, I:J and K:L line up with
                     // the merged column titles.
-                    sheet.AddMergedRegion(new CellRangeAddress(rowtwo, rowtwo, 6, 7));
-                    sheet.AddMergedRegion(new CellRangeAddress(rowtwo, rowtwo, 8, 9));
-                    sheet.AddMergedRegion(new CellRangeAddress(rowtwo, rowtwo, 10, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 6, 7));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 8, 9));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 10, 11));
                     IRow row2 = sheet.CreateRow(rowtwo);
                     row2.HeightInPoints = 80f;
                     // The ComposeGroup overload resets the height to 18 points, overriding the 80
@@ -179,9 +179,9 @@ namespace ExcelTemplateDLL
                             continue;
                         //非空数据行
                         int rowtwo = sheet.LastRowNum + 1;
-                        sheet.AddMergedRegion(new CellRangeAddress(rowtwo, rowtwo, 6, 7));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowtwo, rowtwo, 8, 9));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowtwo, rowtwo, 10, 11));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 6, 7));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 8, 9));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 10, 11));
                         IRow row2 = sheet.CreateRow(rowtwo);
                         row2.HeightInPoints = 80f;
                         // The GoodsData overload also resets the row height to 18 points.
@@ -193,13 +193,13 @@ namespace ExcelTemplateDLL
                 IRow emptyRowSecond2 = sheet.CreateRow(emptyRowtwo1);
                 emptyRowSecond2.HeightInPoints = 23f;
                 createFinshProductEmptyRow(emptyRowSecond2);
-                emptyRowSecond2.Sheet.AddMergedRegion(new CellRangeAddress(emptyRowtwo1, emptyRowtwo1, 0, 11));
+                emptyRowSecond2.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRowtwo1, emptyRowtwo1, 0, 11));
                 ////空白行
                 int emptyRowtwo2 = sheet.LastRowNum + 1;
                 IRow emptyRowSecond3 = sheet.CreateRow(emptyRowtwo2);
                 emptyRowSecond3.HeightInPoints = 23f;
                 createFinshProductEmptyRow(emptyRowSecond3);
-                emptyRowSecond3.Sheet.AddMergedRegion(new CellRangeAddress(emptyRowtwo2, emptyRowtwo2, 0, 11));
+                emptyRowSecond3.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRowtwo2, emptyRowtwo2, 0, 11));
                 ////合计
                 int tabletwo = sheet.LastRowNum + 1;
                 IRow row3 = sheet.CreateRow(tabletwo);
@@ -236,7 +236,7 @@ namespace ExcelTemplateDLL
                 ICell cell10 = row.CreateCell(10);
                 ICell cell11 = row.CreateCell(11);
                 // This merge always targets row 0, whatever row is passed in.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(0, 0, 0, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 0, 11));
             }
             catch (Exception exc)
             {
@@ -298,12 +298,12 @@ namespace ExcelTemplateDLL
             try
             {
                 ICellStyle style1 = row.Sheet.Workbook.CreateCellStyle();
-                style1.BorderLeft = CellBorderType.THIN;
-                style1.BorderRight = CellBorderType.THIN;
-                style1.BorderTop = CellBorderType.THIN;
-                style1.BorderBottom = CellBorderType.THIN;
-                style1.Alignment = HorizontalAlignment.CENTER;
-                style1.VerticalAlignment = VerticalAlignment.CENTER;
+                style1.BorderLeft = BorderStyle.Thin;
+                style1.BorderRight = BorderStyle.Thin;
+                style1.BorderTop = BorderStyle.Thin;
+                style1.BorderBottom = BorderStyle.Thin;
+                style1.Alignment = HorizontalAlignment.Center;
+                style1.VerticalAlignment = VerticalAlignment.Center;
                 // A new style is created for each call. Workbooks allow only a limited number of
                 // cell styles, so each blank row adds one.
                 style1.SetFont(fontContent);
@@ -357,13 +357,13 @@ namespace ExcelTemplateDLL
                 // Each data row creates its own style, so the workbook's style count grows with
                 // the number of rows.
                 ICellStyle style1 = row.Sheet.Workbook.CreateCellStyle();
-                style1.BorderLeft = CellBorderType.THIN;
-                style1.BorderRight = CellBorderType.THIN;
-                style1.BorderTop = CellBorderType.THIN;
-                style1.BorderBottom = CellBorderType.THIN;
+                style1.BorderLeft = BorderStyle.Thin;
+                style1.BorderRight = BorderStyle.Thin;
+                style1.BorderTop = BorderStyle.Thin;
+                style1.BorderBottom = BorderStyle.Thin;
                 style1.SetFont(fontContent);
-                style1.Alignment = HorizontalAlignment.CENTER;
-                style1.VerticalAlignment = VerticalAlignment.CENTER;
+                style1.Alignment = HorizontalAlignment.Center;
+                style1.VerticalAlignment = VerticalAlignment.Center;
                 ICell cell = row.CreateCell(0);
                 cell.CellStyle = style1;
                 cell.SetCellValue(fpf.PartsName);
@@ -388,13 +388,13 @@ namespace ExcelTemplateDLL
                 // this overload's merges and formula land one row further down than the
                 // ComposeGroup overload's for the same row.
                 int rowtwo = row.Sheet.LastRowNum + 1;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowtwo, rowtwo, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 6, 7));
                 ICell cell6 = row.CreateCell(6);
                 cell6.CellStyle = style1;
                 cell6.SetCellValue(fpf.Count);
                 ICell cell7 = row.CreateCell(7);
                 cell7.CellStyle = style1;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowtwo, rowtwo, 8, 9));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 8, 9));
                 float price = 0f;
                 // Only the sheet named "成品销售报价表" uses sales pricing. There, a CustomerPrice of
                 // exactly 0 falls back to SealsPrice. Every other sheet name uses FactoryPrice.
@@ -418,7 +418,7 @@ namespace ExcelTemplateDLL
                 cell8.SetCellValue(price);
                 ICell cell9 = row.CreateCell(9);
                 cell9.CellStyle = style1;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowtwo, rowtwo, 10, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 10, 11));
                 // Formula row numbers are 1-based, so LastRowNum + 1 would only point at this row
                 // if the row were the sheet's last. The caller creates each data row before
                 // calling here. LastRowNum is then this row's 0-based index, and rowtwo ends up
@@ -447,13 +447,13 @@ namespace ExcelTemplateDLL
             {
                 row.HeightInPoints = 18f;
                 ICellStyle style1 = row.Sheet.Workbook.CreateCellStyle();
-                style1.BorderLeft = CellBorderType.THIN;
-                style1.BorderRight = CellBorderType.THIN;
-                style1.BorderTop = CellBorderType.THIN;
-                style1.BorderBottom = CellBorderType.THIN;
+                style1.BorderLeft = BorderStyle.Thin;
+                style1.BorderRight = BorderStyle.Thin;
+                style1.BorderTop = BorderStyle.Thin;
+                style1.BorderBottom = BorderStyle.Thin;
                 style1.SetFont(fontContent);
-                style1.Alignment = HorizontalAlignment.CENTER;
-                style1.VerticalAlignment = VerticalAlignment.CENTER;
+                style1.Alignment = HorizontalAlignment.Center;
+                style1.VerticalAlignment = VerticalAlignment.Center;
                 ICell cell = row.CreateCell(0);
                 cell.CellStyle = style1;
                 cell.SetCellValue(compose.Name);
@@ -497,13 +497,13 @@ namespace ExcelTemplateDLL
                 // The caller has already created this row, so LastRowNum is this row's own 0-based
                 // index. The merges below repeat the ones the caller added for the same row.
                 int rowtwo = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowtwo, rowtwo, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 6, 7));
                 ICell cell6 = row.CreateCell(6);
                 cell6.CellStyle = style1;
                 cell6.SetCellValue(compose.Number);
                 ICell cell7 = row.CreateCell(7);
                 cell7.CellStyle = style1;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowtwo, rowtwo, 8, 9));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 8, 9));
                 float price = 0f;
                 // This follows the same rule as the GoodsData overload. The price depends on the
                 // sheet name, so renaming the sheet changes which price appears.
@@ -527,7 +527,7 @@ namespace ExcelTemplateDLL
                 cell8.SetCellValue(price);
                 ICell cell9 = row.CreateCell(9);
                 cell9.CellStyle = style1;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowtwo, rowtwo, 10, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 10, 11));
                 int next = row.Sheet.LastRowNum + 1;
                 // Here rowtwo is LastRowNum, the 0-based index of this row, and next is that plus
                 // one. This gives the 1-based number Excel formulas use: a row at index 9 gets
@@ -592,24 +592,24 @@ namespace ExcelTemplateDLL
             {
                 row.HeightInPoints = 23f;
                 ICellStyle style1 = row.Sheet.Workbook.CreateCellStyle();
-                style1.BorderLeft = CellBorderType.THIN;
-                style1.BorderRight = CellBorderType.THIN;
-                style1.BorderTop = CellBorderType.THIN;
-                style1.BorderBottom = CellBorderType.THIN;
+                style1.BorderLeft = BorderStyle.Thin;
+                style1.BorderRight = BorderStyle.Thin;
+                style1.BorderTop = BorderStyle.Thin;
+                style1.BorderBottom = BorderStyle.Thin;
                 // The built-in "0.00" format shows two decimal places, so 1234.5 appears as
                 // 1234.50.
                 style1.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
                 style1.SetFont(fontContent);
-                style1.Alignment = HorizontalAlignment.RIGHT;
-                style1.VerticalAlignment = VerticalAlignment.CENTER;
+                style1.Alignment = HorizontalAlignment.Right;
+                style1.VerticalAlignment = VerticalAlignment.Center;
                 ICellStyle style2 = row.Sheet.Workbook.CreateCellStyle();
-                style2.BorderLeft = CellBorderType.THIN;
-                style2.BorderRight = CellBorderType.THIN;
-                style2.BorderTop = CellBorderType.THIN;
-                style2.BorderBottom = CellBorderType.THIN;
+                style2.BorderLeft = BorderStyle.Thin;
+                style2.BorderRight = BorderStyle.Thin;
+                style2.BorderTop = BorderStyle.Thin;
+                style2.BorderBottom = BorderStyle.Thin;
                 style2.SetFont(fontSheetHead);
-                style2.Alignment = HorizontalAlignment.CENTER;
-                style2.VerticalAlignment = VerticalAlignment.CENTER;
+                style2.Alignment = HorizontalAlignment.Center;
+                style2.VerticalAlignment = VerticalAlignment.Center;
                 ICell cell = row.CreateCell(0);
                 cell.CellStyle = style1;
                 ICell cell1 = row.CreateCell(1);
@@ -649,9 +649,9 @@ namespace ExcelTemplateDLL
                 int rn1 = row.Sheet.LastRowNum;
                 // The total row merges A:H for blank space, with I:J holding the "合计" label and
                 // K:L holding the sum.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rn1, rn1, 0, 7));
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rn1, rn1, 8, 9));
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rn1, rn1, 10, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rn1, rn1, 0, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rn1, rn1, 8, 9));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rn1, rn1, 10, 11));
             }
             catch (Exception exc)
             {
@@ -670,12 +670,12 @@ namespace ExcelTemplateDLL
             {
                 row.HeightInPoints = 23f;
                 ICellStyle style1 = row.Sheet.Workbook.CreateCellStyle();
-                style1.BorderBottom = CellBorderType.THIN;
-                style1.BorderLeft = CellBorderType.THIN;
-                style1.BorderRight = CellBorderType.THIN;
-                style1.BorderTop = CellBorderType.THIN;
-                style1.Alignment = HorizontalAlignment.CENTER;
-                style1.VerticalAlignment = VerticalAlignment.CENTER;
+                style1.BorderBottom = BorderStyle.Thin;
+                style1.BorderLeft = BorderStyle.Thin;
+                style1.BorderRight = BorderStyle.Thin;
+                style1.BorderTop = BorderStyle.Thin;
+                style1.Alignment = HorizontalAlignment.Center;
+                style1.VerticalAlignment = VerticalAlignment.Center;
                 style1.SetFont(fontSheetHead);
                 // Column A keeps no style, so it has no border. The design area text goes in B,
                 // merged across B:Q.
@@ -715,7 +715,7 @@ namespace ExcelTemplateDLL
                 cell1.SetCellValue(designArea);
                 // LastRowNum is this row only if the row passed in is the sheet's last row.
                 int rn = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rn, rn, 1, 16));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rn, rn, 1, 16));
             }
             catch (Exception exc)
             {

@@ -23,19 +23,19 @@ namespace ExcelTemplateDLL
                 // A new style object is created on every call, so each header row adds one more
                 // style to the workbook.
                 ICellStyle styles = row.Sheet.Workbook.CreateCellStyle();
-                styles.BorderBottom = CellBorderType.THIN;
-                styles.BorderLeft = CellBorderType.THIN;
-                styles.BorderRight = CellBorderType.THIN;
-                styles.BorderTop = CellBorderType.THIN;
-                styles.Alignment = HorizontalAlignment.CENTER;
-                styles.VerticalAlignment = VerticalAlignment.CENTER;
+                styles.BorderBottom = BorderStyle.Thin;
+                styles.BorderLeft = BorderStyle.Thin;
+                styles.BorderRight = BorderStyle.Thin;
+                styles.BorderTop = BorderStyle.Thin;
+                styles.Alignment = HorizontalAlignment.Center;
+                styles.VerticalAlignment = VerticalAlignment.Center;
                 // Only type "1" gets the tan solid fill; every caller in this file passes "2", so
                 // their header rows get borders and centring but no shading.
                 if (type == "1")
                 {
-                    styles.FillForegroundColor = HSSFColor.TAN.index;
-                    styles.FillPattern = FillPatternType.SOLID_FOREGROUND;
-                    styles.FillBackgroundColor = HSSFColor.TAN.index;
+                    styles.FillForegroundColor = HSSFColor.Tan.Index;
+                    styles.FillPattern = FillPattern.SolidForeground;
+                    styles.FillBackgroundColor = HSSFColor.Tan.Index;
 
 
                 }
@@ -86,7 +86,7 @@ namespace ExcelTemplateDLL
                 int lastRowIndex = row.Sheet.LastRowNum;
                 // The label written to cell 1 spans columns 1 to 16, while column 0 stays unstyled
                 // and outside the merge.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(lastRowIndex, lastRowIndex, 1, 16));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(lastRowIndex, lastRowIndex, 1, 16));
             }
             catch (Exception ex)
             {

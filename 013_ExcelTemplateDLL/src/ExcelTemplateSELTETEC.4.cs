@@ -220,7 +220,7 @@ namespace ExcelTemplateDLL
                 // The total price spans columns 14 and 15 on this row, so column 15 only carries a
                 // style.
                 int i=row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(i, i, 14, 15));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(i, i, 14, 15));
 
                 ICell countprice = row.CreateCell(14);
                 int j = i+1;//获取被合并的单元格行数（不能包括表头---从零开始计算的）
@@ -444,7 +444,7 @@ namespace ExcelTemplateDLL
 
                 // Merges columns 14 and 15 of the last row, which must be this row.
                 int i = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(i, i, 14, 15));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(i, i, 14, 15));
 
                 ICell countprice = row.CreateCell(14);
                 int j = i + 1;//获取被合并的单元格行数（不能包括表头---从零开始计算的）

@@ -12,7 +12,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Spire.Xls;
 using Spire.Xls.Collections;
-using Spire.Xls.Converter;
 using System.Windows.Forms;
 using System.Linq;
 
@@ -185,7 +184,7 @@ namespace ExcelTemplateDLL
                 #endregion
                 //单位加工费
 
-                sheet.AddMergedRegion(new CellRangeAddress(rowNoIndex, rowNoIndex, 14, 15));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNoIndex, rowNoIndex, 14, 15));
                 ICell unitServiceCell = row.CreateCell(14);
                 int rowNoIndex2 = rowNoIndex + 1;
                 if (row.Sheet.SheetName == "出厂报价表")
@@ -239,7 +238,7 @@ namespace ExcelTemplateDLL
                 ICell face11pMemoCell = row.CreateCell(16);
                 // Column Q holds the price memo as text.
                 face11pMemoCell.SetCellValue(ofsData.Face.PriceMemo);
-                face11pMemoCell.SetCellType(CellType.STRING);
+                face11pMemoCell.SetCellType(CellType.String);
                 face11pMemoCell.CellStyle = style;
             }
         }
@@ -395,7 +394,7 @@ namespace ExcelTemplateDLL
 
                 #endregion
                 //单位加工费
-                sheet.AddMergedRegion(new CellRangeAddress(rowNoIndex, rowNoIndex, 14, 15));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNoIndex, rowNoIndex, 14, 15));
                 ICell unitServiceCell = row.CreateCell(14);
                 int rowNoIndex2 = rowNoIndex + 1;
                 if (row.Sheet.SheetName == "出厂报价表")
@@ -417,7 +416,7 @@ namespace ExcelTemplateDLL
                 memoCell.CellStyle = priceStyle;
                 ICell face11pMemoCell = row.CreateCell(16);
                 face11pMemoCell.SetCellValue(ofsData.Box.PriceMemo);
-                face11pMemoCell.SetCellType(CellType.STRING);
+                face11pMemoCell.SetCellType(CellType.String);
                 face11pMemoCell.CellStyle = style;
 
             }
@@ -717,7 +716,7 @@ namespace ExcelTemplateDLL
                 supNonCell.SetCellValue("1.0");
 
                 //单位加工费
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowNoIndex, rowNoIndex, 14, 15));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNoIndex, rowNoIndex, 14, 15));
                 ICell unitServiceCell = row.CreateCell(14);
                 int rowNoIndex2 = rowNoIndex + 1;
                 if (row.Sheet.SheetName == "出厂报价表")
@@ -765,12 +764,12 @@ namespace ExcelTemplateDLL
                 ICell totalServiceCell = row.CreateCell(15);
                 // Column P sits under the O:P merge and is cleared to an empty text value.
                 totalServiceCell.SetCellValue("");
-                totalServiceCell.SetCellType(CellType.STRING);
+                totalServiceCell.SetCellType(CellType.String);
                 totalServiceCell.CellStyle = style;
 
                 ICell face11pMemoCell = row.CreateCell(16);
                 face11pMemoCell.SetCellValue(ofsData.PriceMemo);
-                face11pMemoCell.SetCellType(CellType.STRING);
+                face11pMemoCell.SetCellType(CellType.String);
                 face11pMemoCell.CellStyle = style;
 
             }

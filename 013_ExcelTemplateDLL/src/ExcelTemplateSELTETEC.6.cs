@@ -49,7 +49,7 @@ namespace ExcelTemplateDLL
                 // The picture is read from title.png beside the executable; if that file is
                 // missing, File.ReadAllBytes throws and the exception propagates to the caller.
                 IDrawing patriarch = row.Sheet.CreateDrawingPatriarch();
-                string path = Application.StartupPath + @"\title.png";
+                string path = Path.Combine(Application.StartupPath, "title.png");
                 byte[] imagesBytes = File.ReadAllBytes(path);
                 int pictureIdx = row.Sheet.Workbook.AddPicture(imagesBytes, PictureType.JPEG);
                 //Create the client anchor-角落锚
@@ -61,8 +61,8 @@ namespace ExcelTemplateDLL
                 cell_5.SetCellValue("");
                 //实例化整个的样式。
                 ICellStyle style = cell_5.Sheet.Workbook.CreateCellStyle();
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
                 style.SetFont(fontCaption);
                 cell_5.CellStyle = style;
             }
@@ -99,7 +99,7 @@ namespace ExcelTemplateDLL
 
                 //标题行-图片
                 IDrawing patriarch = row.Sheet.CreateDrawingPatriarch();
-                string path = Application.StartupPath + @"\title.png";
+                string path = Path.Combine(Application.StartupPath, "title.png");
                 byte[] imagesBytes = File.ReadAllBytes(path);
                 int pictureIdx = row.Sheet.Workbook.AddPicture(imagesBytes, PictureType.JPEG);
                 //Create the client anchor-角落锚
@@ -111,8 +111,8 @@ namespace ExcelTemplateDLL
                 cell_2.SetCellValue("定制家具报价单");
                 //实例化整个的样式。
                 ICellStyle style = cell_2.Sheet.Workbook.CreateCellStyle();
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
                 style.SetFont(fontCaption);
                 cell_2.CellStyle = style;
             }
@@ -153,7 +153,7 @@ namespace ExcelTemplateDLL
 
                 //空行合并
                 int rowIndex = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 0, 16));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 0, 16));
             }
             catch (Exception ex)
             {
@@ -173,10 +173,10 @@ namespace ExcelTemplateDLL
             {
                 //空行CellStyle
                 ICellStyle cellStyle1 = row.Sheet.Workbook.CreateCellStyle();
-                cellStyle1.BorderBottom = CellBorderType.THIN;
-                cellStyle1.BorderLeft = CellBorderType.THIN;
-                cellStyle1.BorderRight = CellBorderType.THIN;
-                cellStyle1.BorderTop = CellBorderType.THIN;
+                cellStyle1.BorderBottom = BorderStyle.Thin;
+                cellStyle1.BorderLeft = BorderStyle.Thin;
+                cellStyle1.BorderRight = BorderStyle.Thin;
+                cellStyle1.BorderTop = BorderStyle.Thin;
 
                 row.HeightInPoints = 23;
                 // Column 0 is left unstyled because it is a margin outside the bordered table.
@@ -282,17 +282,17 @@ namespace ExcelTemplateDLL
                 }
 
                 ICellStyle grayHeads = row.Sheet.Workbook.CreateCellStyle();
-                grayHeads.BorderBottom = CellBorderType.THIN;
-                grayHeads.BorderLeft = CellBorderType.THIN;
-                grayHeads.BorderRight = CellBorderType.THIN;
-                grayHeads.BorderTop = CellBorderType.THIN;
+                grayHeads.BorderBottom = BorderStyle.Thin;
+                grayHeads.BorderLeft = BorderStyle.Thin;
+                grayHeads.BorderRight = BorderStyle.Thin;
+                grayHeads.BorderTop = BorderStyle.Thin;
                 // LEAST_DOTS with TAN as both foreground and background gives the light shading of
                 // the header cells.
-                grayHeads.FillForegroundColor = HSSFColor.TAN.index;
-                grayHeads.FillPattern = FillPatternType.LEAST_DOTS;
-                grayHeads.FillBackgroundColor = HSSFColor.TAN.index;
-                grayHeads.Alignment = HorizontalAlignment.CENTER;
-                grayHeads.VerticalAlignment = VerticalAlignment.CENTER;
+                grayHeads.FillForegroundColor = HSSFColor.Tan.Index;
+                grayHeads.FillPattern = FillPattern.LeastDots;
+                grayHeads.FillBackgroundColor = HSSFColor.Tan.Index;
+                grayHeads.Alignment = HorizontalAlignment.Center;
+                grayHeads.VerticalAlignment = VerticalAlignment.Center;
                 grayHeads.WrapText = true;
                 //颜色
                 grayHeads.SetFont(fontSheetHead);
@@ -309,7 +309,7 @@ namespace ExcelTemplateDLL
                 cell_2.SetCellValue("基材/颜色 ");
                 // Columns 3 to 5 are merged under the single size heading. Cells 4 and 5 still get
                 // the bordered style so the merged block shows its full border.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 3, 5));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 3, 5));
 
                 ICell cell_3 = row.CreateCell(3);
                 cell_3.CellStyle = grayHeads;
@@ -356,7 +356,7 @@ namespace ExcelTemplateDLL
 
                     // The amount heading spans columns 14 and 15. Column 14, letter O, is the
                     // column the subtotal and total formulas sum.
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 14, 15));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 14, 15));
                     ICell cell_14 = row.CreateCell(14);
                     cell_14.CellStyle = grayHeads;
                     cell_14.SetCellValue("金额");
@@ -395,7 +395,7 @@ namespace ExcelTemplateDLL
                         cell_18.CellStyle = grayHeads;
                         cell_18.SetCellValue("不完整配套系数");
 
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 14, 15));
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 14, 15));
                         ICell cell_14 = row.CreateCell(14);
                         cell_14.CellStyle = grayHeads;
                         cell_14.SetCellValue("金额");
@@ -425,12 +425,12 @@ namespace ExcelTemplateDLL
                 row.HeightInPoints = 23;
 
                 ICellStyle cellStyle1 = row.Sheet.Workbook.CreateCellStyle();
-                cellStyle1.BorderBottom = CellBorderType.THIN;
-                cellStyle1.BorderLeft = CellBorderType.THIN;
-                cellStyle1.BorderRight = CellBorderType.THIN;
-                cellStyle1.BorderTop = CellBorderType.THIN;
-                cellStyle1.Alignment = HorizontalAlignment.CENTER;
-                cellStyle1.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle1.BorderBottom = BorderStyle.Thin;
+                cellStyle1.BorderLeft = BorderStyle.Thin;
+                cellStyle1.BorderRight = BorderStyle.Thin;
+                cellStyle1.BorderTop = BorderStyle.Thin;
+                cellStyle1.Alignment = HorizontalAlignment.Center;
+                cellStyle1.VerticalAlignment = VerticalAlignment.Center;
 
                 //表尾的方框结束
                 int rowIndex = row.Sheet.LastRowNum;
@@ -466,13 +466,13 @@ namespace ExcelTemplateDLL
 
                     // Columns 1 to 12 are merged into one blank bordered block to the left of the
                     // "小计" label in column 13.
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 1, 12));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 1, 12));
                     ICell cell_13 = row.CreateCell(13);
                     cell_13.CellStyle = cellStyle1;
                     cell_13.SetCellValue("小计");
                     ICell cell_14 = row.CreateCell(14);
                     cell_14.CellStyle = cellStyle1;
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 14, 15));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 14, 15));
 
                     // Creating cell 14 again replaces the plain cell made above. The new cell
                     // carries the price style and the formula.
@@ -496,7 +496,7 @@ namespace ExcelTemplateDLL
                     ICell cell_11 = row.CreateCell(11);
                     cell_11.CellStyle = cellStyle1;
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 1, 12));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 1, 12));
 
                     ICell cell_13 = row.CreateCell(13);
                     cell_13.CellStyle = cellStyle1;
@@ -504,7 +504,7 @@ namespace ExcelTemplateDLL
 
                     ICell cell_14 = row.CreateCell(14);
                     cell_14.CellStyle = cellStyle1;
-                        row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 14, 15));
+                        row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 14, 15));
 
                         // Creating cell 14 again replaces the plain cell made above. The new cell
                         // carries the price style and the formula.
@@ -540,12 +540,12 @@ namespace ExcelTemplateDLL
                 row.HeightInPoints = 23;
 
                 ICellStyle cellStyle1 = row.Sheet.Workbook.CreateCellStyle();
-                cellStyle1.BorderBottom = CellBorderType.THIN;
-                cellStyle1.BorderLeft = CellBorderType.THIN;
-                cellStyle1.BorderRight = CellBorderType.THIN;
-                cellStyle1.BorderTop = CellBorderType.THIN;
-                cellStyle1.Alignment = HorizontalAlignment.CENTER;
-                cellStyle1.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle1.BorderBottom = BorderStyle.Thin;
+                cellStyle1.BorderLeft = BorderStyle.Thin;
+                cellStyle1.BorderRight = BorderStyle.Thin;
+                cellStyle1.BorderTop = BorderStyle.Thin;
+                cellStyle1.Alignment = HorizontalAlignment.Center;
+                cellStyle1.VerticalAlignment = VerticalAlignment.Center;
 
                 //表尾的方框结束
                 int rowIndex = row.Sheet.LastRowNum;
@@ -576,13 +576,13 @@ namespace ExcelTemplateDLL
                     cell_10.CellStyle = cellStyle1;
                     // Columns 1 to 11 are merged here, one column fewer than in the subtotal row,
                     // because the "总计" label sits in column 12.
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 1, 11));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 1, 11));
 
                     ICell cell_11 = row.CreateCell(11);
                     cell_11.CellStyle = cellStyle1;
                     // The total appears in merged columns 13 to 14, one column left of the summed
                     // amount column O. This keeps the total out of the range it sums.
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 13, 14));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 13, 14));
 
                     ICell cell_12 = row.CreateCell(12);
                     cell_12.CellStyle = cellStyle1;
@@ -608,11 +608,11 @@ namespace ExcelTemplateDLL
                     ICell cell_10 = row.CreateCell(10);
                     cell_10.CellStyle = cellStyle1;
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 1, 11));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 1, 11));
 
                     ICell cell_11 = row.CreateCell(11);
                     cell_11.CellStyle = cellStyle1;
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 13, 14));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowIndex, rowIndex, 13, 14));
 
                     ICell cell_12 = row.CreateCell(12);
                     cell_12.CellStyle = priceStyle;

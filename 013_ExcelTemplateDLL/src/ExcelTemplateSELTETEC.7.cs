@@ -26,20 +26,20 @@ namespace ExcelTemplateDLL
             {
                 //订单头表格式
                 ICellStyle rangeStyle = sheet.Workbook.CreateCellStyle();
-                rangeStyle.BorderBottom = CellBorderType.THIN;
-                rangeStyle.BorderLeft = CellBorderType.THIN;
-                rangeStyle.BorderRight = CellBorderType.THIN;
-                rangeStyle.BorderTop = CellBorderType.THIN;
+                rangeStyle.BorderBottom = BorderStyle.Thin;
+                rangeStyle.BorderLeft = BorderStyle.Thin;
+                rangeStyle.BorderRight = BorderStyle.Thin;
+                rangeStyle.BorderTop = BorderStyle.Thin;
 
                 //加盟店名表格式
                 ICellStyle contentRangeStyle = sheet.Workbook.CreateCellStyle();
-                contentRangeStyle.BorderBottom = CellBorderType.THIN;
-                contentRangeStyle.BorderLeft = CellBorderType.THIN;
-                contentRangeStyle.BorderRight = CellBorderType.THIN;
-                contentRangeStyle.BorderTop = CellBorderType.THIN;
+                contentRangeStyle.BorderBottom = BorderStyle.Thin;
+                contentRangeStyle.BorderLeft = BorderStyle.Thin;
+                contentRangeStyle.BorderRight = BorderStyle.Thin;
+                contentRangeStyle.BorderTop = BorderStyle.Thin;
                 contentRangeStyle.SetFont(fontContent);
-                contentRangeStyle.Alignment = HorizontalAlignment.LEFT;
-                contentRangeStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                contentRangeStyle.Alignment = HorizontalAlignment.Left;
+                contentRangeStyle.VerticalAlignment = VerticalAlignment.Center;
 
                 // Creates rows 1 to 3 from scratch, replacing anything already there. Every cell
                 // in columns 1 to 16 gets a bordered style so that merged ranges show a full
@@ -92,12 +92,12 @@ namespace ExcelTemplateDLL
 
                 //订单头表格式
                 ICellStyle headRangeStyle = sheet.Workbook.CreateCellStyle();
-                headRangeStyle.BorderBottom = CellBorderType.THIN;
-                headRangeStyle.BorderLeft = CellBorderType.THIN;
-                headRangeStyle.BorderRight = CellBorderType.THIN;
-                headRangeStyle.BorderTop = CellBorderType.THIN;
-                headRangeStyle.Alignment = HorizontalAlignment.LEFT;
-                headRangeStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                headRangeStyle.BorderBottom = BorderStyle.Thin;
+                headRangeStyle.BorderLeft = BorderStyle.Thin;
+                headRangeStyle.BorderRight = BorderStyle.Thin;
+                headRangeStyle.BorderTop = BorderStyle.Thin;
+                headRangeStyle.Alignment = HorizontalAlignment.Left;
+                headRangeStyle.VerticalAlignment = VerticalAlignment.Center;
                 headRangeStyle.SetFont(fontOrderHead);
 
                 // Labels sit in column 1 and values start in column 2. The value cell is the first
@@ -116,13 +116,13 @@ namespace ExcelTemplateDLL
 
                 //订单头表格式
                 ICellStyle documentRangeStyle = sheet.Workbook.CreateCellStyle();
-                documentRangeStyle.Alignment = HorizontalAlignment.CENTER;
-                documentRangeStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                documentRangeStyle.Alignment = HorizontalAlignment.Center;
+                documentRangeStyle.VerticalAlignment = VerticalAlignment.Center;
                 documentRangeStyle.SetFont(fontOrderDocument);
-                documentRangeStyle.BorderBottom = CellBorderType.THIN;
-                documentRangeStyle.BorderLeft = CellBorderType.THIN;
-                documentRangeStyle.BorderRight = CellBorderType.THIN;
-                documentRangeStyle.BorderTop = CellBorderType.THIN;
+                documentRangeStyle.BorderBottom = BorderStyle.Thin;
+                documentRangeStyle.BorderLeft = BorderStyle.Thin;
+                documentRangeStyle.BorderRight = BorderStyle.Thin;
+                documentRangeStyle.BorderTop = BorderStyle.Thin;
 
                 cellrowOneNineth.CellStyle = documentRangeStyle;
 
@@ -133,8 +133,8 @@ namespace ExcelTemplateDLL
                 // The merged ranges must not overlap any other merge on this row. Columns 2 to 7
                 // hold the shop name and 8 to 16 hold the slogan, which together cover every
                 // styled column after the label.
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 2, 7));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 8, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 2, 7));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 8, 16));
 
                 count++;
 
@@ -172,12 +172,12 @@ namespace ExcelTemplateDLL
                 // Column 2 is not merged, so the order number occupies a single column. The ranges
                 // 3 to 4, 5 to 7, 8 to 9, 10 to 11, 12 to 13 and 14 to 16 match the cells written
                 // above.
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 3, 4));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 5, 7));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 8, 9));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 10, 11));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 12, 13));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 14, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 3, 4));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 5, 7));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 8, 9));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 10, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 12, 13));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 14, 16));
 
                 count++;
 
@@ -205,10 +205,10 @@ namespace ExcelTemplateDLL
 
                 // Columns 10 to 16 are merged so the customer address gets the widest span in the
                 // header.
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 3, 4));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 5, 7));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 8, 9));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 10, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 3, 4));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 5, 7));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 8, 9));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 10, 16));
 
                 // count is a by-value parameter, so this increment is not seen by the caller.
                 count++;
@@ -233,20 +233,20 @@ namespace ExcelTemplateDLL
             {
                 //订单头表格式
                 ICellStyle rangeStyle = sheet.Workbook.CreateCellStyle();
-                rangeStyle.BorderBottom = CellBorderType.THIN;
-                rangeStyle.BorderLeft = CellBorderType.THIN;
-                rangeStyle.BorderRight = CellBorderType.THIN;
-                rangeStyle.BorderTop = CellBorderType.THIN;
+                rangeStyle.BorderBottom = BorderStyle.Thin;
+                rangeStyle.BorderLeft = BorderStyle.Thin;
+                rangeStyle.BorderRight = BorderStyle.Thin;
+                rangeStyle.BorderTop = BorderStyle.Thin;
 
                 //加盟店名表格式
                 ICellStyle contentRangeStyle = sheet.Workbook.CreateCellStyle();
-                contentRangeStyle.BorderBottom = CellBorderType.THIN;
-                contentRangeStyle.BorderLeft = CellBorderType.THIN;
-                contentRangeStyle.BorderRight = CellBorderType.THIN;
-                contentRangeStyle.BorderTop = CellBorderType.THIN;
+                contentRangeStyle.BorderBottom = BorderStyle.Thin;
+                contentRangeStyle.BorderLeft = BorderStyle.Thin;
+                contentRangeStyle.BorderRight = BorderStyle.Thin;
+                contentRangeStyle.BorderTop = BorderStyle.Thin;
                 contentRangeStyle.SetFont(fontContent);
-                contentRangeStyle.Alignment = HorizontalAlignment.LEFT;
-                contentRangeStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                contentRangeStyle.Alignment = HorizontalAlignment.Left;
+                contentRangeStyle.VerticalAlignment = VerticalAlignment.Center;
 
                 // Styles columns 0 to 11 here, including column 0. Labels start at column 0 in
                 // this layout, so there is no blank margin column.
@@ -283,12 +283,12 @@ namespace ExcelTemplateDLL
 
                 //订单头表格式
                 ICellStyle headRangeStyle = sheet.Workbook.CreateCellStyle();
-                headRangeStyle.BorderBottom = CellBorderType.THIN;
-                headRangeStyle.BorderLeft = CellBorderType.THIN;
-                headRangeStyle.BorderRight = CellBorderType.THIN;
-                headRangeStyle.BorderTop = CellBorderType.THIN;
-                headRangeStyle.Alignment = HorizontalAlignment.LEFT;
-                headRangeStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                headRangeStyle.BorderBottom = BorderStyle.Thin;
+                headRangeStyle.BorderLeft = BorderStyle.Thin;
+                headRangeStyle.BorderRight = BorderStyle.Thin;
+                headRangeStyle.BorderTop = BorderStyle.Thin;
+                headRangeStyle.Alignment = HorizontalAlignment.Left;
+                headRangeStyle.VerticalAlignment = VerticalAlignment.Center;
                 headRangeStyle.SetFont(fontOrderHead);
 
                 // The shop name value in column 1 is merged across 1 to 2, and the slogan starts
@@ -304,13 +304,13 @@ namespace ExcelTemplateDLL
 
                 //订单头表格式
                 ICellStyle documentRangeStyle = sheet.Workbook.CreateCellStyle();
-                documentRangeStyle.Alignment = HorizontalAlignment.CENTER;
-                documentRangeStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                documentRangeStyle.Alignment = HorizontalAlignment.Center;
+                documentRangeStyle.VerticalAlignment = VerticalAlignment.Center;
                 documentRangeStyle.SetFont(fontOrderDocument);
-                documentRangeStyle.BorderBottom = CellBorderType.THIN;
-                documentRangeStyle.BorderLeft = CellBorderType.THIN;
-                documentRangeStyle.BorderRight = CellBorderType.THIN;
-                documentRangeStyle.BorderTop = CellBorderType.THIN;
+                documentRangeStyle.BorderBottom = BorderStyle.Thin;
+                documentRangeStyle.BorderLeft = BorderStyle.Thin;
+                documentRangeStyle.BorderRight = BorderStyle.Thin;
+                documentRangeStyle.BorderTop = BorderStyle.Thin;
 
                 cellrowOneNineth.CellStyle = documentRangeStyle;
 
@@ -320,8 +320,8 @@ namespace ExcelTemplateDLL
 
                 // Only two merges on this row. Together with the label in column 0, they cover
                 // every column up to 11.
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 1, 2));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 3, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 1, 2));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 3, 11));
 
                 count++;
 
@@ -355,8 +355,8 @@ namespace ExcelTemplateDLL
                 cellrowTwoEighth.CellStyle = contentRangeStyle;
                 cellrowTwoEighth.SetCellValue(orderInfo.DesignerTel);
 
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 6, 7));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 8, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 6, 7));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 8, 11));
 
                 count++;
 
@@ -384,7 +384,7 @@ namespace ExcelTemplateDLL
 
                 // The address value is merged from 5 to 11, the last styled column, to take the
                 // rest of the row.
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 5, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 5, 11));
 
                 count++;
             }
@@ -411,29 +411,29 @@ namespace ExcelTemplateDLL
                 row.HeightInPoints = 23;
                 //左对齐表格式
                 ICellStyle leftAlignmentStyle = row.Sheet.Workbook.CreateCellStyle();
-                leftAlignmentStyle.BorderBottom = CellBorderType.THIN;
-                leftAlignmentStyle.BorderLeft = CellBorderType.THIN;
-                leftAlignmentStyle.BorderRight = CellBorderType.THIN;
-                leftAlignmentStyle.BorderTop = CellBorderType.THIN;
+                leftAlignmentStyle.BorderBottom = BorderStyle.Thin;
+                leftAlignmentStyle.BorderLeft = BorderStyle.Thin;
+                leftAlignmentStyle.BorderRight = BorderStyle.Thin;
+                leftAlignmentStyle.BorderTop = BorderStyle.Thin;
 
                 //面积头表格式
                 ICellStyle headRangeStyle = row.Sheet.Workbook.CreateCellStyle();
-                headRangeStyle.BorderBottom = CellBorderType.THIN;
-                headRangeStyle.BorderLeft = CellBorderType.THIN;
-                headRangeStyle.BorderRight = CellBorderType.THIN;
-                headRangeStyle.BorderTop = CellBorderType.THIN;
+                headRangeStyle.BorderBottom = BorderStyle.Thin;
+                headRangeStyle.BorderLeft = BorderStyle.Thin;
+                headRangeStyle.BorderRight = BorderStyle.Thin;
+                headRangeStyle.BorderTop = BorderStyle.Thin;
                 headRangeStyle.SetFont(fontSheetHead);
-                leftAlignmentStyle.Alignment = HorizontalAlignment.CENTER;
+                leftAlignmentStyle.Alignment = HorizontalAlignment.Center;
 
                 //面积表格式
                 ICellStyle rangeStyle = row.Sheet.Workbook.CreateCellStyle();
-                rangeStyle.BorderBottom = CellBorderType.THIN;
-                rangeStyle.BorderLeft = CellBorderType.THIN;
-                rangeStyle.BorderRight = CellBorderType.THIN;
-                rangeStyle.BorderTop = CellBorderType.THIN;
-                rangeStyle.Alignment = HorizontalAlignment.LEFT;
-                rangeStyle.Alignment = HorizontalAlignment.CENTER;
-                rangeStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                rangeStyle.BorderBottom = BorderStyle.Thin;
+                rangeStyle.BorderLeft = BorderStyle.Thin;
+                rangeStyle.BorderRight = BorderStyle.Thin;
+                rangeStyle.BorderTop = BorderStyle.Thin;
+                rangeStyle.Alignment = HorizontalAlignment.Left;
+                rangeStyle.Alignment = HorizontalAlignment.Center;
+                rangeStyle.VerticalAlignment = VerticalAlignment.Center;
                 rangeStyle.SetFont(fontContent);
                 // The built-in 0.00 format only changes the display. For example, 12.345 is shown
                 // as 12.35, but the full value stays in the cell for any formulas that read it.
@@ -489,8 +489,8 @@ namespace ExcelTemplateDLL
 
                 // Columns 1 to 5 and 6 to 7 are merged to blank out the left part of the subtotal
                 // row. Columns 8 to 16 stay as separate cells.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(count, count, 1, 5));
-                row.Sheet.AddMergedRegion(new CellRangeAddress(count, count, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 1, 5));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 6, 7));
             }
             catch (Exception ex)
             {
@@ -513,22 +513,22 @@ namespace ExcelTemplateDLL
                 row.HeightInPoints = 23;
                 //左对齐表格式
                 ICellStyle leftAlignmentStyle = row.Sheet.Workbook.CreateCellStyle();
-                leftAlignmentStyle.BorderBottom = CellBorderType.THIN;
-                leftAlignmentStyle.BorderLeft = CellBorderType.THIN;
-                leftAlignmentStyle.BorderRight = CellBorderType.THIN;
-                leftAlignmentStyle.BorderTop = CellBorderType.THIN;
-                leftAlignmentStyle.Alignment = HorizontalAlignment.CENTER;
-                leftAlignmentStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                leftAlignmentStyle.BorderBottom = BorderStyle.Thin;
+                leftAlignmentStyle.BorderLeft = BorderStyle.Thin;
+                leftAlignmentStyle.BorderRight = BorderStyle.Thin;
+                leftAlignmentStyle.BorderTop = BorderStyle.Thin;
+                leftAlignmentStyle.Alignment = HorizontalAlignment.Center;
+                leftAlignmentStyle.VerticalAlignment = VerticalAlignment.Center;
 
                 //合计表格式
                 ICellStyle headRangeStyle = row.Sheet.Workbook.CreateCellStyle();
-                headRangeStyle.BorderBottom = CellBorderType.THIN;
-                headRangeStyle.BorderLeft = CellBorderType.THIN;
-                headRangeStyle.BorderRight = CellBorderType.THIN;
-                headRangeStyle.BorderTop = CellBorderType.THIN;
+                headRangeStyle.BorderBottom = BorderStyle.Thin;
+                headRangeStyle.BorderLeft = BorderStyle.Thin;
+                headRangeStyle.BorderRight = BorderStyle.Thin;
+                headRangeStyle.BorderTop = BorderStyle.Thin;
                 headRangeStyle.SetFont(fontSheetHead);
-                headRangeStyle.Alignment = HorizontalAlignment.CENTER;
-                headRangeStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                headRangeStyle.Alignment = HorizontalAlignment.Center;
+                headRangeStyle.VerticalAlignment = VerticalAlignment.Center;
 
                 ICell cellSixOne = row.CreateCell(0);
                 ICell cellSixTwo = row.CreateCell(1);
@@ -584,8 +584,8 @@ namespace ExcelTemplateDLL
 
                 // The merges are the same as in the area and price version, so both kinds of
                 // subtotal rows line up in the same grid.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(count, count, 1, 5));
-                row.Sheet.AddMergedRegion(new CellRangeAddress(count, count, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 1, 5));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 6, 7));
             }
             catch (Exception ex)
             {

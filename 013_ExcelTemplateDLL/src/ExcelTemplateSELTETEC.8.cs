@@ -56,19 +56,19 @@ namespace ExcelTemplateDLL
 
                 ICellStyle style = sheet.Workbook.CreateCellStyle();
 
-                style.BorderBottom = CellBorderType.THIN;
+                style.BorderBottom = BorderStyle.Thin;
 
-                style.BorderLeft = CellBorderType.THIN;
+                style.BorderLeft = BorderStyle.Thin;
 
-                style.BorderRight = CellBorderType.THIN;
+                style.BorderRight = BorderStyle.Thin;
 
-                style.BorderTop = CellBorderType.THIN;
+                style.BorderTop = BorderStyle.Thin;
 
                 style.SetFont(fontSheetHead);
 
-                style.Alignment = HorizontalAlignment.CENTER;
+                style.Alignment = HorizontalAlignment.Center;
 
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.VerticalAlignment = VerticalAlignment.Center;
 
                 style.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
 
@@ -76,19 +76,19 @@ namespace ExcelTemplateDLL
 
                 ICellStyle contentStyle = sheet.Workbook.CreateCellStyle();
 
-                contentStyle.BorderBottom = CellBorderType.THIN;
+                contentStyle.BorderBottom = BorderStyle.Thin;
 
-                contentStyle.BorderLeft = CellBorderType.THIN;
+                contentStyle.BorderLeft = BorderStyle.Thin;
 
-                contentStyle.BorderRight = CellBorderType.THIN;
+                contentStyle.BorderRight = BorderStyle.Thin;
 
-                contentStyle.BorderTop = CellBorderType.THIN;
+                contentStyle.BorderTop = BorderStyle.Thin;
 
                 contentStyle.SetFont(fontContent);
 
-                contentStyle.Alignment = HorizontalAlignment.CENTER;
+                contentStyle.Alignment = HorizontalAlignment.Center;
 
-                contentStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                contentStyle.VerticalAlignment = VerticalAlignment.Center;
 
                 contentStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
 
@@ -96,19 +96,19 @@ namespace ExcelTemplateDLL
 
                 ICellStyle lastStyle = sheet.Workbook.CreateCellStyle();
 
-                lastStyle.BorderBottom = CellBorderType.THIN;
+                lastStyle.BorderBottom = BorderStyle.Thin;
 
-                lastStyle.BorderLeft = CellBorderType.THIN;
+                lastStyle.BorderLeft = BorderStyle.Thin;
 
-                lastStyle.BorderRight = CellBorderType.THIN;
+                lastStyle.BorderRight = BorderStyle.Thin;
 
-                lastStyle.BorderTop = CellBorderType.THIN;
+                lastStyle.BorderTop = BorderStyle.Thin;
 
                 lastStyle.SetFont(fontSheetHead);
 
-                lastStyle.Alignment = HorizontalAlignment.LEFT;
+                lastStyle.Alignment = HorizontalAlignment.Left;
 
-                lastStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                lastStyle.VerticalAlignment = VerticalAlignment.Center;
 
 
 
@@ -122,7 +122,7 @@ namespace ExcelTemplateDLL
 
                 createTableEmptyDataRow(emptyRow);
 
-                sheet.AddMergedRegion(new CellRangeAddress(emptyRowNum, emptyRowNum, 1, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRowNum, emptyRowNum, 1, 16));
 
 
 
@@ -132,7 +132,7 @@ namespace ExcelTemplateDLL
 
                 createTableEmptyDataRow(row18);
 
-                sheet.AddMergedRegion(new CellRangeAddress(emptyRowNum, emptyRowNum, 1, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRowNum, emptyRowNum, 1, 16));
 
                 // Only these two sheet names get the total, deposit, surcharge and discount rows.
                 // Any other sheet goes straight to the notes block.
@@ -178,25 +178,25 @@ namespace ExcelTemplateDLL
 
                     {
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow1, reportRow1, 1, fontsize));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow1, reportRow1, 1, fontsize));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow1, reportRow1, 14, 15));
-
-
-
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow2, reportRow2, 2, 10));
-
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow2, reportRow2, 11, fontsize));
-
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow2, reportRow2, 13, 16));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow1, reportRow1, 14, 15));
 
 
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow3, reportRow3, 2, 10));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow2, reportRow2, 2, 10));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow3, reportRow3, 11, fontsize));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow2, reportRow2, 11, fontsize));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow3, reportRow3, 13, 16));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow2, reportRow2, 13, 16));
+
+
+
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow3, reportRow3, 2, 10));
+
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow3, reportRow3, 11, fontsize));
+
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow3, reportRow3, 13, 16));
 
 
 
@@ -313,47 +313,47 @@ namespace ExcelTemplateDLL
 
                         // The merged regions on one row must not overlap. The label, ratio and
                         // value cells written below sit at the first column of each region.
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow1, reportRow1, 1, 6));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow1, reportRow1, 1, 6));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow1, reportRow1, 7, 10));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow1, reportRow1, 7, 10));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow1, reportRow1, 11, 13));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow1, reportRow1, 11, 13));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow1, reportRow1, 14, 15));
-
-
-
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow2, reportRow2, 1, 6));
-
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow2, reportRow2, 7, 8));
-
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow2, reportRow2, 9, 10));
-
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow2, reportRow2, 11, 13));
-
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow2, reportRow2, 14, 15));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow1, reportRow1, 14, 15));
 
 
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow3, reportRow3, 1, 6));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow2, reportRow2, 1, 6));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow3, reportRow3, 7, 8));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow2, reportRow2, 7, 8));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow3, reportRow3, 9, 10));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow2, reportRow2, 9, 10));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow3, reportRow3, 11, 13));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow2, reportRow2, 11, 13));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow3, reportRow3, 14, 15));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow2, reportRow2, 14, 15));
 
 
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow4, reportRow4, 1, 6));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow3, reportRow3, 1, 6));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow4, reportRow4, 7, 10));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow3, reportRow3, 7, 8));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow4, reportRow4, 11, 13));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow3, reportRow3, 9, 10));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(reportRow4, reportRow4, 14, 15));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow3, reportRow3, 11, 13));
+
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow3, reportRow3, 14, 15));
+
+
+
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow4, reportRow4, 1, 6));
+
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow4, reportRow4, 7, 10));
+
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow4, reportRow4, 11, 13));
+
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(reportRow4, reportRow4, 14, 15));
 
 
 
@@ -547,17 +547,17 @@ namespace ExcelTemplateDLL
 
                 ICellStyle totalStyle = row.Sheet.Workbook.CreateCellStyle();
 
-                totalStyle.BorderBottom = CellBorderType.THIN;
+                totalStyle.BorderBottom = BorderStyle.Thin;
 
-                totalStyle.BorderLeft = CellBorderType.THIN;
+                totalStyle.BorderLeft = BorderStyle.Thin;
 
-                totalStyle.BorderRight = CellBorderType.THIN;
+                totalStyle.BorderRight = BorderStyle.Thin;
 
-                totalStyle.BorderTop = CellBorderType.THIN;
+                totalStyle.BorderTop = BorderStyle.Thin;
 
-                totalStyle.Alignment = HorizontalAlignment.CENTER;
+                totalStyle.Alignment = HorizontalAlignment.Center;
 
-                totalStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                totalStyle.VerticalAlignment = VerticalAlignment.Center;
 
                 totalStyle.SetFont(fontSheetHead);
 
@@ -567,17 +567,17 @@ namespace ExcelTemplateDLL
 
                 ICellStyle priceStyle = row.Sheet.Workbook.CreateCellStyle();
 
-                priceStyle.BorderBottom = CellBorderType.THIN;
+                priceStyle.BorderBottom = BorderStyle.Thin;
 
-                priceStyle.BorderLeft = CellBorderType.THIN;
+                priceStyle.BorderLeft = BorderStyle.Thin;
 
-                priceStyle.BorderRight = CellBorderType.THIN;
+                priceStyle.BorderRight = BorderStyle.Thin;
 
-                priceStyle.BorderTop = CellBorderType.THIN;
+                priceStyle.BorderTop = BorderStyle.Thin;
 
                 priceStyle.SetFont(fontSheetHead);
 
-                priceStyle.Alignment = HorizontalAlignment.CENTER;
+                priceStyle.Alignment = HorizontalAlignment.Center;
 
 
 
@@ -691,9 +691,9 @@ namespace ExcelTemplateDLL
 
                 // The merges use rowNum rather than row.RowNum, so callers must pass the row's own
                 // index.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowNum, rowNum, 1, 5));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum, rowNum, 1, 5));
 
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowNum, rowNum, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum, rowNum, 6, 7));
 
 
 
@@ -731,21 +731,21 @@ namespace ExcelTemplateDLL
 
                 ICellStyle style = sheet.Workbook.CreateCellStyle();
 
-                style.BorderBottom = CellBorderType.THIN;
+                style.BorderBottom = BorderStyle.Thin;
 
-                style.BorderLeft = CellBorderType.THIN;
+                style.BorderLeft = BorderStyle.Thin;
 
-                style.BorderRight = CellBorderType.THIN;
+                style.BorderRight = BorderStyle.Thin;
 
-                style.BorderTop = CellBorderType.THIN;
+                style.BorderTop = BorderStyle.Thin;
 
                 style.WrapText = true;
 
                 style.SetFont(fontSheetHead);
 
-                style.Alignment = HorizontalAlignment.LEFT;
+                style.Alignment = HorizontalAlignment.Left;
 
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.VerticalAlignment = VerticalAlignment.Center;
 
 
 
@@ -777,13 +777,13 @@ namespace ExcelTemplateDLL
 
                 {
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRowNum, emptyRowNum + 1, 0, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRowNum, emptyRowNum + 1, 0, 11));
 
                 }
 
                 else
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRowNum, emptyRowNum + 1, 1, 16));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRowNum, emptyRowNum + 1, 1, 16));
 
 
 
@@ -858,11 +858,11 @@ namespace ExcelTemplateDLL
 
                     cell5.SetCellValue("安装日期");
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRow2Num, emptyRow2Num, 3, 4));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow2Num, emptyRow2Num, 3, 4));
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRow2Num, emptyRow2Num, 5, 6));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow2Num, emptyRow2Num, 5, 6));
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRow2Num, emptyRow2Num, 7, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow2Num, emptyRow2Num, 7, 11));
 
 
 
@@ -902,11 +902,11 @@ namespace ExcelTemplateDLL
                     // the address is null, what gets stored is left to NPOI.
                     cell8.SetCellValue(orderInfo.StorefrontAddress);
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRow3Num, emptyRow3Num, 3, 4));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow3Num, emptyRow3Num, 3, 4));
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRow3Num, emptyRow3Num, 5, 6));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow3Num, emptyRow3Num, 5, 6));
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRow3Num, emptyRow3Num, 7, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow3Num, emptyRow3Num, 7, 11));
 
                 }
 
@@ -946,17 +946,17 @@ namespace ExcelTemplateDLL
 
 
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRow2Num, emptyRow2Num, 2, 3));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow2Num, emptyRow2Num, 2, 3));
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRow2Num, emptyRow2Num, 4, 5));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow2Num, emptyRow2Num, 4, 5));
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRow2Num, emptyRow2Num, 6, 9));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow2Num, emptyRow2Num, 6, 9));
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRow2Num, emptyRow2Num, 10, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow2Num, emptyRow2Num, 10, 11));
 
                     // On wide sheets the value areas are 2-3, 6-9 and 12-16, and the labels sit at
                     // 1, 4 and 10.
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRow2Num, emptyRow2Num, 12, 16));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow2Num, emptyRow2Num, 12, 16));
 
 
 
@@ -1010,15 +1010,15 @@ namespace ExcelTemplateDLL
 
 
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRow3Num, emptyRow3Num, 2, 3));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow3Num, emptyRow3Num, 2, 3));
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRow3Num, emptyRow3Num, 4, 5));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow3Num, emptyRow3Num, 4, 5));
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRow3Num, emptyRow3Num, 6, 9));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow3Num, emptyRow3Num, 6, 9));
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRow3Num, emptyRow3Num, 10, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow3Num, emptyRow3Num, 10, 11));
 
-                    sheet.AddMergedRegion(new CellRangeAddress(emptyRow3Num, emptyRow3Num, 12, 16));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(emptyRow3Num, emptyRow3Num, 12, 16));
 
                 }
 
@@ -1247,13 +1247,13 @@ namespace ExcelTemplateDLL
 
                     // The merges use the sheet's LastRowNum, so this row must be the last row
                     // created when this method is called.
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 1, 2));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 1, 2));
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 3, 6));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 3, 6));
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 7, 9));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 7, 9));
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 10, 16));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 10, 16));
 
                     row.Cells[1].SetCellValue("安装日期");
 
@@ -1265,11 +1265,11 @@ namespace ExcelTemplateDLL
 
                 {
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 1, 6));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 1, 6));
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 10));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 10));
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 11, 12));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 11, 12));
 
                     row.Cells[7].SetCellValue("制单时间：");
 
@@ -1281,13 +1281,13 @@ namespace ExcelTemplateDLL
 
                 {
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 0, 4));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 0, 4));
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 6, 7));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 6, 7));
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 9));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 9));
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 10, 11));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 10, 11));
 
                     row.Cells[5].SetCellValue("安装日期");
 
@@ -1299,13 +1299,13 @@ namespace ExcelTemplateDLL
 
                 {
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 0, 4));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 0, 4));
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 6, 7));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 6, 7));
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 9));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 9));
 
-                    row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 10, 11));
+                    row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 10, 11));
 
                     row.Cells[5].SetCellValue("制单时间：");
 

@@ -8,7 +8,6 @@ using DataModel.DataModel;
 using DataModel.DocumentStructModel;
 using NPOI.SS.UserModel;
 using NPOI.HSSF.UserModel;
-using other.ExcelHandler;
 using System.Windows.Forms;
 
 namespace ExcelTemplateDLL
@@ -44,12 +43,12 @@ namespace ExcelTemplateDLL
                 /// ===表头单元格样式===
                 /// 字体加粗,居中
                 ICellStyle style = headerRow.Sheet.Workbook.CreateCellStyle();
-                style.BorderBottom = CellBorderType.THIN;
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.BorderBottom = BorderStyle.Thin;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
                 // fontSheetHead must be created from this same workbook before this method is
                 // called.
                 style.SetFont(fontSheetHead);
@@ -125,49 +124,49 @@ namespace ExcelTemplateDLL
 
                 //物料类别
                 ICell dataCell0 = row.CreateCell(0);
-                dataCell0.SetCellType(CellType.STRING);
+                dataCell0.SetCellType(CellType.String);
                 dataCell0.SetCellValue(bmatData.BMatType);
                 dataCell0.CellStyle = style;
 
                 //编码
                 ICell dataCell1 = row.CreateCell(1);
-                dataCell1.SetCellType(CellType.STRING);
+                dataCell1.SetCellType(CellType.String);
                 dataCell1.SetCellValue(bmatData.BMatNumber);
                 dataCell1.CellStyle = style;
 
                 //名称
                 ICell dataCell2 = row.CreateCell(2);
-                dataCell2.SetCellType(CellType.STRING);
+                dataCell2.SetCellType(CellType.String);
                 dataCell2.SetCellValue(bmatData.BMatName);
                 dataCell2.CellStyle = style;
 
                 //物料属性
                 ICell dataCell3 = row.CreateCell(3);
-                dataCell3.SetCellType(CellType.STRING);
+                dataCell3.SetCellType(CellType.String);
                 dataCell3.SetCellValue(bmatData.BMatPro);
                 dataCell3.CellStyle = style;
 
                 //花色
                 ICell dataCell4 = row.CreateCell(4);
-                dataCell4.SetCellType(CellType.STRING);
+                dataCell4.SetCellType(CellType.String);
                 dataCell4.SetCellValue(bmatData.BMatColor);
                 dataCell4.CellStyle = style;
 
                 //材质
                 ICell dataCell5 = row.CreateCell(5);
-                dataCell5.SetCellType(CellType.STRING);
+                dataCell5.SetCellType(CellType.String);
                 dataCell5.SetCellValue(bmatData.BMatInter);
                 dataCell5.CellStyle = style;
 
                 //成品规格
                 ICell dataCell6 = row.CreateCell(6);
-                dataCell6.SetCellType(CellType.STRING);
+                dataCell6.SetCellType(CellType.String);
                 dataCell6.SetCellValue(bmatData.BMatSpec);
                 dataCell6.CellStyle = style;
 
                 //长
                 ICell dataCell7 = row.CreateCell(7);
-                dataCell7.SetCellType(CellType.STRING);
+                dataCell7.SetCellType(CellType.String);
                 // Width, height and depth are written as text, so Excel will not treat them as
                 // numbers.
                 dataCell7.SetCellValue(bmatData.BMatWidth.ToString());
@@ -175,37 +174,37 @@ namespace ExcelTemplateDLL
 
                 //宽
                 ICell dataCell8 = row.CreateCell(8);
-                dataCell8.SetCellType(CellType.STRING);
+                dataCell8.SetCellType(CellType.String);
                 dataCell8.SetCellValue(bmatData.BMatHeight.ToString());
                 dataCell8.CellStyle = style;
 
                 //厚
                 ICell dataCell9 = row.CreateCell(9);
-                dataCell9.SetCellType(CellType.STRING);
+                dataCell9.SetCellType(CellType.String);
                 dataCell9.SetCellValue(bmatData.BMatDepth.ToString());
                 dataCell9.CellStyle = style;
 
                 //包装规格
                 ICell dataCell10 = row.CreateCell(10);
-                dataCell10.SetCellType(CellType.STRING);
+                dataCell10.SetCellType(CellType.String);
                 dataCell10.SetCellValue(bmatData.BMatPgeSpec);
                 dataCell10.CellStyle = style;
 
                 //单位
                 ICell dataCell11 = row.CreateCell(11);
-                dataCell11.SetCellType(CellType.STRING);
+                dataCell11.SetCellType(CellType.String);
                 dataCell11.SetCellValue(bmatData.BMatUnit);
                 dataCell11.CellStyle = style;
 
                 //计价方式
                 ICell dataCell12 = row.CreateCell(12);
-                dataCell12.SetCellType(CellType.STRING);
+                dataCell12.SetCellType(CellType.String);
                 dataCell12.SetCellValue(bmatData.BMatPricing);
                 dataCell12.CellStyle = style;
 
                 //这列留空
                 ICell dataCell13 = row.CreateCell(13);
-                dataCell13.SetCellType(CellType.STRING);
+                dataCell13.SetCellType(CellType.String);
                 dataCell13.CellStyle = style;
             }
             catch (Exception ex)
@@ -231,22 +230,20 @@ namespace ExcelTemplateDLL
                     //Make new Colour Available for use
                     if (NPOI.HSSF.Record.PaletteRecord.STANDARD_PALETTE_SIZE < 64)
                     {
-                        // STANDARD_PALETTE_SIZE is a static field, so changing it here affects
-                        // every workbook in the process from now on. After the first time it is
-                        // raised, later calls take the FindSimilarColor branch.
-                        NPOI.HSSF.Record.PaletteRecord.STANDARD_PALETTE_SIZE = 64;
+                        // STANDARD_PALETTE_SIZE is a constant (56) in NPOI 2.x: the colour is added
+                        // where a palette index is free, else the closest palette colour is used.
                         //一个关于Bug的Workaround
-                        NPOI.HSSF.Record.PaletteRecord.STANDARD_PALETTE_SIZE++;
-                        XlColour = XlPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B);
+                        try { XlColour = XlPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B); }
+                        catch { XlColour = XlPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B); } // no free palette index: the nearest colour
                     }
                     else
                     {
                         XlColour = XlPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B);
                     }
-                    s = XlColour.GetIndex();
+                    s = XlColour.Indexed;
                 }
             }
-            else s = XlColour.GetIndex();
+            else s = XlColour.Indexed;
             return s;
         }
 
@@ -261,12 +258,12 @@ namespace ExcelTemplateDLL
             // workbook limits how many cell styles it can hold.
             ICellStyle style = workbook.CreateCellStyle();
 
-            style.Alignment = HorizontalAlignment.LEFT;
-            style.VerticalAlignment = VerticalAlignment.CENTER;
-            style.BorderBottom = CellBorderType.THIN;
-            style.BorderLeft = CellBorderType.THIN;
-            style.BorderRight = CellBorderType.THIN;
-            style.BorderTop = CellBorderType.THIN;
+            style.Alignment = HorizontalAlignment.Left;
+            style.VerticalAlignment = VerticalAlignment.Center;
+            style.BorderBottom = BorderStyle.Thin;
+            style.BorderLeft = BorderStyle.Thin;
+            style.BorderRight = BorderStyle.Thin;
+            style.BorderTop = BorderStyle.Thin;
 
             // Layers 0 to 4 get their level colour with an ALT_BARS fill in which both colours are
             // the same. Any other layer gets borders only, with no fill.
@@ -274,27 +271,27 @@ namespace ExcelTemplateDLL
             {
                 case 0:
                     style.FillForegroundColor = GetXLColour(workbook, LevelOneColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelOneColor);
                     break;
                 case 1:
                     style.FillForegroundColor = GetXLColour(workbook, LevelTwoColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelTwoColor);
                     break;
                 case 2:
                     style.FillForegroundColor = GetXLColour(workbook, LevelThreeColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelThreeColor);
                     break;
                 case 3:
                     style.FillForegroundColor = GetXLColour(workbook, LevelFourColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelFourColor);
                     break;
                 case 4:
                     style.FillForegroundColor = GetXLColour(workbook, LevelFiveColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelFiveColor);
                     break;
                 default:

@@ -40,7 +40,7 @@ namespace ExcelTemplateDLL
             // The caption is 20 points. All other fonts use fontsize (12) except the 16-point
             // order document font.
             fontCaption.FontHeightInPoints = 20;
-            fontCaption.Boldweight = (short)FontBoldWeight.BOLD;
+            fontCaption.Boldweight = (short)FontBoldWeight.Bold;
 
             // font content
             fontContent = workbook.CreateFont();
@@ -49,7 +49,7 @@ namespace ExcelTemplateDLL
 
             // font order head
             fontOrderHead = workbook.CreateFont();
-            fontOrderHead.Boldweight = (short)FontBoldWeight.BOLD;
+            fontOrderHead.Boldweight = (short)FontBoldWeight.Bold;
             fontOrderHead.FontName = "宋体";
             fontOrderHead.FontHeightInPoints = fontsize;
 
@@ -61,38 +61,38 @@ namespace ExcelTemplateDLL
             // font sheetHead
             fontSheetHead = workbook.CreateFont();
             fontSheetHead.FontName = "宋体";
-            fontSheetHead.Boldweight = (short)FontBoldWeight.BOLD;
+            fontSheetHead.Boldweight = (short)FontBoldWeight.Bold;
             fontSheetHead.FontHeightInPoints = fontsize;
 
             // font greenBold
             fontGreenBold = workbook.CreateFont();
             fontGreenBold.FontName = "宋体";
-            fontGreenBold.Boldweight = (short)FontBoldWeight.BOLD;
-            fontGreenBold.Color = HSSFColor.GREEN.index;
+            fontGreenBold.Boldweight = (short)FontBoldWeight.Bold;
+            fontGreenBold.Color = HSSFColor.Green.Index;
             fontGreenBold.FontHeightInPoints = fontsize;
 
             // cell style background
             backgroundStyle = workbook.CreateCellStyle();
-            backgroundStyle.Alignment = HorizontalAlignment.CENTER;
-            backgroundStyle.VerticalAlignment = VerticalAlignment.CENTER;
-            backgroundStyle.BorderBottom = CellBorderType.THIN;
-            backgroundStyle.BorderLeft = CellBorderType.THIN;
-            backgroundStyle.BorderRight = CellBorderType.THIN;
-            backgroundStyle.BorderTop = CellBorderType.THIN;
+            backgroundStyle.Alignment = HorizontalAlignment.Center;
+            backgroundStyle.VerticalAlignment = VerticalAlignment.Center;
+            backgroundStyle.BorderBottom = BorderStyle.Thin;
+            backgroundStyle.BorderLeft = BorderStyle.Thin;
+            backgroundStyle.BorderRight = BorderStyle.Thin;
+            backgroundStyle.BorderTop = BorderStyle.Thin;
             // A tan fill in the sparse dot pattern. Both colors are set so the pattern shows tan
             // whichever one is drawn.
-            backgroundStyle.FillForegroundColor = HSSFColor.TAN.index;
-            backgroundStyle.FillPattern = FillPatternType.LEAST_DOTS;
-            backgroundStyle.FillBackgroundColor = HSSFColor.TAN.index;
+            backgroundStyle.FillForegroundColor = HSSFColor.Tan.Index;
+            backgroundStyle.FillPattern = FillPattern.LeastDots;
+            backgroundStyle.FillBackgroundColor = HSSFColor.Tan.Index;
 
             // cell style price
             priceStyle = workbook.CreateCellStyle();
-            priceStyle.Alignment = HorizontalAlignment.CENTER;
-            priceStyle.VerticalAlignment = VerticalAlignment.CENTER;
-            priceStyle.BorderBottom = CellBorderType.THIN;
-            priceStyle.BorderLeft = CellBorderType.THIN;
-            priceStyle.BorderRight = CellBorderType.THIN;
-            priceStyle.BorderTop = CellBorderType.THIN;
+            priceStyle.Alignment = HorizontalAlignment.Center;
+            priceStyle.VerticalAlignment = VerticalAlignment.Center;
+            priceStyle.BorderBottom = BorderStyle.Thin;
+            priceStyle.BorderLeft = BorderStyle.Thin;
+            priceStyle.BorderRight = BorderStyle.Thin;
+            priceStyle.BorderTop = BorderStyle.Thin;
             priceStyle.SetFont(fontContent);
             IDataFormat format = workbook.CreateDataFormat();
             // Currency format with two decimals. priceStyle2 below drops the decimals and
@@ -100,72 +100,72 @@ namespace ExcelTemplateDLL
             priceStyle.DataFormat = format.GetFormat("￥#,##0.00");
 
             priceStyle2 = workbook.CreateCellStyle();
-            priceStyle2.Alignment = HorizontalAlignment.CENTER;
-            priceStyle2.VerticalAlignment = VerticalAlignment.CENTER;
-            priceStyle2.BorderBottom = CellBorderType.THIN;
-            priceStyle2.BorderLeft = CellBorderType.THIN;
-            priceStyle2.BorderRight = CellBorderType.THIN;
-            priceStyle2.BorderTop = CellBorderType.THIN;
+            priceStyle2.Alignment = HorizontalAlignment.Center;
+            priceStyle2.VerticalAlignment = VerticalAlignment.Center;
+            priceStyle2.BorderBottom = BorderStyle.Thin;
+            priceStyle2.BorderLeft = BorderStyle.Thin;
+            priceStyle2.BorderRight = BorderStyle.Thin;
+            priceStyle2.BorderTop = BorderStyle.Thin;
             priceStyle2.SetFont(fontContent);
             IDataFormat format2 = workbook.CreateDataFormat();
             priceStyle2.DataFormat = format2.GetFormat("￥#,##0");
 
             priceStyle4 = workbook.CreateCellStyle();
-            priceStyle4.Alignment = HorizontalAlignment.CENTER;
-            priceStyle4.VerticalAlignment = VerticalAlignment.CENTER;
-            priceStyle4.BorderBottom = CellBorderType.THIN;
-            priceStyle4.BorderLeft = CellBorderType.THIN;
-            priceStyle4.BorderRight = CellBorderType.THIN;
-            priceStyle4.BorderTop = CellBorderType.THIN;
+            priceStyle4.Alignment = HorizontalAlignment.Center;
+            priceStyle4.VerticalAlignment = VerticalAlignment.Center;
+            priceStyle4.BorderBottom = BorderStyle.Thin;
+            priceStyle4.BorderLeft = BorderStyle.Thin;
+            priceStyle4.BorderRight = BorderStyle.Thin;
+            priceStyle4.BorderTop = BorderStyle.Thin;
             priceStyle4.SetFont(fontContent);
             IDataFormat format4 = workbook.CreateDataFormat();
             priceStyle4.DataFormat = format4.GetFormat("￥#,##0.0000");
 
             // cell style value
             valueStyle = workbook.CreateCellStyle();
-            valueStyle.BorderBottom = CellBorderType.THIN;
-            valueStyle.BorderLeft = CellBorderType.THIN;
-            valueStyle.BorderRight = CellBorderType.THIN;
-            valueStyle.BorderTop = CellBorderType.THIN;
-            valueStyle.Alignment = HorizontalAlignment.CENTER;
-            valueStyle.VerticalAlignment = VerticalAlignment.CENTER;
+            valueStyle.BorderBottom = BorderStyle.Thin;
+            valueStyle.BorderLeft = BorderStyle.Thin;
+            valueStyle.BorderRight = BorderStyle.Thin;
+            valueStyle.BorderTop = BorderStyle.Thin;
+            valueStyle.Alignment = HorizontalAlignment.Center;
+            valueStyle.VerticalAlignment = VerticalAlignment.Center;
             valueStyle.SetFont(fontContent);
             // Built-in two-decimal number format. valueStyle4 below uses four decimals.
             valueStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
 
             valueStyle4 = workbook.CreateCellStyle();
-            valueStyle4.BorderBottom = CellBorderType.THIN;
-            valueStyle4.BorderLeft = CellBorderType.THIN;
-            valueStyle4.BorderRight = CellBorderType.THIN;
-            valueStyle4.BorderTop = CellBorderType.THIN;
-            valueStyle4.Alignment = HorizontalAlignment.CENTER;
-            valueStyle4.VerticalAlignment = VerticalAlignment.CENTER;
+            valueStyle4.BorderBottom = BorderStyle.Thin;
+            valueStyle4.BorderLeft = BorderStyle.Thin;
+            valueStyle4.BorderRight = BorderStyle.Thin;
+            valueStyle4.BorderTop = BorderStyle.Thin;
+            valueStyle4.Alignment = HorizontalAlignment.Center;
+            valueStyle4.VerticalAlignment = VerticalAlignment.Center;
             valueStyle4.SetFont(fontContent);
             valueStyle4.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0000");
 
 
             // cell style
             style = workbook.CreateCellStyle();
-            style.BorderBottom = CellBorderType.THIN;
-            style.BorderLeft = CellBorderType.THIN;
-            style.BorderRight = CellBorderType.THIN;
-            style.BorderTop = CellBorderType.THIN;
-            style.Alignment = HorizontalAlignment.LEFT;
+            style.BorderBottom = BorderStyle.Thin;
+            style.BorderLeft = BorderStyle.Thin;
+            style.BorderRight = BorderStyle.Thin;
+            style.BorderTop = BorderStyle.Thin;
+            style.Alignment = HorizontalAlignment.Left;
             style.WrapText = true;
             // This second alignment assignment replaces LEFT, so cells are centered, and WrapText
             // stays on.
-            style.Alignment = HorizontalAlignment.CENTER;
-            style.VerticalAlignment = VerticalAlignment.CENTER;
+            style.Alignment = HorizontalAlignment.Center;
+            style.VerticalAlignment = VerticalAlignment.Center;
             style.SetFont(fontContent);
 
             // cell style spec
             specStyle = workbook.CreateCellStyle();
-            specStyle.BorderBottom = CellBorderType.THIN;
-            specStyle.BorderLeft = CellBorderType.THIN;
-            specStyle.BorderRight = CellBorderType.THIN;
-            specStyle.BorderTop = CellBorderType.THIN;
-            specStyle.Alignment = HorizontalAlignment.CENTER;
-            specStyle.VerticalAlignment = VerticalAlignment.CENTER;
+            specStyle.BorderBottom = BorderStyle.Thin;
+            specStyle.BorderLeft = BorderStyle.Thin;
+            specStyle.BorderRight = BorderStyle.Thin;
+            specStyle.BorderTop = BorderStyle.Thin;
+            specStyle.Alignment = HorizontalAlignment.Center;
+            specStyle.VerticalAlignment = VerticalAlignment.Center;
             specStyle.SetFont(fontContent);
             // Built-in integer format for spec dimensions.
             specStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0");
@@ -212,7 +212,8 @@ namespace ExcelTemplateDLL
                 SetFooter(sheet4);
                 // Both exports write to the same file name in the excel folder under the startup
                 // path, so each run replaces the earlier output.
-                string path = Application.StartupPath + "\\excel\\定制家居报价.xls";
+                string path = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
                 fs = new FileStream(path, FileMode.OpenOrCreate);
                 workbook.Write(fs);
             }
@@ -254,7 +255,8 @@ namespace ExcelTemplateDLL
                 createExcelSheetFinshProduct(sheet2, sceneBom.GoodList, ProductSumSales, orderInfo);
                 SetFooter(sheet1);
                 SetFooter(sheet2);
-                string path = Application.StartupPath + "\\excel\\定制家居报价.xls";
+                string path = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
                 fs = new FileStream(path, FileMode.OpenOrCreate);
                 workbook.Write(fs);
             }
@@ -293,7 +295,7 @@ namespace ExcelTemplateDLL
                 startRow++;
                 // The caption spans columns B to Q on the first row. Column A is left as a narrow
                 // margin.
-                sheet.AddMergedRegion(new CellRangeAddress(0, 0, 1, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 1, 16));
 
                 createTableTheOrder(sheet, startRow, orderInfo);
 

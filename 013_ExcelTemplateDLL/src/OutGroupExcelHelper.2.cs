@@ -23,9 +23,9 @@ namespace ExcelTemplateDLL
                 IRow captionRow = sheet.CreateRow(startRow);
                 createTableCaption2(captionRow);
                 // The caption is split into three merged blocks: columns 0-1, 2-4 and 5-11.
-                sheet.AddMergedRegion(new CellRangeAddress(startRow, startRow, 0, 1));
-                sheet.AddMergedRegion(new CellRangeAddress(startRow, startRow, 2, 4));
-                sheet.AddMergedRegion(new CellRangeAddress(startRow, startRow, 5, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow, startRow, 0, 1));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow, startRow, 2, 4));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow, startRow, 5, 11));
                 // Each block starts one past the current last row, so this order of steps decides
                 // the layout. Writing rows out of order would overlap them.
                 var startRow1 = sheet.LastRowNum + 1;
@@ -33,32 +33,32 @@ namespace ExcelTemplateDLL
                 var startRow2 = sheet.LastRowNum + 1;
                 IRow emptyRow = sheet.CreateRow(startRow2);
                 createFinshProductEmptyRow(emptyRow);
-                emptyRow.Sheet.AddMergedRegion(new CellRangeAddress(startRow2, startRow2, 0, 11));
+                emptyRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow2, startRow2, 0, 11));
                 // The sub-table title row uses the caption font, while the header row below uses
                 // the sheet-head font.
                 ICellStyle bodyStyle = sheet.Workbook.CreateCellStyle();
-                bodyStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-                bodyStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-                bodyStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
-                bodyStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
+                bodyStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                bodyStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                bodyStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+                bodyStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
                 bodyStyle.SetFont(fontCaption);
-                bodyStyle.Alignment = HorizontalAlignment.CENTER;
-                bodyStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                bodyStyle.Alignment = HorizontalAlignment.Center;
+                bodyStyle.VerticalAlignment = VerticalAlignment.Center;
                 var startRow3 = sheet.LastRowNum + 1;
                 IRow emptyRow2 = sheet.CreateRow(startRow3);
                 emptyRow2.HeightInPoints = 35f;
                 createFinshProductEmptyRow(emptyRow2, bodyStyle);
-                sheet.AddMergedRegion(new CellRangeAddress(startRow3, startRow3, 0, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow3, startRow3, 0, 11));
                 ICell tableName = emptyRow2.GetCell(0);
                 tableName.SetCellValue("成品家具");
                 tableName.CellStyle = bodyStyle;
                 ICellStyle headStyle = sheet.Workbook.CreateCellStyle();
-                headStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-                headStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-                headStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
-                headStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-                headStyle.Alignment = HorizontalAlignment.CENTER;
-                headStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                headStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                headStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                headStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+                headStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                headStyle.Alignment = HorizontalAlignment.Center;
+                headStyle.VerticalAlignment = VerticalAlignment.Center;
                 headStyle.SetFont(fontSheetHead);
                 var startRow4 = sheet.LastRowNum + 1;
                 IRow firstRow = sheet.CreateRow(startRow4);
@@ -103,28 +103,28 @@ namespace ExcelTemplateDLL
                 // left cell, and the right cell is styled only so the merged border is drawn.
                 ICell count2 = firstRow.GetCell(7);
                 count2.CellStyle = headStyle;
-                sheet.AddMergedRegion(new CellRangeAddress(startRow4, startRow4, 6, 7));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow4, startRow4, 6, 7));
                 ICell priceOut = firstRow.GetCell(8);
                 priceOut.CellStyle = headStyle;
                 priceOut.SetCellValue("单价");
                 ICell priceOut2 = firstRow.GetCell(9);
                 priceOut2.CellStyle = headStyle;
-                sheet.AddMergedRegion(new CellRangeAddress(startRow4, startRow4, 8, 9));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow4, startRow4, 8, 9));
                 ICell totalPriceOut = firstRow.GetCell(10);
                 totalPriceOut.CellStyle = headStyle;
                 totalPriceOut.SetCellValue("金额");
                 ICell totalPriceOut2 = firstRow.GetCell(11);
                 totalPriceOut2.CellStyle = headStyle;
-                sheet.AddMergedRegion(new CellRangeAddress(startRow4, startRow4, 10, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow4, startRow4, 10, 11));
                 var startRow5 = sheet.LastRowNum + 1;
                 // Composed groups are written before single items. Each row takes the next free
                 // index, with its merges for the quantity, price and amount pairs.
                 foreach (ComposeGroup compose in ofsDataList)
                 {
                     var startRow6 = sheet.LastRowNum + 1;
-                    sheet.AddMergedRegion(new CellRangeAddress(startRow6, startRow6, 6, 7));
-                    sheet.AddMergedRegion(new CellRangeAddress(startRow6, startRow6, 8, 9));
-                    sheet.AddMergedRegion(new CellRangeAddress(startRow6, startRow6, 10, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow6, startRow6, 6, 7));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow6, startRow6, 8, 9));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow6, startRow6, 10, 11));
                     IRow dataRow = sheet.CreateRow(startRow6);
                     dataRow.HeightInPoints = 80f;
                     createFinshProductDataRow(dataRow, compose);
@@ -143,9 +143,9 @@ namespace ExcelTemplateDLL
                             continue;
                         }
                         var startRow6 = sheet.LastRowNum + 1;
-                        sheet.AddMergedRegion(new CellRangeAddress(startRow6, startRow6, 6, 7));
-                        sheet.AddMergedRegion(new CellRangeAddress(startRow6, startRow6, 8, 9));
-                        sheet.AddMergedRegion(new CellRangeAddress(startRow6, startRow6, 10, 11));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow6, startRow6, 6, 7));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow6, startRow6, 8, 9));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow6, startRow6, 10, 11));
                         IRow dataRow = sheet.CreateRow(startRow6);
                         dataRow.HeightInPoints = 80f;
                         createFinshProductDataRow(dataRow, good);
@@ -156,12 +156,12 @@ namespace ExcelTemplateDLL
                 IRow emptyRow3 = sheet.CreateRow(startRow7);
                 emptyRow3.HeightInPoints = 23f;
                 createFinshProductEmptyRow(emptyRow3);
-                emptyRow3.Sheet.AddMergedRegion(new CellRangeAddress(startRow7, startRow7, 0, 11));
+                emptyRow3.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow7, startRow7, 0, 11));
                 var startRow8 = sheet.LastRowNum + 1;
                 IRow emptyRow4 = sheet.CreateRow(startRow8);
                 emptyRow4.HeightInPoints = 23f;
                 createFinshProductEmptyRow(emptyRow4);
-                emptyRow4.Sheet.AddMergedRegion(new CellRangeAddress(startRow8, startRow8, 0, 11));
+                emptyRow4.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow8, startRow8, 0, 11));
                 var startRowDataTotal = sheet.LastRowNum + 1;
                 IRow dataTotalRow = sheet.CreateRow(startRowDataTotal);
                 // startRow5 was taken before any data row was written, so it is the 0-based index
@@ -190,7 +190,7 @@ namespace ExcelTemplateDLL
                 ICell cell10 = row.CreateCell(9);
                 ICell cell11 = row.CreateCell(10);
                 ICell cell12 = row.CreateCell(11);
-                row.Sheet.AddMergedRegion(new CellRangeAddress(0, 0, 0, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 0, 11));
             }
             catch (Exception ex)
             {
@@ -244,12 +244,12 @@ namespace ExcelTemplateDLL
             try
             {
                 ICellStyle bodyStyle = row.Sheet.Workbook.CreateCellStyle();
-                bodyStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-                bodyStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-                bodyStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
-                bodyStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-                bodyStyle.Alignment = HorizontalAlignment.CENTER;
-                bodyStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                bodyStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                bodyStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                bodyStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+                bodyStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                bodyStyle.Alignment = HorizontalAlignment.Center;
+                bodyStyle.VerticalAlignment = VerticalAlignment.Center;
                 bodyStyle.SetFont(fontContent);
                 var cell = row.CreateCell(0);
                 cell.CellStyle = bodyStyle;
@@ -291,13 +291,13 @@ namespace ExcelTemplateDLL
             {
                 row.HeightInPoints = 18f;
                 ICellStyle bodyStyle = row.Sheet.Workbook.CreateCellStyle();
-                bodyStyle.BorderLeft = CellBorderType.THIN;
-                bodyStyle.BorderRight = CellBorderType.THIN;
-                bodyStyle.BorderTop = CellBorderType.THIN;
-                bodyStyle.BorderBottom = CellBorderType.THIN;
+                bodyStyle.BorderLeft = BorderStyle.Thin;
+                bodyStyle.BorderRight = BorderStyle.Thin;
+                bodyStyle.BorderTop = BorderStyle.Thin;
+                bodyStyle.BorderBottom = BorderStyle.Thin;
                 bodyStyle.SetFont(fontContent);
-                bodyStyle.Alignment = HorizontalAlignment.CENTER;
-                bodyStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                bodyStyle.Alignment = HorizontalAlignment.Center;
+                bodyStyle.VerticalAlignment = VerticalAlignment.Center;
                 ICell celName = row.CreateCell(0);
                 celName.CellStyle = bodyStyle;
                 celName.SetCellValue(fpf.PartsName);
@@ -319,13 +319,13 @@ namespace ExcelTemplateDLL
                 // The row is already created here, so LastRowNum + 1 points one past it. The same
                 // value is reused for these merges and for the formula.
                 var startRow = row.Sheet.LastRowNum + 1;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(startRow, startRow, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow, startRow, 6, 7));
                 ICell celNumber = row.CreateCell(6);
                 celNumber.CellStyle = bodyStyle;
                 celNumber.SetCellValue(fpf.Count);
                 ICell celNumber2 = row.CreateCell(7);
                 celNumber2.CellStyle = bodyStyle;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(startRow, startRow, 8, 9));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow, startRow, 8, 9));
                 float priceOut = 0.00f;
                 // Only the sheet with this exact name shows selling prices. Every other sheet
                 // shows the factory price.
@@ -351,7 +351,7 @@ namespace ExcelTemplateDLL
                 celPrice.SetCellValue((double)priceOut);
                 ICell celPrice2 = row.CreateCell(9);
                 celPrice2.CellStyle = bodyStyle;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(startRow, startRow, 10, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow, startRow, 10, 11));
                 // startRow is LastRowNum + 1 after this row already exists, so it is this row's
                 // 1-based Excel number. Row index 9 gives "G10*I10": quantity in G times unit
                 // price in I.
@@ -377,13 +377,13 @@ namespace ExcelTemplateDLL
             {
                 row.HeightInPoints = 18f;
                 ICellStyle bodyStyle = row.Sheet.Workbook.CreateCellStyle();
-                bodyStyle.BorderLeft = CellBorderType.THIN;
-                bodyStyle.BorderRight = CellBorderType.THIN;
-                bodyStyle.BorderTop = CellBorderType.THIN;
-                bodyStyle.BorderBottom = CellBorderType.THIN;
+                bodyStyle.BorderLeft = BorderStyle.Thin;
+                bodyStyle.BorderRight = BorderStyle.Thin;
+                bodyStyle.BorderTop = BorderStyle.Thin;
+                bodyStyle.BorderBottom = BorderStyle.Thin;
                 bodyStyle.SetFont(fontContent);
-                bodyStyle.Alignment = HorizontalAlignment.CENTER;
-                bodyStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                bodyStyle.Alignment = HorizontalAlignment.Center;
+                bodyStyle.VerticalAlignment = VerticalAlignment.Center;
                 ICell celName = row.CreateCell(0);
                 celName.CellStyle = bodyStyle;
                 celName.SetCellValue(compose.Name);
@@ -425,13 +425,13 @@ namespace ExcelTemplateDLL
                 // No +1 here, because the row was just created and is the last one, so this is its
                 // own index for the merges.
                 var startRow = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(startRow, startRow, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow, startRow, 6, 7));
                 ICell celNumber = row.CreateCell(6);
                 celNumber.CellStyle = bodyStyle;
                 celNumber.SetCellValue((double)compose.Number);
                 ICell celNumber2 = row.CreateCell(7);
                 celNumber2.CellStyle = bodyStyle;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(startRow, startRow, 8, 9));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow, startRow, 8, 9));
                 float priceOut = 0.00f;
                 // Same price rule as the item row: on the sales quotation sheet a customer price
                 // of 0 falls back to the sales price, and all other sheets use the factory price.
@@ -455,7 +455,7 @@ namespace ExcelTemplateDLL
                 celPrice.SetCellValue((double)priceOut);
                 ICell celPrice2 = row.CreateCell(9);
                 celPrice2.CellStyle = bodyStyle;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(startRow, startRow, 10, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow, startRow, 10, 11));
                 var dataRowIndex = row.Sheet.LastRowNum + 1;
                 // Formula references are 1-based while NPOI row indexes are 0-based. Since this
                 // row is the last one created, LastRowNum + 1 is its Excel number, e.g. index 9
@@ -515,22 +515,22 @@ namespace ExcelTemplateDLL
             {
                 row.HeightInPoints = 23f;
                 ICellStyle dataStyle = row.Sheet.Workbook.CreateCellStyle();
-                dataStyle.BorderLeft = CellBorderType.THIN;
-                dataStyle.BorderRight = CellBorderType.THIN;
-                dataStyle.BorderTop = CellBorderType.THIN;
-                dataStyle.BorderBottom = CellBorderType.THIN;
+                dataStyle.BorderLeft = BorderStyle.Thin;
+                dataStyle.BorderRight = BorderStyle.Thin;
+                dataStyle.BorderTop = BorderStyle.Thin;
+                dataStyle.BorderBottom = BorderStyle.Thin;
                 dataStyle.DataFormat = NPOI.HSSF.UserModel.HSSFDataFormat.GetBuiltinFormat("0.00");
                 dataStyle.SetFont(fontContent);
-                dataStyle.Alignment = HorizontalAlignment.RIGHT;
-                dataStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                dataStyle.Alignment = HorizontalAlignment.Right;
+                dataStyle.VerticalAlignment = VerticalAlignment.Center;
                 ICellStyle dataStyle2 = row.Sheet.Workbook.CreateCellStyle();
-                dataStyle2.BorderLeft = CellBorderType.THIN;
-                dataStyle2.BorderRight = CellBorderType.THIN;
-                dataStyle2.BorderTop = CellBorderType.THIN;
-                dataStyle2.BorderBottom = CellBorderType.THIN;
+                dataStyle2.BorderLeft = BorderStyle.Thin;
+                dataStyle2.BorderRight = BorderStyle.Thin;
+                dataStyle2.BorderTop = BorderStyle.Thin;
+                dataStyle2.BorderBottom = BorderStyle.Thin;
                 dataStyle2.SetFont(fontSheetHead);
-                dataStyle2.Alignment = HorizontalAlignment.CENTER;
-                dataStyle2.VerticalAlignment = VerticalAlignment.CENTER;
+                dataStyle2.Alignment = HorizontalAlignment.Center;
+                dataStyle2.VerticalAlignment = VerticalAlignment.Center;
                 ICell tableTitle = row.CreateCell(0);
                 tableTitle.CellStyle = dataStyle;
                 ICell tableTitle2 = row.CreateCell(1);
@@ -571,9 +571,9 @@ namespace ExcelTemplateDLL
                 // The merges use LastRowNum, so this row must be the last one created on the sheet
                 // when this is called.
                 var thisRowIndex = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(thisRowIndex, thisRowIndex, 0, 7));
-                row.Sheet.AddMergedRegion(new CellRangeAddress(thisRowIndex, thisRowIndex, 8, 9));
-                row.Sheet.AddMergedRegion(new CellRangeAddress(thisRowIndex, thisRowIndex, 10, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(thisRowIndex, thisRowIndex, 0, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(thisRowIndex, thisRowIndex, 8, 9));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(thisRowIndex, thisRowIndex, 10, 11));
             }
             catch (Exception ex)
             {
@@ -590,12 +590,12 @@ namespace ExcelTemplateDLL
             {
                 row.HeightInPoints = 23f;
                 ICellStyle bodyStyle = row.Sheet.Workbook.CreateCellStyle();
-                bodyStyle.BorderBottom = CellBorderType.THIN;
-                bodyStyle.BorderLeft = CellBorderType.THIN;
-                bodyStyle.BorderRight = CellBorderType.THIN;
-                bodyStyle.BorderTop = CellBorderType.THIN;
-                bodyStyle.Alignment = HorizontalAlignment.CENTER;
-                bodyStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                bodyStyle.BorderBottom = BorderStyle.Thin;
+                bodyStyle.BorderLeft = BorderStyle.Thin;
+                bodyStyle.BorderRight = BorderStyle.Thin;
+                bodyStyle.BorderTop = BorderStyle.Thin;
+                bodyStyle.Alignment = HorizontalAlignment.Center;
+                bodyStyle.VerticalAlignment = VerticalAlignment.Center;
                 bodyStyle.SetFont(fontSheetHead);
                 ICell celFirst = row.CreateCell(0);
                 ICell celLeft = row.CreateCell(1);
@@ -634,7 +634,7 @@ namespace ExcelTemplateDLL
                 // The merge targets the sheet's last row, so the caller must pass the row just
                 // created.
                 var startRow = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(startRow, startRow, 1, 16));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow, startRow, 1, 16));
             }
             catch (Exception ex)
             {

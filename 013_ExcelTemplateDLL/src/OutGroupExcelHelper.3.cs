@@ -22,19 +22,19 @@ namespace ExcelTemplateDLL
                 // A new cell style is created on every call, so each header row adds one style to
                 // the workbook.
                 ICellStyle styleTmp = row.Sheet.Workbook.CreateCellStyle();//表头样式
-                styleTmp.BorderBottom = CellBorderType.THIN;
-                styleTmp.BorderLeft = CellBorderType.THIN;
-                styleTmp.BorderRight = CellBorderType.THIN;
-                styleTmp.BorderTop = CellBorderType.THIN;
-                styleTmp.Alignment = HorizontalAlignment.LEFT;
-                styleTmp.VerticalAlignment = VerticalAlignment.CENTER;
+                styleTmp.BorderBottom = BorderStyle.Thin;
+                styleTmp.BorderLeft = BorderStyle.Thin;
+                styleTmp.BorderRight = BorderStyle.Thin;
+                styleTmp.BorderTop = BorderStyle.Thin;
+                styleTmp.Alignment = HorizontalAlignment.Left;
+                styleTmp.VerticalAlignment = VerticalAlignment.Center;
                 // Only type "1" gets the tan dotted fill. The callers in this file pass "2", so
                 // their headers have borders and the header font but no fill.
                 if (type == "1")
                 {
-                    styleTmp.FillForegroundColor = HSSFColor.TAN.index;//背景色
-                    styleTmp.FillPattern = FillPatternType.LEAST_DOTS;
-                    styleTmp.FillBackgroundColor = HSSFColor.TAN.index; ;
+                    styleTmp.FillForegroundColor = HSSFColor.Tan.Index;//背景色
+                    styleTmp.FillPattern = FillPattern.LeastDots;
+                    styleTmp.FillBackgroundColor = HSSFColor.Tan.Index; ;
                 }
                 //字体
                 styleTmp.SetFont(fontSheetHead);
@@ -95,7 +95,7 @@ namespace ExcelTemplateDLL
                 // This merges the sheet's last row, not the row passed in. It is correct only
                 // while the caller has just created this row at LastRowNum + 1, as every caller
                 // here does.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowNumber, rowNumber, 1, 16));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNumber, rowNumber, 1, 16));
             }
             catch (Exception ex)
             {

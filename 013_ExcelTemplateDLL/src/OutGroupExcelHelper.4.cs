@@ -224,7 +224,7 @@ namespace ExcelTemplateDLL
                 int mergeRowIndex = row.Sheet.LastRowNum;
                 // Columns O and P are merged so the line total spans both. Cell 15 is created
                 // below only to carry the style across the merged area.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(mergeRowIndex, mergeRowIndex, 14, 15));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(mergeRowIndex, mergeRowIndex, 14, 15));
                 ICell cell14 = row.CreateCell(14);
 
                 if (row.Sheet.SheetName == "出厂报价表")
@@ -281,7 +281,7 @@ namespace ExcelTemplateDLL
                 cell16.SetCellValue(ofsData.PriceMemo);
                 // The memo cell is forced to text type so the price memo is never read as a
                 // number.
-                cell16.SetCellType(CellType.STRING);
+                cell16.SetCellType(CellType.String);
                 cell16.CellStyle = style;
 
             }
@@ -458,7 +458,7 @@ namespace ExcelTemplateDLL
                 // The row must be the last on the sheet, because the merge and the formulas all
                 // use LastRowNum.
                 int mergeRowIndex = row.Sheet.LastRowNum;
-                row.Sheet.AddMergedRegion(new CellRangeAddress(mergeRowIndex, mergeRowIndex, 14, 15));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(mergeRowIndex, mergeRowIndex, 14, 15));
                 ICell cell14 = row.CreateCell(14);
 
 
@@ -507,7 +507,7 @@ namespace ExcelTemplateDLL
                 ICell cell16 = row.CreateCell(16);
                 cell16.SetCellValue(ofsData.PriceMemo);
                 // Kept as text so the memo is not turned into a number.
-                cell16.SetCellType(CellType.STRING);
+                cell16.SetCellType(CellType.String);
                 cell16.CellStyle = style;
 
             }

@@ -176,7 +176,7 @@ namespace ExcelTemplateDLL
                 newValue13.SetCellValue("1.0");
 
                 //合价
-                sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(end, end, 14, 15));
+                sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(end, end, 14, 15));
                 //应该放在最后赋值，下同
                 newValue14.CellStyle = newRow.Sheet.SheetName == "出厂报价表" ? priceStyle : priceStyle2;
 
@@ -377,7 +377,7 @@ namespace ExcelTemplateDLL
                 newValue13.SetCellValue("1.0");
 
                 //合价
-                sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(end, end, 14, 15));
+                sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(end, end, 14, 15));
                 //应该放在最后赋值，下同
                 newValue14.CellStyle = newRow.Sheet.SheetName == "出厂报价表" ? priceStyle : priceStyle2;
 
@@ -696,7 +696,7 @@ namespace ExcelTemplateDLL
                 newValue13.SetCellValue("1.0");
 
                 //合价
-                row.Sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(end, end, 14, 15));
+                row.Sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(end, end, 14, 15));
                 //应该放在最后赋值，下同
                 ICell newValue14 = row.CreateCell(14);
                 newValue14.CellStyle = row.Sheet.SheetName == "出厂报价表" ? priceStyle : priceStyle2;

@@ -49,7 +49,7 @@ namespace ExcelTemplateDLL
                 IDrawing patriarch = row.Sheet.CreateDrawingPatriarch();
                 // title.png must sit beside the executable. If it is missing, ReadAllBytes throws
                 // and the catch below rethrows the error, so no caption is written.
-                string path = Application.StartupPath + "\\title.png";
+                string path = System.IO.Path.Combine(Application.StartupPath, "title.png");
                 byte[] bytes = System.IO.File.ReadAllBytes(path);
                 int pictureIdx = row.Sheet.Workbook.AddPicture(bytes, PictureType.JPEG);
                 // The anchor arguments are dx1, dy1, dx2, dy2, col1, row1, col2, row2. The image
@@ -63,8 +63,8 @@ namespace ExcelTemplateDLL
                 // content is the picture.
                 a6.SetCellValue("");
                 ICellStyle style = a6.Sheet.Workbook.CreateCellStyle();
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
                 style.SetFont(fontCaption);
                 a6.CellStyle = style;
             }
@@ -95,7 +95,7 @@ namespace ExcelTemplateDLL
                 ICell a13 = row.CreateCell(fontsize);
                 //图片示例
                 IDrawing patriarch = row.Sheet.CreateDrawingPatriarch();
-                string path = Application.StartupPath + "\\title.png";
+                string path = System.IO.Path.Combine(Application.StartupPath, "title.png");
                 byte[] bytes = System.IO.File.ReadAllBytes(path);
                 int pictureIdx = row.Sheet.Workbook.AddPicture(bytes, PictureType.JPEG);
                 HSSFClientAnchor anchor = new HSSFClientAnchor(10
@@ -104,8 +104,8 @@ namespace ExcelTemplateDLL
                 IPicture pict = patriarch.CreatePicture(anchor, pictureIdx);
                 a3.SetCellValue("定制家具报价单");
                 ICellStyle style = a3.Sheet.Workbook.CreateCellStyle();
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
                 style.SetFont(fontCaption);
                 a3.CellStyle = style;
             }
@@ -142,7 +142,7 @@ namespace ExcelTemplateDLL
                 int rowindex = row.Sheet.LastRowNum;
                 // The merge joins A through Q (0 to 16) into a single spacer cell, matching the 17
                 // columns the data rows use.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowindex, rowindex, 0, 16));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowindex, rowindex, 0, 16));
             }
             catch (Exception ex) { throw ex; }
         }
@@ -156,10 +156,10 @@ namespace ExcelTemplateDLL
             try
             {
                 ICellStyle style = row.Sheet.Workbook.CreateCellStyle();
-                style.BorderBottom = CellBorderType.THIN;
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
+                style.BorderBottom = BorderStyle.Thin;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
                 row.HeightInPoints = 23f;
                 ICell a1 = row.CreateCell(0);//A列
                 ICell a2 = row.CreateCell(1);
@@ -250,15 +250,15 @@ namespace ExcelTemplateDLL
                     row.Sheet.SetColumnWidth(16, 3840);
                 }
                 ICellStyle style = row.Sheet.Workbook.CreateCellStyle();
-                style.BorderBottom = CellBorderType.THIN;
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
-                style.FillForegroundColor = HSSFColor.TAN.index;
-                style.FillPattern = FillPatternType.LEAST_DOTS;
-                style.FillBackgroundColor = HSSFColor.TAN.index;
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.BorderBottom = BorderStyle.Thin;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
+                style.FillForegroundColor = HSSFColor.Tan.Index;
+                style.FillPattern = FillPattern.LeastDots;
+                style.FillBackgroundColor = HSSFColor.Tan.Index;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
                 style.WrapText = true;
                 style.SetFont(fontSheetHead);
                 // region_row relies on this row being the sheet's last row. Both merges below use
@@ -273,7 +273,7 @@ namespace ExcelTemplateDLL
                 a3.SetCellValue("基材/颜色 ");
                 // The spec header 规格 spans D through F. Only D carries text, but E and F still get
                 // the style so the border draws across the whole merged area.
-                row.Sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 3, 5));
+                row.Sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 3, 5));
                 ICell a4 = row.CreateCell(3);
                 a4.CellStyle = style;
                 a4.SetCellValue("规格(单位：MM)");
@@ -309,7 +309,7 @@ namespace ExcelTemplateDLL
                     a14.SetCellValue("不完整配套系数");
                     // The amount header spans O and P. Totals in other rows also read column O,
                     // which is why the subtotal formulas sum O.
-                    row.Sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 14, 15));
+                    row.Sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 14, 15));
                     ICell a15 = row.CreateCell(14);
                     a15.CellStyle = style;
                     a15.SetCellValue("金额");
@@ -342,7 +342,7 @@ namespace ExcelTemplateDLL
                     ICell a14 = row.CreateCell(13);
                     a14.CellStyle = style;
                     a14.SetCellValue("不完整配套系数");
-                    row.Sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 14, 15));
+                    row.Sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 14, 15));
                     ICell a15 = row.CreateCell(14);
                     a15.CellStyle = style;
                     a15.SetCellValue("金额");
@@ -367,12 +367,12 @@ namespace ExcelTemplateDLL
             {
                 row.HeightInPoints = 23f;
                 ICellStyle style = row.Sheet.Workbook.CreateCellStyle();
-                style.BorderBottom = CellBorderType.THIN;
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.BorderBottom = BorderStyle.Thin;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
                 // region_row is the 0-based index of this row, and in A1 notation that number
                 // names the row directly above. For example, if the subtotal row has index 20
                 // (Excel row 21) and startIndex is 5, the formula is SUM(O5:O20), which covers the
@@ -405,13 +405,13 @@ namespace ExcelTemplateDLL
                     a12.CellStyle = style;
                     // B through M are merged into one blank block, so the label starts in column
                     // N.
-                    row.Sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 1, fontsize));
+                    row.Sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 1, fontsize));
                     ICell a13 = row.CreateCell(13);
                     a13.CellStyle = style;
                     a13.SetCellValue("小计");
                     ICell a14 = row.CreateCell(14);
                     a14.CellStyle = style;
-                    row.Sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 14, 15));
+                    row.Sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 14, 15));
 
                     // Creating column 14 a second time replaces the cell made just above. The cell
                     // that ends up in the sheet is the one holding the price style and the
@@ -434,13 +434,13 @@ namespace ExcelTemplateDLL
                     a11.CellStyle = style;
                     ICell a12 = row.CreateCell(11);
                     a12.CellStyle = style;
-                    row.Sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 1, fontsize));
+                    row.Sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 1, fontsize));
                     ICell a13 = row.CreateCell(13);
                     a13.CellStyle = style;
                     a13.SetCellValue("小计");
                     ICell a14 = row.CreateCell(14);
                     a14.CellStyle = style;
-                    row.Sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 14, 15));
+                    row.Sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 14, 15));
 
                     ICell a15 = row.CreateCell(14);
                     a15.CellStyle = priceStyle;
@@ -466,12 +466,12 @@ namespace ExcelTemplateDLL
             {
                 row.HeightInPoints = 23f;
                 ICellStyle style = row.Sheet.Workbook.CreateCellStyle();
-                style.BorderBottom = CellBorderType.THIN;
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.BorderBottom = BorderStyle.Thin;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
                 // As in the subtotal row, this index doubles as the 1-based number of the last row
                 // the sum covers.
                 int region_row = row.Sheet.LastRowNum;
@@ -501,10 +501,10 @@ namespace ExcelTemplateDLL
                     // B through L are merged, and N and O are merged next. The label sits in
                     // column M and the formula in column N, which is the first cell of the N–O
                     // merge.
-                    row.Sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 1, 11));
+                    row.Sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 1, 11));
                     ICell a12 = row.CreateCell(11);
                     a12.CellStyle = style;
-                    row.Sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 13, 14));
+                    row.Sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 13, 14));
                     ICell a13 = row.CreateCell(fontsize);
                     a13.CellStyle = style;
                     a13.SetCellValue("总计");
@@ -528,10 +528,10 @@ namespace ExcelTemplateDLL
                 {
                     ICell a11 = row.CreateCell(10);
                     a11.CellStyle = style;
-                    row.Sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 1, 11));
+                    row.Sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 1, 11));
                     ICell a12 = row.CreateCell(11);
                     a12.CellStyle = style;
-                    row.Sheet.AddMergedRegion(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 13, 14));
+                    row.Sheet.AddMergedRegionUnsafe(new NPOI.SS.Util.CellRangeAddress(region_row, region_row, 13, 14));
                     // In this branch the price style goes on the 总计 label cell, while the formula
                     // cell in column N gets the plain bordered style.
                     ICell a13 = row.CreateCell(fontsize);

@@ -24,18 +24,18 @@ namespace ExcelTemplateDLL
                 // workbooks hold a limited number of styles, so repeated calls on one workbook add
                 // up.
                 ICellStyle borderStyle = sheet.Workbook.CreateCellStyle();
-                borderStyle.BorderBottom = CellBorderType.THIN;
-                borderStyle.BorderLeft = CellBorderType.THIN;
-                borderStyle.BorderRight = CellBorderType.THIN;
-                borderStyle.BorderTop = CellBorderType.THIN;
+                borderStyle.BorderBottom = BorderStyle.Thin;
+                borderStyle.BorderLeft = BorderStyle.Thin;
+                borderStyle.BorderRight = BorderStyle.Thin;
+                borderStyle.BorderTop = BorderStyle.Thin;
                 ICellStyle sqlStyle = sheet.Workbook.CreateCellStyle();
-                sqlStyle.BorderBottom = CellBorderType.THIN;
-                sqlStyle.BorderLeft = CellBorderType.THIN;
-                sqlStyle.BorderRight = CellBorderType.THIN;
-                sqlStyle.BorderTop = CellBorderType.THIN;
+                sqlStyle.BorderBottom = BorderStyle.Thin;
+                sqlStyle.BorderLeft = BorderStyle.Thin;
+                sqlStyle.BorderRight = BorderStyle.Thin;
+                sqlStyle.BorderTop = BorderStyle.Thin;
                 sqlStyle.SetFont(fontContent);
-                sqlStyle.Alignment = HorizontalAlignment.LEFT;
-                sqlStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                sqlStyle.Alignment = HorizontalAlignment.Left;
+                sqlStyle.VerticalAlignment = VerticalAlignment.Center;
                 #endregion
 
                 #region 适应单元格
@@ -88,12 +88,12 @@ namespace ExcelTemplateDLL
                 IRow headRow = sheet.GetRow(count);
                 headRow.HeightInPoints = 23f;
                 ICellStyle headStyle = sheet.Workbook.CreateCellStyle();
-                headStyle.BorderBottom = CellBorderType.THIN;
-                headStyle.BorderLeft = CellBorderType.THIN;
-                headStyle.BorderRight = CellBorderType.THIN;
-                headStyle.BorderTop = CellBorderType.THIN;
-                headStyle.Alignment = HorizontalAlignment.LEFT;
-                headStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                headStyle.BorderBottom = BorderStyle.Thin;
+                headStyle.BorderLeft = BorderStyle.Thin;
+                headStyle.BorderRight = BorderStyle.Thin;
+                headStyle.BorderTop = BorderStyle.Thin;
+                headStyle.Alignment = HorizontalAlignment.Left;
+                headStyle.VerticalAlignment = VerticalAlignment.Center;
                 headStyle.SetFont(fontOrderHead);
 
                 #region 加盟店名称
@@ -111,13 +111,13 @@ namespace ExcelTemplateDLL
                 #region 中国整体衣柜·橱柜十大品牌
                 var zhengTiYiGui = headRow.GetCell(8);
                 ICellStyle zhengTiStyle = sheet.Workbook.CreateCellStyle();
-                zhengTiStyle.Alignment = HorizontalAlignment.CENTER;
-                zhengTiStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                zhengTiStyle.Alignment = HorizontalAlignment.Center;
+                zhengTiStyle.VerticalAlignment = VerticalAlignment.Center;
                 zhengTiStyle.SetFont(fontOrderDocument);
-                zhengTiStyle.BorderBottom = CellBorderType.THIN;
-                zhengTiStyle.BorderLeft = CellBorderType.THIN;
-                zhengTiStyle.BorderRight = CellBorderType.THIN;
-                zhengTiStyle.BorderTop = CellBorderType.THIN;
+                zhengTiStyle.BorderBottom = BorderStyle.Thin;
+                zhengTiStyle.BorderLeft = BorderStyle.Thin;
+                zhengTiStyle.BorderRight = BorderStyle.Thin;
+                zhengTiStyle.BorderTop = BorderStyle.Thin;
                 zhengTiYiGui.CellStyle = zhengTiStyle;
                 // The leading full-width spaces push the slogan right inside its centred 8–16
                 // merge. The text must stay in column 8, the first cell of that region, to be
@@ -127,8 +127,8 @@ namespace ExcelTemplateDLL
                 #region 剩余单一格子样式
                 // The CellRangeAddress arguments are first row, last row, first column and last
                 // column, all zero-based. Merges in one row must not overlap each other.
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 2, 7));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 8, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 2, 7));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 8, 16));
                 #endregion
                 #endregion
                 #region 行2
@@ -178,12 +178,12 @@ namespace ExcelTemplateDLL
                 // These six merges pair each label and value with the column positions used above:
                 // 3–4, 5–7, 8–9, 10–11, 12–13 and 14–16. They also leave columns 1 and 2 as single
                 // cells.
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 3, 4));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 5, 7));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 8, 9));        
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 10, 11));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 12, 13));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 14, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 3, 4));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 5, 7));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 8, 9));        
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 10, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 12, 13));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 14, 16));
                 #endregion
                 #endregion
                 #region 行3
@@ -219,12 +219,12 @@ namespace ExcelTemplateDLL
 
                 #endregion
                 #region 剩余单一格子样式
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 3, 4));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 5, 7));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 8, 9));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 3, 4));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 5, 7));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 8, 9));
                 // The address value spans columns 10 to 16 because it has no label beside it on
                 // this row.
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 10, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 10, 16));
                 #endregion
                 #endregion
                 // count is a by-value parameter, so this increment does not change the caller's
@@ -250,18 +250,18 @@ namespace ExcelTemplateDLL
             {
                 #region 设置样式
                 ICellStyle borderStyle = sheet.Workbook.CreateCellStyle();
-                borderStyle.BorderBottom = CellBorderType.THIN;
-                borderStyle.BorderLeft = CellBorderType.THIN;
-                borderStyle.BorderRight = CellBorderType.THIN;
-                borderStyle.BorderTop = CellBorderType.THIN;
+                borderStyle.BorderBottom = BorderStyle.Thin;
+                borderStyle.BorderLeft = BorderStyle.Thin;
+                borderStyle.BorderRight = BorderStyle.Thin;
+                borderStyle.BorderTop = BorderStyle.Thin;
                 ICellStyle sqlStyle = sheet.Workbook.CreateCellStyle();
-                sqlStyle.BorderBottom = CellBorderType.THIN;
-                sqlStyle.BorderLeft = CellBorderType.THIN;
-                sqlStyle.BorderRight = CellBorderType.THIN;
-                sqlStyle.BorderTop = CellBorderType.THIN;
+                sqlStyle.BorderBottom = BorderStyle.Thin;
+                sqlStyle.BorderLeft = BorderStyle.Thin;
+                sqlStyle.BorderRight = BorderStyle.Thin;
+                sqlStyle.BorderTop = BorderStyle.Thin;
                 sqlStyle.SetFont(fontContent);
-                sqlStyle.Alignment = HorizontalAlignment.LEFT;
-                sqlStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                sqlStyle.Alignment = HorizontalAlignment.Left;
+                sqlStyle.VerticalAlignment = VerticalAlignment.Center;
                 #endregion
 
                 #region 适应单元格
@@ -301,12 +301,12 @@ namespace ExcelTemplateDLL
                 IRow headRow = sheet.GetRow(count);
                 headRow.HeightInPoints = 23f;
                 ICellStyle headStyle = sheet.Workbook.CreateCellStyle();
-                headStyle.BorderBottom = CellBorderType.THIN;
-                headStyle.BorderLeft = CellBorderType.THIN;
-                headStyle.BorderRight = CellBorderType.THIN;
-                headStyle.BorderTop = CellBorderType.THIN;
-                headStyle.Alignment = HorizontalAlignment.LEFT;
-                headStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                headStyle.BorderBottom = BorderStyle.Thin;
+                headStyle.BorderLeft = BorderStyle.Thin;
+                headStyle.BorderRight = BorderStyle.Thin;
+                headStyle.BorderTop = BorderStyle.Thin;
+                headStyle.Alignment = HorizontalAlignment.Left;
+                headStyle.VerticalAlignment = VerticalAlignment.Center;
                 headStyle.SetFont(fontOrderHead);
 
                 #region 加盟店名称
@@ -319,21 +319,21 @@ namespace ExcelTemplateDLL
                 #region 中国整体衣柜·橱柜十大品牌
                 var zhengTiYiGui = headRow.GetCell(3);
                 ICellStyle zhengTiStyle = sheet.Workbook.CreateCellStyle();
-                zhengTiStyle.Alignment = HorizontalAlignment.CENTER;
-                zhengTiStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                zhengTiStyle.Alignment = HorizontalAlignment.Center;
+                zhengTiStyle.VerticalAlignment = VerticalAlignment.Center;
                 zhengTiStyle.SetFont(fontOrderDocument);
-                zhengTiStyle.BorderBottom = CellBorderType.THIN;
-                zhengTiStyle.BorderLeft = CellBorderType.THIN;
-                zhengTiStyle.BorderRight = CellBorderType.THIN;
-                zhengTiStyle.BorderTop = CellBorderType.THIN;
+                zhengTiStyle.BorderBottom = BorderStyle.Thin;
+                zhengTiStyle.BorderLeft = BorderStyle.Thin;
+                zhengTiStyle.BorderRight = BorderStyle.Thin;
+                zhengTiStyle.BorderTop = BorderStyle.Thin;
                 zhengTiYiGui.CellStyle = zhengTiStyle;
                 zhengTiYiGui.SetCellValue("　　　　　　　　—中国整体衣柜·橱柜十大品牌");
                 #endregion
                 #region 剩余单一格子样式
                 // Row 1 merges the store name value over columns 1–2 and the slogan over columns
                 // 3–11.
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 1, 2));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 3, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 1, 2));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 3, 11));
                 #endregion
                 #endregion
                 #region 行2
@@ -377,8 +377,8 @@ namespace ExcelTemplateDLL
                 #region 剩余单一格子样式
                 // Only the designer phone label (6–7) and its value (8–11) are merged here. The
                 // other label and value pairs each sit in a single cell.
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 6, 7));
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 8, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 6, 7));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 8, 11));
                 #endregion
                 #endregion
                 #region 行3
@@ -415,7 +415,7 @@ namespace ExcelTemplateDLL
                 #region 剩余单一格子样式
                 // The address value fills columns 5 to 11, which ends the row at the last created
                 // column.
-                sheet.AddMergedRegion(new CellRangeAddress(count, count, 5, 11));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 5, 11));
                 #endregion
                 #endregion
                 count++;
@@ -442,25 +442,25 @@ namespace ExcelTemplateDLL
                 row.HeightInPoints = 23f;
                 //定制商品样式
                 ICellStyle cellStyleA = row.Sheet.Workbook.CreateCellStyle();
-                cellStyleA.BorderBottom = CellBorderType.THIN;
-                cellStyleA.BorderLeft = CellBorderType.THIN;
-                cellStyleA.BorderRight = CellBorderType.THIN;
-                cellStyleA.BorderTop = CellBorderType.THIN;
+                cellStyleA.BorderBottom = BorderStyle.Thin;
+                cellStyleA.BorderLeft = BorderStyle.Thin;
+                cellStyleA.BorderRight = BorderStyle.Thin;
+                cellStyleA.BorderTop = BorderStyle.Thin;
                 ICellStyle cellStyleB = row.Sheet.Workbook.CreateCellStyle();
-                cellStyleB.BorderBottom = CellBorderType.THIN;
-                cellStyleB.BorderLeft = CellBorderType.THIN;
-                cellStyleB.BorderRight = CellBorderType.THIN;
-                cellStyleB.BorderTop = CellBorderType.THIN;
+                cellStyleB.BorderBottom = BorderStyle.Thin;
+                cellStyleB.BorderLeft = BorderStyle.Thin;
+                cellStyleB.BorderRight = BorderStyle.Thin;
+                cellStyleB.BorderTop = BorderStyle.Thin;
                 cellStyleB.SetFont(fontSheetHead);
-                cellStyleA.Alignment = HorizontalAlignment.CENTER;
+                cellStyleA.Alignment = HorizontalAlignment.Center;
                 ICellStyle valueStyle = row.Sheet.Workbook.CreateCellStyle();
-                valueStyle.BorderBottom = CellBorderType.THIN;
-                valueStyle.BorderLeft = CellBorderType.THIN;
-                valueStyle.BorderRight = CellBorderType.THIN;
-                valueStyle.BorderTop = CellBorderType.THIN;
-                valueStyle.Alignment = HorizontalAlignment.LEFT;
-                valueStyle.Alignment = HorizontalAlignment.CENTER;
-                valueStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                valueStyle.BorderBottom = BorderStyle.Thin;
+                valueStyle.BorderLeft = BorderStyle.Thin;
+                valueStyle.BorderRight = BorderStyle.Thin;
+                valueStyle.BorderTop = BorderStyle.Thin;
+                valueStyle.Alignment = HorizontalAlignment.Left;
+                valueStyle.Alignment = HorizontalAlignment.Center;
+                valueStyle.VerticalAlignment = VerticalAlignment.Center;
                 valueStyle.SetFont(fontContent);
                 // Built-in format "0.00" shows two decimals. For example, a float area of 12.3
                 // prints as 12.30, even though casting it to double carries extra binary digits.
@@ -512,8 +512,8 @@ namespace ExcelTemplateDLL
 
                 // Columns 1–5 and 6–7 are merged as blank spacers. Columns 8 to 16 stay single
                 // cells so each label and value keeps its own cell.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(count, count, 1, 5));
-                row.Sheet.AddMergedRegion(new CellRangeAddress(count, count, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 1, 5));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 6, 7));
             }
             catch (Exception ex)
             {
@@ -532,21 +532,21 @@ namespace ExcelTemplateDLL
             {
                 row.HeightInPoints = 23f;            //定制商品样式
                 ICellStyle cellStyleA = row.Sheet.Workbook.CreateCellStyle();
-                cellStyleA.BorderBottom = CellBorderType.THIN;
-                cellStyleA.BorderLeft = CellBorderType.THIN;
-                cellStyleA.BorderRight = CellBorderType.THIN;
-                cellStyleA.BorderTop = CellBorderType.THIN;
-                cellStyleA.Alignment = HorizontalAlignment.CENTER;
-                cellStyleA.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyleA.BorderBottom = BorderStyle.Thin;
+                cellStyleA.BorderLeft = BorderStyle.Thin;
+                cellStyleA.BorderRight = BorderStyle.Thin;
+                cellStyleA.BorderTop = BorderStyle.Thin;
+                cellStyleA.Alignment = HorizontalAlignment.Center;
+                cellStyleA.VerticalAlignment = VerticalAlignment.Center;
 
                 ICellStyle cellStyleB = row.Sheet.Workbook.CreateCellStyle();
-                cellStyleB.BorderBottom = CellBorderType.THIN;
-                cellStyleB.BorderLeft = CellBorderType.THIN;
-                cellStyleB.BorderRight = CellBorderType.THIN;
-                cellStyleB.BorderTop = CellBorderType.THIN;
+                cellStyleB.BorderBottom = BorderStyle.Thin;
+                cellStyleB.BorderLeft = BorderStyle.Thin;
+                cellStyleB.BorderRight = BorderStyle.Thin;
+                cellStyleB.BorderTop = BorderStyle.Thin;
                 cellStyleB.SetFont(fontSheetHead);
-                cellStyleB.Alignment = HorizontalAlignment.CENTER;
-                cellStyleB.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyleB.Alignment = HorizontalAlignment.Center;
+                cellStyleB.VerticalAlignment = VerticalAlignment.Center;
 
                 var RemarksCell = row.CreateCell(0);
                 var addressCell = row.CreateCell(1);
@@ -602,8 +602,8 @@ namespace ExcelTemplateDLL
 
                 // The same spacer merges as the fixed-value overload, so both kinds of totals row
                 // look alike.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(count, count, 1, 5));
-                row.Sheet.AddMergedRegion(new CellRangeAddress(count, count, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 1, 5));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(count, count, 6, 7));
             }
             catch (Exception ex)
             {

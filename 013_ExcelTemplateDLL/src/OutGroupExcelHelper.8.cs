@@ -22,33 +22,33 @@ namespace ExcelTemplateDLL
             try
             {
                 ICellStyle priceStyle = sheet.Workbook.CreateCellStyle();
-                priceStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-                priceStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-                priceStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-                priceStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+                priceStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                priceStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                priceStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                priceStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
                 priceStyle.SetFont(fontSheetHead);
-                priceStyle.Alignment = HorizontalAlignment.CENTER;
-                priceStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                priceStyle.Alignment = HorizontalAlignment.Center;
+                priceStyle.VerticalAlignment = VerticalAlignment.Center;
                 priceStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
 
                 ICellStyle contentStyle = sheet.Workbook.CreateCellStyle();
-                contentStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-                contentStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-                contentStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-                contentStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+                contentStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                contentStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                contentStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                contentStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
                 contentStyle.SetFont(fontContent);
-                contentStyle.Alignment = HorizontalAlignment.CENTER;
-                contentStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                contentStyle.Alignment = HorizontalAlignment.Center;
+                contentStyle.VerticalAlignment = VerticalAlignment.Center;
                 contentStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
 
                 ICellStyle totalStyle = sheet.Workbook.CreateCellStyle();
-                totalStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+                totalStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
                 totalStyle.SetFont(fontSheetHead);
-                totalStyle.Alignment = HorizontalAlignment.LEFT;
-                totalStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                totalStyle.Alignment = HorizontalAlignment.Left;
+                totalStyle.VerticalAlignment = VerticalAlignment.Center;
 
                 // Each new row goes after the current last row. Every row index below therefore
                 // depends on the rows already written by the caller, and on the order in which
@@ -59,13 +59,13 @@ namespace ExcelTemplateDLL
 				// depend on those cells existing; if a cell is missing, the style assignment
 				// fails.
 				createTableEmptyDataRow(row2);
-                sheet.AddMergedRegion(new CellRangeAddress(rowNum2, rowNum2, 1, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum2, rowNum2, 1, 16));
 
                 
                 rowNum2 = sheet.LastRowNum + 1;
                 IRow row3 = sheet.CreateRow(rowNum2);
 				createTableEmptyDataRow(row3);
-                sheet.AddMergedRegion(new CellRangeAddress(rowNum2, rowNum2, 1, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum2, rowNum2, 1, 16));
 
                 // Only these two sheet names get the total block. Any other sheet, including the
                 // finished-goods sheets, gets only the two spacer rows before the notes.
@@ -89,14 +89,14 @@ namespace ExcelTemplateDLL
                         // The merged regions here must line up with the columns written below. The
                         // label goes in column 13 and the total in column 14, which is covered by
                         // the 14–15 merge.
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum3, rowNum3, 1, 12));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum3, rowNum3, 14, 15));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum4, rowNum4, 2, 10));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum4, rowNum4, 11, 12));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum4, rowNum4, 13, 16));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum5, rowNum5, 2, 10));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum5, rowNum5, 11, 12));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum5, rowNum5, 13, 16));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum3, rowNum3, 1, 12));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum3, rowNum3, 14, 15));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum4, rowNum4, 2, 10));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum4, rowNum4, 11, 12));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum4, rowNum4, 13, 16));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum5, rowNum5, 2, 10));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum5, rowNum5, 11, 12));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum5, rowNum5, 13, 16));
 
                         ICell cell13 = row4.GetCell(13);
                         cell13.CellStyle = priceStyle;
@@ -152,27 +152,27 @@ namespace ExcelTemplateDLL
                         IRow row7 = sheet.CreateRow(rowNum6);
                         row7.HeightInPoints = 23;
                         createTableEmptyDataRow(row7);
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum3, rowNum3, 1, 6));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum3, rowNum3, 7, 10));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum3, rowNum3, 11, 13));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum3, rowNum3, 14, 15));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum3, rowNum3, 1, 6));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum3, rowNum3, 7, 10));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum3, rowNum3, 11, 13));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum3, rowNum3, 14, 15));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum4, rowNum4, 1, 6));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum4, rowNum4, 7, 8));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum4, rowNum4, 9, 10));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum4, rowNum4, 11, 13));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum4, rowNum4, 14, 15));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum4, rowNum4, 1, 6));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum4, rowNum4, 7, 8));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum4, rowNum4, 9, 10));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum4, rowNum4, 11, 13));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum4, rowNum4, 14, 15));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum5, rowNum5, 1, 6));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum5, rowNum5, 7, 8));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum5, rowNum5, 9, 10));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum5, rowNum5, 11, 13));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum5, rowNum5, 14, 15));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum5, rowNum5, 1, 6));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum5, rowNum5, 7, 8));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum5, rowNum5, 9, 10));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum5, rowNum5, 11, 13));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum5, rowNum5, 14, 15));
 
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum6, rowNum6, 1, 6));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum6, rowNum6, 7, 10));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum6, rowNum6, 11, 13));
-                        sheet.AddMergedRegion(new CellRangeAddress(rowNum6, rowNum6, 14, 15));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum6, rowNum6, 1, 6));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum6, rowNum6, 7, 10));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum6, rowNum6, 11, 13));
+                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum6, rowNum6, 14, 15));
 
                         ICell cell13 = row4.GetCell(1);
                         cell13.CellStyle = totalStyle;
@@ -267,22 +267,22 @@ namespace ExcelTemplateDLL
                 // A new cell style is created on every call. The workbook format limits the number
                 // of cell styles, so calling this for many rows uses up that space.
                 ICellStyle totalStyle1 = row.Sheet.Workbook.CreateCellStyle();
-                totalStyle1.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle1.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle1.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle1.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle1.Alignment = HorizontalAlignment.CENTER;
-                totalStyle1.VerticalAlignment = VerticalAlignment.CENTER;
+                totalStyle1.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle1.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle1.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle1.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle1.Alignment = HorizontalAlignment.Center;
+                totalStyle1.VerticalAlignment = VerticalAlignment.Center;
                 totalStyle1.SetFont(fontSheetHead);
                 totalStyle1.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.00");
 
                 ICellStyle totalStyle2 = row.Sheet.Workbook.CreateCellStyle();
-                totalStyle2.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle2.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle2.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-                totalStyle2.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+                totalStyle2.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle2.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle2.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                totalStyle2.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
                 totalStyle2.SetFont(fontSheetHead);
-                totalStyle2.Alignment = HorizontalAlignment.CENTER;
+                totalStyle2.Alignment = HorizontalAlignment.Center;
                 ICell totalRowCell0 = row.CreateCell(0);
                 ICell totalRowCell1 = row.CreateCell(1);
                 totalRowCell1.CellStyle = style;
@@ -319,8 +319,8 @@ namespace ExcelTemplateDLL
 
                 // Columns 1–5 and 6–7 are merged. Cells 1 and 6 carry the visible styles at the
                 // edges of these regions.
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowNum, rowNum, 1, 5));
-                row.Sheet.AddMergedRegion(new CellRangeAddress(rowNum, rowNum, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum, rowNum, 1, 5));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum, rowNum, 6, 7));
             }
             catch (Exception ex)
             {
@@ -336,14 +336,14 @@ namespace ExcelTemplateDLL
             try
             {
                 ICellStyle priceStyle = sheet.Workbook.CreateCellStyle();
-                priceStyle.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-                priceStyle.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-                priceStyle.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-                priceStyle.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+                priceStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                priceStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                priceStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                priceStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
                 priceStyle.WrapText = true;
                 priceStyle.SetFont(fontSheetHead);
-                priceStyle.Alignment = HorizontalAlignment.LEFT;
-                priceStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                priceStyle.Alignment = HorizontalAlignment.Left;
+                priceStyle.VerticalAlignment = VerticalAlignment.Center;
 
                 // The two notes rows are merged vertically into one block. row2 is created
                 // directly at rowNum1 + 1 because LastRowNum has not been read again yet.
@@ -358,11 +358,11 @@ namespace ExcelTemplateDLL
                 // Other sheets start at column 1 and run to column 16.
                 if (sheet.SheetName == "成品销售报价表" || sheet.SheetName == "成品出厂报价表")
                 {
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum1, rowNum1+1, 0, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum1, rowNum1+1, 0, 11));
                 }
                 else
                 {
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum1, rowNum1+1, 1, 16));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum1, rowNum1+1, 1, 16));
                 }
                 // This default notes text is used only when the order's Document is null, empty or
                 // whitespace. Otherwise the order's own text replaces all of it.
@@ -406,9 +406,9 @@ namespace ExcelTemplateDLL
                     d2.SetCellValue("安装日期");
                     d3.SetCellValue("客户签名");
                     d4.SetCellValue("安装日期");
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum2, rowNum2, 3, 4));
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum2, rowNum2, 5, 6));
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum2, rowNum2, 7, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum2, rowNum2, 3, 4));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum2, rowNum2, 5, 6));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum2, rowNum2, 7, 11));
                     int rowNum3 = sheet.LastRowNum + 1;
                     IRow row4 = sheet.CreateRow(rowNum3);
                     row4.HeightInPoints = 23;
@@ -428,9 +428,9 @@ namespace ExcelTemplateDLL
                     // The storefront address is written as it is. A null value from orderInfo is
                     // passed straight to SetCellValue.
                     d8.SetCellValue(orderInfo.StorefrontAddress);
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum3, rowNum3, 3, 4));
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum3, rowNum3, 5, 6));
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum3, rowNum3, 7, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum3, rowNum3, 3, 4));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum3, rowNum3, 5, 6));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum3, rowNum3, 7, 11));
                 }
                 else
                 {
@@ -446,11 +446,11 @@ namespace ExcelTemplateDLL
                     d5.SetCellValue("安装日期");
                     d6.SetCellValue("客户签名");
                     d7.SetCellValue("安装日期");
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum2, rowNum2, 2, 3));
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum2, rowNum2, 4, 5));
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum2, rowNum2, 6, 9));
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum2, rowNum2, 10, 11));
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum2, rowNum2, 12, 16));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum2, rowNum2, 2, 3));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum2, rowNum2, 4, 5));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum2, rowNum2, 6, 9));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum2, rowNum2, 10, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum2, rowNum2, 12, 16));
 
                     int rowNum3 = sheet.LastRowNum + 1;
                     IRow row4 = sheet.CreateRow(rowNum3);
@@ -474,11 +474,11 @@ namespace ExcelTemplateDLL
                     // In the wide layout the address goes in column 12, the start of the 12–16
                     // merge, so it spans the rest of the row.
                     d11.SetCellValue(orderInfo.StorefrontAddress);
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum3, rowNum3, 2, 3));
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum3, rowNum3, 4, 5));
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum3, rowNum3, 6, 9));
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum3, rowNum3, 10, 11));
-                    sheet.AddMergedRegion(new CellRangeAddress(rowNum3, rowNum3, 12, 16));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum3, rowNum3, 2, 3));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum3, rowNum3, 4, 5));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum3, rowNum3, 6, 9));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum3, rowNum3, 10, 11));
+                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowNum3, rowNum3, 12, 16));
                 }
             }
             catch (Exception ex)
@@ -610,18 +610,18 @@ namespace ExcelTemplateDLL
 					case "客户详细报价表":
 						// The merges use LastRowNum, not this row's own index. They are correct
 						// only when the row passed in is the last row of the sheet.
-						row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 1, 2));
-						row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 3, 6));
-						row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 7, 9));
-						row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 10, 16));
+						row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 1, 2));
+						row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 3, 6));
+						row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 7, 9));
+						row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 10, 16));
 
 						row.Cells[1].SetCellValue("安装日期");
 						row.Cells[7].SetCellValue("客户签名");
 						break;
 					case "出厂报价表":
-						row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 1, 6));
-						row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 10));
-						row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 11, 12));
+						row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 1, 6));
+						row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 10));
+						row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 11, 12));
 
 						// Column 7 is left out of every merge on this sheet, so the label sits in
 						// a single cell between the 1–6 and 8–10 regions.
@@ -629,19 +629,19 @@ namespace ExcelTemplateDLL
 						row.Cells[11].SetCellValue("审单人：");
 						break;
 					case "成品销售报价表":
-						row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 0, 4));
-						row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 6, 7));
-						row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 9));
-						row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 10, 11));
+						row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 0, 4));
+						row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 6, 7));
+						row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 9));
+						row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 10, 11));
 
 						row.Cells[5].SetCellValue("安装日期");
 						row.Cells[8].SetCellValue("客户签名");
 						break;
 					case "成品出厂报价表":
-						row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 0, 4));
-						row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 6, 7));
-						row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 9));
-						row.Sheet.AddMergedRegion(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 10, 11));
+						row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 0, 4));
+						row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 6, 7));
+						row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 8, 9));
+						row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(row.Sheet.LastRowNum, row.Sheet.LastRowNum, 10, 11));
 
 						row.Cells[5].SetCellValue("制单时间：");
 						row.Cells[8].SetCellValue("审单人：");
@@ -671,17 +671,13 @@ namespace ExcelTemplateDLL
             var Lookup = myPalette.FindColor(SystemColour.R, SystemColour.G, SystemColour.B);
             if (Lookup == null)
             {
-                // STANDARD_PALETTE_SIZE is a static on PaletteRecord. Changing it affects every
-                // workbook in the process, not just this one.
+                // STANDARD_PALETTE_SIZE is a constant (56) on PaletteRecord in NPOI 2.x.
                 if (PaletteRecord.STANDARD_PALETTE_SIZE < 255)
                 {
                     if (PaletteRecord.STANDARD_PALETTE_SIZE < 64)
                     {
-                        // The size is set to 64 and then raised to 65 before AddColor, so that the
-                        // add has room for one more entry.
-                        PaletteRecord.STANDARD_PALETTE_SIZE = 64;
-                        PaletteRecord.STANDARD_PALETTE_SIZE += 1;
-                        Lookup = myPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B);
+                        try { Lookup = myPalette.AddColor(SystemColour.R, SystemColour.G, SystemColour.B); }
+                        catch { Lookup = myPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B); } // no free palette index: the nearest colour
                     }
                     else
                     {
@@ -689,11 +685,11 @@ namespace ExcelTemplateDLL
                         // existing palette entry is used instead.
                         Lookup = myPalette.FindSimilarColor(SystemColour.R, SystemColour.G, SystemColour.B);
                     }
-                    S_C = Lookup.GetIndex();
+                    S_C = Lookup.Indexed;
                 }
             }
             else
-                S_C = Lookup.GetIndex();
+                S_C = Lookup.Indexed;
             return S_C;
         }
     }

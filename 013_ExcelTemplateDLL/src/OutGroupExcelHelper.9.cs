@@ -22,43 +22,43 @@ namespace ExcelTemplateDLL
         public NPOI.SS.UserModel.ICellStyle SetStyle(HSSFWorkbook workbook, int layer)
         {
             NPOI.SS.UserModel.ICellStyle style = workbook.CreateCellStyle();
-            style.Alignment = HorizontalAlignment.LEFT;
-            style.VerticalAlignment = VerticalAlignment.CENTER;
-            style.BorderBottom = CellBorderType.THIN;
-            style.BorderLeft = CellBorderType.THIN;
-            style.BorderRight = CellBorderType.THIN;
-            style.BorderTop = CellBorderType.THIN;
+            style.Alignment = HorizontalAlignment.Left;
+            style.VerticalAlignment = VerticalAlignment.Center;
+            style.BorderBottom = BorderStyle.Thin;
+            style.BorderLeft = BorderStyle.Thin;
+            style.BorderRight = BorderStyle.Thin;
+            style.BorderTop = BorderStyle.Thin;
             switch (layer)
             {
                 case 0:
                     style.FillForegroundColor = GetXLColour(workbook, LevelOneColor);
                     // ALT_BARS uses both the foreground and background colours, so both are set to
                     // the same level colour to give an even fill.
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelOneColor);
                     break;
 
                 case 1:
                     style.FillForegroundColor = GetXLColour(workbook, LevelTwoColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelTwoColor);
                     break;
 
                 case 2:
                     style.FillForegroundColor = GetXLColour(workbook, LevelThreeColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelThreeColor);
                     break;
 
                 case 3:
                     style.FillForegroundColor = GetXLColour(workbook, LevelFourColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelFourColor);
                     break;
 
                 case 4:
                     style.FillForegroundColor = GetXLColour(workbook, LevelFiveColor);
-                    style.FillPattern = FillPatternType.ALT_BARS;
+                    style.FillPattern = FillPattern.AltBars;
                     style.FillBackgroundColor = GetXLColour(workbook, LevelFiveColor);
                     break;
             }

@@ -72,31 +72,31 @@ namespace ExcelTemplateDLL
             fontGreenBold = workbook.CreateFont();
             fontGreenBold.FontName = "宋体";
             fontGreenBold.Boldweight = 700;
-            fontGreenBold.Color = HSSFColor.GREEN.index;
+            fontGreenBold.Color = HSSFColor.Green.Index;
             fontGreenBold.FontHeightInPoints = fontsize;
 
             // 数据表中的[头行]样式
             // 背景设置为灰棕色
             backgroundStyle = workbook.CreateCellStyle();
-            backgroundStyle.Alignment = HorizontalAlignment.CENTER;
-            backgroundStyle.VerticalAlignment = VerticalAlignment.CENTER;
-            backgroundStyle.BorderBottom = CellBorderType.THIN;
-            backgroundStyle.BorderLeft = CellBorderType.THIN;
-            backgroundStyle.BorderRight = CellBorderType.THIN;
-            backgroundStyle.BorderTop = CellBorderType.THIN;
-            backgroundStyle.FillForegroundColor = HSSFColor.TAN.index;
-            backgroundStyle.FillPattern = FillPatternType.LEAST_DOTS;
-            backgroundStyle.FillBackgroundColor = HSSFColor.TAN.index;
+            backgroundStyle.Alignment = HorizontalAlignment.Center;
+            backgroundStyle.VerticalAlignment = VerticalAlignment.Center;
+            backgroundStyle.BorderBottom = BorderStyle.Thin;
+            backgroundStyle.BorderLeft = BorderStyle.Thin;
+            backgroundStyle.BorderRight = BorderStyle.Thin;
+            backgroundStyle.BorderTop = BorderStyle.Thin;
+            backgroundStyle.FillForegroundColor = HSSFColor.Tan.Index;
+            backgroundStyle.FillPattern = FillPattern.LeastDots;
+            backgroundStyle.FillBackgroundColor = HSSFColor.Tan.Index;
 
             // 数据表中的[价格]样式
             // 金额格式(保留2位小数)->正文字体
             priceStyle = workbook.CreateCellStyle();
-            priceStyle.Alignment = HorizontalAlignment.CENTER;
-            priceStyle.VerticalAlignment = VerticalAlignment.CENTER;
-            priceStyle.BorderBottom = CellBorderType.THIN;
-            priceStyle.BorderLeft = CellBorderType.THIN;
-            priceStyle.BorderRight = CellBorderType.THIN;
-            priceStyle.BorderTop = CellBorderType.THIN;
+            priceStyle.Alignment = HorizontalAlignment.Center;
+            priceStyle.VerticalAlignment = VerticalAlignment.Center;
+            priceStyle.BorderBottom = BorderStyle.Thin;
+            priceStyle.BorderLeft = BorderStyle.Thin;
+            priceStyle.BorderRight = BorderStyle.Thin;
+            priceStyle.BorderTop = BorderStyle.Thin;
             priceStyle.SetFont(fontContent);
 
             IDataFormat format = workbook.CreateDataFormat();
@@ -105,24 +105,24 @@ namespace ExcelTemplateDLL
             priceStyle.DataFormat = format.GetFormat("￥#,##0.00");
 
             priceStyle2 = workbook.CreateCellStyle();
-            priceStyle2.Alignment = HorizontalAlignment.CENTER;
-            priceStyle2.VerticalAlignment = VerticalAlignment.CENTER;
-            priceStyle2.BorderBottom = CellBorderType.THIN;
-            priceStyle2.BorderLeft = CellBorderType.THIN;
-            priceStyle2.BorderRight = CellBorderType.THIN;
-            priceStyle2.BorderTop = CellBorderType.THIN;
+            priceStyle2.Alignment = HorizontalAlignment.Center;
+            priceStyle2.VerticalAlignment = VerticalAlignment.Center;
+            priceStyle2.BorderBottom = BorderStyle.Thin;
+            priceStyle2.BorderLeft = BorderStyle.Thin;
+            priceStyle2.BorderRight = BorderStyle.Thin;
+            priceStyle2.BorderTop = BorderStyle.Thin;
             priceStyle2.SetFont(fontContent);
 
             IDataFormat format2 = workbook.CreateDataFormat();
             priceStyle2.DataFormat = format2.GetFormat("￥#,##0");
 
             priceStyle4 = workbook.CreateCellStyle();
-            priceStyle4.Alignment = HorizontalAlignment.CENTER;
-            priceStyle4.VerticalAlignment = VerticalAlignment.CENTER;
-            priceStyle4.BorderBottom = CellBorderType.THIN;
-            priceStyle4.BorderLeft = CellBorderType.THIN;
-            priceStyle4.BorderRight = CellBorderType.THIN;
-            priceStyle4.BorderTop = CellBorderType.THIN;
+            priceStyle4.Alignment = HorizontalAlignment.Center;
+            priceStyle4.VerticalAlignment = VerticalAlignment.Center;
+            priceStyle4.BorderBottom = BorderStyle.Thin;
+            priceStyle4.BorderLeft = BorderStyle.Thin;
+            priceStyle4.BorderRight = BorderStyle.Thin;
+            priceStyle4.BorderTop = BorderStyle.Thin;
             priceStyle4.SetFont(fontContent);
 
             IDataFormat formatx = workbook.CreateDataFormat();
@@ -130,12 +130,12 @@ namespace ExcelTemplateDLL
 
             // 数值-居中(保留2位小数)
             valueStyle = workbook.CreateCellStyle();
-            valueStyle.BorderBottom = CellBorderType.THIN;
-            valueStyle.BorderLeft = CellBorderType.THIN;
-            valueStyle.BorderRight = CellBorderType.THIN;
-            valueStyle.BorderTop = CellBorderType.THIN;
-            valueStyle.Alignment = HorizontalAlignment.CENTER;
-            valueStyle.VerticalAlignment = VerticalAlignment.CENTER;
+            valueStyle.BorderBottom = BorderStyle.Thin;
+            valueStyle.BorderLeft = BorderStyle.Thin;
+            valueStyle.BorderRight = BorderStyle.Thin;
+            valueStyle.BorderTop = BorderStyle.Thin;
+            valueStyle.Alignment = HorizontalAlignment.Center;
+            valueStyle.VerticalAlignment = VerticalAlignment.Center;
             valueStyle.SetFont(fontContent);
             // "0.00" and "0" are built-in Excel formats, so they can be looked up without adding a
             // custom format.
@@ -145,36 +145,36 @@ namespace ExcelTemplateDLL
 
             // 数值-居中(保留4位小数)
             valueStyle4 = workbook.CreateCellStyle();
-            valueStyle4.BorderBottom = CellBorderType.THIN;
-            valueStyle4.BorderLeft = CellBorderType.THIN;
-            valueStyle4.BorderRight = CellBorderType.THIN;
-            valueStyle4.BorderTop = CellBorderType.THIN;
-            valueStyle4.Alignment = HorizontalAlignment.CENTER;
-            valueStyle4.VerticalAlignment = VerticalAlignment.CENTER;
+            valueStyle4.BorderBottom = BorderStyle.Thin;
+            valueStyle4.BorderLeft = BorderStyle.Thin;
+            valueStyle4.BorderRight = BorderStyle.Thin;
+            valueStyle4.BorderTop = BorderStyle.Thin;
+            valueStyle4.Alignment = HorizontalAlignment.Center;
+            valueStyle4.VerticalAlignment = VerticalAlignment.Center;
             valueStyle4.SetFont(fontContent);
             valueStyle4.DataFormat =
                 HSSFDataFormat.GetBuiltinFormat("0.0000");
 
             style = workbook.CreateCellStyle();
-            style.BorderBottom = CellBorderType.THIN;
-            style.BorderLeft = CellBorderType.THIN;
-            style.BorderRight = CellBorderType.THIN;
-            style.BorderTop = CellBorderType.THIN;
-            style.Alignment = HorizontalAlignment.LEFT;
+            style.BorderBottom = BorderStyle.Thin;
+            style.BorderLeft = BorderStyle.Thin;
+            style.BorderRight = BorderStyle.Thin;
+            style.BorderTop = BorderStyle.Thin;
+            style.Alignment = HorizontalAlignment.Left;
             style.WrapText = true;
             // The alignment here overrides the LEFT set a few lines above, so the cell text ends
             // up centered.
-            style.Alignment = HorizontalAlignment.CENTER;
-            style.VerticalAlignment = VerticalAlignment.CENTER;
+            style.Alignment = HorizontalAlignment.Center;
+            style.VerticalAlignment = VerticalAlignment.Center;
             style.SetFont(fontContent);
 
             specStyle = workbook.CreateCellStyle();
-            specStyle.BorderBottom = CellBorderType.THIN;
-            specStyle.BorderLeft = CellBorderType.THIN;
-            specStyle.BorderRight = CellBorderType.THIN;
-            specStyle.BorderTop = CellBorderType.THIN;
-            specStyle.Alignment = HorizontalAlignment.CENTER;
-            specStyle.VerticalAlignment = VerticalAlignment.CENTER;
+            specStyle.BorderBottom = BorderStyle.Thin;
+            specStyle.BorderLeft = BorderStyle.Thin;
+            specStyle.BorderRight = BorderStyle.Thin;
+            specStyle.BorderTop = BorderStyle.Thin;
+            specStyle.Alignment = HorizontalAlignment.Center;
+            specStyle.VerticalAlignment = VerticalAlignment.Center;
             specStyle.SetFont(fontContent);
             specStyle.DataFormat =
                 HSSFDataFormat.GetBuiltinFormat("0");
@@ -257,7 +257,8 @@ namespace ExcelTemplateDLL
                 // The output file always has the same name in the "excel" folder under the
                 // application directory, so each run overwrites the last file. The folder must
                 // already exist, or FileStream throws DirectoryNotFoundException.
-                outputpath = Application.StartupPath + "\\excel\\定制家居报价.xls";            
+                outputpath = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(outputpath));
                 fs = new FileStream(outputpath, FileMode.Create);
                 workbook.Write(fs);
             }
@@ -316,7 +317,8 @@ namespace ExcelTemplateDLL
                 string outputpath = "";
                 // The staff version writes the same file name, so it replaces any workbook from
                 // the full four-sheet export.
-                outputpath = Application.StartupPath + "\\excel\\定制家居报价.xls";
+                outputpath = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
+                Directory.CreateDirectory(Path.GetDirectoryName(outputpath));
                 fs = new FileStream(outputpath, FileMode.Create);
                 workbook.Write(fs);
             }
@@ -351,7 +353,7 @@ namespace ExcelTemplateDLL
                 createTableCaption(row);
                 sheetNowLocation++;
 
-                sheet.AddMergedRegion(new CellRangeAddress(0, 0, 1, 16));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 1, 16));
 
                 //订单信息表
                 createTableTheOrder(sheet, sheetNowLocation, orderInfo);

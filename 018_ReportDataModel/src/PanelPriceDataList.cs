@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using ReportDataModel.PriceDataModel;
+using DataModel.PriceDataModel;
 
-namespace ReportDataModel
+namespace DataModel
 {
     /// <summary>
     /// 板材价格列表结构

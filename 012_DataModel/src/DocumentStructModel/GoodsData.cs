@@ -83,7 +83,7 @@ namespace DataModel.DocumentStructModel
            set { pictureName = value; }
        }
        private string width;
-       [XmlAttribute("Width")]
+       [XmlAttribute("width")]
        public string Width
        {
            get { return width; }
@@ -91,7 +91,7 @@ namespace DataModel.DocumentStructModel
        }
 
        private string height;
-       [XmlAttribute("Height")]
+       [XmlAttribute("height")]
        public string Height
        {
            get { return height; }

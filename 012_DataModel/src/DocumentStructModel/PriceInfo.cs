@@ -7,7 +7,7 @@ namespace DataModel.DocumentStructModel
     /// derived class's element beside that class's own, so derived classes must not reuse these
     /// names.
     /// </summary>
-    public class PriceInfo
+    public partial class PriceInfo
     {
         private string hand;
 

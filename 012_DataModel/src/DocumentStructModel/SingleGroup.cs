@@ -432,7 +432,7 @@ namespace DataModel.DocumentStructModel
     /// SystemFee and LossRate, are always written even when 0. They must hold a valid number or
     /// loading fails.
     /// </summary>
-    public class PriceInfo : MessageInfo
+    public partial class PriceInfo : MessageInfo
     {
         float factoryPrice;
 

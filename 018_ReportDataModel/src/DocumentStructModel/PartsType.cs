@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-namespace ReportDataModel.DocumentStructModel
+namespace DataModel.DocumentStructModel
 {
     /// <summary>
     /// 板件类型

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace ReportDataModel.DocumentStructModel
+namespace DataModel.DocumentStructModel
 {
     /// <summary>
     /// 物件明细_组合商品_单体商品_滑轮信息

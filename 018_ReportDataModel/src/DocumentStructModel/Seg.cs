@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-namespace ReportDataModel.DocumentStructModel
+namespace DataModel.DocumentStructModel
 {
     /// <summary>
     /// 物件明细_组合商品_单体_板件_封边列表_Seg

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-namespace ReportDataModel.DocumentStructModel
+namespace DataModel.DocumentStructModel
 {
     /// <summary>
     /// 子件信息

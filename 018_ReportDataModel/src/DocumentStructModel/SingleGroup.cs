@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-namespace ReportDataModel.DocumentStructModel
+namespace DataModel.DocumentStructModel
 {
     /// <summary>
     /// 物件明细_组合商品_单体商品

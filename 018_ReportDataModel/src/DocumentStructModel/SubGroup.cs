@@ -1,8 +1,8 @@
-using ReportDataModel.DataModel;
+using DataModel.DataModel;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-namespace ReportDataModel.DocumentStructModel
+namespace DataModel.DocumentStructModel
 {
     /// <summary>
     /// 物件明细_组合商品_二级子物件

@@ -1,4 +1,4 @@
-namespace ReportDataModel.PriceDataModel
+namespace DataModel.PriceDataModel
 {
     using System.Xml;
     using System.Xml.Serialization;

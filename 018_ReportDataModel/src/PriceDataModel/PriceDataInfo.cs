@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace ReportDataModel.PriceDataModel
+namespace DataModel.PriceDataModel
 {
     /// <summary>
     /// 价格数据结构

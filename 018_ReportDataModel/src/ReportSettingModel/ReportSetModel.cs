@@ -1,4 +1,4 @@
-namespace ReportDataModel.ReportSettingModel
+namespace DataModel.ReportSettingModel
 {
     using System.Xml;
     using System.Xml.Serialization;

@@ -1,0 +1,285 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using DataModel.DataModel;
+using DataModel.DocumentStructModel;
+using ExcelTemplateDLL;
+using ExcelTemplateDLL.Model;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using Xunit;
+
+namespace Tests.ExcelTemplateDLL
+{
+    // All exports write the same <StartupPath>/excel/定制家居报价.xls and share static price settings,
+    // so the facts stay in one class (xunit runs them one after another).
+    public class ExcelTemplateTests : IDisposable
+    {
+        // A 1x1 PNG for the caption picture (title.png) and the PDF stamp (black.png).
+        private static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
+        private static readonly string TitlePng = Path.Combine(Application.StartupPath, "title.png");
+
+        public ExcelTemplateTests()
+        {
+            // ExcelHelper, ExcelTemplateSELTETEC and OutGroupExcelHelper read title.png beside the program.
+            File.WriteAllBytes(TitlePng, Png);
+        }
+
+        public void Dispose()
+        {
+            File.Delete(TitlePng);
+            File.Delete(OutFile);
+        }
+
+        private const string Bom = @"<SceneBOM OrderCode=""D2024001"">
+  <ComposeGroup Name=""主卧衣柜"" IsReport=""1"" DataClass=""8、成品"" RoomName=""主卧"" SplitName=""整体计价"" B_PriceType=""柜体"" PriceTypeSort=""1"" LinkCode=""YG-01"" ColorName=""白橡"" UnitName=""套"" CountMode=""按个计算""
+                CustomerPrice=""500"" DiscountRate=""1"" FactoryPrice=""300"" width=""1800"" height=""2400"" depth=""600"" GroupID=""G1"" NonStandard=""1"" Allotype=""1"">
+    <SingleGroup Name=""柜体单元"" IsReport=""0"" NodeID=""S1"">
+      <Object class=""Panel"" Name=""左侧板"" IsReport=""0"" ObjType=""板件"" />
+    </SingleGroup>
+  </ComposeGroup>
+  <ComposeGroup Name=""未报价柜"" IsReport=""0"" DataClass=""8、成品"" RoomName=""主卧"" SplitName=""整体计价"" B_PriceType=""柜体"" CustomerPrice=""900"">
+    <SingleGroup Name=""隐藏单元"" IsReport=""0"" />
+  </ComposeGroup>
+  <GoodsList>
+    <GoodsData PartsName=""拉手"" PartsNumber=""LS-01"" IsReport=""1"" DataClass=""6、五金配件"" B_PriceType=""五金"" PriceTypeSort=""2"" Count=""4"" Size=""128*20*30"" CustomerPrice=""15"" DiscountRate=""1"" FactoryPrice=""8"" UnitName=""个"" />
+  </GoodsList>
+</SceneBOM>";
+
+        private static readonly string OutFile = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
+
+        private static SceneBOM ReadBom()
+        {
+            using (var reader = new StringReader(Bom))
+            {
+                return (SceneBOM)new XmlSerializer(typeof(SceneBOM)).Deserialize(reader);
+            }
+        }
+
+        private static OrderInfoDataModel Order()
+        {
+            return new OrderInfoDataModel { OrderNumber = "D2024001", CustomerName = "李四", Designer = "王五", DesignerTel = "139", ShopName = "一号店", PriceRate = 1 };
+        }
+
+        private static List<ReportDataModel> Lines(SceneBOM bom)
+        {
+            var list = new List<ReportDataModel>();
+            CloudExcelTemplateApi.DealWidthSceneBOMProducts(bom, list);
+            return list;
+        }
+
+        private static HSSFWorkbook Written()
+        {
+            using (var fs = File.OpenRead(OutFile))
+            {
+                return new HSSFWorkbook(fs);
+            }
+        }
+
+        private static string[] SheetNames(IWorkbook book)
+        {
+            return Enumerable.Range(0, book.NumberOfSheets).Select(i => book.GetSheetName(i)).ToArray();
+        }
+
+        // The numeric values of the first row that holds the given text.
+        private static List<double> NumbersInRowOf(ISheet sheet, string text)
+        {
+            for (int r = 0; r <= sheet.LastRowNum; r++)
+            {
+                IRow row = sheet.GetRow(r);
+                if (row == null || !row.Cells.Any(c => c.CellType == CellType.String && c.StringCellValue == text))
+                {
+                    continue;
+                }
+                return row.Cells.Where(c => c.CellType == CellType.Numeric).Select(c => c.NumericCellValue).ToList();
+            }
+            throw new Exception("no row with " + text + " on " + sheet.SheetName);
+        }
+
+        private static bool SheetHasText(ISheet sheet, string text)
+        {
+            for (int r = 0; r <= sheet.LastRowNum; r++)
+            {
+                IRow row = sheet.GetRow(r);
+                if (row != null && row.Cells.Any(c => c.CellType == CellType.String && c.StringCellValue.Contains(text)))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        [Fact]
+        public void DealWidthSceneBOMProducts_KeepsReportedGroupsAndScalesPrices()
+        {
+            CloudExcelTemplateApi.PriceRate = 2;
+            try
+            {
+                List<ReportDataModel> list = Lines(ReadBom());
+                Assert.Equal(new[] { "主卧衣柜", "拉手" }, list.Select(l => l.Name));
+                Assert.Equal(new[] { 1000.0, 30.0 }, list.Select(l => l.Price));
+                Assert.Equal(new[] { 300.0, 8.0 }, list.Select(l => l.FactoryPrice));
+                Assert.Equal("G1", list[0].GroupID);
+                Assert.Equal(4.0, list[1].Count);
+            }
+            finally
+            {
+                CloudExcelTemplateApi.PriceRate = 1;
+            }
+        }
+
+        [Fact]
+        public void Cloud_Type1_WritesRetailAndSupplySheets_OtherTypeRetailOnly()
+        {
+            SceneBOM bom = ReadBom();
+            CloudExcelTemplateApi.ExportExcelReport(bom, Lines(bom), Order(), "1", Path.GetTempPath());
+            using (HSSFWorkbook book = Written())
+            {
+                Assert.Equal(new[] { "零售报价明细", "供货报价明细" }, SheetNames(book));
+                Assert.Contains(500.0, NumbersInRowOf(book.GetSheetAt(0), "主卧衣柜"));
+                Assert.Contains(300.0, NumbersInRowOf(book.GetSheetAt(1), "主卧衣柜"));
+                Assert.True(SheetHasText(book.GetSheetAt(0), "D2024001"));
+            }
+
+            CloudExcelTemplateApi.ExportExcelReport(bom, Lines(bom), Order(), "2", Path.GetTempPath());
+            using (HSSFWorkbook book = Written())
+            {
+                Assert.Equal(new[] { "零售报价明细" }, SheetNames(book));
+                Assert.Contains(15.0, NumbersInRowOf(book.GetSheetAt(0), "拉手"));
+            }
+        }
+
+        // Retail sheets carry the sales price 500 of the cabinet, supply/factory sheets its factory price 300.
+        private static void AssertWorkbook(string[] sheets, string retailSheet, string supplySheet)
+        {
+            using (HSSFWorkbook book = Written())
+            {
+                Assert.Equal(sheets, SheetNames(book));
+                Assert.Contains(500.0, NumbersInRowOf(book.GetSheet(retailSheet), "主卧衣柜"));
+                if (supplySheet != null)
+                {
+                    Assert.Contains(300.0, NumbersInRowOf(book.GetSheet(supplySheet), "主卧衣柜"));
+                }
+            }
+        }
+
+        [Fact]
+        public void ExcelTemplate_ExportExcelReport()
+        {
+            ExcelTemplate.ExportExcelReport(ReadBom(), Order(), "1", Path.GetTempPath());
+            AssertWorkbook(new[] { "零售报价明细", "供货报价明细" }, "零售报价明细", "供货报价明细");
+        }
+
+        [Fact]
+        public void ExcelTemplateApi_ExportExcelReport()
+        {
+            SceneBOM bom = ReadBom();
+            var list = new List<ReportDataModel>();
+            ExcelTemplateApi.DealWidthSceneBOMProducts(bom, list);
+            ExcelTemplateApi.ExportExcelReport(bom, list, Order(), "1", Path.GetTempPath());
+            AssertWorkbook(new[] { "零售报价明细", "供货报价明细" }, "零售报价明细", "供货报价明细");
+        }
+
+        [Fact]
+        public void ExcelTemplateApi2_ExportExcelReport()
+        {
+            SceneBOM bom = ReadBom();
+            var list = new List<ReportDataModel>();
+            ExcelTemplateApi2.DealWidthSceneBOMProducts(bom, list);
+            ExcelTemplateApi2.ExportExcelReport(bom, list, Order(), "1", Path.GetTempPath());
+            AssertWorkbook(new[] { "零售报价明细", "供货报价明细" }, "零售报价明细", "供货报价明细");
+        }
+
+        [Fact]
+        public void ExcelTemplateApi3_ExportExcelReport()
+        {
+            SceneBOM bom = ReadBom();
+            var list = new List<ReportDataModel>();
+            ExcelTemplateApi3.DealWidthSceneBOMProducts(bom, list);
+            ExcelTemplateApi3.ExportExcelReport(bom, list, Order(), "1", Path.GetTempPath());
+            AssertWorkbook(new[] { "零售报价", "零售报价明细", "供货报价明细" }, "零售报价明细", "供货报价明细");
+        }
+
+        [Fact]
+        public void ExcelTemplateApiNew_ExportExcelReport()
+        {
+            SceneBOM bom = ReadBom();
+            var list = new List<ReportDataModel>();
+            ExcelTemplateApiNew.DealWidthSceneBOMProducts(bom, list);
+            ExcelTemplateApiNew.ExportExcelReport(bom, list, Order(), "1", Path.GetTempPath());
+            AssertWorkbook(new[] { "经销商报价明细", "供货报价明细" }, "经销商报价明细", "供货报价明细");
+        }
+
+        [Fact]
+        public void ExcelTemplateApiNew2_ExportExcelReport()
+        {
+            SceneBOM bom = ReadBom();
+            var list = new List<ReportDataModel>();
+            ExcelTemplateApiNew2.DealWidthSceneBOMProducts(bom, list);
+            ExcelTemplateApiNew2.ExportExcelReport(bom, list, Order(), "1", Path.GetTempPath());
+            AssertWorkbook(new[] { "导购设计师权限价格", "老板权限价格" }, "导购设计师权限价格", "老板权限价格");
+        }
+
+        [Fact]
+        public void ExcelHelper_FactoryAndCustomerQuote()
+        {
+            new ExcelHelper().creatExcelOfferSTemplate(ReadBom(), Order());
+            AssertWorkbook(new[] { "客户详细报价表", "出厂报价表", "成品销售报价表", "成品出厂报价表" }, "客户详细报价表", "出厂报价表");
+        }
+
+        [Fact]
+        public void ExcelTemplateSELTETEC_FactoryAndCustomerQuote()
+        {
+            new ExcelTemplateSELTETEC().creatExcelOfferSTemplate(ReadBom(), Order());
+            AssertWorkbook(new[] { "客户详细报价表", "出厂报价表", "成品销售报价表", "成品出厂报价表" }, "客户详细报价表", "出厂报价表");
+        }
+
+        [Fact]
+        public void OutGroupExcelHelper_FactoryAndCustomerQuote()
+        {
+            OutGroupExcelHelper.creatExcelOfferSTemplate(ReadBom(), Order());
+            AssertWorkbook(new[] { "客户详细报价表", "出厂报价表", "成品销售报价表", "成品出厂报价表" }, "客户详细报价表", "出厂报价表");
+        }
+
+        [Fact]
+        public void ExcelToPdfHelper_ExportPDF_OnePagePerSheetWithStamp()
+        {
+            SceneBOM bom = ReadBom();
+            CloudExcelTemplateApi.ExportExcelReport(bom, Lines(bom), Order(), "1", Path.GetTempPath());
+            string dir = Path.Combine(Path.GetTempPath(), "pdf-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                File.WriteAllBytes(Path.Combine(dir, "black.png"), Png);
+                string pdf = Path.Combine(dir, "quote.pdf");
+                Assert.Equal(pdf, global::ExcelTemplateDLL.Helper.ExcelToPdfHelper.ExportPDF(OutFile, pdf, dir, -1));
+
+                var reader = new iTextSharp.text.pdf.PdfReader(pdf);
+                Assert.Equal(2, reader.NumberOfPages);
+                for (int page = 1; page <= reader.NumberOfPages; page++)
+                {
+                    var xobjects = (iTextSharp.text.pdf.PdfDictionary)iTextSharp.text.pdf.PdfReader.GetPdfObject(
+                        reader.GetPageN(page).GetAsDict(iTextSharp.text.pdf.PdfName.Resources).Get(iTextSharp.text.pdf.PdfName.Xobject));
+                    Assert.NotNull(xobjects); // the stamp image
+                }
+                reader.Close();
+                Assert.False(File.Exists(Path.Combine(dir, "定制家居报价temp.pdf")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void SetStyle_ColourNotInPalette_TakesNearestPaletteColour()
+        {
+            var book = new HSSFWorkbook();
+            ICellStyle style = new CloudExcelTemplateApi().SetStyle(book, 0); // level one is RGB 143,176,229
+            Assert.Equal(book.GetCustomPalette().FindSimilarColor(143, 176, 229).Indexed, style.FillForegroundColor);
+        }
+    }
+}
