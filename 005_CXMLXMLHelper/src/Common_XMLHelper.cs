@@ -309,4 +309,20 @@ namespace CXML_XMLHelper
     
     }
     #endregion
+
+    /// <summary>
+    /// ref form of Select_XMLNode_Value_ByAttribute_ToFloat, as ScenseBase calls it: the caller's value
+    /// stays as its default when the attribute is missing or does not convert. (A method can't overload
+    /// on ref vs out, so this is an extension; the out form above is unchanged.)
+    /// </summary>
+    public static class Common_XMLHelper_Ref
+    {
+        public static bool Select_XMLNode_Value_ByAttribute_ToFloat(this Common_XMLHelper helper, XmlNode node, string key, ref float def)
+        {
+            float value;
+            bool ret = helper.Select_XMLNode_Value_ByAttribute_ToFloat(node, key, out value);
+            if (ret) def = value;
+            return ret;
+        }
+    }
 }

@@ -8,12 +8,12 @@ namespace CXML_XMLHelper
     /// <summary>
     /// The member names are used as they stand and are not meant for display.
     /// </summary>
-    public enum Old_DataSours_TP { CXF旧文件, 三维家文件, 自动识别户型 }
+    public enum Old_DataSours_TP { CXF旧文件, 三维家文件, 自动识别户型, OldSH = CXF旧文件, OldSvj = 三维家文件, CADFile = 自动识别户型 }
     /// <summary>
     /// Numbering starts at 1, so Arc_Wall is 2 and Alone_Wall is 3; a default-initialised value of
     /// 0 is not one of these names.
     /// </summary>
-    public enum WallType { Normal_Wall = 1, Arc_Wall, Alone_Wall }
+    public enum WallType { Normal_Wall = 1, Arc_Wall, Alone_Wall, WALL = Normal_Wall, alone = Alone_Wall, createRect }
     /// <summary>
     /// XML帮助类
     /// </summary>

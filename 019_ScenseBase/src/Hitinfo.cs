@@ -1,10 +1,4 @@
 using System.Windows.Forms;
-using CFC;
-using S3DConst;
-using S3DCore;
-using SReg;
-using SXML;
-using SOGLManage;
 
 namespace ScenseBase
 {

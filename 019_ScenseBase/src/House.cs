@@ -11,7 +11,6 @@ using CXMTFurniture;
 using CXMT_SuspendedCeiling;
 using CXMT_CeilingHole;
 using CXMTWall;
-using CXMTTextLine;
 using CXMTGround;
 namespace ScenseBase
 {
@@ -222,7 +221,7 @@ namespace ScenseBase
         }
         public override float getNearverticalPoint(PointH inpoint, ref PointH nearPoint)
         {
-            float mindistance = 0;
+            float mindistance = -1;
             PointH _nearPoint = new PointH();
             bool bFirst = true;
             foreach (DrawObject doj in m_objs)
@@ -235,7 +234,7 @@ namespace ScenseBase
                 }
                 if (jl >= 0)
                 {
-                    if (mindistance > jl)
+                    if (mindistance < 0 || mindistance > jl)
                     {
                         _nearPoint = nearPoint;
                         mindistance = jl;
@@ -1357,8 +1356,8 @@ namespace ScenseBase
                 {
                     doj = m_objs[i];
                     // 过滤模型物体就行
-                    if (doj.ClassName == "textLine" || doj.ClassName == "wall" || doj.ClassName == "door"
-                        || doj.ClassName == "Window" || doj.ClassName == "BALCONY")
+                    if (doj.ClassName == "textline" || doj.ClassName == "wall" || doj.ClassName == "door"
+                        || doj.ClassName == "window" || doj.ClassName == "balcony")
                     {
                         continue;
                     }
@@ -1989,7 +1988,7 @@ namespace ScenseBase
                         return true;
                     }
                 }
-                r.Dispose();
+                r?.Dispose();
             }
             return false;
         }
@@ -2008,7 +2007,7 @@ namespace ScenseBase
                         return true;
                     }
                 }
-                r.Dispose();
+                r?.Dispose();
             }
             return false;
         }
@@ -2029,7 +2028,7 @@ namespace ScenseBase
                     {
                         return true;
                     }
-                r.Dispose();
+                r?.Dispose();
             }
             return false;
         }
@@ -2055,7 +2054,7 @@ namespace ScenseBase
                         return true;
                     }
                 }
-                r.Dispose();
+                r?.Dispose();
             }
             return false;
         }
@@ -2075,7 +2074,7 @@ namespace ScenseBase
                 {
                     return NowFloor;
                 }
-                r.Dispose();
+                r?.Dispose();
             }
             return null;
         }
@@ -2105,7 +2104,7 @@ namespace ScenseBase
                         }
                         return true;
                     }
-                r.Dispose();
+                r?.Dispose();
             }
             return false;
         }

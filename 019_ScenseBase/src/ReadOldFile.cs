@@ -23,8 +23,8 @@ namespace ScenseBase
         /// </summary>
         public Scene m_sence { get; set; }
         /// <summary>
-        /// Holds the whole plain-text file with its line breaks removed. It is only ever appended
-        /// to, never reset here.
+        /// Holds the whole plain-text file with its line breaks removed. ReadFile resets it for each
+        /// file.
         /// </summary>
         private string Context = "";
         /// <summary>
@@ -45,6 +45,7 @@ namespace ScenseBase
             // loading anything.
             if (tp == Old_DataSours_TP.OldSH)
             {   StreamReader sr = new StreamReader(Path, System.Text.Encoding.Default);
+                Context = "";
                 string line; 
                 while ((line = sr.ReadLine()) != null)
                 {

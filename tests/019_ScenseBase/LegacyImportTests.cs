@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.Linq;
+using CXML_XMLHelper;
+using CXMTWall;
+using ScenseBase;
+using Xunit;
+
+namespace Tests.ScenseBase
+{
+    public class LegacyImportTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "scensebase_" + Guid.NewGuid().ToString("N"));
+
+        public LegacyImportTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        // SH text plan, scale 1: a 4000 x 3000 room of free walls (centre, rotation, thickness "length",
+        // wall length "width"), a door in the bottom wall and a window in the right wall.
+        private static string ShPlan(float bottomWallLength = 4000)
+        {
+            return "scale=1!" +
+                "name=自由墙#1&xpos=2000&ypos=0&zpos=0&rot=0&length=200&width=" + bottomWallLength + "&zheight=2800!" +
+                "name=自由墙#2&xpos=4000&ypos=1500&zpos=0&rot=90&length=200&width=3000&zheight=2800!" +
+                "name=自由墙#3&xpos=2000&ypos=3000&zpos=0&rot=180&length=200&width=4000&zheight=2800!" +
+                "name=自由墙#4&xpos=0&ypos=1500&zpos=0&rot=-90&length=200&width=3000&zheight=2800!" +
+                "name=单开门#d1&xpos=2000&ypos=0&zpos=0&rot=0&length=900&width=200&zheight=2100!" +
+                "name=推拉窗#w1&xpos=4000&ypos=1500&zpos=900&rot=90&length=1500&width=200&zheight=1500" +
+                "|||trailer";
+        }
+
+        [Fact]
+        public void ShPlanAnd3WJ_GiveWallsDoorsAndWindows()
+        {
+            Scene scene = new Scene();
+            string sh = Path.Combine(dir, "plan.txt");
+            File.WriteAllText(sh, ShPlan());
+            new ReadOldFile { m_sence = scene }.ReadFile(sh, Old_DataSours_TP.OldSH);
+            House house = scene.getcurhouse();
+            Assert.Equal(4, house.getWallList(false).Count);
+            Assert.Equal(200f, scene.N_Paramets.N_WallThickness);
+            DrawObject door = house.getObjList("door").Single();
+            Assert.Equal(900f, door.getRect().Width, 1);
+            DrawObject window = house.getObjList("window").Single();
+            Assert.Equal(1500f, window.getRect().Height, 1);
+            // the walls close a room, whose floor lies inside the walls
+            Room room = house.GetRoomList().Single();
+            Assert.Equal(3800f * 2800f, room.getground().getRect().Width * room.getground().getRect().Height, 0);
+
+            Scene scene3 = new Scene();
+            string wj = Path.Combine(dir, "plan.xml");
+            File.WriteAllText(wj, "<Root>" +
+                "<WallData StartX=\"0\" StartY=\"0\" EndX=\"4000\" EndY=\"0\" Thickness=\"240\" Height=\"2800\"/>" +
+                "<WallData StartX=\"4000\" StartY=\"0\" EndX=\"4000\" EndY=\"3000\" Thickness=\"240\" Height=\"2800\"/>" +
+                "<InWallData Type=\"DOOR\" PosX=\"2000\" PosY=\"0\" Length=\"900\" Width=\"240\" Height=\"2100\" RotateZ=\"0\"/>" +
+                "<InWallData Type=\"Window\" PosX=\"4000\" PosY=\"-1500\" Length=\"1200\" Width=\"240\" Height=\"1500\" RotateZ=\"90\"/>" +
+                "<CabinetLayout type=\"doorWindow\"><Part type=\"SingleDoor\" uid=\"u1\"><Values PX=\"3000\" PY=\"0\" D=\"240\" W=\"800\" H=\"2000\"/></Part></CabinetLayout>" +
+                "</Root>");
+            new ReadOldFile { m_sence = scene3 }.ReadFile(wj, Old_DataSours_TP.OldSvj);
+            House house3 = scene3.getcurhouse();
+            Assert.Equal(new PointH(4000, -3000), house3.getWallList(false)[1].EndPT);
+            Assert.Equal(2, house3.getObjList("door").Count);
+            Assert.Single(house3.getObjList("window"));
+            // the cabinet is kept as raw XML, its door part carrying the id of the opening made for it
+            long partDoorId = house3.getObjList("door").Single(d => d.getRect().X > 2500).getObjectID();
+            Assert.Contains("<object class=\"svjCabData\">", house3.Y_OtherData);
+            Assert.Contains("id=\"" + partDoorId + "\"", house3.Y_OtherData);
+        }
+
+        [Fact]
+        public void ReadFile_ParsesEachFileAfresh()
+        {
+            Scene scene = new Scene();
+            ReadOldFile reader = new ReadOldFile { m_sence = scene };
+            string first = Path.Combine(dir, "a.txt"), second = Path.Combine(dir, "b.txt");
+            File.WriteAllText(first, ShPlan(4000));
+            File.WriteAllText(second, ShPlan(2000));
+            reader.ReadFile(first, Old_DataSours_TP.OldSH);
+            reader.ReadFile(second, Old_DataSours_TP.OldSH);
+            Wall bottom = scene.YYF_OldWalls[0];
+            Assert.Equal(2000.0, CalTool.GetLineLength(bottom.StartPT, bottom.EndPT), 1);
+        }
+
+        [Fact]
+        public void CadText_GivesWallsDoorsAndWindows_AndNoCadDataLoadsNothing()
+        {
+            Scene scene = new Scene();
+            new ReadOldFile { m_sence = scene }.Dis_AutoHouse(
+                "240;0,0;4000,0;0!240;1000,0;1900,0;1!240;2500,0;3700,0;2!120;0,0;0,800;3!");
+            House house = scene.getcurhouse();
+            Assert.Single(house.getWallList(false));
+            Assert.Equal(new[] { "平开门", "推拉门" }, house.getObjList("door").Select(d => d.m_name).OrderBy(n => n));
+            Assert.Equal("平开窗", house.getObjList("window").Single().m_name);
+
+            // the CAD reader stand-in reads no house: the scene stays empty
+            Scene empty = new Scene();
+            new ReadOldFile().Read_AutoHouse(empty, Path.Combine(dir, "plan.dwg"), 1);
+            Assert.False(empty.New_TestHaveWallOrGround());
+        }
+    }
+}
