@@ -50,24 +50,24 @@ namespace BomExcelDLL.Excel
 
                 //设置表头行样式
                 ICellStyle cellStyleHead = sheet.Workbook.CreateCellStyle();
-                cellStyleHead.BorderLeft = CellBorderType.THIN;
-                cellStyleHead.BorderRight = CellBorderType.THIN;
-                cellStyleHead.BorderTop = CellBorderType.THIN;
-                cellStyleHead.BorderBottom = CellBorderType.THIN;
-                cellStyleHead.FillBackgroundColor = NPOI.HSSF.Util.HSSFColor.SKY_BLUE.index;
-                cellStyleHead.Alignment = HorizontalAlignment.CENTER;
-                cellStyleHead.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyleHead.BorderLeft = BorderStyle.Thin;
+                cellStyleHead.BorderRight = BorderStyle.Thin;
+                cellStyleHead.BorderTop = BorderStyle.Thin;
+                cellStyleHead.BorderBottom = BorderStyle.Thin;
+                cellStyleHead.FillBackgroundColor = NPOI.HSSF.Util.HSSFColor.SkyBlue.Index;
+                cellStyleHead.Alignment = HorizontalAlignment.Center;
+                cellStyleHead.VerticalAlignment = VerticalAlignment.Center;
                 // headFont and dataFont are static and must already belong to this workbook. They
                 // are set in CreateTableFromDataNew and replaced in ReadFileAndWriteData.
                 cellStyleHead.SetFont(headFont);
 
                 ICellStyle cellStyleData = sheet.Workbook.CreateCellStyle();
-                cellStyleData.BorderLeft = CellBorderType.THIN;
-                cellStyleData.BorderRight = CellBorderType.THIN;
-                cellStyleData.BorderTop = CellBorderType.THIN;
-                cellStyleData.BorderBottom = CellBorderType.THIN;
-                cellStyleData.Alignment = HorizontalAlignment.CENTER;
-                cellStyleData.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyleData.BorderLeft = BorderStyle.Thin;
+                cellStyleData.BorderRight = BorderStyle.Thin;
+                cellStyleData.BorderTop = BorderStyle.Thin;
+                cellStyleData.BorderBottom = BorderStyle.Thin;
+                cellStyleData.Alignment = HorizontalAlignment.Center;
+                cellStyleData.VerticalAlignment = VerticalAlignment.Center;
                 cellStyleData.SetFont(dataFont);
 
                 //获取设置表头及内容
@@ -527,12 +527,12 @@ namespace BomExcelDLL.Excel
 
             //样式
             ICellStyle cellStyle = sheet.Workbook.CreateCellStyle();
-            cellStyle.BorderBottom = CellBorderType.THIN;
-            cellStyle.BorderLeft = CellBorderType.THIN;
-            cellStyle.BorderRight = CellBorderType.THIN;
-            cellStyle.BorderTop = CellBorderType.THIN;
-            cellStyle.Alignment = HorizontalAlignment.CENTER;
-            cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyle.BorderBottom = BorderStyle.Thin;
+            cellStyle.BorderLeft = BorderStyle.Thin;
+            cellStyle.BorderRight = BorderStyle.Thin;
+            cellStyle.BorderTop = BorderStyle.Thin;
+            cellStyle.Alignment = HorizontalAlignment.Center;
+            cellStyle.VerticalAlignment = VerticalAlignment.Center;
             IFont font = sheet.Workbook.CreateFont();
             font.FontHeightInPoints = 20;
             font.Boldweight = 700;
@@ -623,25 +623,25 @@ namespace BomExcelDLL.Excel
 
             //样式
             ICellStyle cellStyle = sheet.Workbook.CreateCellStyle();
-            cellStyle.BorderBottom = CellBorderType.THIN;
-            cellStyle.BorderLeft = CellBorderType.THIN;
-            cellStyle.BorderRight = CellBorderType.THIN;
-            cellStyle.BorderTop = CellBorderType.THIN;
-            cellStyle.Alignment = HorizontalAlignment.CENTER;
-            cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyle.BorderBottom = BorderStyle.Thin;
+            cellStyle.BorderLeft = BorderStyle.Thin;
+            cellStyle.BorderRight = BorderStyle.Thin;
+            cellStyle.BorderTop = BorderStyle.Thin;
+            cellStyle.Alignment = HorizontalAlignment.Center;
+            cellStyle.VerticalAlignment = VerticalAlignment.Center;
             IFont font = sheet.Workbook.CreateFont();
             font.FontHeightInPoints = 13;
             cellStyle.SetFont(font);
 
             ICellStyle cellStyleHead = sheet.Workbook.CreateCellStyle();
-            cellStyleHead.BorderBottom = CellBorderType.THIN;
-            cellStyleHead.BorderLeft = CellBorderType.THIN;
-            cellStyleHead.BorderRight = CellBorderType.THIN;
-            cellStyleHead.BorderTop = CellBorderType.THIN;
-            cellStyleHead.Alignment = HorizontalAlignment.CENTER;
-            cellStyleHead.VerticalAlignment = VerticalAlignment.CENTER;
-            cellStyleHead.FillPattern = FillPatternType.SOLID_FOREGROUND;
-            cellStyleHead.FillForegroundColor = NPOI.HSSF.Util.HSSFColor.GREY_25_PERCENT.index;
+            cellStyleHead.BorderBottom = BorderStyle.Thin;
+            cellStyleHead.BorderLeft = BorderStyle.Thin;
+            cellStyleHead.BorderRight = BorderStyle.Thin;
+            cellStyleHead.BorderTop = BorderStyle.Thin;
+            cellStyleHead.Alignment = HorizontalAlignment.Center;
+            cellStyleHead.VerticalAlignment = VerticalAlignment.Center;
+            cellStyleHead.FillPattern = FillPattern.SolidForeground;
+            cellStyleHead.FillForegroundColor = NPOI.HSSF.Util.HSSFColor.Grey25Percent.Index;
             IFont fonthead = sheet.Workbook.CreateFont();
             fonthead.FontHeightInPoints = 13;
             fonthead.Boldweight = 700;
@@ -1098,10 +1098,10 @@ namespace BomExcelDLL.Excel
 
             //新建单元格，设置列边框，标题字体
             ICellStyle cellStyleHead = row.Sheet.Workbook.CreateCellStyle();
-            cellStyleHead.BorderBottom = CellBorderType.THIN;
-            cellStyleHead.BorderLeft = CellBorderType.THIN;
-            cellStyleHead.BorderRight = CellBorderType.THIN;
-            cellStyleHead.BorderTop = CellBorderType.THIN;
+            cellStyleHead.BorderBottom = BorderStyle.Thin;
+            cellStyleHead.BorderLeft = BorderStyle.Thin;
+            cellStyleHead.BorderRight = BorderStyle.Thin;
+            cellStyleHead.BorderTop = BorderStyle.Thin;
             IFont font = row.Sheet.Workbook.CreateFont();
             font.FontHeightInPoints = 17;
             font.Boldweight = 700;
@@ -1125,12 +1125,12 @@ namespace BomExcelDLL.Excel
         private static void CreateCabinetBodyList(SceneBOM scenebom, ISheet sheet)
         {
             ICellStyle cellStyleDetail = sheet.Workbook.CreateCellStyle();
-            cellStyleDetail.BorderBottom = CellBorderType.THIN;
-            cellStyleDetail.BorderLeft = CellBorderType.THIN;
-            cellStyleDetail.BorderRight = CellBorderType.THIN;
-            cellStyleDetail.BorderTop = CellBorderType.THIN;
-            cellStyleDetail.Alignment = HorizontalAlignment.CENTER;
-            cellStyleDetail.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyleDetail.BorderBottom = BorderStyle.Thin;
+            cellStyleDetail.BorderLeft = BorderStyle.Thin;
+            cellStyleDetail.BorderRight = BorderStyle.Thin;
+            cellStyleDetail.BorderTop = BorderStyle.Thin;
+            cellStyleDetail.Alignment = HorizontalAlignment.Center;
+            cellStyleDetail.VerticalAlignment = VerticalAlignment.Center;
             IFont font = sheet.Workbook.CreateFont();
             font.FontHeightInPoints = 13;
             cellStyleDetail.WrapText = true;
@@ -1234,11 +1234,8 @@ namespace BomExcelDLL.Excel
                     cell11.CellStyle = cellStyleDetail;
                     ICell cell12 = row1.GetCell(5);
                     cell12.CellStyle = cellStyleDetail;
-                    // These index checks do not match the indices read: Count > 0 guards index 4,
-                    // and Count > 1 guards index 5. A short VarList therefore throws here, and the
-                    // catch ends the remaining rows of the sheet.
-                    cell10.SetCellValue(item.VarList != null && item.VarList.Count > 0 ? DealWidthFloat(item.VarList[4].Value) : "");
-                    cell11.SetCellValue(item.VarList != null && item.VarList.Count > 1 ? DealWidthFloat(item.VarList[5].Value) : "");
+                    cell10.SetCellValue(item.VarList != null && item.VarList.Count > 4 ? DealWidthFloat(item.VarList[4].Value) : "");
+                    cell11.SetCellValue(item.VarList != null && item.VarList.Count > 5 ? DealWidthFloat(item.VarList[5].Value) : "");
                     cell12.SetCellValue(item.VarList != null && item.VarList.Count > 2 ? DealWidthFloat(item.VarList[2].Value) : "");
                     ICell cell20 = row1.GetCell(6);
                     cell20.CellStyle = cellStyleDetail;
@@ -1393,12 +1390,12 @@ namespace BomExcelDLL.Excel
         private static void CreateHardwareList(SceneBOM scenebom,ISheet sheet)
         {
             ICellStyle cellStyleDetail = sheet.Workbook.CreateCellStyle();
-            cellStyleDetail.BorderBottom = CellBorderType.THIN;
-            cellStyleDetail.BorderLeft = CellBorderType.THIN;
-            cellStyleDetail.BorderRight = CellBorderType.THIN;
-            cellStyleDetail.BorderTop = CellBorderType.THIN;
-            cellStyleDetail.Alignment = HorizontalAlignment.CENTER;
-            cellStyleDetail.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyleDetail.BorderBottom = BorderStyle.Thin;
+            cellStyleDetail.BorderLeft = BorderStyle.Thin;
+            cellStyleDetail.BorderRight = BorderStyle.Thin;
+            cellStyleDetail.BorderTop = BorderStyle.Thin;
+            cellStyleDetail.Alignment = HorizontalAlignment.Center;
+            cellStyleDetail.VerticalAlignment = VerticalAlignment.Center;
             IFont font = sheet.Workbook.CreateFont();
             font.FontHeightInPoints = 13;
             cellStyleDetail.WrapText = true;
@@ -1799,12 +1796,12 @@ namespace BomExcelDLL.Excel
         private static void CreateDoorList(SceneBOM scenebom, ISheet sheet)
         {
             ICellStyle cellStyleDetail = sheet.Workbook.CreateCellStyle();
-            cellStyleDetail.BorderBottom = CellBorderType.THIN;
-            cellStyleDetail.BorderLeft = CellBorderType.THIN;
-            cellStyleDetail.BorderRight = CellBorderType.THIN;
-            cellStyleDetail.BorderTop = CellBorderType.THIN;
-            cellStyleDetail.Alignment = HorizontalAlignment.CENTER;
-            cellStyleDetail.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyleDetail.BorderBottom = BorderStyle.Thin;
+            cellStyleDetail.BorderLeft = BorderStyle.Thin;
+            cellStyleDetail.BorderRight = BorderStyle.Thin;
+            cellStyleDetail.BorderTop = BorderStyle.Thin;
+            cellStyleDetail.Alignment = HorizontalAlignment.Center;
+            cellStyleDetail.VerticalAlignment = VerticalAlignment.Center;
             IFont font = sheet.Workbook.CreateFont();
             font.FontHeightInPoints = 14;
             cellStyleDetail.WrapText = true;
@@ -1973,12 +1970,12 @@ namespace BomExcelDLL.Excel
                 CreateRow(row0, 9);
                 CreateRow(titleRow, 9);
                 ICellStyle cellStyle = sheet.Workbook.CreateCellStyle();
-                cellStyle.BorderBottom = CellBorderType.THIN;
-                cellStyle.BorderLeft = CellBorderType.THIN;
-                cellStyle.BorderRight = CellBorderType.THIN;
-                cellStyle.BorderTop = CellBorderType.THIN;
-                cellStyle.Alignment = HorizontalAlignment.CENTER;
-                cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle.BorderBottom = BorderStyle.Thin;
+                cellStyle.BorderLeft = BorderStyle.Thin;
+                cellStyle.BorderRight = BorderStyle.Thin;
+                cellStyle.BorderTop = BorderStyle.Thin;
+                cellStyle.Alignment = HorizontalAlignment.Center;
+                cellStyle.VerticalAlignment = VerticalAlignment.Center;
                 IFont font = sheet.Workbook.CreateFont();
                 font.FontHeightInPoints = 20;
                 font.Boldweight = 700;
@@ -1996,26 +1993,26 @@ namespace BomExcelDLL.Excel
 
                 //样式
                 ICellStyle cellStyleHead = sheet.Workbook.CreateCellStyle();
-                cellStyleHead.BorderBottom = CellBorderType.THIN;
-                cellStyleHead.BorderLeft = CellBorderType.THIN;
-                cellStyleHead.BorderRight = CellBorderType.THIN;
-                cellStyleHead.BorderTop = CellBorderType.THIN;
-                cellStyleHead.Alignment = HorizontalAlignment.CENTER;
-                cellStyleHead.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyleHead.BorderBottom = BorderStyle.Thin;
+                cellStyleHead.BorderLeft = BorderStyle.Thin;
+                cellStyleHead.BorderRight = BorderStyle.Thin;
+                cellStyleHead.BorderTop = BorderStyle.Thin;
+                cellStyleHead.Alignment = HorizontalAlignment.Center;
+                cellStyleHead.VerticalAlignment = VerticalAlignment.Center;
                 IFont fonthead = sheet.Workbook.CreateFont();
                 fonthead.FontHeightInPoints = 13;
                 cellStyleHead.SetFont(fonthead);
 
                 //样式
                 ICellStyle cellStyleHead1 = sheet.Workbook.CreateCellStyle();
-                cellStyleHead1.BorderBottom = CellBorderType.THIN;
-                cellStyleHead1.BorderLeft = CellBorderType.THIN;
-                cellStyleHead1.BorderRight = CellBorderType.THIN;
-                cellStyleHead1.BorderTop = CellBorderType.THIN;
-                cellStyleHead1.Alignment = HorizontalAlignment.CENTER;
-                cellStyleHead1.VerticalAlignment = VerticalAlignment.CENTER;
-                cellStyleHead1.FillPattern = FillPatternType.SOLID_FOREGROUND;
-                cellStyleHead1.FillForegroundColor = NPOI.HSSF.Util.HSSFColor.GREY_25_PERCENT.index;
+                cellStyleHead1.BorderBottom = BorderStyle.Thin;
+                cellStyleHead1.BorderLeft = BorderStyle.Thin;
+                cellStyleHead1.BorderRight = BorderStyle.Thin;
+                cellStyleHead1.BorderTop = BorderStyle.Thin;
+                cellStyleHead1.Alignment = HorizontalAlignment.Center;
+                cellStyleHead1.VerticalAlignment = VerticalAlignment.Center;
+                cellStyleHead1.FillPattern = FillPattern.SolidForeground;
+                cellStyleHead1.FillForegroundColor = NPOI.HSSF.Util.HSSFColor.Grey25Percent.Index;
                 IFont fonthead1 = sheet.Workbook.CreateFont();
                 fonthead1.FontHeightInPoints = 14;
                 fonthead1.Boldweight = 700;
@@ -2284,12 +2281,12 @@ namespace BomExcelDLL.Excel
         private static void CreateDecorationList(SceneBOM scenebom, ISheet sheet)
         {
             ICellStyle cellStyleDetail = sheet.Workbook.CreateCellStyle();
-            cellStyleDetail.BorderBottom = CellBorderType.THIN;
-            cellStyleDetail.BorderLeft = CellBorderType.THIN;
-            cellStyleDetail.BorderRight = CellBorderType.THIN;
-            cellStyleDetail.BorderTop = CellBorderType.THIN;
-            cellStyleDetail.Alignment = HorizontalAlignment.CENTER;
-            cellStyleDetail.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyleDetail.BorderBottom = BorderStyle.Thin;
+            cellStyleDetail.BorderLeft = BorderStyle.Thin;
+            cellStyleDetail.BorderRight = BorderStyle.Thin;
+            cellStyleDetail.BorderTop = BorderStyle.Thin;
+            cellStyleDetail.Alignment = HorizontalAlignment.Center;
+            cellStyleDetail.VerticalAlignment = VerticalAlignment.Center;
             cellStyleDetail.WrapText = true;
             IFont font = sheet.Workbook.CreateFont();
             font.FontHeightInPoints = 17;
@@ -2447,13 +2444,13 @@ namespace BomExcelDLL.Excel
                 CreateRow(row, length);
                 //新建单元格，设置列边框，标题字体
                 ICellStyle cellStyleHead = sheet1.Workbook.CreateCellStyle();
-                cellStyleHead.BorderLeft = CellBorderType.THIN;
-                cellStyleHead.BorderRight = CellBorderType.THIN;
-                cellStyleHead.BorderTop = CellBorderType.THIN;
-                cellStyleHead.BorderBottom = CellBorderType.THIN;
-                cellStyleHead.FillBackgroundColor = NPOI.HSSF.Util.HSSFColor.SKY_BLUE.index;
-                cellStyleHead.Alignment = HorizontalAlignment.CENTER;
-                cellStyleHead.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyleHead.BorderLeft = BorderStyle.Thin;
+                cellStyleHead.BorderRight = BorderStyle.Thin;
+                cellStyleHead.BorderTop = BorderStyle.Thin;
+                cellStyleHead.BorderBottom = BorderStyle.Thin;
+                cellStyleHead.FillBackgroundColor = NPOI.HSSF.Util.HSSFColor.SkyBlue.Index;
+                cellStyleHead.Alignment = HorizontalAlignment.Center;
+                cellStyleHead.VerticalAlignment = VerticalAlignment.Center;
                 // headFont still holds the font that CreateTableFromDataNew created in this same
                 // workbook. It is only replaced a few lines below, so this header style uses that
                 // earlier bold font. Moving the font block above this line would change which font
@@ -2474,12 +2471,12 @@ namespace BomExcelDLL.Excel
                 dataFont.FontName = "宋体";
 
                 ICellStyle cellStyleData = sheet1.Workbook.CreateCellStyle();
-                cellStyleData.BorderLeft = CellBorderType.THIN;
-                cellStyleData.BorderRight = CellBorderType.THIN;
-                cellStyleData.BorderTop = CellBorderType.THIN;
-                cellStyleData.BorderBottom = CellBorderType.THIN;
-                cellStyleData.Alignment = HorizontalAlignment.CENTER;
-                cellStyleData.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyleData.BorderLeft = BorderStyle.Thin;
+                cellStyleData.BorderRight = BorderStyle.Thin;
+                cellStyleData.BorderTop = BorderStyle.Thin;
+                cellStyleData.BorderBottom = BorderStyle.Thin;
+                cellStyleData.Alignment = HorizontalAlignment.Center;
+                cellStyleData.VerticalAlignment = VerticalAlignment.Center;
                 cellStyleData.SetFont(dataFont);
 
                 //bom数据从第二行开始（下标）

@@ -4,7 +4,6 @@ using CNCDataModel;
 using System;
 using System.Linq;
 using NPOI.SS.Util;
-using BomExcelDLL.DataModel.Excel;
 using NPOI.SS.UserModel;
 using NPOI.HSSF.Util;
 
@@ -320,16 +319,16 @@ namespace BomExcelDLL.Excel
             // that gets a caption.
             ICellStyle style = sheet.Workbook.CreateCellStyle();
             //设置边框
-            style.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
             //水平垂直都居中
-            style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-            style.VerticalAlignment = VerticalAlignment.CENTER;
+            style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            style.VerticalAlignment = VerticalAlignment.Center;
             IFont font = sheet.Workbook.CreateFont(); //创建一个字体样式对象
             font.FontHeightInPoints = 20; //设置字体大小
-            font.Boldweight = (short)NPOI.SS.UserModel.FontBoldWeight.BOLD; //粗体显示
+            font.Boldweight = (short)NPOI.SS.UserModel.FontBoldWeight.Bold; //粗体显示
             style.SetFont(font);
             // templet is the number of columns the title spans. The merged region ends at templet
             // - 1 because CellRangeAddress takes inclusive first and last row and column indexes.

@@ -18,18 +18,18 @@ namespace BomExcelDLL.Excel
             // the 17pt style that CreateRow gives them.
             ICellStyle style = sheet.Workbook.CreateCellStyle();
             //边框样式
-            style.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-            style.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+            style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            style.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
 
             //字体
             IFont font = sheet.Workbook.CreateFont();
             font.FontHeightInPoints = 18;
 
-            font.Boldweight = (short)FontBoldWeight.BOLD;
+            font.Boldweight = (short)FontBoldWeight.Bold;
 
             style.SetFont(font);
 
@@ -519,15 +519,15 @@ namespace BomExcelDLL.Excel
                     IRow infoRow = sheet.CreateRow(0);
                     CreateRow(infoRow, 37);
                     ICellStyle cucCss = sheet.Workbook.CreateCellStyle();
-                    cucCss.BorderLeft = CellBorderType.THIN;
-                    cucCss.BorderRight = CellBorderType.THIN;
-                    cucCss.BorderTop = CellBorderType.THIN;
-                    cucCss.BorderBottom = CellBorderType.THIN;
-                    headFont.Boldweight = (short)FontBoldWeight.BOLD;
+                    cucCss.BorderLeft = BorderStyle.Thin;
+                    cucCss.BorderRight = BorderStyle.Thin;
+                    cucCss.BorderTop = BorderStyle.Thin;
+                    cucCss.BorderBottom = BorderStyle.Thin;
+                    headFont.Boldweight = (short)FontBoldWeight.Bold;
                     // The fill colour is set without a fill pattern.
-                    cucCss.FillBackgroundColor = HSSFColor.SKY_BLUE.index;
-                    cucCss.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-                    cucCss.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+                    cucCss.FillBackgroundColor = HSSFColor.SkyBlue.Index;
+                    cucCss.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+                    cucCss.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
                     cucCss.SetFont(headFont);
                     // All 37 columns are given the same 15-character width.
                     for (int i = 0; i < 37; i++)
@@ -589,18 +589,18 @@ namespace BomExcelDLL.Excel
             // CreateOrderInfo.
             ICellStyle style = sheet.Workbook.CreateCellStyle();
             //边框样式
-            style.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-            style.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+            style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            style.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
 
             //字体
             IFont font = sheet.Workbook.CreateFont();
             font.FontHeightInPoints = 18;
 
-            font.Boldweight = (short)FontBoldWeight.BOLD;
+            font.Boldweight = (short)FontBoldWeight.Bold;
 
             style.SetFont(font);
             // Only the saw cutting list is handled. Any other sheet name leaves the sheet
@@ -778,14 +778,14 @@ namespace BomExcelDLL.Excel
             // a limited number of cell styles per workbook, so calling this many times adds up.
             ICellStyle style = row.Sheet.Workbook.CreateCellStyle();
             //边框样式
-            style.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
+            style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
 
             IFont font = row.Sheet.Workbook.CreateFont();
             font.FontHeightInPoints = 17;
-            font.Boldweight = (short)FontBoldWeight.BOLD;
+            font.Boldweight = (short)FontBoldWeight.Bold;
             style.SetFont(font);
             // Creates cells 0 to columnCount - 1. A columnCount of 0 or less creates no cells, and
             // any later GetCell on this row then returns null.

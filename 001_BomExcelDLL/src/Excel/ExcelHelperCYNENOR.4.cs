@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CNCDataModel;
-using CNCDataModel.Config;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
@@ -25,16 +24,16 @@ namespace BomExcelDLL.Excel
             // One style and one font are created per call and shared by every cell written here,
             // so changing this style changes the look of the whole list.
             var Cell0Style = sheet.Workbook.CreateCellStyle();
-            Cell0Style.BorderBottom = CellBorderType.THIN;
-            Cell0Style.BorderLeft = CellBorderType.THIN;
-            Cell0Style.BorderRight = CellBorderType.THIN;
-            Cell0Style.BorderTop = CellBorderType.THIN;
-            Cell0Style.Alignment = HorizontalAlignment.CENTER;
-            Cell0Style.VerticalAlignment = VerticalAlignment.CENTER;
+            Cell0Style.BorderBottom = BorderStyle.Thin;
+            Cell0Style.BorderLeft = BorderStyle.Thin;
+            Cell0Style.BorderRight = BorderStyle.Thin;
+            Cell0Style.BorderTop = BorderStyle.Thin;
+            Cell0Style.Alignment = HorizontalAlignment.Center;
+            Cell0Style.VerticalAlignment = VerticalAlignment.Center;
             Cell0Style.WrapText = true;
             IFont headFont = sheet.Workbook.CreateFont();
             headFont.FontHeightInPoints = 17;
-            headFont.Boldweight = (short)FontBoldWeight.BOLD;
+            headFont.Boldweight = (short)FontBoldWeight.Bold;
             Cell0Style.SetFont(headFont);
 
             // Collects every panel whose thickness is not 18 across all groups and sub-groups.
@@ -1229,12 +1228,12 @@ namespace BomExcelDLL.Excel
                             nums2++;
                         }
                         var frontrowlast = sheet.LastRowNum;
-                        sheet.AddMergedRegion(new CellRangeAddress(frontrow2, frontrowlast, 1, 1));
+                        if (frontrowlast > frontrow2) sheet.AddMergedRegion(new CellRangeAddress(frontrow2, frontrowlast, 1, 1)); // NPOI 2 refuses a one-cell merge
                     }
                     var frontrow4 = sheet.LastRowNum;
                     // Column 0 is merged from the compose header row to the last row of its manual
                     // panels.
-                    sheet.AddMergedRegion(new CellRangeAddress(frontrow0, frontrow4, 0, 0));
+                    if (frontrow4 > frontrow0) sheet.AddMergedRegion(new CellRangeAddress(frontrow0, frontrow4, 0, 0)); // NPOI 2 refuses a one-cell merge
                 }
             }
 

@@ -27,12 +27,12 @@ namespace BomExcelDLL.Excel
         {
             //设置单元格风格
             ICellStyle style = sheet.Workbook.CreateCellStyle();
-            style.BorderBottom = CellBorderType.THIN;
-            style.BorderLeft = CellBorderType.THIN;
-            style.BorderRight = CellBorderType.THIN;
-            style.BorderTop = CellBorderType.THIN;
-            style.Alignment = HorizontalAlignment.CENTER;
-            style.VerticalAlignment = VerticalAlignment.CENTER;
+            style.BorderBottom = BorderStyle.Thin;
+            style.BorderLeft = BorderStyle.Thin;
+            style.BorderRight = BorderStyle.Thin;
+            style.BorderTop = BorderStyle.Thin;
+            style.Alignment = HorizontalAlignment.Center;
+            style.VerticalAlignment = VerticalAlignment.Center;
             style.WrapText = true;
             IFont fonttitle = sheet.Workbook.CreateFont();
             fonttitle.FontHeightInPoints = (short)17;
@@ -417,12 +417,12 @@ namespace BomExcelDLL.Excel
         {
             //设置单元格风格
             ICellStyle style = sheet.Workbook.CreateCellStyle();
-            style.BorderBottom = CellBorderType.THIN;
-            style.BorderLeft = CellBorderType.THIN;
-            style.BorderRight = CellBorderType.THIN;
-            style.BorderTop = CellBorderType.THIN;
-            style.Alignment = HorizontalAlignment.CENTER;
-            style.VerticalAlignment = VerticalAlignment.CENTER;
+            style.BorderBottom = BorderStyle.Thin;
+            style.BorderLeft = BorderStyle.Thin;
+            style.BorderRight = BorderStyle.Thin;
+            style.BorderTop = BorderStyle.Thin;
+            style.Alignment = HorizontalAlignment.Center;
+            style.VerticalAlignment = VerticalAlignment.Center;
             style.WrapText = true;
             IFont fonttitle = sheet.Workbook.CreateFont();
             fonttitle.FontHeightInPoints = (short)17;

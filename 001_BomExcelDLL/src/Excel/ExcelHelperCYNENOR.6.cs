@@ -17,12 +17,12 @@ namespace BomExcelDLL.Excel
         {
             /* 设置EXCEL行列样式 */
             ICellStyle style = sheet.Workbook.CreateCellStyle();
-            style.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-            style.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+            style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            style.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             style.WrapText = true;
             //创建单元格字体样式
             IFont font = sheet.Workbook.CreateFont();
@@ -243,12 +243,12 @@ namespace BomExcelDLL.Excel
 
                 //全表样式文字加改大两点
                 ICellStyle style = sheet1.Workbook.CreateCellStyle();
-                style.BorderBottom = CellBorderType.THIN;
-                style.BorderLeft = CellBorderType.THIN;
-                style.BorderRight = CellBorderType.THIN;
-                style.BorderTop = CellBorderType.THIN;
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.BorderBottom = BorderStyle.Thin;
+                style.BorderLeft = BorderStyle.Thin;
+                style.BorderRight = BorderStyle.Thin;
+                style.BorderTop = BorderStyle.Thin;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
 
 
                 //创建单元格字体样式
@@ -272,12 +272,12 @@ namespace BomExcelDLL.Excel
 
                 //全表样式文字加改大两
                 ICellStyle style2 = sheet1.Workbook.CreateCellStyle();
-                style2.BorderBottom = CellBorderType.THIN;
-                style2.BorderLeft = CellBorderType.THIN;
-                style2.BorderRight = CellBorderType.THIN;
-                style2.BorderTop = CellBorderType.THIN;
-                style2.Alignment = HorizontalAlignment.CENTER;
-                style2.VerticalAlignment = VerticalAlignment.CENTER;
+                style2.BorderBottom = BorderStyle.Thin;
+                style2.BorderLeft = BorderStyle.Thin;
+                style2.BorderRight = BorderStyle.Thin;
+                style2.BorderTop = BorderStyle.Thin;
+                style2.Alignment = HorizontalAlignment.Center;
+                style2.VerticalAlignment = VerticalAlignment.Center;
 
                 //创建单元格字体样式
                 IFont font2 = sheet1.Workbook.CreateFont();
@@ -475,9 +475,9 @@ namespace BomExcelDLL.Excel
                             cell09.SetCellValue("1");
 
 
-                            ICell cell10 = row01.GetCell(8);
-                            cell10.CellStyle = style2;
-                            cell10.SetCellValue("");
+                            ICell cell010 = row01.GetCell(8);
+                            cell010.CellStyle = style2;
+                            cell010.SetCellValue("");
                         }
 
 
@@ -579,9 +579,9 @@ namespace BomExcelDLL.Excel
                         cell09.SetCellValue("1");
 
 
-                        ICell cell10 = row.GetCell(8);
-                        cell10.CellStyle = style2;
-                        cell10.SetCellValue("");
+                        ICell cell010 = row.GetCell(8);
+                        cell010.CellStyle = style2;
+                        cell010.SetCellValue("");
                     }
 
                 }
@@ -593,12 +593,12 @@ namespace BomExcelDLL.Excel
         {
             /* 设置EXCEL行列样式 */
             ICellStyle style = sheet.Workbook.CreateCellStyle();
-            style.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
-            style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.CENTER;
-            style.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
+            style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+            style.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
+            style.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             style.WrapText = true;
             //创建单元格字体样式
             IFont font = sheet.Workbook.CreateFont();

@@ -21,27 +21,27 @@ namespace BomExcelDLL.Excel
                 CreateRow(headRow, 50);
 
                 ICellStyle headStyle = sheet.Workbook.CreateCellStyle();
-                headStyle.BorderLeft = CellBorderType.THIN;
-                headStyle.BorderRight = CellBorderType.THIN;
-                headStyle.BorderTop = CellBorderType.THIN;
-                headStyle.BorderBottom = CellBorderType.THIN;
-                headStyle.FillBackgroundColor = HSSFColor.SKY_BLUE.index;
-                headStyle.Alignment = HorizontalAlignment.CENTER;
-                headStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                headStyle.BorderLeft = BorderStyle.Thin;
+                headStyle.BorderRight = BorderStyle.Thin;
+                headStyle.BorderTop = BorderStyle.Thin;
+                headStyle.BorderBottom = BorderStyle.Thin;
+                headStyle.FillBackgroundColor = HSSFColor.SkyBlue.Index;
+                headStyle.Alignment = HorizontalAlignment.Center;
+                headStyle.VerticalAlignment = VerticalAlignment.Center;
                 headStyle.SetFont(headFont);
                 createBomHeader(headRow, headStyle);
                 headFont = sheet.Workbook.CreateFont();
-                headFont.Boldweight = (short)FontBoldWeight.BOLD;
+                headFont.Boldweight = (short)FontBoldWeight.Bold;
                 headFont.FontName = "宋体";
                 dataFont = sheet.Workbook.CreateFont();
                 dataFont.FontName = "宋体";
                 ICellStyle cellStyle = sheet.Workbook.CreateCellStyle();
-                cellStyle.BorderLeft = CellBorderType.THIN;
-                cellStyle.BorderRight = CellBorderType.THIN;
-                cellStyle.BorderTop = CellBorderType.THIN;
-                cellStyle.BorderBottom = CellBorderType.THIN;
-                cellStyle.Alignment = HorizontalAlignment.CENTER;
-                cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle.BorderLeft = BorderStyle.Thin;
+                cellStyle.BorderRight = BorderStyle.Thin;
+                cellStyle.BorderTop = BorderStyle.Thin;
+                cellStyle.BorderBottom = BorderStyle.Thin;
+                cellStyle.Alignment = HorizontalAlignment.Center;
+                cellStyle.VerticalAlignment = VerticalAlignment.Center;
                 cellStyle.SetFont(dataFont);
 
 

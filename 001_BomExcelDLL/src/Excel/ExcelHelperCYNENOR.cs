@@ -34,7 +34,7 @@ namespace BomExcelDLL.Excel
                 #region 格式定义
                 //表头字体定义
                 headFont = workbook.CreateFont();
-                headFont.Boldweight = (short)FontBoldWeight.BOLD;
+                headFont.Boldweight = (short)FontBoldWeight.Bold;
                 headFont.FontName = "宋体";//字体              
 
                 dataFont = workbook.CreateFont();            
@@ -91,13 +91,13 @@ namespace BomExcelDLL.Excel
             {
                 #region 样式定义
                 ICellStyle style = sheet.Workbook.CreateCellStyle();
-                style.BorderLeft = NPOI.SS.UserModel.CellBorderType.THIN;
-                style.BorderRight = NPOI.SS.UserModel.CellBorderType.THIN;
-                style.BorderTop = NPOI.SS.UserModel.CellBorderType.THIN;
-                style.BorderBottom = NPOI.SS.UserModel.CellBorderType.THIN;
-                style.FillBackgroundColor = HSSFColor.SKY_BLUE.index;
-                style.Alignment = HorizontalAlignment.CENTER;
-                style.VerticalAlignment = VerticalAlignment.CENTER;
+                style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.FillBackgroundColor = HSSFColor.SkyBlue.Index;
+                style.Alignment = HorizontalAlignment.Center;
+                style.VerticalAlignment = VerticalAlignment.Center;
                 style.SetFont(dataFont);
                 #endregion
 

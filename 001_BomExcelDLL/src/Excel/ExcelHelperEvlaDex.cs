@@ -38,7 +38,7 @@ namespace BomExcelDLL.Excel
             try
             {
                 headFont = workbook.CreateFont();
-                headFont.Boldweight = (short)FontBoldWeight.BOLD;
+                headFont.Boldweight = (short)FontBoldWeight.Bold;
                 headFont.FontName = "宋体";
                 dataFont = workbook.CreateFont();
                 dataFont.FontName = "宋体";
@@ -64,21 +64,21 @@ namespace BomExcelDLL.Excel
                 XmlDocument doc = new XmlDocument();
                 doc.Load(configPath);
                 ICellStyle headerCellStyle = sheet.Workbook.CreateCellStyle();
-                headerCellStyle.BorderLeft = CellBorderType.THIN;
-                headerCellStyle.BorderRight = CellBorderType.THIN;
-                headerCellStyle.BorderTop = CellBorderType.THIN;
-                headerCellStyle.BorderBottom = CellBorderType.THIN;
-                headerCellStyle.FillBackgroundColor = HSSFColor.SKY_BLUE.index;
-                headerCellStyle.Alignment = HorizontalAlignment.CENTER;
-                headerCellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                headerCellStyle.BorderLeft = BorderStyle.Thin;
+                headerCellStyle.BorderRight = BorderStyle.Thin;
+                headerCellStyle.BorderTop = BorderStyle.Thin;
+                headerCellStyle.BorderBottom = BorderStyle.Thin;
+                headerCellStyle.FillBackgroundColor = HSSFColor.SkyBlue.Index;
+                headerCellStyle.Alignment = HorizontalAlignment.Center;
+                headerCellStyle.VerticalAlignment = VerticalAlignment.Center;
                 headerCellStyle.SetFont(headFont);
                 ICellStyle dataCellStyle = sheet.Workbook.CreateCellStyle();
-                dataCellStyle.BorderLeft = CellBorderType.THIN;
-                dataCellStyle.BorderRight = CellBorderType.THIN;
-                dataCellStyle.BorderTop = CellBorderType.THIN;
-                dataCellStyle.BorderBottom = CellBorderType.THIN;
-                dataCellStyle.Alignment = HorizontalAlignment.CENTER;
-                dataCellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                dataCellStyle.BorderLeft = BorderStyle.Thin;
+                dataCellStyle.BorderRight = BorderStyle.Thin;
+                dataCellStyle.BorderTop = BorderStyle.Thin;
+                dataCellStyle.BorderBottom = BorderStyle.Thin;
+                dataCellStyle.Alignment = HorizontalAlignment.Center;
+                dataCellStyle.VerticalAlignment = VerticalAlignment.Center;
                 dataCellStyle.SetFont(dataFont);
                 XmlNodeList nodeList = doc.SelectNodes("BOM/ColHeader/Col");
 
@@ -413,7 +413,7 @@ namespace BomExcelDLL.Excel
             try
             {
                 headFont = workbook.CreateFont();
-                headFont.Boldweight = (short)FontBoldWeight.BOLD;
+                headFont.Boldweight = (short)FontBoldWeight.Bold;
                 headFont.FontName = "宋体";
                 dataFont = workbook.CreateFont();
                 dataFont.FontName = "宋体";
@@ -455,15 +455,15 @@ namespace BomExcelDLL.Excel
             IRow rowHeader2 = sheet.CreateRow(1);
 
             ICellStyle cellStyle = sheet.Workbook.CreateCellStyle();
-            cellStyle.BorderBottom = CellBorderType.THIN;
-            cellStyle.BorderLeft = CellBorderType.THIN;
-            cellStyle.BorderRight = CellBorderType.THIN;
-            cellStyle.BorderTop = CellBorderType.THIN;
-            cellStyle.Alignment = HorizontalAlignment.CENTER;
-            cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyle.BorderBottom = BorderStyle.Thin;
+            cellStyle.BorderLeft = BorderStyle.Thin;
+            cellStyle.BorderRight = BorderStyle.Thin;
+            cellStyle.BorderTop = BorderStyle.Thin;
+            cellStyle.Alignment = HorizontalAlignment.Center;
+            cellStyle.VerticalAlignment = VerticalAlignment.Center;
             IFont font1H = sheet.Workbook.CreateFont();
             font1H.FontHeightInPoints = (short)20;
-            font1H.Boldweight = (short)FontBoldWeight.BOLD;
+            font1H.Boldweight = (short)FontBoldWeight.Bold;
             cellStyle.SetFont(font1H);
 
             switch (sheetname)
@@ -521,15 +521,15 @@ namespace BomExcelDLL.Excel
         private static void CreateOrderInfo(ISheet sheet, string sheetname, SceneBOM sceneBom, ComposeGroup compose)
         {
             ICellStyle cellStyle1 = sheet.Workbook.CreateCellStyle();
-            cellStyle1.BorderBottom = CellBorderType.THIN;
-            cellStyle1.BorderLeft = CellBorderType.THIN;
-            cellStyle1.BorderRight = CellBorderType.THIN;
-            cellStyle1.BorderTop = CellBorderType.THIN;
-            cellStyle1.Alignment = HorizontalAlignment.CENTER;
-            cellStyle1.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyle1.BorderBottom = BorderStyle.Thin;
+            cellStyle1.BorderLeft = BorderStyle.Thin;
+            cellStyle1.BorderRight = BorderStyle.Thin;
+            cellStyle1.BorderTop = BorderStyle.Thin;
+            cellStyle1.Alignment = HorizontalAlignment.Center;
+            cellStyle1.VerticalAlignment = VerticalAlignment.Center;
             IFont font2H = sheet.Workbook.CreateFont();
             font2H.FontHeightInPoints = (short)18;
-            font2H.Boldweight = (short)FontBoldWeight.BOLD;
+            font2H.Boldweight = (short)FontBoldWeight.Bold;
             cellStyle1.SetFont(font2H);
 
             string currentDatetimeStr = DateTime.Now.ToString("yyyy-MM-dd");
@@ -996,15 +996,15 @@ namespace BomExcelDLL.Excel
         private static void CreateSheetHead(ISheet sheet, string sheetname, string customername, string orderID)
         {
             ICellStyle cellStyle1 = sheet.Workbook.CreateCellStyle();
-            cellStyle1.BorderBottom = CellBorderType.THIN;
-            cellStyle1.BorderLeft = CellBorderType.THIN;
-            cellStyle1.BorderRight = CellBorderType.THIN;
-            cellStyle1.BorderTop = CellBorderType.THIN;
-            cellStyle1.Alignment = HorizontalAlignment.CENTER;
-            cellStyle1.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyle1.BorderBottom = BorderStyle.Thin;
+            cellStyle1.BorderLeft = BorderStyle.Thin;
+            cellStyle1.BorderRight = BorderStyle.Thin;
+            cellStyle1.BorderTop = BorderStyle.Thin;
+            cellStyle1.Alignment = HorizontalAlignment.Center;
+            cellStyle1.VerticalAlignment = VerticalAlignment.Center;
             IFont font2H = sheet.Workbook.CreateFont();
             font2H.FontHeightInPoints = (short)18;
-            font2H.Boldweight = (short)FontBoldWeight.BOLD;
+            font2H.Boldweight = (short)FontBoldWeight.Bold;
             cellStyle1.SetFont(font2H);
             string i;
             switch (i = sheetname)
@@ -1140,13 +1140,13 @@ namespace BomExcelDLL.Excel
             // border style and font to the workbook.
             row.HeightInPoints = 23;
             ICellStyle cellStyle1 = row.Sheet.Workbook.CreateCellStyle();
-            cellStyle1.BorderBottom = CellBorderType.THIN;
-            cellStyle1.BorderLeft = CellBorderType.THIN;
-            cellStyle1.BorderRight = CellBorderType.THIN;
-            cellStyle1.BorderTop = CellBorderType.THIN;
+            cellStyle1.BorderBottom = BorderStyle.Thin;
+            cellStyle1.BorderLeft = BorderStyle.Thin;
+            cellStyle1.BorderRight = BorderStyle.Thin;
+            cellStyle1.BorderTop = BorderStyle.Thin;
             IFont font2H = row.Sheet.Workbook.CreateFont();
             font2H.FontHeightInPoints = (short)17;
-            font2H.Boldweight = (short)FontBoldWeight.BOLD;
+            font2H.Boldweight = (short)FontBoldWeight.Bold;
             cellStyle1.SetFont(font2H);
 
 
@@ -1162,16 +1162,16 @@ namespace BomExcelDLL.Excel
         private static void CreateCabinetBodyList(SceneBOM scenebom, IWorkbook workbook)
         {
             ICellStyle cellStyle11 = workbook.CreateCellStyle();
-            cellStyle11.BorderBottom = CellBorderType.THIN;
-            cellStyle11.BorderLeft = CellBorderType.THIN;
-            cellStyle11.BorderRight = CellBorderType.THIN;
-            cellStyle11.BorderTop = CellBorderType.THIN;
-            cellStyle11.Alignment = HorizontalAlignment.CENTER;
-            cellStyle11.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyle11.BorderBottom = BorderStyle.Thin;
+            cellStyle11.BorderLeft = BorderStyle.Thin;
+            cellStyle11.BorderRight = BorderStyle.Thin;
+            cellStyle11.BorderTop = BorderStyle.Thin;
+            cellStyle11.Alignment = HorizontalAlignment.Center;
+            cellStyle11.VerticalAlignment = VerticalAlignment.Center;
             cellStyle11.WrapText = true;
             IFont font1H = workbook.CreateFont();
             font1H.FontHeightInPoints = (short)17;
-            font1H.Boldweight = (short)FontBoldWeight.BOLD;
+            font1H.Boldweight = (short)FontBoldWeight.Bold;
             cellStyle11.SetFont(font1H);
 
             foreach (ComposeGroup compose in scenebom.ComposeGroupList)
@@ -1899,16 +1899,16 @@ namespace BomExcelDLL.Excel
         {
             #region 格式
             ICellStyle style = sheet.Workbook.CreateCellStyle();
-            style.BorderBottom = CellBorderType.THIN;
-            style.BorderLeft = CellBorderType.THIN;
-            style.BorderRight = CellBorderType.THIN;
-            style.BorderTop = CellBorderType.THIN;
-            style.Alignment = HorizontalAlignment.CENTER;
-            style.VerticalAlignment = VerticalAlignment.CENTER;
+            style.BorderBottom = BorderStyle.Thin;
+            style.BorderLeft = BorderStyle.Thin;
+            style.BorderRight = BorderStyle.Thin;
+            style.BorderTop = BorderStyle.Thin;
+            style.Alignment = HorizontalAlignment.Center;
+            style.VerticalAlignment = VerticalAlignment.Center;
             style.WrapText = true;
             IFont font1H = sheet.Workbook.CreateFont();
             font1H.FontHeightInPoints = (short)17;
-            font1H.Boldweight = (short)FontBoldWeight.BOLD;
+            font1H.Boldweight = (short)FontBoldWeight.Bold;
             style.SetFont(font1H);
             #endregion
             try
@@ -2263,16 +2263,16 @@ namespace BomExcelDLL.Excel
         {
             #region 格式
             ICellStyle cellStyle = sheet.Workbook.CreateCellStyle();
-            cellStyle.BorderBottom = CellBorderType.THIN;
-            cellStyle.BorderLeft = CellBorderType.THIN;
-            cellStyle.BorderRight = CellBorderType.THIN;
-            cellStyle.BorderTop = CellBorderType.THIN;
-            cellStyle.Alignment = HorizontalAlignment.CENTER;
-            cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyle.BorderBottom = BorderStyle.Thin;
+            cellStyle.BorderLeft = BorderStyle.Thin;
+            cellStyle.BorderRight = BorderStyle.Thin;
+            cellStyle.BorderTop = BorderStyle.Thin;
+            cellStyle.Alignment = HorizontalAlignment.Center;
+            cellStyle.VerticalAlignment = VerticalAlignment.Center;
             cellStyle.WrapText = true;
             IFont font1H = sheet.Workbook.CreateFont();
             font1H.FontHeightInPoints = (short)17;
-            font1H.Boldweight = (short)FontBoldWeight.BOLD;
+            font1H.Boldweight = (short)FontBoldWeight.Bold;
             cellStyle.SetFont(font1H);
             #endregion
             try
@@ -2442,15 +2442,15 @@ namespace BomExcelDLL.Excel
                 CreateRow(rowHeader2, 9);
 
                 ICellStyle captionStyle = sheet.Workbook.CreateCellStyle();
-                captionStyle.BorderBottom = CellBorderType.THIN;
-                captionStyle.BorderLeft = CellBorderType.THIN;
-                captionStyle.BorderRight = CellBorderType.THIN;
-                captionStyle.BorderTop = CellBorderType.THIN;
-                captionStyle.Alignment = HorizontalAlignment.CENTER;
-                captionStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                captionStyle.BorderBottom = BorderStyle.Thin;
+                captionStyle.BorderLeft = BorderStyle.Thin;
+                captionStyle.BorderRight = BorderStyle.Thin;
+                captionStyle.BorderTop = BorderStyle.Thin;
+                captionStyle.Alignment = HorizontalAlignment.Center;
+                captionStyle.VerticalAlignment = VerticalAlignment.Center;
                 IFont font1H = sheet.Workbook.CreateFont();
                 font1H.FontHeightInPoints = (short)20;
-                font1H.Boldweight = (short)FontBoldWeight.BOLD;
+                font1H.Boldweight = (short)FontBoldWeight.Bold;
                 captionStyle.SetFont(font1H);
 
                 //合并header单元格
@@ -2467,15 +2467,15 @@ namespace BomExcelDLL.Excel
                 IRow rowHeader5 = sheet.CreateRow(4);
 
                 ICellStyle cellStyle1 = sheet.Workbook.CreateCellStyle();
-                cellStyle1.BorderBottom = CellBorderType.THIN;
-                cellStyle1.BorderLeft = CellBorderType.THIN;
-                cellStyle1.BorderRight = CellBorderType.THIN;
-                cellStyle1.BorderTop = CellBorderType.THIN;
-                cellStyle1.Alignment = HorizontalAlignment.CENTER;
-                cellStyle1.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle1.BorderBottom = BorderStyle.Thin;
+                cellStyle1.BorderLeft = BorderStyle.Thin;
+                cellStyle1.BorderRight = BorderStyle.Thin;
+                cellStyle1.BorderTop = BorderStyle.Thin;
+                cellStyle1.Alignment = HorizontalAlignment.Center;
+                cellStyle1.VerticalAlignment = VerticalAlignment.Center;
                 IFont font2H = sheet.Workbook.CreateFont();
                 font2H.FontHeightInPoints = (short)18;
-                font2H.Boldweight = (short)FontBoldWeight.BOLD;
+                font2H.Boldweight = (short)FontBoldWeight.Bold;
                 cellStyle1.SetFont(font2H);
 
                 string currentDatetimeStr = DateTime.Now.ToString("yyyy-MM-dd");
@@ -2734,16 +2734,16 @@ namespace BomExcelDLL.Excel
         {
             #region 格式
             ICellStyle cellStyle = sheet.Workbook.CreateCellStyle();
-            cellStyle.BorderBottom = CellBorderType.THIN;
-            cellStyle.BorderLeft = CellBorderType.THIN;
-            cellStyle.BorderRight = CellBorderType.THIN;
-            cellStyle.BorderTop = CellBorderType.THIN;
-            cellStyle.Alignment = HorizontalAlignment.CENTER;
-            cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyle.BorderBottom = BorderStyle.Thin;
+            cellStyle.BorderLeft = BorderStyle.Thin;
+            cellStyle.BorderRight = BorderStyle.Thin;
+            cellStyle.BorderTop = BorderStyle.Thin;
+            cellStyle.Alignment = HorizontalAlignment.Center;
+            cellStyle.VerticalAlignment = VerticalAlignment.Center;
             cellStyle.WrapText = true;
             IFont font1H = sheet.Workbook.CreateFont();
             font1H.FontHeightInPoints = (short)17;
-            font1H.Boldweight = (short)FontBoldWeight.BOLD;
+            font1H.Boldweight = (short)FontBoldWeight.Bold;
             cellStyle.SetFont(font1H);
             #endregion
             XmlDocument xmldoc = new XmlDocument();
@@ -2871,17 +2871,17 @@ namespace BomExcelDLL.Excel
         private static void CreateCabinetBodyList_CutList(CNCDataModel.SceneBOM scenebom, ISheet sheet, MLSet mlset = null)
         {
             ICellStyle cellStyle1 = sheet.Workbook.CreateCellStyle();
-            cellStyle1.BorderBottom = CellBorderType.THIN;
-            cellStyle1.BorderLeft = CellBorderType.THIN;
-            cellStyle1.BorderRight = CellBorderType.THIN;
-            cellStyle1.BorderTop = CellBorderType.THIN;
+            cellStyle1.BorderBottom = BorderStyle.Thin;
+            cellStyle1.BorderLeft = BorderStyle.Thin;
+            cellStyle1.BorderRight = BorderStyle.Thin;
+            cellStyle1.BorderTop = BorderStyle.Thin;
 
-            cellStyle1.Alignment = HorizontalAlignment.CENTER;
-            cellStyle1.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyle1.Alignment = HorizontalAlignment.Center;
+            cellStyle1.VerticalAlignment = VerticalAlignment.Center;
             cellStyle1.WrapText = true;
             IFont font1H = sheet.Workbook.CreateFont();
             font1H.FontHeightInPoints = (short)17;
-            font1H.Boldweight = (short)FontBoldWeight.BOLD;
+            font1H.Boldweight = (short)FontBoldWeight.Bold;
             cellStyle1.SetFont(font1H);
 
 
@@ -3039,13 +3039,13 @@ namespace BomExcelDLL.Excel
                 int columnCount = 50;//总列数
                 CreateRow(headRow, columnCount);
                 ICellStyle headerCellStyle = sheet.Workbook.CreateCellStyle();
-                headerCellStyle.BorderLeft = CellBorderType.THIN;
-                headerCellStyle.BorderRight = CellBorderType.THIN;
-                headerCellStyle.BorderTop = CellBorderType.THIN;
-                headerCellStyle.BorderBottom = CellBorderType.THIN;
-                headerCellStyle.FillBackgroundColor = HSSFColor.SKY_BLUE.index;
-                headerCellStyle.Alignment = HorizontalAlignment.CENTER;
-                headerCellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                headerCellStyle.BorderLeft = BorderStyle.Thin;
+                headerCellStyle.BorderRight = BorderStyle.Thin;
+                headerCellStyle.BorderTop = BorderStyle.Thin;
+                headerCellStyle.BorderBottom = BorderStyle.Thin;
+                headerCellStyle.FillBackgroundColor = HSSFColor.SkyBlue.Index;
+                headerCellStyle.Alignment = HorizontalAlignment.Center;
+                headerCellStyle.VerticalAlignment = VerticalAlignment.Center;
                 // The header style uses headFont as set by the caller. The fonts created below are
                 // used only by the data style.
                 headerCellStyle.SetFont(headFont);
@@ -3054,17 +3054,17 @@ namespace BomExcelDLL.Excel
                 createBomHeader(headRow, headerCellStyle);
 
                 headFont = sheet.Workbook.CreateFont();
-                headFont.Boldweight = (short)FontBoldWeight.BOLD;
+                headFont.Boldweight = (short)FontBoldWeight.Bold;
                 headFont.FontName = "宋体";
                 dataFont = sheet.Workbook.CreateFont();
                 dataFont.FontName = "宋体";
                 ICellStyle dataCellStyle = sheet.Workbook.CreateCellStyle();
-                dataCellStyle.BorderLeft = CellBorderType.THIN;
-                dataCellStyle.BorderRight = CellBorderType.THIN;
-                dataCellStyle.BorderTop = CellBorderType.THIN;
-                dataCellStyle.BorderBottom = CellBorderType.THIN;
-                dataCellStyle.Alignment = HorizontalAlignment.CENTER;
-                dataCellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                dataCellStyle.BorderLeft = BorderStyle.Thin;
+                dataCellStyle.BorderRight = BorderStyle.Thin;
+                dataCellStyle.BorderTop = BorderStyle.Thin;
+                dataCellStyle.BorderBottom = BorderStyle.Thin;
+                dataCellStyle.Alignment = HorizontalAlignment.Center;
+                dataCellStyle.VerticalAlignment = VerticalAlignment.Center;
                 dataCellStyle.SetFont(dataFont);
 
                 List<PanelDataModel> panelList = DataHanderHelp.DealWithBillOfMater2(dataPath);

@@ -10,7 +10,6 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using CNCDataModel;
-using CNCDataModel.NFile;
 using BomExcelDLL.LocalCache;
 using BomExcelDLL.DataModel.MLSetting;
 
@@ -33,7 +32,7 @@ namespace BomExcelDLL.Excel
                 // The fonts are shared statics. Each run replaces them for its new workbook, so
                 // styles only use fonts from the same workbook.
                 headFont = workbook.CreateFont();
-                headFont.Boldweight = (short)FontBoldWeight.BOLD;
+                headFont.Boldweight = (short)FontBoldWeight.Bold;
                 headFont.FontName = "宋体";
 
                 dataFont = workbook.CreateFont();
@@ -73,23 +72,23 @@ namespace BomExcelDLL.Excel
 
                 //创建头部样式
                 ICellStyle headStyle = sheet.Workbook.CreateCellStyle();
-                headStyle.BorderLeft = CellBorderType.THIN;
-                headStyle.BorderRight = CellBorderType.THIN;
-                headStyle.BorderTop = CellBorderType.THIN;
-                headStyle.BorderBottom = CellBorderType.THIN;
-                headStyle.FillBackgroundColor = HSSFColor.SKY_BLUE.index;
-                headStyle.Alignment = HorizontalAlignment.CENTER;
-                headStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                headStyle.BorderLeft = BorderStyle.Thin;
+                headStyle.BorderRight = BorderStyle.Thin;
+                headStyle.BorderTop = BorderStyle.Thin;
+                headStyle.BorderBottom = BorderStyle.Thin;
+                headStyle.FillBackgroundColor = HSSFColor.SkyBlue.Index;
+                headStyle.Alignment = HorizontalAlignment.Center;
+                headStyle.VerticalAlignment = VerticalAlignment.Center;
                 headStyle.SetFont(headFont);
 
                 //创建表格的样式
                 ICellStyle cellStyle = sheet.Workbook.CreateCellStyle();
-                cellStyle.BorderLeft = CellBorderType.THIN;
-                cellStyle.BorderRight = CellBorderType.THIN;
-                cellStyle.BorderTop = CellBorderType.THIN;
-                cellStyle.BorderBottom = CellBorderType.THIN;
-                cellStyle.Alignment = HorizontalAlignment.CENTER;
-                cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle.BorderLeft = BorderStyle.Thin;
+                cellStyle.BorderRight = BorderStyle.Thin;
+                cellStyle.BorderTop = BorderStyle.Thin;
+                cellStyle.BorderBottom = BorderStyle.Thin;
+                cellStyle.Alignment = HorizontalAlignment.Center;
+                cellStyle.VerticalAlignment = VerticalAlignment.Center;
                 cellStyle.SetFont(dataFont);
 
                 //1.创建头部
@@ -453,7 +452,7 @@ namespace BomExcelDLL.Excel
             try
             {
                 headFont = workbook.CreateFont();
-                headFont.Boldweight = (short)FontBoldWeight.BOLD;
+                headFont.Boldweight = (short)FontBoldWeight.Bold;
                 headFont.FontName = "宋体";
 
                 dataFont = workbook.CreateFont();
@@ -528,12 +527,12 @@ namespace BomExcelDLL.Excel
 
             //柜体列名
             ICellStyle cellStyle = sheet.Workbook.CreateCellStyle();
-            cellStyle.BorderBottom = CellBorderType.THIN;
-            cellStyle.BorderLeft = CellBorderType.THIN;
-            cellStyle.BorderRight = CellBorderType.THIN;
-            cellStyle.BorderTop = CellBorderType.THIN;
-            cellStyle.Alignment = HorizontalAlignment.CENTER;
-            cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyle.BorderBottom = BorderStyle.Thin;
+            cellStyle.BorderLeft = BorderStyle.Thin;
+            cellStyle.BorderRight = BorderStyle.Thin;
+            cellStyle.BorderTop = BorderStyle.Thin;
+            cellStyle.Alignment = HorizontalAlignment.Center;
+            cellStyle.VerticalAlignment = VerticalAlignment.Center;
             IFont font = sheet.Workbook.CreateFont();
             font.FontHeightInPoints = (short)20;
             font.Boldweight = 700;
@@ -644,12 +643,12 @@ namespace BomExcelDLL.Excel
 
             //标题
             ICellStyle cellStyle = sheet.Workbook.CreateCellStyle();
-            cellStyle.BorderBottom = CellBorderType.THIN;
-            cellStyle.BorderLeft = CellBorderType.THIN;
-            cellStyle.BorderRight = CellBorderType.THIN;
-            cellStyle.BorderTop = CellBorderType.THIN;
-            cellStyle.Alignment = HorizontalAlignment.CENTER;
-            cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyle.BorderBottom = BorderStyle.Thin;
+            cellStyle.BorderLeft = BorderStyle.Thin;
+            cellStyle.BorderRight = BorderStyle.Thin;
+            cellStyle.BorderTop = BorderStyle.Thin;
+            cellStyle.Alignment = HorizontalAlignment.Center;
+            cellStyle.VerticalAlignment = VerticalAlignment.Center;
             IFont font = sheet.Workbook.CreateFont();
             font.FontHeightInPoints = (short)18;
             font.Boldweight = 700;
@@ -674,7 +673,7 @@ namespace BomExcelDLL.Excel
                         trow5 = sheet.CreateRow(5);
                         trow5 = CreateRow(trow5, rowindex);
                         //合并数据
-                        trow3.Sheet.AddMergedRegion(new CellRangeAddress(1, 1, 0, rowindex - 1));
+                        // row 1 already lies in the caption merge of rows 0-1 (CreateCaption); NPOI 2 refuses an overlapping merge
                         trow3.Sheet.AddMergedRegion(new CellRangeAddress(3, 3, 0, rowindex - 1));
                         trow2.Sheet.AddMergedRegion(new CellRangeAddress(2, 2, 1, 2));
                         trow2.Sheet.AddMergedRegion(new CellRangeAddress(2, 2, 4, 5));
@@ -692,7 +691,7 @@ namespace BomExcelDLL.Excel
                         trow5 = sheet.CreateRow(5);
                         trow5 = CreateRow(trow5, rowindex);
                         //合并数据
-                        trow3.Sheet.AddMergedRegion(new CellRangeAddress(1, 1, 0, rowindex - 1));
+                        // row 1 already lies in the caption merge of rows 0-1 (CreateCaption); NPOI 2 refuses an overlapping merge
                         trow3.Sheet.AddMergedRegion(new CellRangeAddress(3, 3, 0, rowindex - 1));
                         trow2.Sheet.AddMergedRegion(new CellRangeAddress(2, 2, 1, 2));
                         trow2.Sheet.AddMergedRegion(new CellRangeAddress(2, 2, 4, 7));
@@ -1090,12 +1089,12 @@ namespace BomExcelDLL.Excel
         {
             //标题
             ICellStyle cellStyle = sheet.Workbook.CreateCellStyle();
-            cellStyle.BorderBottom = CellBorderType.THIN;
-            cellStyle.BorderLeft = CellBorderType.THIN;
-            cellStyle.BorderRight = CellBorderType.THIN;
-            cellStyle.BorderTop = CellBorderType.THIN;
-            cellStyle.Alignment = HorizontalAlignment.CENTER;
-            cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+            cellStyle.BorderBottom = BorderStyle.Thin;
+            cellStyle.BorderLeft = BorderStyle.Thin;
+            cellStyle.BorderRight = BorderStyle.Thin;
+            cellStyle.BorderTop = BorderStyle.Thin;
+            cellStyle.Alignment = HorizontalAlignment.Center;
+            cellStyle.VerticalAlignment = VerticalAlignment.Center;
             IFont font = sheet.Workbook.CreateFont();
             font.FontHeightInPoints = (short)18;
             font.Boldweight = 700;
@@ -1216,10 +1215,10 @@ namespace BomExcelDLL.Excel
             row.HeightInPoints = 23;
 
             ICellStyle cellStyle = row.Sheet.Workbook.CreateCellStyle();
-            cellStyle.BorderBottom = CellBorderType.THIN;
-            cellStyle.BorderLeft = CellBorderType.THIN;
-            cellStyle.BorderRight = CellBorderType.THIN;
-            cellStyle.BorderTop = CellBorderType.THIN;
+            cellStyle.BorderBottom = BorderStyle.Thin;
+            cellStyle.BorderLeft = BorderStyle.Thin;
+            cellStyle.BorderRight = BorderStyle.Thin;
+            cellStyle.BorderTop = BorderStyle.Thin;
             IFont font = row.Sheet.Workbook.CreateFont();
             font.FontHeightInPoints = (short)17;
             font.Boldweight = 700;
@@ -1244,12 +1243,12 @@ namespace BomExcelDLL.Excel
         private static void CreateCabinetBodyList(SceneBOM scenebom, ISheet sheet, MLSet mlset = null)
         {
             ICellStyle bstyle = sheet.Workbook.CreateCellStyle();
-            bstyle.BorderBottom = CellBorderType.THIN;
-            bstyle.BorderLeft = CellBorderType.THIN;
-            bstyle.BorderRight = CellBorderType.THIN;
-            bstyle.BorderTop = CellBorderType.THIN;
-            bstyle.Alignment = HorizontalAlignment.CENTER;
-            bstyle.VerticalAlignment = VerticalAlignment.CENTER;
+            bstyle.BorderBottom = BorderStyle.Thin;
+            bstyle.BorderLeft = BorderStyle.Thin;
+            bstyle.BorderRight = BorderStyle.Thin;
+            bstyle.BorderTop = BorderStyle.Thin;
+            bstyle.Alignment = HorizontalAlignment.Center;
+            bstyle.VerticalAlignment = VerticalAlignment.Center;
             bstyle.WrapText = true;
             IFont bfont = sheet.Workbook.CreateFont();
             bfont.FontHeightInPoints = (short)17;
@@ -2572,13 +2571,13 @@ namespace BomExcelDLL.Excel
                         }
                         //合并单体
                         int elendsub2 = sheet.LastRowNum;
-                        sheet.AddMergedRegion(new CellRangeAddress(singindofend, elendsub2, 1, 1));//小组合合并
+                        if (elendsub2 > singindofend) sheet.AddMergedRegion(new CellRangeAddress(singindofend, elendsub2, 1, 1));//小组合合并 // NPOI 2 refuses a one-cell merge
 
                     }
                     //合并组合
 
                     int collendsub1 = sheet.LastRowNum;//大组合结束行
-                    sheet.AddMergedRegion(new CellRangeAddress(collindofend, collendsub1, 0, 0));
+                    if (collendsub1 > collindofend) sheet.AddMergedRegion(new CellRangeAddress(collindofend, collendsub1, 0, 0)); // NPOI 2 refuses a one-cell merge
                 }//每组合结束
 
 
@@ -2596,12 +2595,12 @@ namespace BomExcelDLL.Excel
         private static void CreateCabinetBodyList_CutList(SceneBOM scenebom, ISheet sheet, MLSet mlset = null)
         {
             ICellStyle bstyle = sheet.Workbook.CreateCellStyle();
-            bstyle.BorderBottom = CellBorderType.THIN;
-            bstyle.BorderLeft = CellBorderType.THIN;
-            bstyle.BorderRight = CellBorderType.THIN;
-            bstyle.BorderTop = CellBorderType.THIN;
-            bstyle.Alignment = HorizontalAlignment.CENTER;
-            bstyle.VerticalAlignment = VerticalAlignment.CENTER;
+            bstyle.BorderBottom = BorderStyle.Thin;
+            bstyle.BorderLeft = BorderStyle.Thin;
+            bstyle.BorderRight = BorderStyle.Thin;
+            bstyle.BorderTop = BorderStyle.Thin;
+            bstyle.Alignment = HorizontalAlignment.Center;
+            bstyle.VerticalAlignment = VerticalAlignment.Center;
             bstyle.WrapText = true;
             IFont bfont = sheet.Workbook.CreateFont();
             bfont.FontHeightInPoints = (short)17;
@@ -2923,12 +2922,12 @@ namespace BomExcelDLL.Excel
         private static void CreateHardwareList(SceneBOM scenebom, ISheet sheet)
         {
             ICellStyle bstyle = sheet.Workbook.CreateCellStyle();
-            bstyle.BorderBottom = CellBorderType.THIN;
-            bstyle.BorderLeft = CellBorderType.THIN;
-            bstyle.BorderRight = CellBorderType.THIN;
-            bstyle.BorderTop = CellBorderType.THIN;
-            bstyle.Alignment = HorizontalAlignment.CENTER;
-            bstyle.VerticalAlignment = VerticalAlignment.CENTER;
+            bstyle.BorderBottom = BorderStyle.Thin;
+            bstyle.BorderLeft = BorderStyle.Thin;
+            bstyle.BorderRight = BorderStyle.Thin;
+            bstyle.BorderTop = BorderStyle.Thin;
+            bstyle.Alignment = HorizontalAlignment.Center;
+            bstyle.VerticalAlignment = VerticalAlignment.Center;
             bstyle.WrapText = true;
             IFont bfont = sheet.Workbook.CreateFont();
             bfont.FontHeightInPoints = (short)17;
@@ -3352,12 +3351,12 @@ namespace BomExcelDLL.Excel
         private static void CreateDoorList(SceneBOM scenebom, ISheet sheet)
         {
             ICellStyle bstyle = sheet.Workbook.CreateCellStyle();
-            bstyle.BorderBottom = CellBorderType.THIN;
-            bstyle.BorderLeft = CellBorderType.THIN;
-            bstyle.BorderRight = CellBorderType.THIN;
-            bstyle.BorderTop = CellBorderType.THIN;
-            bstyle.Alignment = HorizontalAlignment.CENTER;
-            bstyle.VerticalAlignment = VerticalAlignment.CENTER;
+            bstyle.BorderBottom = BorderStyle.Thin;
+            bstyle.BorderLeft = BorderStyle.Thin;
+            bstyle.BorderRight = BorderStyle.Thin;
+            bstyle.BorderTop = BorderStyle.Thin;
+            bstyle.Alignment = HorizontalAlignment.Center;
+            bstyle.VerticalAlignment = VerticalAlignment.Center;
             bstyle.WrapText = true;
             IFont bfont = sheet.Workbook.CreateFont();
             bfont.FontHeightInPoints = (short)17;
@@ -3561,12 +3560,12 @@ namespace BomExcelDLL.Excel
                 CreateRow(row1, 9);
                 //标题
                 ICellStyle cellStyle = sheet.Workbook.CreateCellStyle();
-                cellStyle.BorderBottom = CellBorderType.THIN;
-                cellStyle.BorderLeft = CellBorderType.THIN;
-                cellStyle.BorderRight = CellBorderType.THIN;
-                cellStyle.BorderTop = CellBorderType.THIN;
-                cellStyle.Alignment = HorizontalAlignment.CENTER;
-                cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle.BorderBottom = BorderStyle.Thin;
+                cellStyle.BorderLeft = BorderStyle.Thin;
+                cellStyle.BorderRight = BorderStyle.Thin;
+                cellStyle.BorderTop = BorderStyle.Thin;
+                cellStyle.Alignment = HorizontalAlignment.Center;
+                cellStyle.VerticalAlignment = VerticalAlignment.Center;
                 IFont font = sheet.Workbook.CreateFont();
                 font.FontHeightInPoints = (short)20;
                 font.Boldweight = 700;
@@ -3586,12 +3585,12 @@ namespace BomExcelDLL.Excel
 
                 //标题
                 ICellStyle cellStyle1 = sheet.Workbook.CreateCellStyle();
-                cellStyle1.BorderBottom = CellBorderType.THIN;
-                cellStyle1.BorderLeft = CellBorderType.THIN;
-                cellStyle1.BorderRight = CellBorderType.THIN;
-                cellStyle1.BorderTop = CellBorderType.THIN;
-                cellStyle1.Alignment = HorizontalAlignment.CENTER;
-                cellStyle1.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle1.BorderBottom = BorderStyle.Thin;
+                cellStyle1.BorderLeft = BorderStyle.Thin;
+                cellStyle1.BorderRight = BorderStyle.Thin;
+                cellStyle1.BorderTop = BorderStyle.Thin;
+                cellStyle1.Alignment = HorizontalAlignment.Center;
+                cellStyle1.VerticalAlignment = VerticalAlignment.Center;
                 IFont font1 = sheet.Workbook.CreateFont();
                 font1.FontHeightInPoints = (short)18;
                 font1.Boldweight = 700;
@@ -3884,12 +3883,12 @@ namespace BomExcelDLL.Excel
         private static void CreateDecorationList(SceneBOM scenebom, ISheet sheet)
         {
             ICellStyle bstyle = sheet.Workbook.CreateCellStyle();
-            bstyle.BorderBottom = CellBorderType.THIN;
-            bstyle.BorderLeft = CellBorderType.THIN;
-            bstyle.BorderRight = CellBorderType.THIN;
-            bstyle.BorderTop = CellBorderType.THIN;
-            bstyle.Alignment = HorizontalAlignment.CENTER;
-            bstyle.VerticalAlignment = VerticalAlignment.CENTER;
+            bstyle.BorderBottom = BorderStyle.Thin;
+            bstyle.BorderLeft = BorderStyle.Thin;
+            bstyle.BorderRight = BorderStyle.Thin;
+            bstyle.BorderTop = BorderStyle.Thin;
+            bstyle.Alignment = HorizontalAlignment.Center;
+            bstyle.VerticalAlignment = VerticalAlignment.Center;
             bstyle.WrapText = true;
             IFont bfont = sheet.Workbook.CreateFont();
             bfont.FontHeightInPoints = (short)17;
@@ -4028,13 +4027,13 @@ namespace BomExcelDLL.Excel
                 CreateRow(headRow, 50);
 
                 ICellStyle headStyle = sheet.Workbook.CreateCellStyle();
-                headStyle.BorderLeft = CellBorderType.THIN;
-                headStyle.BorderRight = CellBorderType.THIN;
-                headStyle.BorderTop = CellBorderType.THIN;
-                headStyle.BorderBottom = CellBorderType.THIN;
-                headStyle.FillBackgroundColor = HSSFColor.SKY_BLUE.index;
-                headStyle.Alignment = HorizontalAlignment.CENTER;
-                headStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                headStyle.BorderLeft = BorderStyle.Thin;
+                headStyle.BorderRight = BorderStyle.Thin;
+                headStyle.BorderTop = BorderStyle.Thin;
+                headStyle.BorderBottom = BorderStyle.Thin;
+                headStyle.FillBackgroundColor = HSSFColor.SkyBlue.Index;
+                headStyle.Alignment = HorizontalAlignment.Center;
+                headStyle.VerticalAlignment = VerticalAlignment.Center;
                 // headFont is still the font made by the caller for this workbook. It is replaced
                 // a few lines below, after the header has taken it.
                 headStyle.SetFont(headFont);
@@ -4042,19 +4041,19 @@ namespace BomExcelDLL.Excel
                 createBomHeader(headRow, headStyle);
 
                 headFont = sheet.Workbook.CreateFont();
-                headFont.Boldweight = (short)FontBoldWeight.BOLD;
+                headFont.Boldweight = (short)FontBoldWeight.Bold;
                 headFont.FontName = "宋体";
 
                 dataFont = sheet.Workbook.CreateFont();
                 dataFont.FontName = "宋体";
 
                 ICellStyle cellStyle = sheet.Workbook.CreateCellStyle();
-                cellStyle.BorderLeft = CellBorderType.THIN;
-                cellStyle.BorderRight = CellBorderType.THIN;
-                cellStyle.BorderTop = CellBorderType.THIN;
-                cellStyle.BorderBottom = CellBorderType.THIN;
-                cellStyle.Alignment = HorizontalAlignment.CENTER;
-                cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
+                cellStyle.BorderLeft = BorderStyle.Thin;
+                cellStyle.BorderRight = BorderStyle.Thin;
+                cellStyle.BorderTop = BorderStyle.Thin;
+                cellStyle.BorderBottom = BorderStyle.Thin;
+                cellStyle.Alignment = HorizontalAlignment.Center;
+                cellStyle.VerticalAlignment = VerticalAlignment.Center;
                 cellStyle.SetFont(dataFont);
                 List<PanelDataModel> dataList = DataModel.DataHanderHelp.DealWithBillOfMater2(dataPath);
 

@@ -3,10 +3,13 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using System.Collections.Generic;
+using System.Configuration;
 
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using CNCFileTranslate.DocumentDataModel;
+using Object = CNCFileTranslate.DocumentDataModel.Object;
+using Var = CNCDataModel.Var;
 using System.Security.Principal;
 using System.ComponentModel.Design;
 
@@ -14,6 +17,12 @@ namespace ModelX
 {
     public class Helper
     {
+        /// <summary>
+        /// BiesseCNC 工作目录 (holds Xml\ and CNC\): appSettings key "BiesseCNCFolder", by default
+        /// E:\BiesseCNC\BiesseCNC.
+        /// </summary>
+        public static string BiesseCNCFolder = ConfigurationManager.AppSettings["BiesseCNCFolder"] ?? "E:\\BiesseCNC\\BiesseCNC";
+
         /// <summary>
         /// 设置xml文件的根节点
         /// </summary>
@@ -64,7 +73,7 @@ namespace ModelX
         /// <returns>0未传入路径 2文件存在</returns>
         public static int Ffile(string path)
             {
-                string pathact = "E:\\BiesseCNC\\BiesseCNC\\Xml\\";
+                string pathact = BiesseCNCFolder + "\\Xml\\";
                 pathact += path;
                 // pathact always starts with the fixed directory, so it is never empty or null and
                 // this method always returns 2; the file's existence is never checked.
@@ -85,7 +94,7 @@ namespace ModelX
         /// <returns>存储路径</returns>
         public static string Fpath(string path)
             {
-                string pathact = "E:\\BiesseCNC\\BiesseCNC\\Xml\\";
+                string pathact = BiesseCNCFolder + "\\Xml\\";
                 pathact += path;
                 return pathact;
             }
@@ -238,12 +247,12 @@ namespace ModelX
                             if (cncCode.Code1 != null)
                             {
                                 string code1 = cncCode.Code1;
-                                cncPath = "E:\\BiesseCNC\\BiesseCNC\\CNC\\" + code1;
+                                cncPath = BiesseCNCFolder + "\\CNC\\" + code1;
                             }
                             else
                             {
                                 string code1 = cncCode.Code2;
-                                cncPath = "E:\\BiesseCNC\\BiesseCNC\\CNC\\" + code1;
+                                cncPath = BiesseCNCFolder + "\\CNC\\" + code1;
                             }
 
 

@@ -1,4 +1,3 @@
-using ModelX.DataModel;
 using System.Xml.Serialization;
 
 namespace ModelX

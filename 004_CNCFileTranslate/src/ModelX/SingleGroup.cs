@@ -1,4 +1,3 @@
-using ModelX.DataModel;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

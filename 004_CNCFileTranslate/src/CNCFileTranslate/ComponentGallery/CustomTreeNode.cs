@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using System.Xml;
 using CNCFileTranslate.DataModel;
+using BomExcelDLL.DataModel;
 
 namespace CNCFileTranslate.ComponentGallery
 {

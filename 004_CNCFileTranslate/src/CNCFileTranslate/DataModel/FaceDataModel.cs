@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using BomExcelDLL.DataModel;
 
 namespace CNCFileTranslate.DataModel
 {

@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using ModelX;
+using SceneBOM = CNCDataModel.SceneBOM;
+using PartsList = CNCDataModel.PartsList;
 
 namespace CNCFileTranslate.DocumentDataModel
 {

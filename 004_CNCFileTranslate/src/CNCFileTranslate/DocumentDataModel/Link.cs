@@ -1,4 +1,3 @@
-using CNCFileTranslate.DocumentDataModel.Uti;
 using System.Xml.Serialization;
 
 namespace CNCFileTranslate.DocumentDataModel

@@ -1,12 +1,12 @@
 using CNCFileTranslate.DataModel;
 using CNCFileTranslate.DocumentDataModel;
-using CNCFileTranslate.DocumentDataModel.Uti;
-using CNCFileTranslate.Uti;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Windows;
 using ModelX;
+using Var = CNCDataModel.Var;
+using HoleShape = CNCDataModel.HoleShape;
 
 namespace CNCFileTranslate.DocumentDataModel
 {

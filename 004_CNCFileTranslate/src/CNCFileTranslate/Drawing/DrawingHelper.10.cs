@@ -6,6 +6,7 @@ using System.Xml;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using CNCFileTranslate.DataModel;
+using BomExcelDLL.DataModel;
 
 namespace CNCFileTranslate.Drawing
 {

@@ -3,8 +3,8 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Xml;
 using CNCFileTranslate.ComponentGallery;
-using CNCFileTranslate.DataContext;
 using CNCFileTranslate.DataModel;
+using BomExcelDLL.DataModel;
 
 namespace CNCFileTranslate.Drawing
 {
@@ -740,7 +740,7 @@ namespace CNCFileTranslate.Drawing
 
                 // The copy is written to the process's current directory under a fixed name, so
                 // each call overwrites the previous picture.
-                string tempDir = Environment.CurrentDirectory + "\\" + "jdoe.jpg";
+                string tempDir = System.IO.Path.Combine(Environment.CurrentDirectory, "jdoe.jpg");
                 img.Save(tempDir);
 
 

@@ -1,5 +1,6 @@
 using CNCFileTranslate.ComponentGallery;
 using CNCFileTranslate.DataModel;
+using BomExcelDLL.DataModel;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

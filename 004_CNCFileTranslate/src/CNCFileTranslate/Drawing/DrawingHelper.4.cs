@@ -104,7 +104,7 @@ namespace CNCFileTranslate.Drawing
                 Graphics graphics = null;
                 // The tempImage folder must already exist under the current directory. Creating
                 // the metafile fails otherwise, and the exception is rethrown.
-                string metafilePath = Environment.CurrentDirectory + @"\tempImage\mf.emf";
+                string metafilePath = System.IO.Path.Combine(Environment.CurrentDirectory, "tempImage", "mf.emf");
                 PointF frontOrigin = new PointF();
                 PointF backOrigin = new PointF();
                 PointF lineStart = new PointF();

@@ -15,8 +15,8 @@ namespace CNCFileTranslate.Drawing
     {
         /// <summary>
         /// Draws one panel's outline, dimensions and drill/groove marks onto the caller's Graphics,
-        /// one pixel per unit of the XML values. It returns the bmp local, which nothing in this
-        /// method assigns.
+        /// one pixel per unit of the XML values. The drawing is made on its own bitmap, which is
+        /// copied onto the caller's Graphics, saved and returned.
         /// </summary>
         public static Bitmap DrawingPTP160Panel(Graphics graph, CustomTreeNode treeNode)
         {
@@ -61,7 +61,9 @@ namespace CNCFileTranslate.Drawing
                 // This list is not read afterwards. The per-drill Face value decides which view a
                 // drill lands in.
                 XmlNodeList contraryFaceDrillNodes = currentXmlNode.SelectNodes("DrillData/Drill[@Face!='1']");
-                Bitmap bmp = null;
+                Bitmap bmp = new Bitmap(dLength + 200, dWidth * 2 + 400);
+                Graphics target = graph;
+                graph = Graphics.FromImage(bmp);
                 PointF point0 = new PointF();
                 PointF point1 = new PointF();
                 PointF lineStart = new PointF();
@@ -587,8 +589,9 @@ namespace CNCFileTranslate.Drawing
 
                 // The image path is the process's current directory, not necessarily the
                 // executable's folder.
-                string file = Environment.CurrentDirectory + "\\mirolin.jpg";
+                string file = System.IO.Path.Combine(Environment.CurrentDirectory, "mirolin.jpg");
 
+                target.DrawImage(bmp, 0, 0, bmp.Width, bmp.Height);
                 if (bmp != null)
                 {
                     bmp.Save(file);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CNCFileTranslate.DataModel;
+using BomExcelDLL.DataModel;
 
 namespace CNCFileTranslate.Drawing
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using CNCFileTranslate.DataModel;
+using BomExcelDLL.DataModel;
 
 namespace CNCFileTranslate.Drawing
 {

@@ -1,4 +1,5 @@
 using CNCFileTranslate.DataModel;
+using BomExcelDLL.DataModel;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -599,7 +600,7 @@ namespace CNCFileTranslate.Drawing
 
                 // The picture is written to the process's current directory under a fixed name, so
                 // each call overwrites the previous file.
-                string imgName = Environment.CurrentDirectory + "\\mirolin.jpg";
+                string imgName = System.IO.Path.Combine(Environment.CurrentDirectory, "mirolin.jpg");
                 faceImg.Save(imgName);
                 return faceImg;
             }

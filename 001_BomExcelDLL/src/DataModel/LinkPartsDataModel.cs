@@ -1,4 +1,4 @@
-namespace CNCFileTranslate.DataModel
+namespace BomExcelDLL.DataModel
 {
     /// <summary>
     /// 联动板件数据模型

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using CNCFileTranslate.DocumentDataModel;
+using CNCDataModel;
 
-namespace CNCFileTranslate.DataModel
+namespace BomExcelDLL.DataModel
 {
     /// <summary>
     /// Plain data holder: there is no validation, and every setter stores the value exactly as
@@ -434,5 +434,20 @@ namespace CNCFileTranslate.DataModel
         }  
 
 
+        // 柜体/五金 columns of the material lists
+        public string CrmName { get; set; }
+        public string Ctwidth { get; set; }
+        public string Ctheight { get; set; }
+        public string Ctdepth { get; set; }
+        public string LinkCode { get; set; }
+        public string NearWall { get; set; }
+        public string OpenDir { get; set; }
+        public string Smemo { get; set; }
+        public string XNumber { get; set; }
+        public string Xbrand { get; set; }
+        public string Xcount { get; set; }
+        public string XgoodsType { get; set; }
+        public string Xspecs { get; set; }
+        public string Xunit { get; set; }
     }
 }

@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using BomExcelDLL;
+using BomExcelDLL.Excel;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using Xunit;
+
+namespace Tests.BomExcelDLL
+{
+    public class BomExcelTests
+    {
+        static string Data(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "001_BomExcelDLL", "data", name);
+
+        static string TempXls()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bomexcel_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, "物料清单.xls");
+        }
+
+        static HSSFWorkbook Read(string xls)
+        {
+            Assert.True(File.Exists(xls), "the job wrote no file");
+            using (var fs = File.OpenRead(xls))
+                return new HSSFWorkbook(fs);
+        }
+
+        static string[] SheetNames(IWorkbook wb) => Enumerable.Range(0, wb.NumberOfSheets).Select(i => wb.GetSheetName(i)).ToArray();
+
+        /// <summary>The cells of the first row of the sheet whose cells hold the given text.</summary>
+        static string[] RowWith(ISheet sheet, string text)
+        {
+            for (int r = 0; r <= sheet.LastRowNum; r++)
+            {
+                IRow row = sheet.GetRow(r);
+                if (row == null) continue;
+                string[] cells = row.Cells.Select(c => c.ToString()).ToArray();
+                if (cells.Contains(text)) return cells;
+            }
+            return null;
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Cynenor_WritesListSheets_AndCutListOnlyWhenMLSetAsksForIt(bool withMLSet)
+        {
+            string xls = TempXls();
+            BomExcel.ToBomExcelCynenor(Data("bom.xml"), xls, withMLSet ? Data("mlset.xml") : Path.Combine(Path.GetTempPath(), "none_" + Guid.NewGuid().ToString("N") + ".xml"));
+
+            var wb = Read(xls);
+            string[] sheets = SheetNames(wb);
+            Assert.Equal(new[] { "BOM", "柜体清单明细", "五金清单", "装饰部件清单" }, sheets.Take(4).ToArray());
+            Assert.Equal(withMLSet, sheets.Contains("电子锯开料清单"));
+            string[] panel = RowWith(wb.GetSheet("柜体清单明细"), "左侧板");
+            Assert.NotNull(panel);
+            Assert.Contains("720", panel);
+            Assert.Contains("DD2024001N001A", panel);
+            Assert.NotNull(RowWith(wb.GetSheet("BOM"), "铰链"));
+        }
+
+        [Fact]
+        public void Seltetec_WritesTheFile_WithPanelRows()
+        {
+            string xls = TempXls();
+            BomExcel.ToBomExcelSeltetec(Data("bom.xml"), xls, "");
+
+            var wb = Read(xls);
+            Assert.Equal(new[] { "BOM", "柜体清单明细", "五金清单", "装饰部件清单" }, SheetNames(wb).Take(4).ToArray());
+            string[] panel = RowWith(wb.GetSheet("柜体清单明细"), "左侧板");
+            Assert.Equal(new[] { "18", "左侧板", "720", "560", "颗粒板", "暖白" }, panel.Skip(2).Take(6).ToArray());
+        }
+
+        [Fact]
+        public void Calrorex_CutSizes_AndAPanelWithFewVarsDoesNotEndTheSheet()
+        {
+            // 背板 keeps only Length, Width and Thickness.
+            var doc = XDocument.Load(Data("bom.xml"));
+            doc.Descendants("Object").Single(o => (string)o.Attribute("Name") == "背板").Elements("Var").Skip(3).Remove();
+            string xls = TempXls();
+            string bom = Path.Combine(Path.GetDirectoryName(xls), "bom.xml");
+            doc.Save(bom);
+            BomExcel.ToBomExcelCalrorex(bom, xls, "");
+
+            ISheet body = Read(xls).GetSheet("柜体清单明细");
+            Assert.Equal(new[] { "左侧板", "颗粒板", "暖白", "718", "558", "18" }, RowWith(body, "左侧板").Take(6).ToArray());
+            Assert.Equal(new[] { "背板", "中纤板", "暖白", "", "", "5" }, RowWith(body, "背板").Take(6).ToArray());
+        }
+
+        [Fact]
+        public void EvlaDex_WritesOneSheetPerCabinet()
+        {
+            string xls = TempXls();
+            BomExcel.ToBomExcelEvlaDex(Data("bom.xml"), xls, "");
+
+            var wb = Read(xls);
+            Assert.Equal(new[] { "BOM", "装饰部件清单", "地柜1" }, SheetNames(wb));
+            string[] panel = RowWith(wb.GetSheet("地柜1"), "左侧板");
+            Assert.Equal(new[] { "1", "左侧板", "720", "560", "718", "558", "18" }, panel.Take(7).ToArray());
+        }
+
+        [Fact]
+        public void CreateTableFormData_WritesOnlyTheVisibleConfiguredColumns()
+        {
+            string xls = TempXls();
+            ExcelHelperSELTETEC.CreateTableFormData(Data("bom.xml"), Data("colconfig.xml"), xls);
+
+            ISheet sheet = Read(xls).GetSheet("物料清单");
+            Assert.Equal(new[] { "部件名称", "开料长", "开料宽", "数量" }, sheet.GetRow(0).Cells.Select(c => c.ToString()).ToArray());
+            Assert.Equal(new[] { "左侧板", "718", "558", "1" }, RowWith(sheet, "左侧板"));
+        }
+    }
+}
