@@ -20,6 +20,9 @@ namespace WELBENOR
         /// XAML.
         /// </summary>
         public float LenE = 0;//中轴点 0外墙 1内墙
+        public double WallHeight = 0;//墙高
+        public double WallHou = 0;//墙厚
+        public float Angle = 0;//角度
 
         public SelectRoomxaml()
         {
@@ -71,6 +74,10 @@ namespace WELBENOR
             LenB = Convert.ToInt32(obj_Bchang.Text);
             LenC = Convert.ToInt32(obj_Cchang.Text);
             LenD = Convert.ToInt32(obj_Dchang.Text);
+            // Wall height, thickness and angle may hold decimals.
+            WallHeight = Convert.ToDouble(obj_WallGao.Text);
+            WallHou = Convert.ToDouble(obj_WallHou.Text);
+            Angle = Convert.ToSingle(obj_Angle.Text);
             // The dialog stays open here; subscribers read the public fields from the passed
             // window.
             onqueren?.Invoke(this);

@@ -22,6 +22,8 @@ namespace WELBENOR
         public bool N_AutoSave = false;//是否开启自动保存
         public int N_AutoSaveTime = 5;//自动保存间隔时间
         public bool UpAllWallHeight = false; //是否更新全部墙面高度
+        public float N_SkbHeight = 0f;//踢脚板高度
+        public bool ModeState = true;//是否开启封边模式
         #endregion
 
         public Set_Parameters()
@@ -50,6 +52,8 @@ namespace WELBENOR
             obj_housename.Text = N_HouseName.ToString();
             obj_aotosave.IsChecked = N_AutoSave;
             obj_autosavetime.Text = N_AutoSaveTime.ToString();
+            obj_skbheight.Text = N_SkbHeight.ToString();
+            obj_modestate.IsChecked = ModeState;
         }
 
         private void Grid_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -157,6 +161,17 @@ namespace WELBENOR
             {
                 N_AutoSave = false;
             }
+        }
+
+        //踢脚板高度改变方法
+        private void obj_skbheight_KeyUp(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            GetTxtBoxValue(sender, ref N_SkbHeight);
+        }
+        //封边模式
+        private void obj_modestate_Click(object sender, RoutedEventArgs e)
+        {
+            ModeState = obj_modestate.IsChecked == true;
         }
     }
 }

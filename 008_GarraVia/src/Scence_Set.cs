@@ -8,14 +8,14 @@ using System.Threading;
 using System.Windows.Forms;
 using Cynenor_Common.EnumClass;
 using System.Xml;
-using Cynenor_Common.Extern;
-using WPF3D.View.DrawView;
-using LorriVo._2DModel;
+// using Cynenor_Common.Extern;  (no type of it is used)
+// using WPF3D.View.DrawView;  (no type of it is used)
+// using LorriVo._2DModel;  (no type of it is used)
 using System.Text.RegularExpressions;
 using WPF3D.Helper;
 using LorriVo;
 using Cynenor_Common.Helper;
-using Cynenor_Control;
+// using Cynenor_Control;  (no type of it is used)
 
 namespace GarraVia
 {

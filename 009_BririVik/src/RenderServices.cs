@@ -297,6 +297,7 @@ namespace BririVik
                         {
                             foreach (var render in updateServerList)
                             {
+                                render.FileTotalCount = res;
                                 render.ShengCount = render.MaxFileCount - render.FileTotalCount;
                                 render.CalPerce = ((float)render.ShengCount / (float)render.MaxFileCount);
                             }
@@ -524,7 +525,7 @@ namespace BririVik
         //全景图 租户注册
         public static void GetPanoServer(string sericecode)
         {
-            string url = "http://www.render-vendor.example/pbg/AutoRegister/GetPanoramasitt.asmx";
+            string url = GetServerData_Config.Pano_Url;
             try
             {
                 WebHelper.AssemblyGetUrl(url, "GetPanorama", sericecode, "2000", "yigui");

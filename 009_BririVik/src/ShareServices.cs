@@ -2,7 +2,7 @@ using Cynenor_Common.Helper;
 using LorriVo.OnlineDecor;
 using LorriVo.ShareModel;
 using Newtonsoft.Json;
-using ReportDataModel;
+// using ReportDataModel;  (no type of it is used)
 using System;
 using System.Configuration;
 using System.Net.Http;

@@ -28,7 +28,7 @@ namespace BririVik
             dic.Add("SortField", "Version");
             dic.Add("SortType", "desc");
             dic.Add("sign", sign);
-            string results = WebHelper.HttpPost("https://api.render-vendor.example/Cx3d_News/C_Update/GetSignDataList", dic);
+            string results = WebHelper.HttpPost(GetServerData_Config.UpdateNews_Url + "Cx3d_News/C_Update/GetSignDataList", dic);
             if (results == "" || results == null)
             {
                 return new ResultClass<List<UpdateInfoClass>>();
@@ -47,7 +47,7 @@ namespace BririVik
         {
             Dictionary<string, string> dic = new Dictionary<string, string>();
             dic.Add("sign", sign);
-            string results = WebHelper.HttpPost("https://api.render-vendor.example/Cx3d_News/C_Title/GetSignDataList", dic);
+            string results = WebHelper.HttpPost(GetServerData_Config.UpdateNews_Url + "Cx3d_News/C_Title/GetSignDataList", dic);
             if (results == "" || results == null)
             {
                 return new UpdatePic();

@@ -281,7 +281,7 @@ namespace CadDraw
             // The config file sits in a Config folder beside the executable. When configurl is
             // given, that folder is used in its place.
             int i = APath.LastIndexOf('\\');
-            string configPath = APath.Substring(0, i) + "\\Config\\config.xml";
+            string configPath = Path.GetDirectoryName(APath) + "\\Config\\config.xml";
             if (configurl != null)
             {
                 configPath = configurl + "\\Config\\config.xml";
@@ -300,9 +300,9 @@ namespace CadDraw
             FrameWidth = Convert.ToDouble(rootNode.SelectSingleNode("./FrameWidth").InnerText);
             //自定义颜色设置
             ColorSetNode = rootNode.SelectNodes("./Color/Value");
-            // filepath is never assigned after this line. This keeps the Epath setting as the
-            // output root and skips the AutoSaveCad branch.
-            string filepath=null;
+            // The save path is the Epath setting, so with AutoSaveCad the drawings go to a
+            // timestamped folder under it.
+            string filepath=rootNode.SelectSingleNode("./Epath").InnerText;
 
             try
             {

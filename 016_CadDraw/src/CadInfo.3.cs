@@ -7,10 +7,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using System.IO;
-using Microsoft.VisualStudio.Shell.Interop;
 using EnvDTE;
 using EnvDTE80;
-using CadDraw.Method.CreateDrill;
 namespace CadDraw
 {
     public partial class CadInfo : Form

@@ -20,7 +20,7 @@ namespace CadDraw
             // Settings live in Config\config.xml next to the executable. For C:\tool\app.exe the
             // path is C:\tool\Config\config.xml.
             int num = executablePath.LastIndexOf('\\');
-            string xmlpath = executablePath.Substring(0, num) + "\\Config\\config.xml";
+            string xmlpath = Path.Combine(Path.GetDirectoryName(executablePath), "Config", "config.xml");
             XmlDocument xmlDocument = new XmlDocument();
             // With no resolver, the file is loaded without fetching external DTDs or entities.
             xmlDocument.XmlResolver = null;

@@ -1,4 +1,4 @@
-using DataModel.Helper;
+using report.Helper;
 using report.Component;
 using System;
 using System.Windows;
@@ -20,6 +20,28 @@ namespace report
             Init();
         }
 
+        // Set by Init when both start checks pass; otherwise OnStartup ends the program.
+        private bool canStart;
+
+        /// <summary>
+        /// Reads the arguments the design program passes (token sign [type price]) into AppSetting,
+        /// then opens the login window, or ends the program when a start check failed.
+        /// </summary>
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            if (e.Args.Length > 0) AppSetting.Token = e.Args[0];
+            if (e.Args.Length > 1) AppSetting.Sign = e.Args[1];
+            if (e.Args.Length > 2) AppSetting.Type = e.Args[2];
+            if (e.Args.Length > 3) AppSetting.Price = e.Args[3];
+            if (!canStart)
+            {
+                StartupUri = null;
+                Shutdown();
+                return;
+            }
+            base.OnStartup(e);
+        }
+
         //获取对象  并  判断是否可以启动
         private void Init()
         {
@@ -34,6 +56,7 @@ namespace report
                     //当状态正常时才先显示窗体
                     if (checkResult == 1)
                     {
+                        canStart = true;
                     }
                     else
                     {

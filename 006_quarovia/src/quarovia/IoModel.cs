@@ -1,22 +1,7 @@
 using System;
 using System.Windows;
-using Cynenor.Base.Service;
-using Cynenor.Base.Service.SM;
-using Cynenor.Common;
-using BririVik.Model;
-using LorriVo.Product;
-using LorriVo.RoomAttributs;
 using LorriVo;
-using Quarovia.Functions.Help;
-using Quarovia.Model;
-using Quarovia.UC_3_2DTo3D_2;
-using Cynenor.Base.UI.UC2.SM;
-using NRoom = LorriVo.Product.Materials.Room;
-using Cynenor.CacheMannager;
-using Quarovia.Service;
 using System.Windows.Threading;
-using Quarovia.Compnents.CYNENOR_CAD;
-using Material = LorriVo.Product.Materials.Material;
 
 namespace quarovia
 {

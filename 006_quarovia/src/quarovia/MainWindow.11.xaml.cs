@@ -54,7 +54,7 @@ namespace quarovia
                         Ask_SCDD = false;
                     }
 
-                    CreateOrder createOrder = new CreateOrder(global::MainMenuInfo.Management.OpenType.DaoChuShengChanShuJu, Scence_Set.SCDD_SaveString);
+                    global::MainMenuInfo.Management.CreateOrder createOrder = new global::MainMenuInfo.Management.CreateOrder(global::MainMenuInfo.Management.OpenType.DaoChuShengChanShuJu, Scence_Set.SCDD_SaveString);
                     createOrder.Owner = this;
                     bool? result = createOrder.ShowDialog();
                     if (result == true)
@@ -68,7 +68,7 @@ namespace quarovia
                 {
                     // In this branch no remembered text is passed in and the dialog result is not
                     // used.
-                    CreateOrder createOrder = new CreateOrder(global::MainMenuInfo.Management.OpenType.ShenChenDingDan, null);
+                    global::MainMenuInfo.Management.CreateOrder createOrder = new global::MainMenuInfo.Management.CreateOrder(global::MainMenuInfo.Management.OpenType.ShenChenDingDan, null);
                     createOrder.Owner = this;
                     bool? result = createOrder.ShowDialog();
                     return;

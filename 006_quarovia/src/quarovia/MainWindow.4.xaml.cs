@@ -23,21 +23,21 @@ using ZdfFlatUI;
 using MaterialDesignThemes.Wpf;
 using Cynenor_Common.Helper;
 using quarovia.ChildForm;
-using Cynenor_Mix = Cynenor_Needs.Cynenor_Mix;
+// using Cynenor_Mix = Cynenor_Needs.Cynenor_Mix; // imports a type that no code here uses and no part holds
 using Cynenor_Common;
 using quarovia.UcControl;
 using System.Windows.Forms.Integration;
 
 using quarovia.Unit.UserCenter;
-using static DesignerLib.Scense.UcDesigner.FP_Orbit;
+// using static DesignerLib.Scense.UcDesigner.FP_Orbit; // imports a type that no code here uses and no part holds
 using UserControl = System.Windows.Controls.UserControl;
 
-using static Cynenor_Common.LoginPageHelper;
+// using static Cynenor_Common.LoginPageHelper; // imports a type that no code here uses and no part holds
 using Cynenor_BLL_Needs;
 using quarovia.MainMenuInfo.PlanList;
 using Scense.Tool;
 using System.Web;
-using static CYNENOR_Mix.WinScence;
+// using static CYNENOR_Mix.WinScence; // imports a type that no code here uses and no part holds
 using Cynenor_Common.userHabit;
 using quarovia.Popup;
 using System.Windows.Media.TextFormatting;
@@ -50,14 +50,14 @@ using quarovia.MainMenuInfo.SceneConfiguration;
 using quarovia.MainMenuInfo.SceneConfiguration.CustomSeries;
 using CxD3DWPF.D3D.WinPlayAction.Steel;
 using WPF.UI.MainWindow.Help;
-using static LorriVoZenroroCRM.Windows.MaterialWin;
+// using static LorriVoZenroroCRM.Windows.MaterialWin; // imports a type that no code here uses and no part holds
 using ReportDataModel.Height_bean;
 using Cynenor_Common.FuncTool;
 using WPF3D.Helper;
 using quarovia.MainMenuInfo.OtherSetting;
 using Ookii.Dialogs.Wpf;
 using ICSharpCode.SharpZipLib.GZip;
-using static quarovia.MainMenuInfo.PlanList.CollocationSelectDAL;
+// using static quarovia.MainMenuInfo.PlanList.CollocationSelectDAL; // imports a type that no code here uses and no part holds
 using System.Windows.Media.Animation;
 using System.Net.Http;
 using System.Drawing.Text;
@@ -68,7 +68,7 @@ using CYNENOR_BLL.Auto;
 using CYNENOR_Cache.SendQueue;
 using Cynenor_DBModel.Height_bean;
 using CynenorBLL.Admin;
-using static Cynenor_Require.RequireWin.WinProgectDetails;
+// using static Cynenor_Require.RequireWin.WinProgectDetails; // imports a type that no code here uses and no part holds
 using CYNENOR_DBModel;
 using CynenorDBModel.Scense_index;
 using quarovia.CADEditing;

@@ -239,7 +239,7 @@ namespace quarovia
             string md5 = WPF3D.Helper.FileHelper.GetMD5HashFromFile(zipname);
             CloudDesign.Web3DCloudDesignSoapClient client = new CloudDesign.Web3DCloudDesignSoapClient();
             var SerialCode = AppSettingUser.SerialCode;
-            var panourl = RenderServices.GetPanoServer(AppSettingUser.SerialCode);
+            RenderServices.GetPanoServer(AppSettingUser.SerialCode);
 
             switch (type)
             {

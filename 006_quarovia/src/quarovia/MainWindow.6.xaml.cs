@@ -20,7 +20,7 @@ using BRIRIVIK.BackgroundImage;
 using LorriVo;
 using CADClassLibrary;
 using BaseTools;
-using static MainMenuInfo.MyPics;
+// using static MainMenuInfo.MyPics; // imports a type that no code here uses and no part holds
 using MainMenuInfo.Management;
 using MainMenuInfo;
 using LorriVo._2DModel;

@@ -149,7 +149,7 @@ namespace quarovia
                 string filePath = _open.FileName;
                 Scence_Set.m_sence.New_InsertBackImg(filePath);
 
-                this.win_showbackimgbar.Show();
+                win_showbackimgbar.Show();
 
 
             }

@@ -23,7 +23,7 @@ using System.IO;
 using Microsoft.Win32;
 using GraphEditorAPI;
 using Newtonsoft.Json.Linq;
-using Dialog = quarovia.Popup.Dialog;
+// using Dialog = quarovia.Popup.Dialog; // imports a type that no code here uses and no part holds
 using quarovia.MainMenuInfo;
 
 namespace quarovia

@@ -1,6 +1,6 @@
 using GarviMex.Operation3D;
-using Cxmt_Common.EnumClass;
-using Cxmt_Common.Helper;
+using Cynenor_Common.EnumClass;
+using Cynenor_Common.Helper;
 using System;
 using System.IO;
 using System.Windows;
@@ -8,8 +8,8 @@ using System.Windows.Forms;
 using System.Windows.Controls;
 using WPF3D.scenebase;
 using GarraVia;
-using Cxmt_Common;
-using Cxmt_Common.Class;
+using Cynenor_Common;
+using Cynenor_Common.Class;
 using WPF3D.Controls;
 using BRIRIVIK.FunctionHelper;
 using BRIRIVIK.RenderServices;
@@ -17,7 +17,7 @@ using BRIRIVIK.Helper;
 using WPF3D.Helper;
 using BRIRIVIK;
 using LorriVo.Order;
-using CXMT_Cache;
+using CYNENOR_Cache;
 using WPF.UI.Classes;
 
 namespace quarovia

@@ -7,7 +7,7 @@ using System.Windows.Media;
 
 using LorriVo;
 using LorriVo.MotorFurnitureModel;
-using Cxmt_Common;
+using Cynenor_Common;
 using BRIRIVIK;
 
 namespace quarovia

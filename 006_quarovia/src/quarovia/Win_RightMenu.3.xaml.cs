@@ -1,7 +1,7 @@
-using CXMT_Cache;
-using Cxmt_Common;
-using Cxmt_Common.ConfigXML_Model;
-using Cxmt_Common.Helper;
+using CYNENOR_Cache;
+using Cynenor_Common;
+using Cynenor_Common.ConfigXML_Model;
+using Cynenor_Common.Helper;
 using BririVik;
 using BRIRIVIK;
 using LorriVo;

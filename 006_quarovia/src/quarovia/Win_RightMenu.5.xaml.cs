@@ -17,7 +17,7 @@ using Quarovia.Model;
 using Quarovia.UC_3_2DTo3D_2;
 using System.IO;
 using Cynenor.Base.UI.UC2.SM;
-using NRoom = LorriVo.Product.Materials.Room;
+// using NRoom = LorriVo.Product.Materials.Room; // imports a type that no code here uses and no part holds
 using Cynenor.CacheMannager;
 using Quarovia.Service;
 using System.Windows.Threading;

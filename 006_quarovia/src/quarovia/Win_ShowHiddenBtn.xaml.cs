@@ -3,8 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
-using Quarovia.Compnents.CYNENOR_CAD;
-using Quarovia.Compnents.CYNENOR_CAD.StateBase;
 
 namespace quarovia
 {

@@ -17,7 +17,7 @@ namespace CreateOrder
             InitializeComponent();
         }
         /// <summary>
-        /// Both keys are copied from args into the shared AppSetting before any button can run, so
+        /// The three keys are copied from args into the shared AppSetting before any button can run, so
         /// the order screens opened later can read them.
         /// </summary>
         public SelectToLogin(string args)
@@ -26,6 +26,7 @@ namespace CreateOrder
 
             Param = args;
 
+            AppSetting.MId = GetLineHelper.GetLineVar(Param, "primaryKey");
             AppSetting.userKey = GetLineHelper.GetLineVar(Param, "userKey");
             AppSetting.token = GetLineHelper.GetLineVar(Param, "token");
         }

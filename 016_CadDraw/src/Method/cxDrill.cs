@@ -1,6 +1,6 @@
 using System;
 using AutoCAD;
-using CadDraw.Model;
+using Model;
 
 namespace CadDraw.Method
 {

@@ -1,12 +1,10 @@
 using AutoCAD;
-using CadDraw.Common;
 using log4net;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using System.Security;
-using CadDraw.AutoCADAssistant;
 using Microsoft.Win32;
 using Model;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AutoCAD;
-using CadDraw.Model;
+using Model;
 using System.Xml;
 
 namespace CadDraw.Method

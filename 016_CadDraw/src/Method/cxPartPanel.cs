@@ -1,5 +1,5 @@
 using AutoCAD;
-using CadDraw.Model;
+using Model;
 using System;
 using System.Linq;
 using System.Windows.Forms;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using CadDraw.Model;
+using Model;
 using AutoCAD;
 using Microsoft.Win32;
 

@@ -1,5 +1,5 @@
 using System;
-using CadDraw.Model;
+using Model;
 using AutoCAD;
 using Microsoft.Win32;
 

@@ -5,6 +5,8 @@ using System.Data.SqlClient;
 using report.ReportDataServer;
 using DataModel.DataModel;
 using report.DataModel;
+using report.Helper;
+using SpecDataModel = report.DataModel.SpecDataModel;
 
 namespace report.DAL
 {

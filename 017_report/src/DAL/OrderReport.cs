@@ -8,6 +8,7 @@ using System.Diagnostics;
 using System.Xml;
 using log4net;
 using report.Helper;
+using CreateOrder.Helper;
 
 namespace report.DAL
 {
@@ -234,7 +235,7 @@ namespace report.DAL
         /// <returns></returns>
         public static string PostBomList(string json)
         {
-            string host = "https://api.quote-service.example";
+            string host = AppSetting.QuoteServiceHost;
             string url = host + "/Cx3d_CloudReport/P_ProductPrice/CalculateBomData";
             string strResult = "";
             try

@@ -1,3 +1,5 @@
+using DataModel.PriceDataModel;
+
 namespace report.DataModel
 {
     /// <summary>

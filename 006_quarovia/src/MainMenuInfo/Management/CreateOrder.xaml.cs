@@ -1,7 +1,7 @@
 using quarovia.Popup;
 using quarovia.MainMenuInfo;
-using Cxmt_Common;
-using Cxmt_Common.Helper;
+using Cynenor_Common;
+using Cynenor_Common.Helper;
 using BririVik;
 using BRIRIVIK.Helper;
 using GarraVia;
@@ -31,6 +31,7 @@ namespace MainMenuInfo.Management
         XuanZeXiaDan,
         XianYouXuanZeXiaDan,
         ShengChenDinDan,
+        XianYouShuJu,
     }
     /// <summary>
     /// CreateOrder.xaml 的交互逻辑

@@ -1,4 +1,4 @@
-using Cxmt_Common.Helper;
+using Cynenor_Common.Helper;
 using LorriVo._3DModel;
 using quarovia.UC_Control;
 using GarraVia;
@@ -8,7 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using Cxmt_Common;
+using Cynenor_Common;
 
 namespace MainMenuInfo.Management
 {

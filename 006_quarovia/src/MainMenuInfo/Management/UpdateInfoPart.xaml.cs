@@ -1,6 +1,7 @@
 using Cynenor_Common;
 using BririVik;
 using LorriVo;
+using LorriVo.OnlineDecor;
 using System;
 using System.Windows;
 using System.Windows.Input;

@@ -9,10 +9,10 @@ namespace BrateLin.Helper
         {
             get
             {
-                // Drops the last backslash and everything after it, so C:\App\bin gives C:\App.
+                // Drops the last separator and everything after it, so C:\App\bin gives C:\App.
                 string TheName = CurrentDirectory;
                 //获取当前绝对路径
-                int index = TheName.LastIndexOf('\\');
+                int index = TheName.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
                 //截取目录
                 return TheName.Substring(0, index);
             }
@@ -25,6 +25,7 @@ namespace BrateLin.Helper
 
         public static string MId { get; set; }
         public static string DealerUserID { get; set; }
+        public static string DealerId { get; set; }
         public static string userKey { get; set; }
 
         public static string token = "";

@@ -275,8 +275,8 @@ namespace CreateOrder.OrderReportPart
             //修补参数
             string exeFilePath = AppSetting.CurrentDirectory;
             // Goes up one folder from the current directory, e.g. C:\App\bin gives
-            // C:\App\定制产品\bomset.xml. Throws if the path has no backslash (index -1).
-            int index = exeFilePath.LastIndexOf('\\');
+            // C:\App\定制产品\bomset.xml. Throws if the path has no separator (index -1).
+            int index = exeFilePath.LastIndexOf(Path.DirectorySeparatorChar);
             exeFilePath = exeFilePath.Substring(0, index);
             string filePath = exeFilePath + "\\定制产品\\bomset.xml";
             if (File.Exists(filePath))

@@ -284,7 +284,7 @@ namespace order.ZIP
                 string[] filesArray = Directory.GetFileSystemEntries(sourceFilePath);
                 foreach (string file in filesArray)
                 {
-                    int fiy = file.LastIndexOf("\\");
+                    int fiy = file.LastIndexOf(Path.DirectorySeparatorChar);
                     string tempfile = file.Substring(fiy + 1);
                     //过滤设计文件
                     if (tempfile.Contains(".cx3d"))
@@ -343,7 +343,7 @@ namespace order.ZIP
                         FileStream fileStream = File.OpenRead(file);
                         byte[] buffer = new byte[fileStream.Length];
                         fileStream.Read(buffer, 0, buffer.Length);
-                        string tempFile = file.Substring(sourceFilePath.LastIndexOf("\\") + 1);
+                        string tempFile = file.Substring(sourceFilePath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                         ZipEntry entry = new ZipEntry(tempFile);
                         entry.DateTime = DateTime.Now;
                         entry.Size = fileStream.Length;

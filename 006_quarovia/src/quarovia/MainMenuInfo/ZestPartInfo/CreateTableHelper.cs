@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using WPF.UI;
 using WPF3D.DAL;
 
 namespace quarovia.MainMenuInfo.ZestPartInfo

@@ -6,14 +6,13 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
-using Cxmt_Common.Entity;
 using LorriVo;
 using quarovia.Popup;
 using WPF3D.DAL;
 using quarovia.MainMenuInfo.ZestPartInfo;
 using System.Data;
-using Cxmt_Common.Helper;
-using CXMT_WebService;
+using Cynenor_Common.Helper;
+using CYNENOR_WebService;
 using Newtonsoft.Json;
 using System.Data.OleDb;
 

@@ -14,7 +14,6 @@ using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
-using WPF.UI;
 using WPF3D.DAL;
 
 namespace quarovia.MainMenuInfo.ZestPartInfo
@@ -96,21 +95,58 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
                 {
                     // Default values for a new board rule: no colour or base material, thickness 0
                     // meaning all, and marked as excluded.
-                    TableGuiBoard model = new TableGuiBoard()
+                    TableGuiBoard_Model model = new TableGuiBoard_Model()
                     {
                         ColorName = "",
                         BaseName = "",
                         ThickNess = "0",
                         Exclude = "1"
                     };
+                    FittingsManagAdd fittings = CreateFittingsManageAdd();
+                    fittings.Bind_TableGuiBoard_Model(model);
+                    fittings.OnAddClick += () =>
+                    {
+                        TableGuiBoard_Model add_model = fittings._TableGuiBoard_Model;
+                        string sql = "insert into TableGuiBoard(ColorName,[BaseName],Exclude,ThickNess) values(?,?,?,?)";
+                        if (AddOrUpOrDeleteData(sql, add.Header.ToString(), Bind_TableGuiBoard,
+                            new OleDbParameter("@p", add_model.ColorName), new OleDbParameter("@p", add_model.BaseName),
+                            new OleDbParameter("@p", add_model.Exclude), new OleDbParameter("@p", add_model.ThickNess)))
+                        {
+                            fittings.Close();
+                        }
+                    };
+                    fittings.ShowDialog();
                 };
                 MenuItem update = tableHelper.CreateContextMenu(menu, "修改");
                 update.Click += delegate (object a, RoutedEventArgs b)
                 {
+                    if (TableDoorLink_Id != "")
+                    {
+                        DataTable row = AccessHelper.SelectDataTable("select * from TableGuiBoard where ID=" + TableDoorLink_Id, "\\db\\PRODUCT.cdb", "DB_PASSWORD_PLACEHOLDER");
+                        List<TableGuiBoard_Model> models = Newtonsoft.Json.JsonConvert.DeserializeObject<List<TableGuiBoard_Model>>(Newtonsoft.Json.JsonConvert.SerializeObject(row));
+                        FittingsManagAdd fittings = CreateFittingsManageAdd();
+                        fittings.Bind_TableGuiBoard_Model(models[0]);
+                        fittings.OnAddClick += () =>
+                        {
+                            TableGuiBoard_Model up_model = fittings._TableGuiBoard_Model;
+                            string sql = "update TableGuiBoard set ColorName=?,[BaseName]=?,Exclude=?,ThickNess=? where ID=" + TableDoorLink_Id;
+                            if (AddOrUpOrDeleteData(sql, update.Header.ToString(), Bind_TableGuiBoard,
+                                new OleDbParameter("@p", up_model.ColorName), new OleDbParameter("@p", up_model.BaseName),
+                                new OleDbParameter("@p", up_model.Exclude), new OleDbParameter("@p", up_model.ThickNess)))
+                            {
+                                fittings.Close();
+                            }
+                        };
+                        fittings.ShowDialog();
+                    }
                 };
                 MenuItem delete = tableHelper.CreateContextMenu(menu, "删除");
                 delete.Click += delegate (object a, RoutedEventArgs b)
                 {
+                    if (TableDoorLink_Id != "")
+                    {
+                        AddOrUpOrDeleteData("Delete from TableGuiBoard where ID=" + TableDoorLink_Id, delete.Header.ToString(), Bind_TableGuiBoard);
+                    }
                 };
             }
         }
@@ -129,11 +165,11 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
         /// Counts as success only when exactly one row is affected; zero or several rows show the
         /// failure message and do not call resetData.
         /// </summary>
-        public bool AddOrUpOrDeleteData(string sql, string title, FittingsManag.OnResetData resetData)
+        public bool AddOrUpOrDeleteData(string sql, string title, FittingsManag.OnResetData resetData, params OleDbParameter[] parameters)
         {
             try
             {
-                if (AccessHelper.ExecuteNonQuery(sql, "\\db\\PRODUCT.cdb", "DB_PASSWORD_PLACEHOLDER") == 1)
+                if (AccessHelper.ExecuteNonQuery(sql, "\\db\\PRODUCT.cdb", "DB_PASSWORD_PLACEHOLDER", parameters) == 1)
                 {
                     new CXMessageBox(BoxType.Info, title + "成功")
                     {

@@ -1,0 +1,7 @@
+// Stand-in for ZdfFlatUI.FlatCheckBox (a restyled check box): a plain WPF CheckBox.
+namespace ZdfFlatUI
+{
+    public class FlatCheckBox : System.Windows.Controls.CheckBox
+    {
+    }
+}
