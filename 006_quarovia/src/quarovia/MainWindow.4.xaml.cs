@@ -1053,7 +1053,8 @@ namespace quarovia
                     if (message != "")
                     {
                         // Routing rules: text containing ZenroroCRMMessage is stored,
-                        // comm=ExportImage is forwarded whole to the engine, and anything else
+                        // comm=ExportImage is forwarded whole to the engine, the 3D view's
+                        // "Event=..&Data=.." events and replies go to its panel, and anything else
                         // non-empty is shown as a warning.
                         if (message.Contains("ZenroroCRMMessage"))
                         {
@@ -1062,6 +1063,10 @@ namespace quarovia
                         else if (message.GetLineVar("comm") == "ExportImage")
                         {
                             Panel_3D.SendCommand_Str(CommandSetting.ExportImage, message);
+                        }
+                        else if (message.StartsWith("Event="))
+                        {
+                            Scence_Set.panel_3D.Receive3DMessage(message);
                         }
                         else
                         {

@@ -111,7 +111,8 @@ namespace MainMenuInfo.Management
                     ReCreateDir(tmpFilePut);
 
                     string tpStr =  "OrderCode="+day+ "&DrillMapPath=" + WebSetting.exePath+ "\\cnc\\crm\\drillmap\\";
-                    if (createTP == CreateType.Normal)
+                    // Orders from existing data keep the existing links (ResetLink=0), as XianYouXuanZeXiaDan does.
+                    if (createTP == CreateType.Normal || createTP == CreateType.XianYouShuJu)
                     {
                         tpStr += "&ResetLink=0";
                         Panel_3D.SendCommand_Str(EnumClass.CommandSetting.ApplyCrmParm, tpStr);
