@@ -108,7 +108,10 @@ namespace BRIRIVIK
         /// <summary>定制组合的类型、某类型下的组合</summary>
         public static List<TableType> Get_DZ_ComposeType()
         {
-            return PostList<TableType>(WebSetting.WebInterUrl + "api/dz/composetypes", Form("client", GetClient(0)));
+            List<TableType> list = PostList<TableType>(WebSetting.WebInterUrl + "api/dz/composetypes", Form("client", GetClient(0)));
+            // 标准模块（在线）：the panel fetches a node's modules from the web (Get_DZ_Compose) only for this soft type
+            list.ForEach(t => t.softtype = LorriVo.Enums.E_SoftWareType.BiaoZhunWoWo);
+            return list;
         }
 
         public static List<TableCompose> Get_DZ_Compose(string typeId)

@@ -1,7 +1,8 @@
 // Stand-in for the product's cloud web services on 127.0.0.1: the REST routes (update news, cloud
 // share, the user's model library) and the SOAP methods (cloud render, model upload) that 009
 // BririVik calls. It answers from what it holds: data seeded through the public lists below and
-// what clients send (registrations, jobs, uploaded chunks and files).
+// what clients send (registrations, jobs, uploaded chunks and files). The product library's routes
+// and the refused sign-in and licence routes are in CloudServer.Library.cs.
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -15,7 +16,7 @@ using System.Xml;
 
 namespace CloudService
 {
-    public class CloudServer : IDisposable
+    public partial class CloudServer : IDisposable
     {
         public const string Tns = "http://tempuri.org/";
 
@@ -119,7 +120,7 @@ namespace CloudService
                 {
                     Dictionary<string, string> args = ParseForm(query);
                     foreach (var kv in ParseForm(ctx.Request.HttpMethod == "POST" ? text : "")) args[kv.Key] = kv.Value;
-                    string json = Rest(path.ToLowerInvariant(), args);
+                    string json = Rest(path.ToLowerInvariant(), args) ?? RestLibrary(path.ToLowerInvariant(), args, ctx.Request.HttpMethod);
                     if (json == null) { status = 404; json = "\"not found\""; }
                     body = Encoding.UTF8.GetBytes(json);
                 }
@@ -290,8 +291,6 @@ namespace CloudService
                         }
                     case "/api/partsbase/mat":
                         return Json2(Materials.Where(m => m.Client == Arg(a, "client")).Select(m => new { m.Id, m.Name }).ToList());
-                    case "/api/partsbase/style":
-                        return Json2(Styles.Where(m => m.Client == Arg(a, "client")).Select(m => new { m.Id, m.Name }).ToList());
                 }
             }
             return null;

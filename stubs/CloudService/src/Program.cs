@@ -1,5 +1,6 @@
 // Stand-in for the product's cloud web services (news, share, model library, cloud render,
-// model upload): run "CloudService [port]" and point the host's settings at http://127.0.0.1:port/.
+// model upload, the product library and decoration plans; sign-in and licence always refused):
+// run "CloudService [port]" and point the host's settings at http://127.0.0.1:port/.
 using System;
 
 namespace CloudService
