@@ -228,7 +228,7 @@ namespace quarovia
                 c.ShowDialog();
                 return;
             }
-            var netuetname = @"http://203.0.113.10/webserver/Web3DCloudDesign.asmx";
+            var netuetname = System.Configuration.ConfigurationManager.AppSettings["Web3DCloudDesignUrl"] ?? @"http://203.0.113.10/webserver/Web3DCloudDesign.asmx";
             FileStream fs = new FileStream(zipname, FileMode.Open);
             byte[] bytes = new byte[fs.Length];
             fs.Read(bytes, 0, bytes.Length);

@@ -276,11 +276,11 @@ namespace quarovia
                 // The decoration site address depends on the client name.
                 if (AppSettingUser.ClientName == "ZENRORO")
                 {
-                    WebSetting.DecorationWeb = "http://decoration.example:93/";
+                    WebSetting.DecorationWeb = System.Configuration.ConfigurationManager.AppSettings["DecorationWeb_ZENRORO"] ?? "http://decoration.example:93/";
                 }
                 else
                 {
-                    WebSetting.DecorationWeb = "http://203.0.113.10:94/";
+                    WebSetting.DecorationWeb = System.Configuration.ConfigurationManager.AppSettings["DecorationWeb"] ?? "http://203.0.113.10:94/";
                 }
                 // All three servers share one Scence_Set, and they are initialised before its
                 // panel_3D events are hooked below.
