@@ -3,7 +3,6 @@ using System.Configuration;
 using System.Data;
 using System.IO;
 using System.ServiceModel;
-using System.Threading;
 
 namespace BrateLin.Cynenor_Data
 {
@@ -56,42 +55,24 @@ namespace BrateLin.Cynenor_Data
             return binding;
         }
 
-        /// <summary>
-        /// Calls are made outside the caller's SynchronizationContext: under Mono a WinForms
-        /// context on the calling thread can leave a call waiting for its reply until the timeout.
-        /// </summary>
-        private T Call<T>(Func<T> call)
-        {
-            SynchronizationContext context = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
-            try
-            {
-                return call();
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(context);
-            }
-        }
-
         public DataTable GetDataTable(string sql)
         {
-            return Call(() => base.Channel.GetDataTable(sql));
+            return ServiceCall.Run(() => base.Channel.GetDataTable(sql));
         }
 
         public int GetDataCount(string sql)
         {
-            return Call(() => base.Channel.GetDataCount(sql));
+            return ServiceCall.Run(() => base.Channel.GetDataCount(sql));
         }
 
         public object GetDataSetScalar(string sql)
         {
-            return Call(() => base.Channel.GetDataSetScalar(sql));
+            return ServiceCall.Run(() => base.Channel.GetDataSetScalar(sql));
         }
 
         public object GetDataSetScalarByParams(string sql, string[] names, string[] values)
         {
-            return Call(() => base.Channel.GetDataSetScalarByParams(sql, names, values));
+            return ServiceCall.Run(() => base.Channel.GetDataSetScalarByParams(sql, names, values));
         }
 
         public bool UpLoadFile(string creater, string fileName, long length, string fileType, string orderId, Stream data, out string message)
@@ -99,7 +80,7 @@ namespace BrateLin.Cynenor_Data
             MemoryStream buffer = new MemoryStream();
             data.CopyTo(buffer);
             string reply = null;
-            bool done = Call(() => base.Channel.UpLoadFile(creater, fileName, length, fileType, orderId, buffer.ToArray(), out reply));
+            bool done = ServiceCall.Run(() => base.Channel.UpLoadFile(creater, fileName, length, fileType, orderId, buffer.ToArray(), out reply));
             message = reply;
             return done;
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Configuration;
 using System.ServiceModel;
-using System.Threading;
 
 namespace BrateLin.ReportDataServer
 {
@@ -55,52 +54,34 @@ namespace BrateLin.ReportDataServer
             return binding;
         }
 
-        /// <summary>
-        /// Calls are made outside the caller's SynchronizationContext: under Mono a WinForms
-        /// context on the calling thread can leave a call waiting for its reply until the timeout.
-        /// </summary>
-        private T Call<T>(Func<T> call)
-        {
-            SynchronizationContext context = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
-            try
-            {
-                return call();
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(context);
-            }
-        }
-
         public string ProcessingAllDocument(string userId, string serialCode, string fileName, string xmlText)
         {
-            return Call(() => base.Channel.ProcessingAllDocument(userId, serialCode, fileName, xmlText));
+            return ServiceCall.Run(() => base.Channel.ProcessingAllDocument(userId, serialCode, fileName, xmlText));
         }
 
         public string UserLogin(string userName, string passWord)
         {
-            return Call(() => base.Channel.UserLogin(userName, passWord));
+            return ServiceCall.Run(() => base.Channel.UserLogin(userName, passWord));
         }
 
         public string UserState(string userName)
         {
-            return Call(() => base.Channel.UserState(userName));
+            return ServiceCall.Run(() => base.Channel.UserState(userName));
         }
 
         public string UserDate(string userName, string date)
         {
-            return Call(() => base.Channel.UserDate(userName, date));
+            return ServiceCall.Run(() => base.Channel.UserDate(userName, date));
         }
 
         public string GetDisSoftwaveToDisId(string serialCode)
         {
-            return Call(() => base.Channel.GetDisSoftwaveToDisId(serialCode));
+            return ServiceCall.Run(() => base.Channel.GetDisSoftwaveToDisId(serialCode));
         }
 
         public string GetDisStaffInfoName(string disName, string staffType)
         {
-            return Call(() => base.Channel.GetDisStaffInfoName(disName, staffType));
+            return ServiceCall.Run(() => base.Channel.GetDisStaffInfoName(disName, staffType));
         }
     }
 }
