@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Globalization;
+using System.IO;
 using System.Xml;
 
 namespace ScenseBase
@@ -255,6 +256,24 @@ namespace ScenseBase
         public void SetAttribute(string key, float value)
         {
             N_Attributes[key] = value.ToString(CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>释放旧贴图，重新读入 img 属性指向的贴图（没有或文件不存在时为 null）</summary>
+        protected Image ReLoadImg(Image old)
+        {
+            if (old != null)
+            {
+                old.Dispose();
+            }
+            string path = GetAttribute("img");
+            if (path == "" || !File.Exists(path))
+            {
+                return null;
+            }
+            using (Image img = Image.FromFile(path))
+            {
+                return new Bitmap(img);
+            }
         }
         #endregion
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Xml;
 using ScenseBase;
 using CXMTWall;
@@ -75,19 +74,7 @@ namespace CXMTGround
         /// <summary>重新读入贴图</summary>
         public void New_ReLoadImg()
         {
-            if (m_img != null)
-            {
-                m_img.Dispose();
-                m_img = null;
-            }
-            string path = GetAttribute("img");
-            if (path != "" && File.Exists(path))
-            {
-                using (Image img = Image.FromFile(path))
-                {
-                    m_img = new Bitmap(img);
-                }
-            }
+            m_img = ReLoadImg(m_img);
         }
 
         public override void draw()

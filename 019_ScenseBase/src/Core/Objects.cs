@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using ScenseBase;
 
 namespace CXMTFurniture
@@ -32,19 +31,7 @@ namespace CXMTFurniture
 
         public void New_ReLoadImg()
         {
-            if (m_img != null)
-            {
-                m_img.Dispose();
-                m_img = null;
-            }
-            string path = GetAttribute("img");
-            if (path != "" && File.Exists(path))
-            {
-                using (Image img = Image.FromFile(path))
-                {
-                    m_img = new Bitmap(img);
-                }
-            }
+            m_img = ReLoadImg(m_img);
         }
 
         public override void draw()
