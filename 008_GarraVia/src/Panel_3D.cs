@@ -173,22 +173,11 @@ namespace GarraVia
         }
 
         /// <summary>
-        /// 静默检查加密狗（productId 为产品号）：加密狗接口 Cx3dKey.dll 报告有钥匙时为 true，没有接口或钥匙时为 false
+        /// 静默检查加密狗（productId 为产品号）：加密狗 Cx3dKey 报告插有该产品的钥匙时为 true，否则为 false
         /// </summary>
         public static bool CheckCx3dKeySilent(int productId)
         {
-            try
-            {
-                return Cx3dKey_Check(productId) == 1;
-            }
-            catch (DllNotFoundException)
-            {
-                return false;
-            }
-            catch (EntryPointNotFoundException)
-            {
-                return false;
-            }
+            return Cx3dKey.KeyDevice.Check(productId) == 1;
         }
 
         private const int WM_COPYDATA = 0x004A;
@@ -204,8 +193,6 @@ namespace GarraVia
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, ref COPYDATASTRUCT lParam);
 
-        [DllImport("Cx3dKey.dll")]
-        private static extern int Cx3dKey_Check(int productId);
         #endregion
 
         #region 3D 视图的回复和事件（006 quarovia 主窗口使用）

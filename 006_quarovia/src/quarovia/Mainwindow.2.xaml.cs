@@ -153,8 +153,11 @@ namespace quarovia
                 {
                     global::MainMenuInfo.Management.UserLogin userLogin = new global::MainMenuInfo.Management.UserLogin(0);
                     // ShowDialog blocks until the login window closes. WebSetting.LoginResultData
-                    // is read straight after, so it must be filled by then.
-                    userLogin.ShowDialog();
+                    // is read straight after, so a cancelled or closed sign-in ends the program.
+                    if (userLogin.ShowDialog() != true)
+                    {
+                        System.Environment.Exit(0);
+                    }
                     IsVerPanEdit = true;
                     // The MAC address is tried first, then the LocalSn registry value. If both are
                     // empty, the login is not submitted.

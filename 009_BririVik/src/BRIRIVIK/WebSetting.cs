@@ -5,8 +5,8 @@ namespace BRIRIVIK.Helper
     /// </summary>
     public class WebSetting
     {
-        /// <summary>装修/模型库网站地址，以 / 结尾</summary>
-        public static string DecorationWeb = "http://203.0.113.10:94/";
+        /// <summary>装修/模型库网站地址，以 / 结尾（程序配置 DecorationWeb，没有时为内置地址）</summary>
+        public static string DecorationWeb = System.Configuration.ConfigurationManager.AppSettings["DecorationWeb"] ?? "http://203.0.113.10:94/";
 
         /// <summary>程序目录，以目录分隔符结尾</summary>
         public static string exePath = System.AppDomain.CurrentDomain.BaseDirectory;

@@ -69,22 +69,9 @@ namespace Cynenor_Common.Helper
             string authorCode = RegistryGetByName("AuthorCode");
             AppSettingUser.SerialCode = sn;
             AppSettingUser.AuthorCode = authorCode;
-            string url = Common_ConfigHelper.Read_ConfigXML_Data(AppSettingUser.ClientName == "ZENRORO" ? "LogIn-Sybetix" : "LogIn-Cynenor", ConfigType.Cynenor_BaseConfig);
-            string body;
-            try
-            {
-                var parameters = new System.Collections.Generic.Dictionary<string, string> { { "SerialCode", sn }, { "AuthorCode", authorCode }, { "LocalSn", LocalSnGetByName("LocalSn") } };
-                string response = WebHelper.HttpPost(url, parameters);
-                int beginpos = response.IndexOf("<body>");
-                int endpos = response.IndexOf("</body>");
-                if (beginpos < 0 || endpos < beginpos)
-                    return;
-                body = response.Substring(beginpos + 6, endpos - (beginpos + 6)).Trim();
-            }
-            catch (System.Exception)
-            {
+            string body = PostVerify(sn, authorCode);
+            if (body == null)
                 return;
-            }
             AppSettingUser.RetCode = GetLineHelper.GetLineVar(body, "RetCode");
             int value;
             AppSettingUser.PowerType = GetLineHelper.GetLineVar(body, "PowerType", out value) ? value : 0;
@@ -94,6 +81,37 @@ namespace Cynenor_Common.Helper
             AppSettingUser.BathType = GetLineHelper.GetLineVar(body, "BathType");
             AppSettingUser.EnginType = GetLineHelper.GetLineVar(body, "EnginType");
             lastFilterType = GetLineHelper.GetLineVar(body, "FilterType");
+        }
+
+        /// <summary>
+        /// 管理验证（LoginVerify）：输入的授权码与注册的软件号交给验证服务器，回答 RetCode 为 0 时通过；不改变 AppSettingUser
+        /// </summary>
+        public static bool VerifyAuthorCode(string authorCode)
+        {
+            string body = PostVerify(RegistryGetSerialCode(), authorCode);
+            return body != null && GetLineHelper.GetLineVar(body, "RetCode") == "0";
+        }
+
+        /// <summary>
+        /// 把软件号、授权码和本机标识交给验证服务器，返回回答 &lt;body&gt; 中的文字；服务器不能访问或回答不可读时为 null
+        /// </summary>
+        private static string PostVerify(string sn, string authorCode)
+        {
+            string url = Common_ConfigHelper.Read_ConfigXML_Data(AppSettingUser.ClientName == "ZENRORO" ? "LogIn-Sybetix" : "LogIn-Cynenor", ConfigType.Cynenor_BaseConfig);
+            try
+            {
+                var parameters = new System.Collections.Generic.Dictionary<string, string> { { "SerialCode", sn }, { "AuthorCode", authorCode }, { "LocalSn", LocalSnGetByName("LocalSn") } };
+                string response = WebHelper.HttpPost(url, parameters);
+                int beginpos = response.IndexOf("<body>");
+                int endpos = response.IndexOf("</body>");
+                if (beginpos < 0 || endpos < beginpos)
+                    return null;
+                return response.Substring(beginpos + 6, endpos - (beginpos + 6)).Trim();
+            }
+            catch (System.Exception)
+            {
+                return null;
+            }
         }
 
         /// <summary>

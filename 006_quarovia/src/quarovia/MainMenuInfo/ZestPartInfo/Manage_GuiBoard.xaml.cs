@@ -122,17 +122,17 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
                 {
                     if (TableDoorLink_Id != "")
                     {
-                        DataTable row = AccessHelper.SelectDataTable("select * from TableGuiBoard where ID=" + TableDoorLink_Id, "\\db\\PRODUCT.cdb", "DB_PASSWORD_PLACEHOLDER");
+                        DataTable row = AccessHelper.SelectDataTable("select * from TableGuiBoard where ID=?", "\\db\\PRODUCT.cdb", "DB_PASSWORD_PLACEHOLDER", new OleDbParameter("@p", TableDoorLink_Id));
                         List<TableGuiBoard_Model> models = Newtonsoft.Json.JsonConvert.DeserializeObject<List<TableGuiBoard_Model>>(Newtonsoft.Json.JsonConvert.SerializeObject(row));
                         FittingsManagAdd fittings = CreateFittingsManageAdd();
                         fittings.Bind_TableGuiBoard_Model(models[0]);
                         fittings.OnAddClick += () =>
                         {
                             TableGuiBoard_Model up_model = fittings._TableGuiBoard_Model;
-                            string sql = "update TableGuiBoard set ColorName=?,[BaseName]=?,Exclude=?,ThickNess=? where ID=" + TableDoorLink_Id;
+                            string sql = "update TableGuiBoard set ColorName=?,[BaseName]=?,Exclude=?,ThickNess=? where ID=?";
                             if (AddOrUpOrDeleteData(sql, update.Header.ToString(), Bind_TableGuiBoard,
                                 new OleDbParameter("@p", up_model.ColorName), new OleDbParameter("@p", up_model.BaseName),
-                                new OleDbParameter("@p", up_model.Exclude), new OleDbParameter("@p", up_model.ThickNess)))
+                                new OleDbParameter("@p", up_model.Exclude), new OleDbParameter("@p", up_model.ThickNess), new OleDbParameter("@p", TableDoorLink_Id)))
                             {
                                 fittings.Close();
                             }
@@ -145,7 +145,7 @@ namespace quarovia.MainMenuInfo.ZestPartInfo
                 {
                     if (TableDoorLink_Id != "")
                     {
-                        AddOrUpOrDeleteData("Delete from TableGuiBoard where ID=" + TableDoorLink_Id, delete.Header.ToString(), Bind_TableGuiBoard);
+                        AddOrUpOrDeleteData("Delete from TableGuiBoard where ID=?", delete.Header.ToString(), Bind_TableGuiBoard, new OleDbParameter("@p", TableDoorLink_Id));
                     }
                 };
             }

@@ -12,8 +12,9 @@ using System.Windows.Controls;
 namespace quarovia.MainMenuInfo
 {
     /// <summary>
-    /// 管理验证: product management without the dongle asks for this installation's authorisation code (注册表 AuthorCode);
-    /// DialogResult is true only when the entered code is that code. type is the kind of management asked for.
+    /// 管理验证: product management without the dongle asks for this installation's authorisation code; the entered code
+    /// goes with the registered serial to the licence service (RegistryHelper.VerifyAuthorCode), and DialogResult is true
+    /// only when the service accepts it. type is the kind of management asked for.
     /// </summary>
     public class LoginVerify : Window
     {
@@ -32,8 +33,7 @@ namespace quarovia.MainMenuInfo
 
         private void Verify()
         {
-            string authorCode = RegistryHelper.RegistryGetByName("AuthorCode");
-            if (authorCode != "" && codeBox.Password == authorCode)
+            if (RegistryHelper.VerifyAuthorCode(codeBox.Password))
             {
                 DialogResult = true;
                 return;

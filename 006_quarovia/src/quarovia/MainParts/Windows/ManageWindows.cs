@@ -134,9 +134,18 @@ namespace MainMenuInfo.Management
         public Management()
         {
             StackPanel panel = quarovia.DialogLayout.Start(this, "后台管理", 260);
-            Add(panel, "更换 Logo", () => new ChangeLogo() { Owner = this }.ShowDialog());
+            // 更换 Logo and 衣柜配件 ask for the same checks as the main window's own buttons (LoginVerify, CheckLock).
+            Add(panel, "更换 Logo", () =>
+            {
+                if (new quarovia.MainMenuInfo.LoginVerify(0) { Owner = this }.ShowDialog() == true)
+                    new ChangeLogo() { Owner = this }.ShowDialog();
+            });
             Add(panel, "模块更新", () => new UpdateInfoPart() { Owner = this }.ShowDialog());
-            Add(panel, "衣柜配件", () => new quarovia.MainMenuInfo.ZestPartInfo.FittingsManag(quarovia.MainMenuInfo.ZestPartInfo.FittingType.YiGuiPeiJian) { Owner = this }.ShowDialog());
+            Add(panel, "衣柜配件", () =>
+            {
+                if (Application.Current.MainWindow is quarovia.MainWindow main && main.CheckLock())
+                    new quarovia.MainMenuInfo.ZestPartInfo.FittingsManag(quarovia.MainMenuInfo.ZestPartInfo.FittingType.YiGuiPeiJian) { Owner = this }.ShowDialog();
+            });
             Add(panel, "柜体板材", () => new quarovia.MainMenuInfo.ZestPartInfo.Manage_GuiBoard() { Owner = this }.ShowDialog());
             Add(panel, "分类管理", () => new quarovia.MainMenuInfo.ZestPartInfo.manger_Tree() { Owner = this }.ShowDialog());
         }
