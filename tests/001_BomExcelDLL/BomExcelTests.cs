@@ -90,6 +90,44 @@ namespace Tests.BomExcelDLL
             Assert.Equal(new[] { "背板", "中纤板", "暖白", "", "", "5" }, RowWith(body, "背板").Take(6).ToArray());
         }
 
+        static HSSFWorkbook Calrorex(XDocument doc)
+        {
+            string xls = TempXls();
+            string bom = Path.Combine(Path.GetDirectoryName(xls), "bom.xml");
+            doc.Save(bom);
+            BomExcel.ToBomExcelCalrorex(bom, xls, "");
+            return Read(xls);
+        }
+
+        [Fact]
+        public void Calrorex_BomSheet_EachRoomListsItsOwnCabinets()
+        {
+            var doc = XDocument.Load(Data("bom.xml"));
+            var wardrobe = new XElement(doc.Root.Element("ComposeGroup"));
+            wardrobe.SetAttributeValue("Name", "衣柜");
+            wardrobe.SetAttributeValue("RoomNumber", "2");
+            doc.Root.Add(wardrobe);
+            doc.Root.SetAttributeValue("rooms", "厨房,卧室");
+
+            ISheet bom = Calrorex(doc).GetSheet("BOM");
+            var rooms = Enumerable.Range(1, bom.LastRowNum).Select(r => bom.GetRow(r)).Where(r => r != null)
+                .Select(r => r.GetCell(1)?.ToString() + r.GetCell(2)?.ToString()).Where(t => t != "");
+            Assert.Equal(new[] { "厨房", "地柜", "卧室", "衣柜" }, rooms);
+        }
+
+        [Fact]
+        public void Calrorex_TwoEqualPanelsShow2_AndTheirTwoConnectors2()
+        {
+            var doc = XDocument.Load(Data("bom.xml"));
+            XElement bottom = doc.Descendants("Object").Single(o => (string)o.Attribute("Name") == "底板");
+            bottom.Add(new XElement("LinkParts", new XElement("Link", new XAttribute("Name", "三合一"), new XAttribute("Number", "LJ01"), new XAttribute("Count", "1"))));
+            bottom.AddAfterSelf(new XElement(bottom));
+
+            var wb = Calrorex(doc);
+            Assert.Equal("2", RowWith(wb.GetSheet("柜体清单明细"), "底板")[6]);
+            Assert.Equal("2", RowWith(wb.GetSheet("五金清单"), "三合一")[3]);
+        }
+
         [Fact]
         public void EvlaDex_WritesOneSheetPerCabinet()
         {

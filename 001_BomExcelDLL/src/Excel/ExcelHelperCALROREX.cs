@@ -1192,7 +1192,7 @@ namespace BomExcelDLL.Excel
                         {
                             if (CompareObject(obj, subobj))
                             {
-                                subobj.Count += 1;
+                                subobj.Count = ((int.TryParse(subobj.Count, out int n) ? n : 1) + 1).ToString();
                                 break;
                             }
                         }
@@ -1239,7 +1239,7 @@ namespace BomExcelDLL.Excel
                     cell12.SetCellValue(item.VarList != null && item.VarList.Count > 2 ? DealWidthFloat(item.VarList[2].Value) : "");
                     ICell cell20 = row1.GetCell(6);
                     cell20.CellStyle = cellStyleDetail;
-                    cell20.SetCellValue(item.Count == "" ? item.Count : "1");
+                    cell20.SetCellValue(item.Count == "" ? "1" : item.Count);
 
                     ICell cell21 = row1.GetCell(7);
                     cell21.CellStyle = cellStyleDetail;
@@ -2500,6 +2500,7 @@ namespace BomExcelDLL.Excel
                     }
                     //获取该房间下的所有柜类
                     var scenelist = scenebom.ComposeGroupList.Where(s => Convert.ToInt32(s.RoomNumber) == roomId).Distinct().ToList();
+                    roomId++;
                     foreach (ComposeGroup cabinetlist in scenelist)
                     {
                         cabinetlist.Parent = scenebom;
@@ -2596,9 +2597,9 @@ namespace BomExcelDLL.Excel
                             //输出五金配件
                             List<Link> links = new List<Link>();
                             // Links merge on name and number only, and their Count values are
-                            // summed into the first stored link. Brand and specs of later
-                            // duplicates are dropped, and the stored Link object itself is
-                            // changed.
+                            // summed into a copy of the first link met, so the hardware sheet
+                            // counts from the BOM's own values. Brand and specs of later
+                            // duplicates are dropped.
                             foreach (var link in listTotal)
                             {
                                 List<Link> linktotal = links.Where(a => link.Name == a.Name && link.Number == a.Number).ToList();
@@ -2615,7 +2616,7 @@ namespace BomExcelDLL.Excel
                                 }
                                 else
                                 {
-                                    links.Add(link);
+                                    links.Add(new Link { Name = link.Name, Number = link.Number, Count = link.Count, Specs = link.Specs, Brand = link.Brand });
                                 }
                             }
                             foreach (var link in links)
