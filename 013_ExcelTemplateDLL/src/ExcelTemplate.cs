@@ -406,6 +406,7 @@ public class ExcelTemplate
                 reportData.ProcessFee = goods.ProcessFee;
                 reportData.MinAmount = goods.MinAmount;
                 reportData.AddFeeRate = goods.AddFeeRate;
+                modelList.Add(reportData);
             }
 
         }

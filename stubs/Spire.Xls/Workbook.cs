@@ -97,6 +97,7 @@ namespace Spire.Xls
                 firstRow = range.FirstRow; lastRow = range.LastRow; firstCol = range.FirstColumn; lastCol = range.LastColumn;
             }
             DataFormatter formatter = new DataFormatter();
+            IFormulaEvaluator evaluator = Sheet.Workbook.GetCreationHelper().CreateFormulaEvaluator();
             List<List<string>> rows = new List<List<string>>();
             for (int r = firstRow; r <= lastRow; r++)
             {
@@ -108,7 +109,7 @@ namespace Spire.Xls
                     string text = "";
                     if (cell != null)
                     {
-                        text = cell.CellType == CellType.Formula ? cell.ToString() : formatter.FormatCellValue(cell);
+                        text = formatter.FormatCellValue(cell, evaluator);
                     }
                     texts.Add(text);
                 }

@@ -152,8 +152,9 @@ namespace Tests.ExcelTemplateDLL
             }
         }
 
-        // Retail sheets carry the sales price 500 of the cabinet, supply/factory sheets its factory price 300.
-        private static void AssertWorkbook(string[] sheets, string retailSheet, string supplySheet)
+        // Retail sheets carry the sales price 500 of the cabinet, supply/factory sheets its factory price 300;
+        // with goods, the retail sheet also lists the 拉手 line at its price 15.
+        private static void AssertWorkbook(string[] sheets, string retailSheet, string supplySheet, bool goods = false)
         {
             using (HSSFWorkbook book = Written())
             {
@@ -163,6 +164,10 @@ namespace Tests.ExcelTemplateDLL
                 {
                     Assert.Contains(300.0, NumbersInRowOf(book.GetSheet(supplySheet), "主卧衣柜"));
                 }
+                if (goods)
+                {
+                    Assert.Contains(15.0, NumbersInRowOf(book.GetSheet(retailSheet), "拉手"));
+                }
             }
         }
 
@@ -170,7 +175,7 @@ namespace Tests.ExcelTemplateDLL
         public void ExcelTemplate_ExportExcelReport()
         {
             ExcelTemplate.ExportExcelReport(ReadBom(), Order(), "1", Path.GetTempPath());
-            AssertWorkbook(new[] { "零售报价明细", "供货报价明细" }, "零售报价明细", "供货报价明细");
+            AssertWorkbook(new[] { "零售报价明细", "供货报价明细" }, "零售报价明细", "供货报价明细", true);
         }
 
         [Fact]
@@ -180,7 +185,7 @@ namespace Tests.ExcelTemplateDLL
             var list = new List<ReportDataModel>();
             ExcelTemplateApi.DealWidthSceneBOMProducts(bom, list);
             ExcelTemplateApi.ExportExcelReport(bom, list, Order(), "1", Path.GetTempPath());
-            AssertWorkbook(new[] { "零售报价明细", "供货报价明细" }, "零售报价明细", "供货报价明细");
+            AssertWorkbook(new[] { "零售报价明细", "供货报价明细" }, "零售报价明细", "供货报价明细", true);
         }
 
         [Fact]
@@ -190,7 +195,7 @@ namespace Tests.ExcelTemplateDLL
             var list = new List<ReportDataModel>();
             ExcelTemplateApi2.DealWidthSceneBOMProducts(bom, list);
             ExcelTemplateApi2.ExportExcelReport(bom, list, Order(), "1", Path.GetTempPath());
-            AssertWorkbook(new[] { "零售报价明细", "供货报价明细" }, "零售报价明细", "供货报价明细");
+            AssertWorkbook(new[] { "零售报价明细", "供货报价明细" }, "零售报价明细", "供货报价明细", true);
         }
 
         [Fact]
@@ -257,6 +262,12 @@ namespace Tests.ExcelTemplateDLL
                 string pdf = Path.Combine(dir, "quote.pdf");
                 Assert.Equal(pdf, global::ExcelTemplateDLL.Helper.ExcelToPdfHelper.ExportPDF(OutFile, pdf, dir, -1));
 
+                using (var doc = UglyToad.PdfPig.PdfDocument.Open(pdf))
+                {
+                    // The amount column shows 4 × 15 = 60 for the 拉手 line, not its formula.
+                    Assert.Contains("60.00", doc.GetPage(1).Text);
+                    Assert.DoesNotContain("SUM(", doc.GetPage(1).Text);
+                }
                 var reader = new iTextSharp.text.pdf.PdfReader(pdf);
                 Assert.Equal(2, reader.NumberOfPages);
                 for (int page = 1; page <= reader.NumberOfPages; page++)
