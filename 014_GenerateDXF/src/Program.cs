@@ -467,15 +467,11 @@ namespace GenerateDXF
             double startangle = Math.Atan2((pt1.Y - ptc.Y), (pt1.X - ptc.X));
             double endangle = Math.Atan2((pt3.Y - ptc.Y), (pt3.X - ptc.X));
 
-            // Atan2 gives values in (-π, π], so a raw difference near ±180° may lie on the wrong
-            // branch. Negating the end angle here changes which way the sweep runs before its sign
-            // is used for the bulge.
-            double a = 180 * (endangle - startangle) / Math.PI;
-            if (Math.Abs(a) > 179)
-            {
-                endangle = -endangle;
-            }
+            // Atan2 gives values in (-π, π], so the raw difference lies in (-2π, 2π). It is brought
+            // into (-π, π], the arc's own sweep, before its sign is used for the bulge.
             double c = endangle - startangle;
+            if (c > Math.PI) c -= 2 * Math.PI;
+            if (c <= -Math.PI) c += 2 * Math.PI;
 
             return c;
         }

@@ -137,5 +137,18 @@ namespace Tests.GenerateDXFTests
             int closed;
             Assert.Equal(Math.Tan(Math.PI / 8), Math.Abs(ReadPolyline(outDir + "C4.dxf", out closed)[2][2]), 3);
         }
+
+        [Fact]
+        public void ArcAcross180Degrees_HasTheBulgeOfItsSweep()
+        {
+            // The corner at the origin rounded with R 100: from (0,100) (180° about (100,100)) to
+            // (100,0) (-90°), a 90° counter-clockwise turn on this counter-clockwise outline.
+            string input = Path.Combine(dir, "bom.xml");
+            string outDir = Path.Combine(dir, "out") + Path.DirectorySeparatorChar;
+            File.WriteAllText(input, Bom(Panel("N005", "C5", "<CutShape Shape=\"0,100,100,100,100,1;100,0,0;300,0,0;300,300,0;0,300,0\"/>")), Encoding.UTF8);
+            Assert.Equal("0", Program.generateDXF(input, outDir));
+            int closed;
+            Assert.Equal(Math.Tan(Math.PI / 8), ReadPolyline(outDir + "C5.dxf", out closed)[0][2], 3);
+        }
     }
 }
