@@ -116,14 +116,18 @@ namespace Tests.BomExcelDLL
         }
 
         [Fact]
-        public void Calrorex_TwoEqualPanelsShow2_AndTheirTwoConnectors2()
+        public void Calrorex_TwoEqualPanelsShow2_AndTheirTwoConnectorsAndHandles2()
         {
             var doc = XDocument.Load(Data("bom.xml"));
             XElement bottom = doc.Descendants("Object").Single(o => (string)o.Attribute("Name") == "底板");
             bottom.Add(new XElement("LinkParts", new XElement("Link", new XAttribute("Name", "三合一"), new XAttribute("Number", "LJ01"), new XAttribute("Count", "1"))));
             bottom.AddAfterSelf(new XElement(bottom));
+            var handle = new XElement("Object", new XAttribute("class", "model"), new XAttribute("Name", "拉手"), new XAttribute("ObjType", "五金"), new XAttribute("Count", "1"), new XAttribute("LinkCode", "LS1"),
+                new[] { "128", "20", "30" }.Select(v => new XElement("Var", new XAttribute("Value", v))));
+            bottom.AddAfterSelf(handle, new XElement(handle));
 
             var wb = Calrorex(doc);
+            Assert.Equal("2", RowWith(wb.GetSheet("五金清单"), "拉手")[3]);
             Assert.Equal("2", RowWith(wb.GetSheet("柜体清单明细"), "底板")[6]);
             Assert.Equal("2", RowWith(wb.GetSheet("五金清单"), "三合一")[3]);
         }

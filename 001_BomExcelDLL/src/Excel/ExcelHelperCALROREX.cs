@@ -1555,7 +1555,7 @@ namespace BomExcelDLL.Excel
                                 // holds two matching entries.
                                 if (objtotal.Count == 1)
                                 {
-                                    objtotal[0].Count += 1;
+                                    objtotal[0].Count = ((int.TryParse(objtotal[0].Count, out int n) ? n : 1) + 1).ToString();
                                 }
                                 else
                                 {
