@@ -110,18 +110,26 @@ namespace Model
         /// the drawing code can walk the list both as Drill and as SpecialDrill.</summary>
         [XmlArray("DrillData"), XmlArrayItem("Drill")] public List<SpecialDrill> DrillData { get; set; } = new List<SpecialDrill>();
 
-        /// <summary>Cutting length (开料长): the kLength variable, else the part's length.</summary>
+        /// <summary>Cutting length (开料长): the kLength variable, else the longer side of the part's face (its longest size).</summary>
         public double getCutLength()
         {
             Var v = Var == null ? null : Var.Find(x => x.NickName == "kLength");
-            return Convert.ToDouble(v != null ? v.Value : Transform.length);
+            return v != null ? Convert.ToDouble(v.Value) : Sizes()[2];
         }
 
-        /// <summary>Cutting width (开料宽): the kWidth variable, else the part's width.</summary>
+        /// <summary>Cutting width (开料宽): the kWidth variable, else the shorter side of the part's face (its middle size).</summary>
         public double getCutDepth()
         {
             Var v = Var == null ? null : Var.Find(x => x.NickName == "kWidth");
-            return Convert.ToDouble(v != null ? v.Value : Transform.width);
+            return v != null ? Convert.ToDouble(v.Value) : Sizes()[1];
+        }
+
+        /// <summary>Width, length and height, smallest (the thickness) first.</summary>
+        private double[] Sizes()
+        {
+            double[] s = { Convert.ToDouble(Transform.width), Convert.ToDouble(Transform.length), Convert.ToDouble(Transform.height) };
+            Array.Sort(s);
+            return s;
         }
     }
 

@@ -344,20 +344,14 @@ namespace CadDraw
                 XmlDocument doc = new XmlDocument();
                 doc.Load(XMLpath);
                 // Output goes to Epath\<data file name>; the branch below instead uses a folder
-                // named with the timestamp.
+                // named with the data file name and the timestamp, so each scene has its own.
                 string path = rootNode.SelectSingleNode("./Epath").InnerText;
                 path = filepath != null ? filepath:path;
                 string time = DateTime.Now.ToString("yyyyMMddHHmmss");
                 string savepath = path + "\\" + filename;
                 if (filepath != null&&Convert.ToBoolean(rootNode.SelectSingleNode("./AutoSaveCad").InnerText))
                 {
-                    savepath = path + "\\" + time;
-                    if (Directory.Exists(savepath))
-                    {
-                        // An existing timestamp folder is deleted recursively and then recreated
-                        // empty.
-                        System.IO.Directory.Delete(savepath, true);
-                    }
+                    savepath = path + "\\" + filename + time;
 
                     if (!Directory.Exists(savepath)) Directory.CreateDirectory(savepath);
                 }

@@ -121,16 +121,11 @@ namespace CadDraw
             exportPath = savepath != null ? savepath : exportPath;
             string timeStamp = DateTime.Now.ToString("yyyyMMddHHmmss");
             string outputFolder = exportPath + "\\" + fileName;
-            // When saving from a caller-supplied path with AutoSaveCad on, output goes to a fresh
-            // folder named by the timestamp. An existing folder of that name is deleted with all
-            // its contents first, so two exports in the same second overwrite each other.
+            // When saving from a caller-supplied path with AutoSaveCad on, output goes to a
+            // folder named by the XML file name and the timestamp, so each scene has its own.
             if (savepath != null && Convert.ToBoolean(rootNode.SelectSingleNode("./AutoSaveCad").InnerText))
             {
-                outputFolder = exportPath + "\\" + timeStamp;
-                if (Directory.Exists(outputFolder))
-                {
-                    Directory.Delete(outputFolder, true);
-                }
+                outputFolder = exportPath + "\\" + fileName + timeStamp;
                 if (!Directory.Exists(outputFolder)) Directory.CreateDirectory(outputFolder);
             }
 

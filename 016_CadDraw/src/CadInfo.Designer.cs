@@ -129,9 +129,8 @@ namespace CadDraw
         }
 
         /// <summary>
-        /// One pass of the batch: every scene XML in the read folder is drawn (3D scene with
-        /// dimensions, views and, with AutoSaveCad, the saved drawing and PDF) into the export
-        /// folder as &lt;name&gt;.dwg (and .pdf), then moved to the read folder's "done" folder so it is not
+        /// One pass of the batch: every scene XML in the read folder is drawn into the export
+        /// folder (see RunBatch), then moved to the read folder's "done" folder so it is not
         /// drawn again. A file that fails is moved to "error". The timer is held while a pass runs
         /// and started again afterwards unless the batch was stopped.
         /// </summary>
@@ -153,7 +152,13 @@ namespace CadDraw
             }
         }
 
-        /// <summary>Draws each scene XML of readPath into exportPath; returns how many were drawn.</summary>
+        /// <summary>
+        /// Draws each scene XML of readPath; returns how many were drawn. For each scene: the 3D
+        /// drawing with its PDF (exportPath\&lt;name&gt;.dwg), the three views with the hole sites and
+        /// door sheets (CADThreeViews, under Epath), the hole sites with one DXF per panel and the
+        /// door sheets under DoorPath (Epath when it is empty), and for a scene with a countertop
+        /// (a single group named 台面) the countertop drawing (exportPath\&lt;name&gt;-台面.dwg).
+        /// </summary>
         public static int RunBatch(string readPath, string exportPath, string configPath, CancellationToken token)
         {
             int count = 0;
@@ -168,6 +173,14 @@ namespace CadDraw
                 {
                     AcadApplication acadApp = new AcadApplication();
                     ServerCADdraw(xml, acadApp, Path.Combine(exportPath, name), false, false, configPath);
+                    bool ok;
+                    CADThreeViews(xml, acadApp, out ok, configPath.Substring(0, configPath.LastIndexOf("\\Config\\config.xml")));
+                    if (!ok) throw new Exception("三视图未生成");
+                    DrawHoleSiteNew(xml, acadApp, string.IsNullOrEmpty(DoorPath) ? exportPath : DoorPath, false, false, configPath, null, 2);
+                    Model.SceneBOM scene = LocalCache.LocalCacheFactoy.FromFile<Model.SceneBOM>(xml);
+                    var groups = scene != null ? scene.ComposeGroup : LocalCache.LocalCacheFactoy.FromFile<Model.ComposeList>(xml).ComposeGroup;
+                    if (groups.Exists(c => c.SingleGroup.Exists(g => g.Name != null && g.Name.Contains("台面"))))
+                        MesaDrawCad(xml, acadApp, Path.Combine(exportPath, name + "-台面"), false, false, configPath);
                     count++;
                 }
                 catch (Exception ex)

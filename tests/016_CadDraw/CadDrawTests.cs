@@ -44,7 +44,7 @@ namespace Tests.CadDraw
         }
 
         /// <summary>A cabinet: two sides, a bottom and a top, placed at x.</summary>
-        private static string Cabinet(string name, double x, string drills = "", string groupId = "1")
+        private static string Cabinet(string name, double x, string drills = "", string groupId = "1", string extra = "")
         {
             return "<ComposeGroup Name=\"" + name + "\" GoodsType=\"衣柜\" GroupID=\"" + groupId + "\" NodeID=\"" + groupId + "\">" +
                 "<Transform width=\"800\" length=\"560\" height=\"2000\" x=\"" + x + "\" y=\"0\" z=\"0\" az=\"0\" />" +
@@ -53,7 +53,7 @@ namespace Tests.CadDraw
                 Part("右侧板", name + "02", 18, 560, 2000, 782, 0, 0) +
                 Part("底板", name + "03", 764, 560, 18, 18, 0, 0) +
                 Part("顶板", name + "04", 764, 560, 18, 18, 0, 1982) +
-                "</SingleGroup></ComposeGroup>";
+                "</SingleGroup>" + extra + "</ComposeGroup>";
         }
 
         private string Scene(string name, params string[] groups)
@@ -113,8 +113,8 @@ namespace Tests.CadDraw
             Assert.Equal(new[] { "orderA01.dxf", "orderA02.dxf", "orderA03.dxf", "orderA04.dxf" }, dxf);
             var side = Entities(Path.Combine(dir, "out", "order", "0", "orderA01.dxf"));
             Assert.Contains(side, e => e[0] == "LWPolyline" && e[2] == "PANEL0");
-            // the side board stands across (X thinnest): its hole is drawn at (y, z)
-            Assert.Contains(side, e => e[0] == "Circle" && e[2] == "DRILL" && e[5] == "37,100,0");
+            // the side board stands across (X thinnest): its outline is its 2000x560 face, the hole at (z, y)
+            Assert.Contains(side, e => e[0] == "Circle" && e[2] == "DRILL" && e[5] == "100,37,0");
         }
 
         [Fact]
@@ -127,10 +127,10 @@ namespace Tests.CadDraw
             CadInfo.CADThreeViews(xml, new AcadApplication(), out ok, dir);
 
             Assert.True(ok);
-            // with AutoSaveCad the views go to a timestamped folder under the export folder
+            // with AutoSaveCad the views go to a folder of the file name and time under the export folder
             var views = Directory.GetFiles(Path.Combine(dir, "export"), "order-*.dwg", SearchOption.AllDirectories).OrderBy(f => f).ToList();
             Assert.Equal(new[] { "order-1.dwg", "order-2.dwg" }, views.Select(Path.GetFileName));
-            Assert.Matches(@"^\d{14}$", Path.GetFileName(Path.GetDirectoryName(views[0])));
+            Assert.Matches(@"^order\d{14}$", Path.GetFileName(Path.GetDirectoryName(views[0])));
             Assert.Equal(4, Entities(views[1]).Count(e => e[0] == "Box"));
             Assert.Contains(Entities(views[1]), e => e[0] == "Box" && MinCorner(e).SequenceEqual(new double[] { 1000, 0, 0 }));
         }
@@ -163,18 +163,48 @@ namespace Tests.CadDraw
         }
 
         [Fact]
-        public void Batch_DrawsSceneDroppedInReadFolderIntoExportFolder()
+        public void Batch_DrawsEveryJobOfTwoScenes_EachIntoItsOwnFolders()
         {
-            string read = Path.Combine(dir, "read"), export = Path.Combine(dir, "export");
+            string read = Path.Combine(dir, "read"), export = Path.Combine(dir, "export"), door = Path.Combine(dir, "door");
             Directory.CreateDirectory(read);
-            File.Move(Scene("order", Cabinet("A", 0)), Path.Combine(read, "order.xml"));
+            string high = "<Drill Name=\"三合一\" Diam=\"15\" Depth=\"12\"><Transform x=\"0\" y=\"37\" z=\"1800\" face=\"0\" /></Drill>";
+            string doorGroup = "<SingleGroup Name=\"掩门\" GoodsType=\"掩门\" OpenDir=\"左开\"><Transform width=\"400\" length=\"18\" height=\"2000\" x=\"0\" y=\"-18\" z=\"0\" />" +
+                Part("门板", "D01", 400, 18, 2000, 0, 0, 0) + "</SingleGroup>";
+            string top = "<ComposeGroup Name=\"T\" GoodsType=\"橱柜\" GroupID=\"2\"><Transform width=\"1200\" length=\"600\" height=\"40\" x=\"1000\" y=\"0\" z=\"800\" az=\"0\" />" +
+                "<SingleGroup Name=\"台面\" GoodsType=\"台面\"><Transform width=\"1200\" length=\"600\" height=\"40\" x=\"0\" y=\"0\" z=\"0\" />" +
+                Part("台面", "T01", 1200, 600, 40, 0, 0, 0) + "</SingleGroup></ComposeGroup>";
+            File.Move(Scene("A", Cabinet("A", 0, Hole + high, "1", doorGroup), Cabinet("C", 1000, "", "2")), Path.Combine(read, "A.xml"));
+            File.Move(Scene("B", Cabinet("B", 0), top), Path.Combine(read, "B.xml"));
+            CadInfo.DoorPath = door;
+            try { Assert.Equal(2, CadInfo.RunBatch(read, export, Config(), CancellationToken.None)); }
+            finally { CadInfo.DoorPath = null; }
 
-            int drawn = CadInfo.RunBatch(read, export, Config(), CancellationToken.None);
-
-            Assert.Equal(1, drawn);
-            Assert.Equal(4, Entities(Path.Combine(export, "order.dwg")).Count(e => e[0] == "Box"));
-            Assert.True(File.Exists(Path.Combine(read, "done", "order.xml")));
-            Assert.False(File.Exists(Path.Combine(read, "order.xml")));
+            Func<string, double[]> pt = p => p.Split(',').Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            foreach (string s in new[] { "A", "B" })
+            {
+                Assert.True(File.Exists(Path.Combine(read, "done", s + ".xml")));
+                Assert.Equal(s == "A" ? 9 : 5, Entities(Path.Combine(export, s + ".dwg")).Count(e => e[0] == "Box"));
+                Assert.True(File.Exists(Path.Combine(export, s + ".pdf")));
+                // hole sites, door sheets and views in folders of the scene's name and time: under Epath (views job) and DoorPath (DXF job)
+                Func<string, string[]> own = root => Directory.GetDirectories(root).Where(d => System.Text.RegularExpressions.Regex.IsMatch(Path.GetFileName(d), "^" + s + @"\d{14}$"))
+                    .SelectMany(d => Directory.GetFiles(d)).Select(Path.GetFileName).ToArray();
+                Assert.Contains(s + ".dwg", own(door));
+                Assert.Superset(new HashSet<string> { s + ".dwg", s + "-1.dwg", s + "-2.dwg" }, new HashSet<string>(own(export)));
+                Assert.Equal(s == "A", own(export).Any(f => f.EndsWith("-门.dwg")) && own(door).Any(f => f.EndsWith("-门.dwg")));
+                Assert.Equal(s == "B", File.Exists(Path.Combine(export, s + "-台面.dwg")));
+                // one DXF per carcass panel (not the door), each hole inside the panel's outline
+                foreach (string code in s == "A" ? new[] { "A01", "A02", "A03", "A04", "C01", "C02", "C03", "C04" } : new[] { "B01", "B02", "B03", "B04" })
+                {
+                    var ents = Entities(Path.Combine(door, s, "0", s + code + ".dxf"));
+                    double[] max = ents.Single(e => e[0] == "LWPolyline")[5].Split(';').Select(pt)
+                        .Aggregate((m, p) => new[] { Math.Max(m[0], p[0]), Math.Max(m[1], p[1]) });
+                    Assert.All(ents.Where(e => e[0] == "Circle").Select(e => pt(e[5])),
+                        c => Assert.True(c[0] > 0 && c[0] < max[0] && c[1] > 0 && c[1] < max[1], string.Join(",", c)));
+                }
+                Assert.False(File.Exists(Path.Combine(door, s, "0", s + "D01.dxf")));
+            }
+            Assert.Equal(2, Entities(Path.Combine(door, "A", "0", "AA01.dxf")).Count(e => e[0] == "Circle"));
+            Assert.Contains(Entities(Path.Combine(export, "B-台面.dwg")), e => e[0] == "Box" && e[6].Contains("Size=1200x600x40"));
         }
     }
 

@@ -222,20 +222,25 @@ namespace CadDraw.Method
 
         /// <summary>
         /// Draws the part's holes (circles) and slots (lines) on its cut outline for the DXF, on
-        /// layer DRILL, projected by the part's direction: flat parts show X,Y, parts standing
-        /// across show Y,Z, the others X,Z. kind is the part class (panel, vbar, hbar, dbar).
+        /// layer DRILL, in the outline's frame (cut length along X, cut width along Y, from
+        /// origin). The part's face by its direction (flat parts X,Y, parts standing across Y,Z,
+        /// the others X,Z) is laid with its longer side along the outline's longer side, centred
+        /// on it. kind is the part class (panel, vbar, hbar, dbar).
         /// </summary>
         public static void DrillMethod(AcadDocument doc, double[] origin, Model.Object item, int direction, string kind)
         {
             if (item.DrillData == null || item.DrillData.Count == 0) return;
             string layer = doc.ActiveLayer.Name;
             setLayer(doc, "DRILL");
+            double lx, ly, panelNo;
+            GetVar(item, out lx, out ly, out panelNo);
+            double[] size = { Convert.ToDouble(item.Transform.width), Convert.ToDouble(item.Transform.length), Convert.ToDouble(item.Transform.height) };
+            int a = direction == 2 ? 1 : 0, b = direction == 1 ? 1 : 2;
+            if ((size[a] >= size[b]) != (lx >= ly)) { int t = a; a = b; b = t; }
             Func<string, string, string, double[]> project = (x, y, z) =>
             {
-                double px = Convert.ToDouble(x), py = Convert.ToDouble(y), pz = Convert.ToDouble(z);
-                if (direction == 1) return new[] { origin[0] + px, origin[1] + py, origin[2] };
-                if (direction == 2) return new[] { origin[0] + py, origin[1] + pz, origin[2] };
-                return new[] { origin[0] + px, origin[1] + pz, origin[2] };
+                double[] p = { Convert.ToDouble(x), Convert.ToDouble(y), Convert.ToDouble(z) };
+                return new[] { origin[0] + p[a] - (size[a] - lx) / 2, origin[1] + p[b] - (size[b] - ly) / 2, origin[2] };
             };
             foreach (SpecialDrill drill in item.DrillData)
             {
