@@ -186,7 +186,7 @@ namespace CadDraw
                 catch (Exception ex)
                 {
                     target = "error";
-                    LogHelper.WriteLog(typeof(CadInfo), name + ":" + ex.Message);
+                    LogHelper.WriteLog(typeof(CadInfo), name + ":" + ex);
                 }
                 string moved = Path.Combine(readPath, target);
                 Directory.CreateDirectory(moved);
