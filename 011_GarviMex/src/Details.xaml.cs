@@ -1178,10 +1178,12 @@ namespace GarviMex
 
         private void down_zeng(object sender, RoutedEventArgs e)
         {
+            Zeng_Jian((Button)sender, ref Y_N_Kuan, true);
         }
 
         private void kuan_jian(object sender, RoutedEventArgs e)
         {
+            Zeng_Jian((Button)sender, ref Y_N_Kuan, false);
         }
 
         private void obj_dimianleixin_Selected(object sender, RoutedEventArgs e)

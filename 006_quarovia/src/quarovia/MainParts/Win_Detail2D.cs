@@ -1,52 +1,26 @@
+using GarviMex;
 using LorriVo._2DModel;
-using quarovia.ChildForm;
-using System.Globalization;
-using System.Windows;
-using System.Windows.Controls;
+using System;
+using System.Reflection;
 
 namespace quarovia.ChildForm
 {
     /// <summary>
-    /// The 2D details window of the object selected in the plan: its name, size, position and angle; 应用 hands the edited
-    /// values back to the plan (DetailUpData). APP_Path is the program folder.
+    /// The 2D details window of the object selected in the plan: 011's Details, filled from the plan's DetailsModel
+    /// (ShowThis) and handing the model back on 确定 and on each live change (DetailUpData). DetailsModel's fields carry the
+    /// names of Details' fields. Details lists the section pictures under the program folder's sects folders when built.
     /// </summary>
-    public class Win_Detail2D : ChildWindowBase
+    public class Win_Detail2D : Details
     {
         public delegate void DetailUp(DetailsModel model);
         public event DetailUp DetailUpData;
 
-        public string APP_Path = "";
-
         private DetailsModel model = new DetailsModel();
-        private readonly TextBlock nameText = new TextBlock() { FontWeight = FontWeights.Bold };
-        private readonly TextBox lengthBox = new TextBox();
-        private readonly TextBox widthBox = new TextBox();
-        private readonly TextBox heightBox = new TextBox();
-        private readonly TextBox xBox = new TextBox();
-        private readonly TextBox yBox = new TextBox();
-        private readonly TextBox angleBox = new TextBox();
 
-        public Win_Detail2D()
+        public Win_Detail2D() : base(AppDomain.CurrentDomain.BaseDirectory)
         {
-            Width = 180;
-            SizeToContent = SizeToContent.Height;
-            StackPanel panel = new StackPanel() { Margin = new Thickness(6) };
-            panel.Children.Add(nameText);
-            string[] labels = { "长", "宽", "高", "X", "Y", "角度" };
-            TextBox[] boxes = { lengthBox, widthBox, heightBox, xBox, yBox, angleBox };
-            for (int i = 0; i < boxes.Length; i++)
-            {
-                DockPanel row = new DockPanel() { Margin = new Thickness(0, 2, 0, 2) };
-                TextBlock label = new TextBlock() { Text = labels[i], Width = 50 };
-                DockPanel.SetDock(label, Dock.Left);
-                row.Children.Add(label);
-                row.Children.Add(boxes[i]);
-                panel.Children.Add(row);
-            }
-            Button apply = new Button() { Content = "应用", Margin = new Thickness(0, 6, 0, 0) };
-            apply.Click += (s, e) => Apply();
-            panel.Children.Add(apply);
-            Content = panel;
+            onupvalue += UpData;
+            ShiShiXiuGai += UpData;
         }
 
         public void ShowThis(bool show, DetailsModel details)
@@ -57,13 +31,15 @@ namespace quarovia.ChildForm
                 return;
             }
             model = details;
-            nameText.Text = model.Name;
-            lengthBox.Text = model.Length.ToString(CultureInfo.InvariantCulture);
-            widthBox.Text = model.Width.ToString(CultureInfo.InvariantCulture);
-            heightBox.Text = model.Height.ToString(CultureInfo.InvariantCulture);
-            xBox.Text = model.X.ToString(CultureInfo.InvariantCulture);
-            yBox.Text = model.Y.ToString(CultureInfo.InvariantCulture);
-            angleBox.Text = model.Angle.ToString(CultureInfo.InvariantCulture);
+            Copy(model, this);
+            switch (model.ShowType)
+            {
+                case 2: SetValue_Two(); break;
+                case 3: SetValue_Three(); break;
+                case 4: SetValue_Four(model.GroundTypes); break;
+                case 5: SetValue_Five(); break;
+                default: SetValue_One(); break;
+            }
             Show();
         }
 
@@ -72,27 +48,22 @@ namespace quarovia.ChildForm
             Hide();
         }
 
-        /// <summary>Every box must hold a number; otherwise nothing is handed back.</summary>
-        private void Apply()
+        private void UpData()
         {
-            float length, width, height, x, y, angle;
-            if (!float.TryParse(lengthBox.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out length)
-                || !float.TryParse(widthBox.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out width)
-                || !float.TryParse(heightBox.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out height)
-                || !float.TryParse(xBox.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out x)
-                || !float.TryParse(yBox.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out y)
-                || !float.TryParse(angleBox.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out angle))
-            {
-                MessageBox.Show("请输入数字");
-                return;
-            }
-            model.Length = length;
-            model.Width = width;
-            model.Height = height;
-            model.X = x;
-            model.Y = y;
-            model.Angle = angle;
+            Copy(this, model);
             DetailUpData?.Invoke(model);
+        }
+
+        /// <summary>each DetailsModel field from or to the Details field of the same name</summary>
+        private static void Copy(object from, object to)
+        {
+            foreach (FieldInfo f in typeof(DetailsModel).GetFields())
+            {
+                FieldInfo d = typeof(Details).GetField(f.Name);
+                if (d == null) continue;
+                if (from is DetailsModel) d.SetValue(to, f.GetValue(from));
+                else f.SetValue(to, d.GetValue(from));
+            }
         }
     }
 }
