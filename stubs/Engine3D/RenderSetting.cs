@@ -1,6 +1,8 @@
 // Stand-in for the renderer's render-setting window (RenderSetting, not rebuilt here): the picture size, grade and
-// camera of a render job. "渲染" hands the job and the camera data to the main window (OnThisClose), which uploads it.
+// camera of a render job, sent as the cloud render user (AppSettingUser.CloudServer_ClientId) of the client. "渲染"
+// hands the job and the camera data to the main window (OnThisClose), which uploads it.
 using BririVik;
+using Cynenor_Common;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -73,9 +75,13 @@ namespace quarovia.MainMenuInfo
                 OnShowErrMessage?.Invoke("请输入正确的图片尺寸");
                 return;
             }
+            int userId;
+            int.TryParse(AppSettingUser.CloudServer_ClientId, out userId);
             RenderServices.Job job = new RenderServices.Job()
             {
                 JobName = fileName,
+                UserId = userId,
+                ClientName = AppSettingUser.ClientName.ToLower(),
                 ImageWidth = width,
                 ImageHeight = height,
                 RenderGrade = gradeBox.SelectedIndex + 1,

@@ -102,7 +102,7 @@ namespace quarovia
                 return;
             }
             string zip = System.IO.Path.Combine(BRIRIVIK.Helper.WebSetting.exePath, "cloud", "cloud.zip");
-            Success = RenderServices.N_UpLoadFiles_2(job, zip, server.UrlBase, server.ServerName, ref err);
+            Success = RenderServices.N_UpLoadFiles_2(job, zip, server.RenderServer, server.ServerName, ref err);
             ErrMess = err;
         }
     }

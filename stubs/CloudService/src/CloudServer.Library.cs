@@ -21,7 +21,9 @@ namespace CloudService
             public string Client; public int Id; public string TypeId; public string Name; public string No;
             /// <summary>package and picture, relative to the download address (e.g. "files/p7.cxp")</summary>
             public string Package; public string ImgPath;
-            public string StyleId; public string ColorId; public string PlantTypeName; public int Flag; public int Hot;
+            public string StyleId; public string ColorId; public string PlantTypeName; public int Flag;
+            /// <summary>when the product was put up or last changed</summary>
+            public DateTime Time;
             public double Price, Width, Length, Height;
         }
         public class FavouriteType { public string Sf; public int Id; public string Name; }
@@ -200,11 +202,11 @@ namespace CloudService
                                 : Below(typeId, PartsBaseTypes.Where(t => Same(t.Client, client)), t => t.Id, t => t.Pid);
                             var list = PartsBaseProducts.Where(p => Same(p.Client, client) && (types == null || types.Contains(p.TypeId))
                                 && (name == "" || (p.Name ?? "").Contains(name)) && (style == "" || p.StyleId == style) && (color == "" || p.ColorId == color));
-                            // orderby 1: most viewed, 3: most collected, else newest; isasc 1: ascending, else descending
-                            Func<PartsBaseProduct, int> key;
+                            // orderby 1: by time, 3: by attention (most collected), else newest; isasc 1: ascending, else descending
+                            Func<PartsBaseProduct, long> key;
                             switch (Arg(a, "orderby"))
                             {
-                                case "1": key = p => p.Hot; break;
+                                case "1": key = p => p.Time.Ticks; break;
                                 case "3": key = p => Favourites.Count(f => f.ProductId == p.Id); break;
                                 default: key = p => p.Id; break;
                             }

@@ -1,6 +1,6 @@
 // Stand-in for the product's cloud web services on 127.0.0.1: the REST routes (update news, cloud
 // share, the user's model library) and the SOAP methods (cloud render, model upload) that 009
-// BririVik calls. It answers from what it holds: data seeded through the public lists below and
+// BririVik calls, and 006's cloud design unit upload. It answers from what it holds: data seeded through the public lists below and
 // what clients send (registrations, jobs, uploaded chunks and files). The product library's routes
 // and the refused sign-in and licence routes are in CloudServer.Library.cs.
 using Newtonsoft.Json;
@@ -308,6 +308,7 @@ namespace CloudService
             { "UpLoadRenderJob", new[] { "jobId", "fileData" } },
             { "GetPanorama", new[] { "serialCode", "count", "type" } },
             { "UpModelData", new[] { "number", "fileByte", "index", "count", "isimg", "ext", "mess" } },
+            { "UpLoadUnitUpdate", new[] { "fileData", "serialCode", "md5", "fileType", "number", "name", "remark" } },
         };
 
         private static string Wsdl()
@@ -461,6 +462,16 @@ namespace CloudService
                         if (model)
                             return SecurityElement(JsonConvert.SerializeObject(new { Status = ok, Msg = url }));
                         return "<Status>" + (ok ? "true" : "false") + "</Status><FileName>" + SecurityElement(name) + "</FileName><UrlPath>" + SecurityElement(url) + "</UrlPath>";
+                    }
+                case "UpLoadUnitUpdate":
+                    {
+                        // the zipped unit or group of the cloud design upload: kept under /upload/ when its MD5 holds; the
+                        // answer is the stored unit's page address, else the reason
+                        byte[] data = b("fileData");
+                        if (Md5(data) != s("md5").ToLower()) return "文件校验失败";
+                        string file = "clouddesign_" + (++nextId) + ".zip";
+                        Uploaded[file] = data;
+                        return SecurityElement(BaseUrl + "upload/" + file + "?sn=" + Uri.EscapeDataString(s("serialCode")));
                     }
                 case "UploadMat":
                     {
