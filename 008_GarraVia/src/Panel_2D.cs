@@ -30,6 +30,10 @@ namespace GarraVia
             m_scene = scene;
             m_smallPanel = smallPanel;
             m_panel3D = panel3D;
+            if (m_panel != null)
+            {
+                m_panel.MouseUp += (s, e) => Send2D_Drop_MouseMoUpCommand(e.Location);
+            }
             if (m_smallPanel != null)
             {
                 m_smallPanel.MouseClick += (s, e) => SmallMapClick(e.Location, "0");
@@ -181,7 +185,7 @@ namespace GarraVia
         }
 
         /// <summary>
-        /// 拖放结束：操作器收到 "drop" 命令和面板上的落点
+        /// 拖放结束：鼠标在面板上松开时，操作器收到 "drop" 命令和光标处的户型坐标（菜单传来的点总是 (0,0)，不用）
         /// </summary>
         public void Send2D_Drop_MouseMoUpCommand(Point p)
         {
@@ -189,9 +193,12 @@ namespace GarraVia
             {
                 return;
             }
-            m_dropPoint = p;
+            m_dropPoint = m_panel.PointToClient(Cursor.Position);
             m_dropCommand = null;
-            m_scene.ActCommand("drop", m_dropPoint);
+            if (m_panel.ClientRectangle.Contains(m_dropPoint))
+            {
+                m_scene.ActCommand("drop", m_scene.New_GetScenePoint(m_dropPoint));
+            }
             m_scene.draw();
         }
         #endregion

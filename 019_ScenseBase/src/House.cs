@@ -533,7 +533,7 @@ namespace ScenseBase
             foreach (DrawObject floor in FloorList)
             {
                 Ground NowFloor = (Ground)floor;
-                Region r = CalTool.GetPointsRegion(NowFloor.New_Lock_GetAllPoints());
+                PointsRegion r = CalTool.GetPointsRegion(NowFloor.New_Lock_GetAllPoints());
                 if (r != null)  if (r.IsVisible(testPT))
                 {
                     floorid = floor.getObjectID();
@@ -1039,11 +1039,16 @@ namespace ScenseBase
                 XmlElement dobele = (XmlElement)doborlist[i];
                 string objclassname = dobele.GetAttribute("class");
                 // Objects whose class has no operator are kept as raw XML in Y_OtherData, so
-                // savetoxml can write them back unchanged.
+                // savetoxml can write them back unchanged; their IDs count as used.
                 BaseOperate _operator = m_scene.getOperateror(this.m_scene.getOpClassName(objclassname));
                 if (_operator == null)
                 {
                     Y_OtherData += dobele.OuterXml;
+                    long keptid;
+                    if (long.TryParse(dobele.GetAttribute("id"), out keptid) && m_nAddObject < keptid)
+                    {
+                        m_nAddObject = keptid;
+                    }
                     continue;
                 }
                 DrawObject aattobj = _operator.instanceobject();
@@ -1979,7 +1984,7 @@ namespace ScenseBase
             foreach (DrawObject floor in FloorList)
             {
                 Ground NowFloor = (Ground)floor;
-                Region r = CalTool.GetPointsRegion(NowFloor.Points);
+                PointsRegion r = CalTool.GetPointsRegion(NowFloor.Points);
                 if (r != null)
                 {
                     if (r.IsVisible(testPT))
@@ -1998,7 +2003,7 @@ namespace ScenseBase
             foreach (DrawObject floor in FloorList)
             {
                 Platform NowFloor = (Platform)floor;
-                Region r = CalTool.GetPointsRegion(NowFloor.Points);
+                PointsRegion r = CalTool.GetPointsRegion(NowFloor.Points);
                 if (r != null)
                 {
                     if (r.IsVisible(testPT))
@@ -2022,7 +2027,7 @@ namespace ScenseBase
             foreach (DrawObject floor in FloorList)
             {
                 Ground NowFloor = (Ground)floor;
-                Region r = CalTool.GetPointsRegion(NowFloor.Points);
+                PointsRegion r = CalTool.GetPointsRegion(NowFloor.Points);
                 if (r != null)
                     if (r.IsVisible(testPT))
                     {
@@ -2044,7 +2049,7 @@ namespace ScenseBase
             foreach (DrawObject floor in FloorList)
             {
                 SuspendedCeiling NowFloor = (SuspendedCeiling)floor;
-                Region r = CalTool.GetPointsRegion(NowFloor.Points);
+                PointsRegion r = CalTool.GetPointsRegion(NowFloor.Points);
                 if (r != null)
                 {
                     if (r.IsVisible(testPT))
@@ -2069,7 +2074,7 @@ namespace ScenseBase
             foreach (DrawObject floor in FloorList)
             {
                 SuspendedCeiling NowFloor = (SuspendedCeiling)floor;
-                Region r = CalTool.GetPointsRegion(NowFloor.Points);
+                PointsRegion r = CalTool.GetPointsRegion(NowFloor.Points);
                 if (r != null)  if (r.IsVisible(testPT))
                 {
                     return NowFloor;
@@ -2090,7 +2095,7 @@ namespace ScenseBase
             foreach (DrawObject floor in FloorList)
             {
                 CeilingHole NowFloor = (CeilingHole)floor;
-                Region r = CalTool.GetPointsRegion(NowFloor.Points);
+                PointsRegion r = CalTool.GetPointsRegion(NowFloor.Points);
                 if (r != null)
                     if (r.IsVisible(testPT))
                     {

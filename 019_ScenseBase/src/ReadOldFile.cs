@@ -840,7 +840,7 @@ namespace ScenseBase
                     arry = Y.Distinct().ToList();//获取区域范围
                     arry.Sort();
                 }
-                Region ponsregion = CalTool.GetPointsRegion(CalTool.PointFToPointH(item.PointArrea));
+                PointsRegion ponsregion = CalTool.GetPointsRegion(CalTool.PointFToPointH(item.PointArrea));
                 //赋值房间位置
                 PointF roomYLPT = new PointF();
                 bool isOKPT = false;

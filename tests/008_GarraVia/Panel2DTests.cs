@@ -9,7 +9,9 @@ using SharpCompress.Archives.Zip;
 using SharpCompress.Common;
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
@@ -70,6 +72,54 @@ namespace Tests.GarraVia
             Assert.True(is2D);
             Assert.True(opened.New_TestHaveWallOrGround());
             Assert.Equal(saved.New_GetXMLString(true), opened.New_GetXMLString(true));
+        }
+
+        [Fact]
+        public void SmallMapClickAndFloorHitTest_OnA4mRoom()
+        {
+            Scene scene = new Scene();
+            scene.New_LoadXMLString(Tests.ScenseBase.HouseTests.HouseXml);
+            Panel_2D panel = NewPanel(scene);
+            Bitmap small = scene.getSmallMapBitmap();
+
+            string floor = panel.SmallMapClick(new Point(small.Width / 2, small.Height / 2), "0");
+
+            Assert.Equal("FloorID=6", floor);
+            Assert.True(scene.getcurhouse().New_TestPointInGround(new PointF(2000, 1500)));
+        }
+
+        [Fact]
+        public void DoorDroppedOnAWall_LandsInThatWall_InEmptySpaceAddsNothing()
+        {
+            // the plan's middle wall runs through the centre of the view
+            Scene scene = new Scene();
+            scene.New_LoadXMLString(Tests.ScenseBase.HouseTests.HouseXml);
+            scene.getcurhouse().addObject(new Wall(scene, new PointH(2000, 0), new PointH(2000, 3000), 200, 2800));
+            using (Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), ClientSize = new Size(420, 320) })
+            {
+                Panel main = new Panel { Dock = DockStyle.Fill };
+                form.Controls.Add(main);
+                form.Show();
+                Application.DoEvents();
+                scene.Extern_SetMainFrom(main, null, dir);
+                Panel_2D panel = new Panel_2D();
+                panel.Initialize2D(main, scene, null, new Panel_3D());
+
+                Cursor.Position = main.PointToScreen(new Point(100, 160));
+                panel.Send2D_Drop_MouseDownCommand(Drop_Command.Door, new Point(0, 0));
+                panel.Send2D_Drop_MouseMoUpCommand(new Point(0, 0));
+                int inEmptySpace = scene.getcurhouse().getObjList("door").Count;
+                Cursor.Position = main.PointToScreen(new Point(210, 160));
+                panel.Send2D_Drop_MouseDownCommand(Drop_Command.Door, new Point(0, 0));
+                panel.Send2D_Drop_MouseMoUpCommand(new Point(0, 0));
+
+                Assert.Equal(0, inEmptySpace);
+                RectangleF door = scene.getcurhouse().getObjList("door").Single().getRect();
+                Assert.Equal(1900f, door.X, 1);
+                Assert.Equal(200f, door.Width, 1);
+                Assert.Equal(900f, door.Height, 1);
+                Assert.Equal(1500f, door.Y + door.Height / 2, 1);
+            }
         }
 
         [Fact]

@@ -59,6 +59,14 @@ namespace Tests.ScenseBase
         }
 
         [Fact]
+        public void NewId_AfterLoadingAKeptObject_IsPastItsId()
+        {
+            Scene scene = new Scene();
+            House house = Load(scene, HouseXml.Replace("<object class=\"svjCabData\">", "<object class=\"svjCabData\" id=\"20\">"));
+            Assert.Equal(21, house.addObject(new Wall(scene, new PointH(0, 0), new PointH(0, 1000), 200, 2800)));
+        }
+
+        [Fact]
         public void Editing_KeepsLayerOrder_SelectsMovesRotatesMirrorsAndSnaps()
         {
             Scene scene = new Scene();

@@ -1,7 +1,9 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using CXML_XMLHelper;
+using CXMTGround;
 using CXMTWall;
 using ScenseBase;
 using Xunit;
@@ -23,17 +25,18 @@ namespace Tests.ScenseBase
         }
 
         // SH text plan, scale 1: a 4000 x 3000 room of free walls (centre, rotation, thickness "length",
-        // wall length "width"), a door in the bottom wall and a window in the right wall.
-        private static string ShPlan(float bottomWallLength = 4000)
+        // wall length "width"), a door in the bottom wall and a window in the right wall (their width along
+        // the wall in "width", as for walls), and extra records before the trailer.
+        private static string ShPlan(float bottomWallLength = 4000, string extra = "")
         {
             return "scale=1!" +
                 "name=自由墙#1&xpos=2000&ypos=0&zpos=0&rot=0&length=200&width=" + bottomWallLength + "&zheight=2800!" +
                 "name=自由墙#2&xpos=4000&ypos=1500&zpos=0&rot=90&length=200&width=3000&zheight=2800!" +
                 "name=自由墙#3&xpos=2000&ypos=3000&zpos=0&rot=180&length=200&width=4000&zheight=2800!" +
                 "name=自由墙#4&xpos=0&ypos=1500&zpos=0&rot=-90&length=200&width=3000&zheight=2800!" +
-                "name=单开门#d1&xpos=2000&ypos=0&zpos=0&rot=0&length=900&width=200&zheight=2100!" +
-                "name=推拉窗#w1&xpos=4000&ypos=1500&zpos=900&rot=90&length=1500&width=200&zheight=1500" +
-                "|||trailer";
+                "name=单开门#d1&xpos=2000&ypos=0&zpos=0&rot=0&length=200&width=900&zheight=2100!" +
+                "name=推拉窗#w1&xpos=4000&ypos=1500&zpos=900&rot=90&length=200&width=1500&zheight=1500" +
+                extra + "|||trailer";
         }
 
         [Fact]
@@ -59,8 +62,8 @@ namespace Tests.ScenseBase
             File.WriteAllText(wj, "<Root>" +
                 "<WallData StartX=\"0\" StartY=\"0\" EndX=\"4000\" EndY=\"0\" Thickness=\"240\" Height=\"2800\"/>" +
                 "<WallData StartX=\"4000\" StartY=\"0\" EndX=\"4000\" EndY=\"3000\" Thickness=\"240\" Height=\"2800\"/>" +
-                "<InWallData Type=\"DOOR\" PosX=\"2000\" PosY=\"0\" Length=\"900\" Width=\"240\" Height=\"2100\" RotateZ=\"0\"/>" +
-                "<InWallData Type=\"Window\" PosX=\"4000\" PosY=\"-1500\" Length=\"1200\" Width=\"240\" Height=\"1500\" RotateZ=\"90\"/>" +
+                "<InWallData Type=\"DOOR\" PosX=\"2000\" PosY=\"0\" Length=\"240\" Width=\"900\" Height=\"2100\" RotateZ=\"0\"/>" +
+                "<InWallData Type=\"Window\" PosX=\"4000\" PosY=\"-1500\" Length=\"240\" Width=\"1200\" Height=\"1500\" RotateZ=\"90\"/>" +
                 "<CabinetLayout type=\"doorWindow\"><Part type=\"SingleDoor\" uid=\"u1\"><Values PX=\"3000\" PY=\"0\" D=\"240\" W=\"800\" H=\"2000\"/></Part></CabinetLayout>" +
                 "</Root>");
             new ReadOldFile { m_sence = scene3 }.ReadFile(wj, Old_DataSours_TP.OldSvj);
@@ -72,6 +75,28 @@ namespace Tests.ScenseBase
             long partDoorId = house3.getObjList("door").Single(d => d.getRect().X > 2500).getObjectID();
             Assert.Contains("<object class=\"svjCabData\">", house3.Y_OtherData);
             Assert.Contains("id=\"" + partDoorId + "\"", house3.Y_OtherData);
+        }
+
+        [Fact]
+        public void ImportedOpening_TakesItsWidthAlongTheWall()
+        {
+            Scene scene = new Scene();
+            new ReadOldFile { m_sence = scene }.Dis_AutoHouse("240;0,0;4000,0;0!240;2500,0;3700,0;2!");
+            RectangleF window = scene.getcurhouse().getObjList("window").Single().getRect();
+            Assert.Equal(1200f, window.Width, 1);
+            Assert.Equal(240f, window.Height, 1);
+        }
+
+        [Fact]
+        public void ShPlan_FloorNameAndHeightReachItsRoom()
+        {
+            Scene scene = new Scene();
+            string sh = Path.Combine(dir, "floor.txt");
+            File.WriteAllText(sh, ShPlan(extra: "!name=地面#客厅&xpos=0&ypos=0&zpos=0&rot=0&length=0&width=0&array=100,100;L;3800,0;3800,2800;0,2800"));
+            new ReadOldFile { m_sence = scene }.ReadFile(sh, Old_DataSours_TP.OldSH);
+            Ground floor = scene.getcurhouse().GetRoomList().Single().getground();
+            Assert.Equal("地面#客厅", floor.N_Cx2dName);
+            Assert.Equal(2800f, floor.N_Floorheight);
         }
 
         [Fact]

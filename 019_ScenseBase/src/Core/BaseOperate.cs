@@ -138,6 +138,7 @@ namespace ScenseBase
                 house.addObject(wall);
                 m_scene.YYF_OldWalls.Add(wall);
             }
+            ReCalRooms();
         }
 
         /// <summary>
@@ -311,14 +312,50 @@ namespace ScenseBase
     }
 
     /// <summary>
-    /// 放在墙上的对象（门、窗、阳台、组合）：旧版数据的中心、长、宽、角度生成矩形轮廓；
-    /// 中心落在某面墙里时，方向和宽度取这面墙
+    /// 放在墙上的对象（门、窗、阳台、组合）：旧版数据的中心、宽（沿墙，为 0 时取长）、长（墙厚方向）、角度生成矩形轮廓；
+    /// 中心落在某面墙里时，方向和墙厚方向的尺寸取这面墙
     /// </summary>
     public class InWallOperate : BaseOperate
     {
         public InWallOperate(Scene sc, string name, string classname, Object_Type objtype)
             : base(sc, name, classname, objtype)
         {
+        }
+
+        public override void ActCommand(string command, object data)
+        {
+            base.ActCommand(command, data);
+            if (command == "drop" && data is PointH)
+            {
+                Drop((PointH)data);
+            }
+        }
+
+        /// <summary>
+        /// 从菜单拖到平面图上松开（落点为户型坐标）：门、窗、阳台按这一类的默认宽、高、离地高放进落点下的墙，
+        /// 中心是落点到墙中线的垂足；落点不在墙上时不加。组合的拖放属于三维视图，这里不处理
+        /// </summary>
+        private DrawObject Drop(PointH p)
+        {
+            string name;
+            float width, height, elev;
+            switch (N_ObjClassName)
+            {
+                case "door": name = "门"; width = 900; height = 2100; elev = 0; break;
+                case "window": name = "窗"; width = 1500; height = 1500; elev = 900; break;
+                case "balcony": name = "阳台"; width = 1800; height = 2400; elev = 0; break;
+                default: return null;
+            }
+            foreach (Wall wall in m_scene.getcurhouse().getWallList(false))
+            {
+                PointH near = null;
+                float d = wall.getNearverticalPoint(p, ref near);
+                if (d >= 0 && d <= wall.Thickness / 2)
+                {
+                    return Add(name, "", near, 0, width, 0, height, elev);
+                }
+            }
+            return null;
         }
 
         protected override void ReadOldFile(OldObject old)
@@ -348,6 +385,8 @@ namespace ScenseBase
         {
             House house = m_scene.getcurhouse();
             PointH c = center;
+            float along = width != 0 ? width : length;
+            width = width != 0 ? length : 0;
             foreach (Wall wall in house.getWallList(false))
             {
                 PointH near = null;
@@ -364,7 +403,7 @@ namespace ScenseBase
             obj.N_Cx2dName = cx2dname ?? "";
             obj.SetAttribute("height", height);
             obj.SetAttribute("elev", elev);
-            foreach (PointH p in MakeRect(center, length, width == 0 ? 10 : width, angle))
+            foreach (PointH p in MakeRect(center, along, width == 0 ? 10 : width, angle))
             {
                 obj.GetOutline().Add(p);
             }

@@ -56,22 +56,13 @@ namespace ScenseBase
         /// <summary>
         /// 点集围成的区域，少于三个点时为 null
         /// </summary>
-        public static Region GetPointsRegion(List<PointH> points)
+        public static PointsRegion GetPointsRegion(List<PointH> points)
         {
             if (points == null || points.Count < 3)
             {
                 return null;
             }
-            PointF[] pts = new PointF[points.Count];
-            for (int i = 0; i < points.Count; i++)
-            {
-                pts[i] = points[i];
-            }
-            using (GraphicsPath path = new GraphicsPath())
-            {
-                path.AddPolygon(pts);
-                return new Region(path);
-            }
+            return new PointsRegion(points);
         }
 
         public static List<PointH> PointFToPointH(List<PointF> points)
@@ -116,6 +107,29 @@ namespace ScenseBase
             float t = l2 == 0 ? 0 : ((pt.X - start.X) * dx + (pt.Y - start.Y) * dy) / l2;
             t = Math.Max(0, Math.Min(1, t));
             return new PointH(start.X + t * dx, start.Y + t * dy);
+        }
+    }
+
+    /// <summary>
+    /// 点集围成的区域：点是否在内用射线法（TestPointInGraph）判断，不用 GDI+ 的 Region
+    /// （Mono 的 libgdiplus 判断路径区域时先把它画成位图，边长超过约 1450 时进程中止）
+    /// </summary>
+    public class PointsRegion : IDisposable
+    {
+        private readonly List<PointH> m_points;
+
+        public PointsRegion(List<PointH> points)
+        {
+            m_points = points;
+        }
+
+        public bool IsVisible(PointF pt)
+        {
+            return CalTool.TestPointInGraph(m_points, pt);
+        }
+
+        public void Dispose()
+        {
         }
     }
 

@@ -34,7 +34,7 @@ namespace ScenseBase
         public string ClassName = "";
     }
 
-    /// <summary>放在墙上的对象：中心、长（沿墙）、宽（墙厚方向）、高、角度（度）</summary>
+    /// <summary>放在墙上的对象：中心、宽（沿墙）、长（墙厚方向）、高、角度（度）</summary>
     public class OldDoorDT
     {
         public string DoorName = "";

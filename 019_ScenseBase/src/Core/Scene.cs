@@ -375,6 +375,18 @@ namespace ScenseBase
             return m;
         }
 
+        /// <summary>主面板（后台位图）上的点换算到户型坐标（draw 的变换反过来）</summary>
+        public PointH New_GetScenePoint(Point p)
+        {
+            using (Matrix m = ViewTransform(m_bitmap.Size))
+            {
+                m.Invert();
+                PointF[] pts = { p };
+                m.TransformPoints(pts);
+                return pts[0];
+            }
+        }
+
         /// <summary>画当前户型到后台位图，并刷新主面板</summary>
         public void draw()
         {

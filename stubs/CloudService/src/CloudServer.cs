@@ -55,7 +55,7 @@ namespace CloudService
         /// <summary>finished uploads served under /upload/</summary>
         public Dictionary<string, byte[]> Uploaded = new Dictionary<string, byte[]>();
         private readonly Dictionary<string, MemoryStream> chunks = new Dictionary<string, MemoryStream>();
-        private int nextId = 1000;
+        [JsonProperty] private int nextId = 1000;
 
         public CloudServer(int port)
         {
