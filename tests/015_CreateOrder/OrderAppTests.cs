@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using BrateLin.MainForm;
 using CreateOrder.OrderReportPart;
@@ -73,6 +75,66 @@ namespace Tests.CreateOrder
             object orderId = s.Sql("SELECT Id FROM O_Orders WHERE CustomName = '李四' AND CustomPhone = '138' AND DealerId IS NULL");
             Assert.NotNull(orderId);
             Assert.Equal("package", File.ReadAllText(Path.Combine(s.Upload, orderId.ToString(), "order1.zip")));
+        }
+
+        // order.exe started with no argument: 一键下单, dealer login, order, 确定 on the message; the order form then
+        // closes and Main returns. Run in an AppDomain of its own, which gives it WinForms' state of a program's one
+        // UI thread.
+        [Fact]
+        public void OrderAfterDealerLoginEndsTheProgram()
+        {
+            string file = Path.Combine(s.Dir, "order2.zip");
+            File.WriteAllText(file, "package");
+            AppDomain domain = AppDomain.CreateDomain("order.exe", null, AppDomain.CurrentDomain.SetupInformation);
+            OrderRun run = (OrderRun)domain.CreateInstanceAndUnwrap(typeof(OrderRun).Assembly.FullName, typeof(OrderRun).FullName);
+            Thread ui = new Thread(() => run.RunWithDealerLogin(BrateLin.Cynenor_Data.Cynenor_DataClient.Address, file));
+            ui.IsBackground = true;
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            bool ended = ui.Join(30000);
+            Assert.NotNull(s.Sql("SELECT Id FROM O_Orders WHERE CustomName = '赵六'"));
+            Assert.True(ended, "the message loop still runs after the order form closed");
+            AppDomain.Unload(domain);
+        }
+
+        public class OrderRun : MarshalByRefObject
+        {
+            public void RunWithDealerLogin(string dataAddress, string file)
+            {
+                BrateLin.Cynenor_Data.Cynenor_DataClient.Address = dataAddress;
+                HashSet<Form> done = new HashSet<Form>();
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (o, e) =>
+                {
+                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible);
+                    if (f == null || !done.Add(f))
+                        return;
+                    string button = "simpleButton1";
+                    if (f is DealerLogin)
+                    {
+                        Type(f, "txtManuFacturer", "M001");
+                        Type(f, "txtDealerNo", "D01");
+                        Type(f, "txtLoginName", "zhang");
+                        Type(f, "txtPassword", "pw1");
+                        button = "btnLogin";
+                    }
+                    else if (f is OneKeyCreateOrders)
+                    {
+                        Type(f, "cmbCustomer", "赵六");
+                        Type(f, "txtFile", file);
+                        button = "btnOk";
+                    }
+                    else if (!(f is global::CreateOrder.SelectToLogin))
+                    {
+                        f.BeginInvoke((Action)f.Close);
+                        return;
+                    }
+                    f.BeginInvoke((Action)(() => ((Button)f.Controls.Find(button, true)[0]).PerformClick()));
+                };
+                timer.Start();
+                typeof(global::CreateOrder.SelectToLogin).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+                timer.Dispose();
+            }
         }
 
         [Fact]

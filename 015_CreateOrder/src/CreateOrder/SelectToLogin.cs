@@ -40,7 +40,15 @@ namespace CreateOrder
             if (this.Param == "")
             {
                 DealerLogin dealerLogin = new DealerLogin();
-                dealerLogin.ShowDialog();
+                // Opened here, not from the login dialog, so that no modal loop of the login
+                // outlives the order form and takes the Application.Exit its closing posts.
+                if (dealerLogin.ShowDialog() == DialogResult.OK)
+                {
+                    this.Hide();
+
+                    OneKeyCreateOrders one = new OneKeyCreateOrders("primaryKey=" + AppSetting.MId + "&userKey=" + AppSetting.DealerUserID + "&token=" + AppSetting.token);
+                    one.ShowDialog();
+                }
             }
             else
             {

@@ -8,7 +8,8 @@ namespace BrateLin.MainForm
 {
     /// <summary>
     /// 经销商登录：经销商编号、登录名和密码。Without a startup argument the manufacturer is not
-    /// known yet, so its code (明码) is asked for as well.
+    /// known yet, so its code (明码) is asked for as well. A successful login closes the dialog
+    /// with OK.
     /// </summary>
     public partial class DealerLogin : DevExpress.XtraEditors.XtraForm
     {
@@ -55,10 +56,7 @@ namespace BrateLin.MainForm
                 MessageBox.Show("经销商编号、登录名或密码错误！", "登录提示");
                 return;
             }
-            this.Hide();
-            OneKeyCreateOrders one = new OneKeyCreateOrders("primaryKey=" + AppSetting.MId + "&userKey=" + AppSetting.DealerUserID + "&token=" + AppSetting.token);
-            one.ShowDialog();
-            this.Close();
+            this.DialogResult = DialogResult.OK;
         }
     }
 }
