@@ -2,7 +2,8 @@
 // DataService.exe [address] [mariadb port] [data folder]
 using System;
 using System.IO;
-using System.Threading;
+using Mono.Unix;
+using Mono.Unix.Native;
 
 namespace DataService
 {
@@ -16,11 +17,11 @@ namespace DataService
             using (MariaDbServer db = MariaDbServer.Start(dir, port))
             using (new DataServiceHost(address, db.ConnectionString, Path.Combine(dir, "upload")))
             {
+                // signals rather than Console.CancelKeyPress, which a run without a terminal never raises
+                UnixSignal[] stop = { new UnixSignal(Signum.SIGINT), new UnixSignal(Signum.SIGTERM) };
                 Console.WriteLine("MariaDB: " + db.ConnectionString);
-                Console.WriteLine("Cynenor_Data at " + address + "; Ctrl+C ends.");
-                ManualResetEvent done = new ManualResetEvent(false);
-                Console.CancelKeyPress += (s, e) => { e.Cancel = true; done.Set(); };
-                done.WaitOne();
+                Console.WriteLine("Cynenor_Data at " + address + "; Ctrl+C (SIGINT) or SIGTERM ends.");
+                UnixSignal.WaitAny(stop);
             }
         }
     }
