@@ -371,6 +371,7 @@ namespace ExcelTemplateDLL
                 csData.ProcessFee = goods.ProcessFee;
                 csData.MinAmount = goods.MinAmount;
                 csData.AddFeeRate = goods.AddFeeRate;
+                modelList.Add(csData);
             }
         }
 

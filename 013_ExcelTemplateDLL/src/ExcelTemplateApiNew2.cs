@@ -396,6 +396,7 @@ namespace ExcelTemplateDLL
                 repdatamodel.ProcessFee = goods.ProcessFee;
                 repdatamodel.MinAmount=goods.MinAmount;
                 repdatamodel.AddFeeRate = goods.AddFeeRate;
+                modelList.Add(repdatamodel);
             }
 
 

@@ -215,7 +215,7 @@ namespace Tests.ExcelTemplateDLL
             var list = new List<ReportDataModel>();
             ExcelTemplateApiNew.DealWidthSceneBOMProducts(bom, list);
             ExcelTemplateApiNew.ExportExcelReport(bom, list, Order(), "1", Path.GetTempPath());
-            AssertWorkbook(new[] { "经销商报价明细", "供货报价明细" }, "经销商报价明细", "供货报价明细");
+            AssertWorkbook(new[] { "经销商报价明细", "供货报价明细" }, "经销商报价明细", "供货报价明细", true);
         }
 
         [Fact]
@@ -225,7 +225,7 @@ namespace Tests.ExcelTemplateDLL
             var list = new List<ReportDataModel>();
             ExcelTemplateApiNew2.DealWidthSceneBOMProducts(bom, list);
             ExcelTemplateApiNew2.ExportExcelReport(bom, list, Order(), "1", Path.GetTempPath());
-            AssertWorkbook(new[] { "导购设计师权限价格", "老板权限价格" }, "导购设计师权限价格", "老板权限价格");
+            AssertWorkbook(new[] { "导购设计师权限价格", "老板权限价格" }, "导购设计师权限价格", "老板权限价格", true);
         }
 
         [Fact]
