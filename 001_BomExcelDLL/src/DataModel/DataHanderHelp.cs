@@ -744,6 +744,7 @@ namespace BomExcelDLL.DataModel
                                     if (NearbyRoom[i] == NearWall)
                                     {
                                         CID = NearbyRoom[i + 1];
+                                        index = -1;
                                         break;
                                     }
                                     else
@@ -756,10 +757,10 @@ namespace BomExcelDLL.DataModel
                                     break;
                                 }
                             }
-                            if (index == pCount)
+                            if (index == 0)
                             {
-                                NearbyRoom[index] = NearWall;
-                                NearbyRoom[index += 1] = cidNode.Value;
+                                NearbyRoom[pCount] = NearWall;
+                                NearbyRoom[pCount + 1] = CID;
                             }
                         }
 
@@ -1659,6 +1660,7 @@ namespace BomExcelDLL.DataModel
                 foreach (var item in roomList)
                 {
                     roomHash.Add(item, start.ToString());
+                    start += 1;
                 }
 
                 //for循环选择的房间
