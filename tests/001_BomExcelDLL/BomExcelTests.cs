@@ -28,6 +28,16 @@ namespace Tests.BomExcelDLL
                 return new HSSFWorkbook(fs);
         }
 
+        /// <summary>Saves doc as bom.xml beside a new .xls path, runs the maker's job and returns the .xls path.</summary>
+        static string Export(string maker, XDocument doc, string mlpath = "")
+        {
+            string xls = TempXls();
+            string bom = Path.Combine(Path.GetDirectoryName(xls), "bom.xml");
+            doc.Save(bom);
+            typeof(BomExcel).GetMethod("ToBomExcel" + maker).Invoke(null, new object[] { bom, xls, mlpath });
+            return xls;
+        }
+
         static string[] SheetNames(IWorkbook wb) => Enumerable.Range(0, wb.NumberOfSheets).Select(i => wb.GetSheetName(i)).ToArray();
 
         /// <summary>The cells of the first row of the sheet whose cells hold the given text.</summary>
@@ -72,6 +82,32 @@ namespace Tests.BomExcelDLL
             Assert.Equal(new[] { "BOM", "柜体清单明细", "五金清单", "装饰部件清单" }, SheetNames(wb).Take(4).ToArray());
             string[] panel = RowWith(wb.GetSheet("柜体清单明细"), "左侧板");
             Assert.Equal(new[] { "18", "左侧板", "720", "560", "颗粒板", "暖白" }, panel.Skip(2).Take(6).ToArray());
+        }
+
+        [Theory]
+        [InlineData("Cynenor")]
+        public void DrawerOnlyGroup_MergesItsLabelRow_AndLaterGroupsStay(string maker)
+        {
+            // 抽屉柜 holds only a drawer, so the drawer's label and first panel share the group's name row.
+            var doc = XDocument.Load(Data("bom.xml"));
+            XElement cabinet = doc.Root.Element("ComposeGroup");
+            var drawer = new XElement(cabinet);
+            drawer.SetAttributeValue("Name", "抽屉柜");
+            drawer.SetAttributeValue("ID", "2");
+            XElement single = drawer.Element("SingleGroup");
+            single.SetAttributeValue("GoodsType", "抽屉");
+            single.SetAttributeValue("Name", "抽屉一");
+            single.Elements("Object").Where(o => (string)o.Attribute("Name") != "左侧板" && (string)o.Attribute("Name") != "底板").Remove();
+            var wall = new XElement(cabinet);
+            wall.SetAttributeValue("Name", "吊柜");
+            wall.SetAttributeValue("ID", "3");
+            cabinet.AddAfterSelf(drawer, wall);
+
+            ISheet body = Read(Export(maker, doc)).GetSheet("柜体清单明细");
+            Assert.NotNull(RowWith(body, "吊柜-3"));
+            int label = Enumerable.Range(0, body.LastRowNum + 1).First(r => body.GetRow(r)?.GetCell(1)?.ToString() == "抽屉一");
+            Assert.Equal("抽屉柜-2", body.GetRow(label).GetCell(0).ToString());
+            Assert.Contains(Enumerable.Range(0, body.NumMergedRegions).Select(body.GetMergedRegion), m => m.FirstColumn == 1 && m.FirstRow == label && m.LastRow == label + 1);
         }
 
         [Fact]

@@ -342,9 +342,9 @@ namespace BomExcelDLL.Excel
                         // sgList only decides whether this drawer gets a label row and a merge in
                         // column 1. The loop below still walks the whole ObjectList and sorts each
                         // panel by thickness on its own.
-                        List<OObject> sgList = sg.ObjectList.Where(a => Convert.ToDouble(a.VarList[2].Value) == 18).ToList();
+                        List<OObject> sgList = sg.ObjectList.Where(a => a.VarList[2] == null || Convert.ToDouble(a.VarList[2].Value) == 18).ToList();
                         var startrow1 = sheet.LastRowNum + 1;
-                        var frontrowstartrow = startrow1;
+                        var frontrowstartrow = nums != 0 ? startrow1 : frontrow0;
                         var nums2 = 0;
                         IRow headrow1 = null;
                         if (sgList.Count > 0)
@@ -574,9 +574,9 @@ namespace BomExcelDLL.Excel
 
                     foreach (var sg in jgjsingle)
                     {
-                        List<OObject> sgList = sg.ObjectList.Where(a => Convert.ToDouble(a.VarList[2].Value) == 18).ToList();
+                        List<OObject> sgList = sg.ObjectList.Where(a => a.VarList[2] == null || Convert.ToDouble(a.VarList[2].Value) == 18).ToList();
                         var startrow1 = sheet.LastRowNum + 1;
-                        var frontrowstartrow = startrow1;
+                        var frontrowstartrow = nums != 0 ? startrow1 : frontrow0;
                         var nums2 = 0;
                         IRow headrow1 = null;
                         if (sgList.Count > 0)
