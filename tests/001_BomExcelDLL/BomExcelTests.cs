@@ -111,6 +111,16 @@ namespace Tests.BomExcelDLL
         }
 
         [Fact]
+        public void Cynenor_TwoEqualHandlesShow2()
+        {
+            var doc = XDocument.Load(Data("bom.xml"));
+            XElement handle = doc.Descendants("Object").Single(o => (string)o.Attribute("Name") == "拉手");
+            handle.AddAfterSelf(new XElement(handle));
+
+            Assert.Equal("2", RowWith(Read(Export("Cynenor", doc)).GetSheet("五金清单"), "拉手")[3]);
+        }
+
+        [Fact]
         public void Calrorex_CutSizes_AndAPanelWithFewVarsDoesNotEndTheSheet()
         {
             // 背板 keeps only Length, Width and Thickness.

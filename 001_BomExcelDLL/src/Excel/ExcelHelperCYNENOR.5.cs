@@ -9,6 +9,7 @@ using NPOI.SS.Util;
 using NPOI.XSSF.UserModel;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -253,7 +254,7 @@ namespace BomExcelDLL.Excel
                 cell27.CellStyle = style;
                 // The six edge banding values are read from the same VarList entry that holds the
                 // edge standard, which is index 3.
-                if (obj.VarList.Count > 3)
+                if (obj.VarList != null && obj.VarList.Count > 3)
                 {
                     cell22.SetCellValue(obj.VarList[3].Edge1);
                     cell23.SetCellValue(obj.VarList[3].Edge2);
@@ -575,7 +576,7 @@ namespace BomExcelDLL.Excel
                                                                                         && a.VarList[2].Value == obj.VarList[2].Value))).ToList();
                                     if (tempObj.Count == 1)
                                     {
-                                        tempObj[0].Count = tempObj[0].Count + obj.Count;
+                                        tempObj[0].Count = (Convert.ToDouble(tempObj[0].Count, CultureInfo.InvariantCulture) + Convert.ToDouble(obj.Count, CultureInfo.InvariantCulture)).ToString(CultureInfo.InvariantCulture);
                                     }
                                     else
                                     {
