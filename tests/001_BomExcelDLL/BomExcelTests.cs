@@ -120,6 +120,22 @@ namespace Tests.BomExcelDLL
             Assert.Equal("2", RowWith(Read(Export("Cynenor", doc)).GetSheet("五金清单"), "拉手")[3]);
         }
 
+        [Theory]
+        [InlineData("Cynenor")]
+        public void SlidingDoorPartWithoutMaterial_GetsARowWithNoColour(string maker)
+        {
+            // 拉手 has no Material.
+            var doc = XDocument.Load(Data("bom.xml"));
+            XElement cabinet = doc.Root.Element("ComposeGroup");
+            var door = new XElement(cabinet.Element("SingleGroup"));
+            door.SetAttributeValue("GoodsType", "移门");
+            door.SetAttributeValue("SubType", "移门");
+            door.SetAttributeValue("Name", "推拉门");
+            cabinet.Add(door);
+
+            Assert.Equal(new[] { "拉手", "", "" }, RowWith(Read(Export(maker, doc)).GetSheet("移门"), "拉手").Take(3).ToArray());
+        }
+
         [Fact]
         public void Calrorex_CutSizes_AndAPanelWithFewVarsDoesNotEndTheSheet()
         {

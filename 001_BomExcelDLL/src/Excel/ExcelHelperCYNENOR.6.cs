@@ -141,7 +141,8 @@ namespace BomExcelDLL.Excel
                             // Bumping the counter here makes the 移门 check above skip every later
                             // sliding door in the same compose group. That keeps each group's
                             // opening to one row.
-                            index++;
+                            if (G.GoodsType == "移门")
+                                index++;
                             // Sliding doors report the opening (hole) height and width instead of
                             // the leaf size. Depth is still the item's own.
                             cell03.SetCellValue(G.Holeheight);
@@ -418,12 +419,14 @@ namespace BomExcelDLL.Excel
 
                             ICell cell03 = row01.GetCell(1);
                             cell03.CellStyle = style2;
-                            cell03.SetCellValue(item.Material.ColorName);
+                            if (item.Material != null)
+                                cell03.SetCellValue(item.Material.ColorName);
 
 
                             ICell cell04 = row01.GetCell(2);
                             cell04.CellStyle = style2;
-                            cell04.SetCellValue(item.Material.BaseName);
+                            if (item.Material != null)
+                                cell04.SetCellValue(item.Material.BaseName);
 
 
                             ICell cell05 = row01.GetCell(3);
