@@ -143,7 +143,9 @@ namespace BomExcelDLL.Excel
 
                             if (single.GoodsType.Contains("角线")) {
                                 List<MiddleTable> middleTables = CreateJiaoXianSingle(single, scenebom, composegroup.ID);
-                                MiddleTableList.AddRange(middleTables);
+                                if (middleTables != null) {
+                                    MiddleTableList.AddRange(middleTables);
+                                }
                             }
                             else {
 
@@ -693,7 +695,7 @@ namespace BomExcelDLL.Excel
                     ColorName = "双面纯白色",
                     MapDir ="",
                     Spec =  "",
-                    Dosage = objLength == ""?"" :  ((float.Parse(objLength) * float.Parse(objWidth) * float.Parse(objThickness))).ToString(),
+                    Dosage = objLength == ""?"" :  (((float.Parse(objLength) * float.Parse(objWidth))/1000000)).ToString(),
                     CrmFlow = obj.ProClass == null ? "" : obj.ProClass,
                     HardwareInstallType = obj.Number == "12" ? obj.ProClass : "",
                     GlassProcess = obj.Number == "14" ? "0" : "",
@@ -704,8 +706,8 @@ namespace BomExcelDLL.Excel
                     CncCode2 = obj.CncCode == null ? "" : obj.CncCode.Code2,
                     IsShapeCut = obj.Oclass == "panel" ? "是" : "否",
                     IsEdgeSet = obj.VarList.Count >= 4 ? (obj.VarList[3].Value == "0000" ? "否" : "是") : "否",
-                    IsDrill = obj.DrillData.DrillList.Any(m => m.Name.Contains("孔")) ? "是" : "否",
-                    IsKerve = obj.DrillData.DrillList.Any(m => m.Name.Contains("槽")) ? "是" : "否",
+                    IsDrill = obj.DrillData == null ? "" : (obj.DrillData.DrillList.Any(m => m.Name.Contains("孔")) ? "是" : "否"),
+                    IsKerve = obj.DrillData == null ? "" : (obj.DrillData.DrillList.Any(m => m.Name.Contains("槽")) ? "是" : "否"),
                     IsTypeMilling = obj.ObjType == "异形板" ? "是" : "否",
                     IsThicken = "否",
                     DoorHole = "",
@@ -749,8 +751,8 @@ namespace BomExcelDLL.Excel
                     CncCode2 = obj.CncCode == null ? "" : obj.CncCode.Code2,
                     IsShapeCut = obj.Oclass == "panel" ? "是" : "否",
                     IsEdgeSet = obj.VarList.Count >= 4 ? (obj.VarList[3].Value == "0000" ? "否" : "是") : "否",
-                    IsDrill = obj.DrillData.DrillList.Any(m => m.Name.Contains("孔")) ? "是" : "否",
-                    IsKerve = obj.DrillData.DrillList.Any(m => m.Name.Contains("槽")) ? "是" : "否",
+                    IsDrill = obj.DrillData == null ? "" : (obj.DrillData.DrillList.Any(m => m.Name.Contains("孔")) ? "是" : "否"),
+                    IsKerve = obj.DrillData == null ? "" : (obj.DrillData.DrillList.Any(m => m.Name.Contains("槽")) ? "是" : "否"),
                     IsTypeMilling = obj.ObjType == "异形板" ? "是" : "否",
                     IsThicken = "否",
                     DoorHole = "",
