@@ -122,6 +122,7 @@ namespace Tests.BomExcelDLL
 
         [Theory]
         [InlineData("Cynenor")]
+        [InlineData("Seltetec")]
         public void SlidingDoorPartWithoutMaterial_GetsARowWithNoColour(string maker)
         {
             // 拉手 has no Material.
@@ -134,6 +135,18 @@ namespace Tests.BomExcelDLL
             cabinet.Add(door);
 
             Assert.Equal(new[] { "拉手", "", "" }, RowWith(Read(Export(maker, doc)).GetSheet("移门"), "拉手").Take(3).ToArray());
+        }
+
+        [Theory]
+        [InlineData("Seltetec")]
+        public void UnreadableSettingsFile_TheListIsStillWritten(string maker)
+        {
+            // An empty settings file cannot be read, so the job gets no settings.
+            string mlset = Path.Combine(Path.GetDirectoryName(TempXls()), "mlset.xml");
+            File.WriteAllText(mlset, "");
+
+            string xls = Export(maker, XDocument.Load(Data("bom.xml")), mlset);
+            Assert.NotNull(RowWith(Read(xls).GetSheet("柜体清单明细"), "左侧板"));
         }
 
         [Fact]

@@ -43,8 +43,8 @@ namespace BomExcelDLL.Excel
 
                 CreateBillOfMaterial(sheet, configPath, dataList);
 
-                // OpenOrCreate does not shorten an existing file.
-                stream = new FileStream(savePath, FileMode.OpenOrCreate);
+                // Create replaces an existing file, so none of its old bytes are kept.
+                stream = new FileStream(savePath, FileMode.Create);
                 workbook.Write(stream);
                 stream.Close();
 
@@ -497,9 +497,9 @@ namespace BomExcelDLL.Excel
                     CreateCabinetBodyList_CutList(scenebom, cutListSheet, mlset);
                 }
 
-                // OpenOrCreate does not shorten an existing file, so an older, longer file at this
-                // path keeps its extra trailing bytes.
-                stream = new FileStream(savePath, FileMode.OpenOrCreate);
+                // Create replaces an existing file, so no bytes of an older, longer file at this
+                // path are kept.
+                stream = new FileStream(savePath, FileMode.Create);
                 workbook.Write(stream);
                 stream.Close();
 
@@ -572,13 +572,13 @@ namespace BomExcelDLL.Excel
                     {
                         rowindex = 15;
                         //和MDF厂保持一致；
-                        if (mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
+                        if (mlset != null && mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
                              && mlset.OutPut.Vars[0].Value == "0")
                         {
                             rowindex--;
                         }
                         //和MDF厂保持一致；
-                        if (mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
+                        if (mlset != null && mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
                              && mlset.OutPut.Vars[1].Value == "0")
                         {
                             //柜体区分
@@ -807,7 +807,7 @@ namespace BomExcelDLL.Excel
 
                     // Dropping the quantity column pulls the later headers left, the same way
                     // SelectOutPut does for data rows.
-                    if (mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
+                    if (mlset != null && mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
                              && mlset.OutPut.Vars[1].Value == "0")
                     {
                         //柜体区分
@@ -821,7 +821,7 @@ namespace BomExcelDLL.Excel
                         row3_8.CellStyle = cellStyle;
                         row3_8.SetCellValue("数量");
                     }
-                    if (mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
+                    if (mlset != null && mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
                              && mlset.OutPut.Vars[0].Value == "0")
                     {
                         //柜体区分
@@ -1577,10 +1577,10 @@ namespace BomExcelDLL.Excel
                     List<SingleGroup> drwrclist = compose.SingleGroupList.Where(a => a.GoodsType == "抽屉").ToList();
                     foreach (SingleGroup item in drwrclist)
                     {
-                        // Counts only the 18-thick panels, to decide whether this drawer gets its
-                        // own label row. Panels of other thicknesses still go through the loop
-                        // below and are moved to the manual-cut list.
-                        List<OObject> clist2 = item.ObjectList.Where(a => (Convert.ToDouble(a.VarList[2].Value)) == 18).ToList();
+                        // Counts the 18-thick panels and those without a thickness entry, to decide
+                        // whether this drawer gets its own label row. Panels of other thicknesses
+                        // still go through the loop below and are moved to the manual-cut list.
+                        List<OObject> clist2 = item.ObjectList.Where(a => a.VarList[2] == null || (Convert.ToDouble(a.VarList[2].Value)) == 18).ToList();
                         //创建行
                         int subrow2 = sheet.LastRowNum + 1;//小组合起始行
                         int startsub2 = subrow2;
@@ -2256,7 +2256,7 @@ namespace BomExcelDLL.Excel
                 row3_7.CellStyle = bstyle;
                 row3_7.SetCellValue("花色");
 
-                if (mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
+                if (mlset != null && mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
                         && mlset.OutPut.Vars[1].Value == "0")
                 {
                     //柜体区分
@@ -2270,7 +2270,7 @@ namespace BomExcelDLL.Excel
                     row3_8.CellStyle = bstyle;
                     row3_8.SetCellValue("数量");
                 }
-                if (mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
+                if (mlset != null && mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
                         && mlset.OutPut.Vars[0].Value == "0")
                 {
                     //柜体区分
@@ -2846,14 +2846,14 @@ namespace BomExcelDLL.Excel
         private static int CalColumnCount(int columnCount, MLSet mlset)
         {
             //和MDF厂保持一致；
-            if (mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
+            if (mlset != null && mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
                     && mlset.OutPut.Vars[0].Value == "0")
             {
                 //柜体区分
                 columnCount--;
             }
             //和MDF厂保持一致；
-            if (mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
+            if (mlset != null && mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
                     && mlset.OutPut.Vars[1].Value == "0")
             {
                 //柜体区分
@@ -2880,7 +2880,7 @@ namespace BomExcelDLL.Excel
             // left. The returned shift moves the three barcode columns to match. Example: Sheet
             // "2" gives a shift of 2; with only Vars[1] at "0" it becomes 1, so the type goes in
             // column 10 and the barcodes in 11 to 13.
-            if (mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
+            if (mlset != null && mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
                     && mlset.OutPut.Vars[1].Value == "0")
             {
                 //柜体区分
@@ -2895,7 +2895,7 @@ namespace BomExcelDLL.Excel
                 cell_j_3.SetCellValue("1");
             }
 
-            if (mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
+            if (mlset != null && mlset.OutPut != null && mlset.OutPut.Vars.Count == 2
                     && mlset.OutPut.Vars[0].Value == "0")
             {
                 //柜体区分
@@ -3723,11 +3723,11 @@ namespace BomExcelDLL.Excel
                             //花色
                             ICell row11_1 = row11.GetCell(1);
                             row11_1.CellStyle = cellStyle1;
-                            row11_1.SetCellValue(obj.Material.ColorName);
+                            row11_1.SetCellValue(obj.Material != null ? obj.Material.ColorName : "");
                             //基材
                             ICell row11_2 = row11.GetCell(2);
                             row11_2.CellStyle = cellStyle1;
-                            row11_2.SetCellValue(obj.Material.BaseName);
+                            row11_2.SetCellValue(obj.Material != null ? obj.Material.BaseName : "");
 
                             //成品长
                             ICell row11_4 = row11.GetCell(3);
