@@ -166,6 +166,16 @@ namespace Tests.CNCFileTranslate
                 Assert.False(Ink(bmp, 498, 398, 3));
                 Assert.True(Ink(bmp, 485, 385, 2));
             }
+
+            // rounded at the top right instead: the fillet centred at (450,150) bulges up and right
+            using (Bitmap bmp = White(700, 1000))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                    DrawingHelper.DrawingPanel(g, Node(bar.Replace("400,0,0,0,0,0;400,300,50", "400,0,50,0,0,0;400,300,0")), new PointF(0, 0), new Rectangle(0, 0, 700, 1000), 1f);
+
+                Assert.True(Ink(bmp, 485, 115, 2));
+                Assert.False(Ink(bmp, 485, 185, 2));
+            }
         }
 
         [Fact]

@@ -377,8 +377,8 @@ namespace CNCFileTranslate.Drawing {
                 {
                     c22 = Math.Atan2((ptnow.Y - ptpre.Y), (ptnow.X - ptpre.X));
                     ptnew = new Position();
-                    ptnew.X = ptnow.X + dis * Math.Sin(c22);
-                    ptnew.Y = ptnow.Y - dis * Math.Cos(c22);
+                    ptnew.X = ptnow.X - dis * Math.Sin(c22);
+                    ptnew.Y = ptnow.Y + dis * Math.Cos(c22);
                     ptnew.A = ptnow.A;
                     ptnew.CX = ptnow.CX;
                     ptnew.CY = ptnow.CY;
@@ -426,8 +426,8 @@ namespace CNCFileTranslate.Drawing {
                 {
                     c22 = Math.Atan2((ptnow.Y - ptpre.Y), (ptnow.X - ptpre.X));
                     ptnew = new Position();
-                    ptnew.X = ptnow.X + dis * Math.Sin(c22);
-                    ptnew.Y = ptnow.Y - dis * Math.Cos(c22);
+                    ptnew.X = ptnow.X - dis * Math.Sin(c22);
+                    ptnew.Y = ptnow.Y + dis * Math.Cos(c22);
                     ptnew.A = ptnow.A;
                     ptnew.CX = ptnow.CX;
                     ptnew.CY = ptnow.CY;
@@ -470,8 +470,8 @@ namespace CNCFileTranslate.Drawing {
                 {
                     c22 = Math.Atan2((ptnow.Y - ptpre.Y), (ptnow.X - ptpre.X));
                     ptnew = new Position();
-                    ptnew.X = ptnow.X + dis * Math.Sin(c22);
-                    ptnew.Y = ptnow.Y - dis * Math.Cos(c22);
+                    ptnew.X = ptnow.X - dis * Math.Sin(c22);
+                    ptnew.Y = ptnow.Y + dis * Math.Cos(c22);
                     ptnew.A = ptnow.A;
                     ptnew.CX = ptnow.CX;
                     ptnew.CY = ptnow.CY;
@@ -747,7 +747,7 @@ namespace CNCFileTranslate.Drawing {
                                 (int)PointArray[i].Y);
                             }
                         }
-                        else
+                        else if (PointArray[i - 1].R == 0)
                         {
                             Gpath.AddLine(
                                 (int)PointArray[i-1].X,
@@ -860,6 +860,7 @@ namespace CNCFileTranslate.Drawing {
                 // to its tangent point from pointArray2 instead, and its arc is added.
                 if (PointArray[0].R == 0)
                 {
+                    if (PointArray[e - 1].R == 0)
                     Gpath.AddLine(
                                     (int)PointArray[e - 1].X,
                                     (int)PointArray[e - 1].Y,
@@ -1010,8 +1011,8 @@ namespace CNCFileTranslate.Drawing {
                         //通过求一个三角形的面积 用给定的3个点 接着通过求一个圆弧角的中点，然后求三角形的面积，如果两者符号相反，沿着相反的方向画弧
                         double area1 = GetTriArea(pt1, pt, pt2);
                         Position mPoint = new Position();
-                        mPoint.X = x0 + r1 * Math.Cos(tanThetaA + deta_theta / 2);
-                        mPoint.Y = x0 + r1 * Math.Sin(tanThetaA + deta_theta / 2);
+                        mPoint.X = x0 + r1 * Math.Cos((tanThetaA + deta_theta / 2) * Math.PI / 180);
+                        mPoint.Y = y0 + r1 * Math.Sin((tanThetaA + deta_theta / 2) * Math.PI / 180);
                         double area2 = GetTriArea(ptp1, mPoint, ptp2);
                         if (area1 * area2 < 0)
                         {
@@ -1019,8 +1020,10 @@ namespace CNCFileTranslate.Drawing {
                             {
                                 deta_theta += 360;
                                 if (deta_theta >= 269.0)
+                                {
                                     deta_theta = 360 - deta_theta;
-                                tanThetaA = tanThetaB;
+                                    tanThetaA = tanThetaB;
+                                }
                             }
                             else
                             {
@@ -1166,7 +1169,7 @@ namespace CNCFileTranslate.Drawing {
                     position.X = Convert.ToDouble(datas[J].Split(',')[0]);
                     position.Y = Convert.ToDouble(datas[J].Split(',')[1]);
                     position.R = Convert.ToDouble(datas[J].Split(',')[2]);
-                    if (datas.Length == 5)
+                    if (datas[J].Split(',').Length > 5)
                     {
                         position.A = datas[J].Split(',')[5];
                     }
@@ -1268,7 +1271,7 @@ namespace CNCFileTranslate.Drawing {
             else if (Math.Abs(y2 - y1) < min)
             {
                 k = -(x3 - x2) / (y3 - y2);
-                m = -(x2 + x3) / 2;
+                m = (x2 + x3) / 2;
                 p = (y2 + y3) / 2;
                 xx = (x2 + x1) / 2;
                 yy = k * (xx - m) + p;
@@ -1276,7 +1279,7 @@ namespace CNCFileTranslate.Drawing {
             }
             else if (Math.Abs(y3 - y2) < min)
             {
-                q = -(x3 - x1) / (y2 - y1);
+                q = -(x2 - x1) / (y2 - y1);
                 o = (x2 + x1) / 2;
                 temp = (y1 + y2) / 2;
                 xx = (x3 + x2) / 2;
@@ -1322,7 +1325,7 @@ namespace CNCFileTranslate.Drawing {
             double R = 0;
             double epsilon;
             int r;
-            if (getArcA(pt1, pt, pt2, c, R))		// 调用函数getArcA
+            if (getArcA(pt1, pt, pt2, ref c, ref R))		// 调用函数getArcA
             {
                 epsilon = Math.Abs(1.0 - R / pt.R);	// 三点求出的R与给定R偏差小于10%时采用三点圆弧
                 if (epsilon < 0.1)
