@@ -271,11 +271,11 @@ namespace CNCFileTranslate.Drawing
                     drill.Depth = depth;
                     drill.Diam = diam;
                     drill.Face = face;
-                    // FaceSide is optional. An absent or empty value becomes 0, which the chain
-                    // code treats as belonging to the upper view.
+                    // FaceSide is optional. An absent or empty value becomes -1, so the chain
+                    // code can tell it apart from an explicit 0, which belongs to the upper view.
                     if (faceside != "")
                         drill.FaceSide = Convert.ToInt32(faceside);
-                    else drill.FaceSide = 0;
+                    else drill.FaceSide = -1;
                     lstDrill.Add(drill);
                     PointF p = new PointF();
                     // The hatch brush is created once per drill and is used only to fill grooves.
@@ -420,8 +420,7 @@ namespace CNCFileTranslate.Drawing
 
 
                                     // The position line runs from the left edge to the groove's
-                                    // left side. The number drawn is ya, even though the line
-                                    // measures along X.
+                                    // left side and is labelled with that distance.
                                     wPt1 = new PointF(ptSide.X + (0) * scals, ptSide.Y + (ya + lg / 2 + 100) * scals);
                                     wPt2 = new PointF(ptSide.X + (xa - diam / 2) * scals, ptSide.Y + (ya + lg / 2 + 100) * scals);
                                     graph.DrawLine(Pens.Cyan, wPt1, wPt2);
@@ -435,7 +434,7 @@ namespace CNCFileTranslate.Drawing
                                     graph.DrawLine(wLPen, wPt1, wPt2);
 
                                     wPt2 = new PointF(ptSide.X + (xa - diam / 2) * scals, ptSide.Y + (ya + lg / 2 + 100) * scals);
-                                    graph.DrawString(ya.ToString(), new Font("宋体", 8 * scals), Brushes.Black, wPt2);
+                                    graph.DrawString((xa - diam / 2).ToString(), new Font("宋体", 8 * scals), Brushes.Black, wPt2);
                                 }
                                 else
                                 {
@@ -943,7 +942,7 @@ namespace CNCFileTranslate.Drawing
                                         graph.DrawLine(wLPen, wPt1, wPt2);
 
                                         wPt2 = new PointF(ptSide.X + (xa - diam / 2) * scals, ptSide.Y + (ya + lg / 2 + 100) * scals);
-                                        graph.DrawString(ya.ToString(), new Font("宋体", 8 * scals), Brushes.Black, wPt2);
+                                        graph.DrawString((xa - diam / 2).ToString(), new Font("宋体", 8 * scals), Brushes.Black, wPt2);
                                     }
                                     else
                                     {
@@ -1419,7 +1418,7 @@ namespace CNCFileTranslate.Drawing
                                         graph.DrawLine(wLPen, wPt1, wPt2);
 
                                         wPt2 = new PointF(ptCode.X + (xa - diam / 2) * scals, ptCode.Y + (ya + lg / 2 + 100) * scals);
-                                        graph.DrawString(ya.ToString(), new Font("宋体", 8 * scals), Brushes.Black, wPt2);
+                                        graph.DrawString((xa - diam / 2).ToString(), new Font("宋体", 8 * scals), Brushes.Black, wPt2);
                                     }
                                     else
                                     {
@@ -2010,7 +2009,7 @@ namespace CNCFileTranslate.Drawing
                     ptMarkStart = ptSide;
                     // The origin is chosen again for each drill. If drills in one list belong to
                     // different views, their segments join points from both views.
-                    if (lstDrillL[i].FaceSide == 1 && sSideCode != "")
+                    if (lstDrillL[i].FaceSide != 0 && !(sSideCode == "" && sBackCode != ""))
                         ptMarkStart = ptCode;
 
                     if (i == 0)
@@ -2043,7 +2042,7 @@ namespace CNCFileTranslate.Drawing
                 for (int i = 0; i < lstDrillR.Count; i++)
                 {
                     ptMarkStart = ptSide;
-                    if (lstDrillR[i].FaceSide == 1 && sSideCode != "")
+                    if (lstDrillR[i].FaceSide != 0 && !(sSideCode == "" && sBackCode != ""))
                         ptMarkStart = ptCode;
                     if (i == 0)
                         wPt1 = new PointF(ptMarkStart.X + l * scals + markOffset * scals, ptMarkStart.Y);
@@ -2070,7 +2069,7 @@ namespace CNCFileTranslate.Drawing
                 for (int i = 0; i < lstDrillT.Count; i++)
                 {
                     ptMarkStart = ptSide;
-                    if (lstDrillT[i].FaceSide == 1 && sSideCode != "")
+                    if (lstDrillT[i].FaceSide != 0 && !(sSideCode == "" && sBackCode != ""))
                         ptMarkStart = ptCode;
                     // Despite its name, ptSide2X holds a Y coordinate: the chain runs above the
                     // view, or below it under drawType 2. offSet flips the extension lines to
@@ -2107,7 +2106,7 @@ namespace CNCFileTranslate.Drawing
                 for (int i = 0; i < lstDrillM.Count; i++)
                 {
                     ptMarkStart = ptSide;
-                    if (lstDrillM[i].FaceSide == 1 && sSideCode != "")
+                    if (lstDrillM[i].FaceSide != 0 && !(sSideCode == "" && sBackCode != ""))
                         ptMarkStart = ptCode;
                     ptSide2X = ptMarkStart.Y + w * scals + markOffset * scals;
                     if (drawType == 2)
@@ -2335,11 +2334,10 @@ namespace CNCFileTranslate.Drawing
 
                 for (int i = 0; i < lstDrillFT.Count; i++)
                 {
-                    // Face 1 chains go on the lower view when Code1 is present and on the upper
-                    // view otherwise. This rule is not the same as the one that placed the holes,
-                    // which needed both codes.
+                    // Face 1 chains go on the lower view when Code1 and Code2 are both present and
+                    // on the upper view otherwise, the same rule that placed the holes.
                     ptMarkStart = ptCode;
-                    if (sSideCode == "")
+                    if (sSideCode == "" || sBackCode == "")
                         ptMarkStart = ptSide;
                     ptSide2X = ptMarkStart.Y - markOffset2 * scals;
                     if (i == 0)
@@ -2379,7 +2377,7 @@ namespace CNCFileTranslate.Drawing
                 for (int i = 0; i < lstDrillFB.Count; i++)
                 {
                     ptMarkStart = ptCode;
-                    if (sSideCode == "")
+                    if (sSideCode == "" || sBackCode == "")
                         ptMarkStart = ptSide;
                     ptSide2X = ptMarkStart.Y + w * scals + markOffset2 * scals;
                     if (i == 0)
@@ -2417,7 +2415,7 @@ namespace CNCFileTranslate.Drawing
                 for (int i = 0; i < lstDrillFT.Count; i++)
                 {
                     ptMarkStart = ptCode;
-                    if (sSideCode == "")
+                    if (sSideCode == "" || sBackCode == "")
                         ptMarkStart = ptSide;
                     ptSide1X = ptMarkStart.X - markOffset2 * scals;
                     if (i == 0)
@@ -2460,7 +2458,7 @@ namespace CNCFileTranslate.Drawing
                 for (int i = 0; i < lstDrillFT.Count; i++)
                 {
                     ptMarkStart = ptCode;
-                    if (sSideCode == "")
+                    if (sSideCode == "" || sBackCode == "")
                         ptMarkStart = ptSide;
                     ptSide1X = ptMarkStart.X + l * scals + markOffset2 * scals;
 
