@@ -127,6 +127,12 @@ namespace Tests.CNCFileTranslate
                 Assert.True(File.Exists(mirolin));
                 Assert.True(File.Exists(jdoe));
             }
+
+            // a bar with 横纹 grain mirrors Y: the selected hole at YA 100 is drawn red at 560 - 100
+            CustomTreeNode barNode = FaceNode();
+            barNode.XmlParent = Node("<Object class='hbar'><Material MapDir='横纹' /><Transform Shape='' /></Object>");
+            using (Bitmap drill = DrawingHelper.DrawingPTP160PanelFaceDrill(barNode))
+                Assert.True(Red(drill, 137, 560));
         }
 
         [Fact]

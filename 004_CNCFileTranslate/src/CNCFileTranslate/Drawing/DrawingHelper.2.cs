@@ -148,6 +148,12 @@ namespace CNCFileTranslate.Drawing
                         // mirrored value.
                         drillYa = h - drillYa;
                         drillYe = h - drillYe;
+                        if (drillName == "开槽" && drillXa == drillXe)
+                        {
+                            float drillYTemp = drillYa;
+                            drillYa = drillYe;
+                            drillYe = drillYTemp;
+                        }
                     }
 
                     PointF pointsFP = new PointF();
@@ -685,12 +691,12 @@ namespace CNCFileTranslate.Drawing
                         Convert.ToSingle(drillDataMode.X) == drillX &&
                         Convert.ToSingle(drillDataMode.Y) == drillY &&
                         Convert.ToSingle(drillDataMode.XA) == drillXa &&
-                        Convert.ToSingle(drillDataMode.YA) == drillYa &&
+                        Convert.ToSingle(drillDataMode.YA) == Convert.ToSingle(drillDataModeGlobal.YA) &&
                         Convert.ToSingle(drillDataMode.ZA) == drillZa;
 
                     // Whether a drilling is the selected one is decided by exact float equality on
-                    // name, diameter, depth, face, X, Y, XA, YA and ZA. drillYa here is the value
-                    // after any grain mirroring. Only a full match draws the item in red;
+                    // name, diameter, depth, face, X, Y, XA, YA and ZA. YA here is the raw value
+                    // before any grain mirroring. Only a full match draws the item in red;
                     // everything else is drawn in black.
                     if (drillName == "开槽")
                     {
