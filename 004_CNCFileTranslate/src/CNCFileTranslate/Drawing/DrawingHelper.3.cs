@@ -94,7 +94,7 @@ namespace CNCFileTranslate.Drawing
                                 // For a slot, (XA, YA) is the start of its centre line, so the
                                 // rectangle's top edge sits half a width above it. For example, YA
                                 // = 200 and diam = 8 put the top at 100 + 200 - 4 = 296.
-                                elementStart = new System.Drawing.PointF(start.X + XA, start.Y + YA - (diam / 2));//起绘坐标
+                                elementStart = new System.Drawing.PointF(start.X + Math.Min(XA, XE), start.Y + YA - (diam / 2));//起绘坐标
                                 referenceOriginPointB = new System.Drawing.PointF(start.X + XA, start.Y + YA + (diam / 2));//参考原点B
                                 // The short cyan extension runs 10 units below the slot's lower
                                 // edge, and the length dimension line is drawn at that height.
@@ -324,7 +324,7 @@ namespace CNCFileTranslate.Drawing
 
                             if (name == "开槽")
                             {
-                                elementStart = new System.Drawing.PointF(start.X + XA, start.Y + YA - (diam / 2));//起绘坐标
+                                elementStart = new System.Drawing.PointF(start.X + Math.Min(XA, XE), start.Y + YA - (diam / 2));//起绘坐标
                                 referenceOriginPointB = new System.Drawing.PointF(start.X + XA, start.Y + YA + (diam / 2));//参考原点B
                                 PointF pointBEnd = new System.Drawing.PointF(start.X + XA, start.Y + YA + (diam / 2) + 10);//结束点B
 
