@@ -5,6 +5,7 @@ namespace CNCFileTranslate.Drawing
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using System.Drawing.Imaging;
+    using System.IO;
     using System.Xml;
 
     public partial class DrawingHelper
@@ -95,6 +96,9 @@ namespace CNCFileTranslate.Drawing
                     drawWidth = Convert.ToInt32(length);
                     drawHeight = Convert.ToInt32(width);
                 }
+                // The edge-distance labels use the unrounded size along each drawn axis.
+                float labelWidth = (mapDir == "竖纹") ? width : length;
+                float labelHeight = (mapDir == "竖纹") ? length : width;
                 // Both lists are filled but the loop below re-selects all drills, so face
                 // filtering happens in the switch, not here.
                 XmlNodeList frontDrills = currentNode.SelectNodes("DrillData/Drill[@Face='1']");
@@ -135,10 +139,9 @@ namespace CNCFileTranslate.Drawing
                 // adjusts the front origin, so they stay at the unshifted corner.
                 DrawingCoordinateSystem(graphics, frontOrigin);
                 DrawingGlobalDimension(graphics, frontOrigin, length * scale, width * scale, scale, "", "");
-                // The back view is offset from the raw width, not from drawHeight. For bar panels
-                // whose MapDir is "竖纹", drawHeight is the length, so the gap between the two views
-                // differs from other panels.
-                backOrigin = new PointF(100f, (Convert.ToInt32(width) * scale) + 300f);
+                // The back view is offset from drawHeight, so the gap between the two views is the
+                // same for every panel, whatever its MapDir.
+                backOrigin = new PointF(100f, (drawHeight * scale) + 300f);
                 if ((panelClass != "dbar") && ((panelClass != "hbar") && (panelClass != "vbar")))
                 {
                     graphics.DrawRectangle(Pens.Black, backOrigin.X, backOrigin.Y, drawWidth * scale, drawHeight * scale);
@@ -302,10 +305,7 @@ namespace CNCFileTranslate.Drawing
                                         lineEnd = new PointF(frontOrigin.X - (60f * scale), (frontOrigin.Y + ya) + (20f * scale));
                                         graphics.TranslateTransform(lineEnd.X, lineEnd.Y);
                                         graphics.RotateTransform(-90f);
-                                        // The distance from the bottom edge uses width rather than
-                                        // drawHeight. For bar panels drawn with length down, this
-                                        // label and the drawn line can disagree.
-                                        graphics.DrawString((width * scale - ya).ToString(), new Font("宋体", 8f * scale), Brushes.Black, new PointF(0f, 0f));
+                                        graphics.DrawString((labelHeight * scale - ya).ToString(), new Font("宋体", 8f * scale), Brushes.Black, new PointF(0f, 0f));
                                         graphics.ResetTransform();
                                     }
                                 }
@@ -321,9 +321,7 @@ namespace CNCFileTranslate.Drawing
                                     lineEnd = new PointF(frontOrigin.X + (drawWidth * scale), frontOrigin.Y - (40f * scale));
                                     graphics.DrawLine(pen, lineStart, lineEnd);
                                     lineEnd = new PointF((frontOrigin.X + xa) + (20f * scale), (frontOrigin.Y - (40f * scale)) - (10f * scale));
-                                    // The label from the right edge uses length rather than
-                                    // drawWidth, the same pairing as the vertical case above.
-                                    graphics.DrawString((length * scale - xa).ToString(), new Font("宋体", 8f * scale), Brushes.Black, lineEnd);
+                                    graphics.DrawString((labelWidth * scale - xa).ToString(), new Font("宋体", 8f * scale), Brushes.Black, lineEnd);
                                     if (ya < ((drawHeight * scale) / 2f))
                                     {
                                         lineStart = new PointF(frontOrigin.X + (drawWidth * scale), frontOrigin.Y);
@@ -358,7 +356,7 @@ namespace CNCFileTranslate.Drawing
                                         lineEnd = new PointF(frontOrigin.X + (drawWidth * scale) + (30f * scale), (frontOrigin.Y + ya) + (20f * scale));
                                         graphics.TranslateTransform(lineEnd.X, lineEnd.Y);
                                         graphics.RotateTransform(-90f);
-                                        graphics.DrawString((width * scale - ya).ToString(), new Font("宋体", 8f * scale), Brushes.Black, new PointF(0f, 0f));
+                                        graphics.DrawString((labelHeight * scale - ya).ToString(), new Font("宋体", 8f * scale), Brushes.Black, new PointF(0f, 0f));
                                         graphics.ResetTransform();
                                     }
                                 }
@@ -517,7 +515,7 @@ namespace CNCFileTranslate.Drawing
                                         lineEnd = new PointF(backOrigin.X - (50f * scale), (backOrigin.Y + ya) + (30f * scale));
                                         graphics.TranslateTransform(lineEnd.X, lineEnd.Y);
                                         graphics.RotateTransform(-90f);
-                                        graphics.DrawString((width * scale - ya).ToString(), new Font("宋体", 8f * scale), Brushes.Black, new PointF(0f, 0f));
+                                        graphics.DrawString((labelHeight * scale - ya).ToString(), new Font("宋体", 8f * scale), Brushes.Black, new PointF(0f, 0f));
                                         graphics.ResetTransform();
                                     }
                                 }
@@ -535,7 +533,7 @@ namespace CNCFileTranslate.Drawing
                                     // The back-view right-edge X label starts at the hole's X
                                     // rather than 20 units to its right as on the front view.
                                     lineEnd = new PointF(backOrigin.X + xa, (backOrigin.Y - (40f * scale)) - (10f * scale));
-                                    graphics.DrawString((length * scale - xa).ToString(), new Font("宋体", 8f * scale), Brushes.Black, lineEnd);
+                                    graphics.DrawString((labelWidth * scale - xa).ToString(), new Font("宋体", 8f * scale), Brushes.Black, lineEnd);
                                     if (ya < ((drawHeight * scale) / 2f))
                                     {
                                         lineStart = new PointF(backOrigin.X + (drawWidth * scale), backOrigin.Y);
@@ -567,7 +565,7 @@ namespace CNCFileTranslate.Drawing
                                         lineEnd = new PointF(backOrigin.X + (drawWidth * scale) + (30f * scale), (backOrigin.Y + ya) + (20f * scale));
                                         graphics.TranslateTransform(lineEnd.X, lineEnd.Y);
                                         graphics.RotateTransform(-90f);
-                                        graphics.DrawString((width * scale - ya).ToString(), new Font("宋体", 8f * scale), Brushes.Black, new PointF(0f, 0f));
+                                        graphics.DrawString((labelHeight * scale - ya).ToString(), new Font("宋体", 8f * scale), Brushes.Black, new PointF(0f, 0f));
                                         graphics.ResetTransform();
                                     }
                                 }
@@ -701,7 +699,7 @@ namespace CNCFileTranslate.Drawing
                             lineEnd = new PointF(sideOrigin.X - (45f * scale), (sideOrigin.Y + ya) + (20f * scale));
                             graphics.TranslateTransform(lineEnd.X, lineEnd.Y);
                             graphics.RotateTransform(-90f);
-                            graphics.DrawString((width * scale - ya).ToString(), new Font("宋体", 8f * scale), Brushes.Black, new PointF(0f, 0f));
+                            graphics.DrawString((labelHeight * scale - ya).ToString(), new Font("宋体", 8f * scale), Brushes.Black, new PointF(0f, 0f));
                             graphics.ResetTransform();
                             break;
                         }
@@ -753,7 +751,7 @@ namespace CNCFileTranslate.Drawing
                             lineEnd = new PointF(sideOrigin.X + (drawWidth * scale) + (15f * scale), (sideOrigin.Y + ya) + (20f * scale));
                             graphics.TranslateTransform(lineEnd.X, lineEnd.Y);
                             graphics.RotateTransform(-90f);
-                            graphics.DrawString((width * scale - ya).ToString(), new Font("宋体", 8f * scale), Brushes.Black, new PointF(0f, 0f));
+                            graphics.DrawString((labelHeight * scale - ya).ToString(), new Font("宋体", 8f * scale), Brushes.Black, new PointF(0f, 0f));
                             graphics.ResetTransform();
                             break;
                         }
@@ -834,16 +832,16 @@ namespace CNCFileTranslate.Drawing
                 }
                 // The recording ends when these objects are released. Everything drawn through
                 // graphics before this point is what gets written to mf.emf.
-                image.Dispose();
-                metafile.Dispose();
                 if (graphics != null)
                 {
                     graphics.Dispose();
                 }
+                image.Dispose();
+                metafile.Dispose();
                 // The returned bitmap is loaded from the metafile on disk, so the file must be
                 // complete before this line. Anything drawn after the metafile is released would
                 // not appear in the result.
-                return new Bitmap(metafilePath);
+                return new Bitmap(new MemoryStream(File.ReadAllBytes(metafilePath)));
             }
             catch (Exception exception)
             {
