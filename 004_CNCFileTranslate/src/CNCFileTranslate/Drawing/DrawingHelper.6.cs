@@ -169,10 +169,10 @@ namespace CNCFileTranslate.Drawing
                                 lineStart = new PointF(point0.X + drillXA, point0.Y + drillYA);
                                 lineEnd = new PointF(point0.X + drillXE, point0.Y + drillYE);
                                 // The groove is drawn as a rectangle of drillLength by dDiam,
-                                // starting at XA and centred vertically on YA. For example, with
-                                // YA 50 and Diam 8, it spans y 46 to 54 relative to the origin. XE
-                                // and YE do not affect the rectangle's shape.
-                                graph.DrawRectangle(Pens.Black, lineStart.X, lineStart.Y - dDiam / 2, drillLength, dDiam);
+                                // starting at the smaller of XA and XE and centred vertically on
+                                // YA. For example, with YA 50 and Diam 8, it spans y 46 to 54
+                                // relative to the origin. YE does not affect the rectangle's shape.
+                                graph.DrawRectangle(Pens.Black, Math.Min(lineStart.X, lineEnd.X), lineStart.Y - dDiam / 2, drillLength, dDiam);
                                 // Two 10-pixel extension lines drop from the groove's lower edge
                                 // at the start and end X. The arrowed line joining them carries
                                 // the length label.
@@ -347,7 +347,7 @@ namespace CNCFileTranslate.Drawing
                             {
                                 lineStart = new PointF(point1.X + drillXA, point1.Y + drillYA);
                                 lineEnd = new PointF(point1.X + drillXE, point1.Y + drillYE);
-                                graph.DrawRectangle(Pens.Black, lineStart.X, lineStart.Y - dDiam / 2, drillLength, dDiam);
+                                graph.DrawRectangle(Pens.Black, Math.Min(lineStart.X, lineEnd.X), lineStart.Y - dDiam / 2, drillLength, dDiam);
                                 lineStart = new PointF(point1.X + drillXA, point1.Y + drillYA + dDiam / 2);
                                 lineEnd = new PointF(point1.X + drillXA, point1.Y + drillYA + dDiam / 2 + 10);
                                 graph.DrawLine(Pens.Cyan, lineStart, lineEnd);
