@@ -185,6 +185,20 @@ namespace Tests.CNCFileTranslate
         }
 
         [Fact]
+        public void DrawingPanel111_WithOneCode_DrawsTheBackHolesOnTheOneView()
+        {
+            using (Bitmap bmp = White(1000, 1000))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                    DrawingHelper.DrawingPanel111(g, Node(Panel.Replace(" Code2='N001B'", "")), new PointF(0, 0), new Rectangle(0, 0, 1000, 1000), 1f);
+
+                // the face 1 hole (37,460) lies on the view at (100,100), not off the board
+                Assert.True(Ink(bmp, 137, 560));
+                Assert.False(Ink(bmp, 37, 460));
+            }
+        }
+
+        [Fact]
         public void PointArray_ScalesAndOffsetsPoints_AndReadsArcFields()
         {
             List<Position> scaled = DrawingHelper.PointArray("0,0,0,0,0,0;400,300,50,10,20,A", new PointF(100, 50), "", "panel", 0.5f);

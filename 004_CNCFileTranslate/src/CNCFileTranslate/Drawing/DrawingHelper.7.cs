@@ -127,6 +127,7 @@ namespace CNCFileTranslate.Drawing
                 {
                     //单面
                     pt11 = new PointF(pt.X + 100 * scals, pt.Y + 100 * scals);
+                    pt12 = pt11;
                     graph.DrawRectangle(Pens.Black, pt11.X, pt11.Y, iLength * scals, iWidth * scals);
                     DrawingCoordinateSystem(graph, pt11);
                     DrawingGlobalDimension(graph, pt11, iLength, iWidth, scals, "", "");
