@@ -399,8 +399,8 @@ namespace CNCFileTranslate.Drawing
                                     pt2 = new System.Drawing.PointF(ptt.X + (xa + diam / 2 + 10) * scals, ptt.Y + (ya + grooveLen / 2 + 20) * scals);
                                     graph.DrawString("槽深：" + depth + "mm", new System.Drawing.Font("宋体", 8 * scals), System.Drawing.Brushes.Green, pt2);
                                     // Distance from the left panel edge to the groove, drawn 100
-                                    // units below the groove's mid-length. The label prints ya
-                                    // even though the line is horizontal and spans X.
+                                    // units below the groove's mid-length. The label prints the
+                                    // X distance to the groove's left wall.
                                     pt1 = new System.Drawing.PointF(ptt.X + (0) * scals, ptt.Y + (ya + grooveLen / 2 + 100) * scals);
                                     pt2 = new System.Drawing.PointF(ptt.X + (xa - diam / 2) * scals, ptt.Y + (ya + grooveLen / 2 + 100) * scals);
                                     graph.DrawLine(System.Drawing.Pens.Cyan, pt1, pt2);
@@ -411,7 +411,7 @@ namespace CNCFileTranslate.Drawing
                                     pt2 = new System.Drawing.PointF(ptt.X + (xa - diam / 2) * scals, ptt.Y + (ya + grooveLen / 2 + 100) * scals);
                                     graph.DrawLine(color2, pt1, pt2);
                                     pt2 = new System.Drawing.PointF(ptt.X + (xa - diam / 2) * scals, ptt.Y + (ya + grooveLen / 2 + 100) * scals);
-                                    graph.DrawString(ya.ToString(), new System.Drawing.Font("宋体", 8 * scals), System.Drawing.Brushes.Black, pt2);
+                                    graph.DrawString((xa - diam / 2).ToString(), new System.Drawing.Font("宋体", 8 * scals), System.Drawing.Brushes.Black, pt2);
                                 }
                                 else
                                 {
@@ -879,7 +879,7 @@ namespace CNCFileTranslate.Drawing
                                         pt2 = new System.Drawing.PointF(ptt.X + (xa - diam / 2) * scals, ptt.Y + (ya + grooveLen / 2 + 100) * scals);
                                         graph.DrawLine(color2, pt1, pt2);
                                         pt2 = new System.Drawing.PointF(ptt.X + (xa - diam / 2) * scals, ptt.Y + (ya + grooveLen / 2 + 100) * scals);
-                                        graph.DrawString(ya.ToString(), new System.Drawing.Font("宋体", 8 * scals), System.Drawing.Brushes.Black, pt2);
+                                        graph.DrawString((xa - diam / 2).ToString(), new System.Drawing.Font("宋体", 8 * scals), System.Drawing.Brushes.Black, pt2);
                                     }
                                     else
                                     {
@@ -1291,7 +1291,7 @@ namespace CNCFileTranslate.Drawing
                                         pt2 = new System.Drawing.PointF(ptb.X + (xa - diam / 2) * scals, ptb.Y + (ya + grooveLen / 2 + 100) * scals);
                                         graph.DrawLine(color2, pt1, pt2);
                                         pt2 = new System.Drawing.PointF(ptb.X + (xa - diam / 2) * scals, ptb.Y + (ya + grooveLen / 2 + 100) * scals);
-                                        graph.DrawString(ya.ToString(), new System.Drawing.Font("宋体", 8 * scals), System.Drawing.Brushes.Black, pt2);
+                                        graph.DrawString((xa - diam / 2).ToString(), new System.Drawing.Font("宋体", 8 * scals), System.Drawing.Brushes.Black, pt2);
                                     }
                                     else
                                     {
@@ -2132,8 +2132,8 @@ namespace CNCFileTranslate.Drawing
                         graph.DrawString(RoundBit((pt2.Y - pt1.Y) / scals, 1).ToString(), new System.Drawing.Font("宋体", 8 * scals), System.Drawing.Brushes.Black, new System.Drawing.PointF(lineStart, (pt1.Y + pt2.Y) / 2));
                     }
                 }
-                // Face 1 holes are chained like face 0, but on the bottom view, unless Code1 is
-                // missing: then face 1 was drawn on the top view above, and its chains follow it
+                // Face 1 holes are chained like face 0, but on the bottom view, unless Code1 or
+                // Code2 is missing: then face 1 was drawn on the top view above, and its chains follow it
                 // there.
                 listLF2.Clear();
                 for (int i = 0; i < listLB.Count; i++)
@@ -2145,7 +2145,7 @@ namespace CNCFileTranslate.Drawing
                 for (int i = 0; i < listLF2.Count; i++)
                 {
                     ptpara = ptb;
-                    if (path1 == "")
+                    if (path1 == "" || path2 == "")
                         ptpara = ptt;
                     // Unlike the face 0 row, this upper chain has no isYangwen offset, though the
                     // closing point below still switches to intwid.
@@ -2184,7 +2184,7 @@ namespace CNCFileTranslate.Drawing
                 for (int i = 0; i < listLB2.Count; i++)
                 {
                     ptpara = ptb;
-                    if (path1 == "")
+                    if (path1 == "" || path2 == "")
                         ptpara = ptt;
                     lineStart = ptpara.Y + intwid * scals + dis2 * scals;
                     // With isYangwen 2 this lower chain sits below intlen, the Y extent of these
@@ -2225,7 +2225,7 @@ namespace CNCFileTranslate.Drawing
                 for (int i = 0; i < listLF3.Count; i++)
                 {
                     ptpara = ptb;
-                    if (path1 == "")
+                    if (path1 == "" || path2 == "")
                         ptpara = ptt;
                     lineStart = ptpara.X - dis2 * scals;
                     if (i == 0)
@@ -2262,7 +2262,7 @@ namespace CNCFileTranslate.Drawing
                 for (int i = 0; i < listLF3.Count; i++)
                 {
                     ptpara = ptb;
-                    if (path1 == "")
+                    if (path1 == "" || path2 == "")
                         ptpara = ptt;
                     lineStart = ptpara.X + intlen * scals + dis2 * scals;
                     if (i == 0)
