@@ -22,6 +22,7 @@ namespace Tests.CNCFileTranslate
                 "<CncCode Code1='N001A' Code2='N001B' /><DrillData Name='孔位'>" +
                 "<Drill Name='胶粒孔' Diam='8' Depth='12' Face='0' X='37' Y='100' XA='37' YA='100' ZA='0' />" +
                 "<Drill Name='开槽' Diam='6' Depth='8' Face='0' Length='720' X='0' Y='540' XA='0' YA='540' XE='720' YE='540' /></DrillData></Object>" +
+                "<Object class='hardware' Name='铰链' />" +
                 "<Object class='panel' Name='底板'><Var Name='长' NickName='Length' Value='764' /><CncCode Code2='N002B' /></Object>" +
                 "</SingleGroup></ComposeGroup></SceneBOM>");
             string old = Helper.BiesseCNCFolder;
@@ -38,6 +39,7 @@ namespace Tests.CNCFileTranslate
 
             ComposeGroup group = Assert.Single(groups);
             Assert.Equal(new[] { "地柜", "柜体", "1", "7" }, new[] { group.Name, group.GoodsType, group.RoomNumber, group.ID });
+            // the hardware Object is left out, and the panel after it kept
             var panels = Assert.Single(group.SingleGroup).Object;
             Assert.Equal(new[] { "左侧板", "底板" }, panels.Select(o => o.Name));
             Assert.Equal("560", panels[0].getVarString("Width"));

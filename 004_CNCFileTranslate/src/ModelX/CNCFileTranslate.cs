@@ -141,11 +141,9 @@ namespace ModelX
                             string cclass = node3.SelectSingleNode(".").Attributes["class"].InnerText;
                             if (cclass != "panel")
                             {
-                                // The first Object whose class attribute is not "panel" ends the
-                                // scan of this SingleGroup, so every later Object in it is
-                                // skipped, including later panels; only panels that come before
-                                // any non-panel Object are kept.
-                                break;
+                                // An Object whose class attribute is not "panel" is skipped, and
+                                // the scan goes on with the next Object of this SingleGroup.
+                                continue;
                             }
                             string ccName = node3.SelectSingleNode(".").Attributes["Name"].InnerText;
 
