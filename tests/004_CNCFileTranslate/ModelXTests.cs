@@ -59,7 +59,7 @@ namespace Tests.CNCFileTranslate
             var p = new PointF(100, 50);
             Assert.Equal(new PointF(500, 350), Coordinate.Rotate180(p, 600, 400, 0));
             Assert.Equal(new PointF(500, 50), Coordinate.Rotate180(p, 600, 400, 2));
-            Assert.Equal(new PointF(50, 300), Coordinate.Rotate90(p, 600, 400, 1));
+            Assert.Equal(new PointF(50, 500), Coordinate.Rotate90(p, 600, 400, 1));
             Assert.Equal(p, Coordinate.Rotate90(p, 600, 400, 3));
             Assert.Equal(new PointF(500, 50), Coordinate.Rotate90(p, 600, 400, 4));
             Assert.Equal(new PointF(500, 50), Coordinate.TurnOver_Y(p, 600, 400, 0));

@@ -32,7 +32,7 @@ namespace ModelX
 			if (Face == 0 || Face == 1)
 			{
 				result.X = pf.Y;
-				result.Y = width - pf.X;
+				result.Y = length - pf.X;
 			}
 			else if (Face == 2 || Face == 3)
 			{
