@@ -187,6 +187,10 @@ namespace MainMenuInfo.Management
                         return;
                     }
                 }
+                else
+                {
+                    return;
+                }
             }
             else
             {
@@ -233,7 +237,7 @@ namespace MainMenuInfo.Management
                             {
                                 CreateNoWindow = true,
                                 FileName = tmpStr,
-                                Arguments = strBom,
+                                Arguments = "\"" + strBom + "\"",
                                 UseShellExecute = true,
                                 WorkingDirectory=WebSetting.exePath+"CNC"
                             }
@@ -289,8 +293,8 @@ namespace MainMenuInfo.Management
                     textCustomer.Text = tmpList[1];
                     textOrderNo.Text = tmpList[0];
                     textPhone.Text = tmpList[3];
-                    StyleHelper.SetCheckBox_IsChecked(NCheckRelink, tmpList[6]);
-                    StyleHelper.SetCheckBox_IsChecked(NCheckOnlySel, tmpList[7]);
+                    if (tmpList.Length > 6) StyleHelper.SetCheckBox_IsChecked(NCheckRelink, tmpList[6]);
+                    if (tmpList.Length > 7) StyleHelper.SetCheckBox_IsChecked(NCheckOnlySel, tmpList[7]);
                 }
                 tpReturn = true;
             }
