@@ -403,7 +403,7 @@ namespace quarovia
                     File.Delete(dsg);
                     string outPath = exePath + "order.zip";
                     ZipHelper.ZipFiles(zipFilePath, outPath, 8, "", "");
-                    File.Copy(outPath, savePath);
+                    File.Copy(outPath, savePath, true);
                     Directory.Delete(zipFilePath, true);
                 }
             }
