@@ -345,7 +345,10 @@ namespace quarovia
         }
         public void CommandStart(List<string> pargs)
         {
-            updateinfoPart.Close();
+            if (updateinfoPart != null)
+            {
+                updateinfoPart.Close();
+            }
             string file_path = pargs[1];
             string extension = System.IO.Path.GetExtension(file_path);
 
