@@ -110,7 +110,11 @@ namespace quarovia
                 win_showsavefile.HiddenThis();
                 System.Windows.Forms.MessageBox.Show("保存成功");
             }
-            // These checks run whether or not the save above succeeded.
+            else
+            {
+                return;
+            }
+            // These checks run only when the save above succeeded.
             if (win_showsavefile.IsXinJian)
             {
                 win_showsavefile.HiddenThis();
@@ -352,8 +356,10 @@ namespace quarovia
                 string fileName = string.Format("{0:yyyyMMddHHmmssffff}", DateTime.Now);
                 //保存图片
                 Panel_3D.SendCommand_Str(CommandSetting.Detailxy, cloudShareFolder + "\\temp.bmp");
-                System.Drawing.Bitmap b = new System.Drawing.Bitmap(cloudShareFolder + "\\temp.bmp");
-                b.Save(uploadFolder + @"\" + fileName + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(cloudShareFolder + "\\temp.bmp"))
+                {
+                    b.Save(uploadFolder + @"\" + fileName + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                }
 
                 //保存scene压缩包
                 Scence_Set.SaveFile(uploadFolder + @"\" + fileName + ".cxf");// 前保存文件对工程数据改变
