@@ -247,7 +247,7 @@ namespace quarovia
                     var url = WebHelper.AssemblyGetUrl(netuetname, "UpLoadUnitUpdate", new object[] { bytes, SerialCode, md5 ,1, "555" ,"测试单元柜","55"}).ToString();
                     // On success the service answers with a page URL. Any other reply is shown to
                     // the user as the failure text.
-                    if (url.Contains("http://"))
+                    if (Uri.TryCreate(url, UriKind.Absolute, out Uri unitUri) && (unitUri.Scheme == Uri.UriSchemeHttp || unitUri.Scheme == Uri.UriSchemeHttps))
                     {
                         // The login token is appended only when ProductLibrary is 1.
                         if (AppSettingUser.ProductLibrary == 1)
@@ -264,7 +264,7 @@ namespace quarovia
                     break;
                 case "group":
                     var url_group = WebHelper.AssemblyGetUrl(netuetname, "UpLoadUnitUpdate", new object[] { bytes, SerialCode, md5, 1, "","测试组合柜",""}).ToString();
-                    if (url_group.Contains("http://"))
+                    if (Uri.TryCreate(url_group, UriKind.Absolute, out Uri groupUri) && (groupUri.Scheme == Uri.UriSchemeHttp || groupUri.Scheme == Uri.UriSchemeHttps))
                     {
                         if (AppSettingUser.ProductLibrary == 1)
                         {
