@@ -753,6 +753,7 @@ namespace quarovia
                 // The scene is copied only after the repeat check, so LastFile holds this scene
                 // for the next comparison. The second copy goes into the folder that gets zipped.
                 File.Copy(filer, eee.lastfilePath, true);
+                Directory.CreateDirectory(localdir1);
                 File.Copy(filer, filer1, true);
                 string localpath1 = BRIRIVIK.Helper.WebSetting.exePath + @"\\cloud\\tempcloud";
                 string localpath2 = BRIRIVIK.Helper.WebSetting.exePath + @"\\cloud\\tempcloud\\render.set";
