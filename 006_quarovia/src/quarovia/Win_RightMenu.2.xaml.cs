@@ -128,8 +128,8 @@ namespace quarovia
                 if (IsClear)
                 {
                     panel.Children.Clear();
-                    return;
                 }
+                return;
             }
 
             if (IsClear)
@@ -362,8 +362,11 @@ namespace quarovia
                         }                        
                     }
 
-                    var firstrdbtn = this.panelMenuBig.Children[0] as RadioButton;//第一个类型
-                    firstrdbtn.IsChecked = true;
+                    if (this.panelMenuBig.Children.Count > 0)
+                    {
+                        var firstrdbtn = this.panelMenuBig.Children[0] as RadioButton;//第一个类型
+                        firstrdbtn.IsChecked = true;
+                    }
                 }
                 else
                 {
@@ -386,8 +389,11 @@ namespace quarovia
                         }
                     }
 
-                    var firstrdbtn = this.panelMenuBig.Children[0] as RadioButton;//第一个类型
-                    firstrdbtn.IsChecked = true;
+                    if (this.panelMenuBig.Children.Count > 0)
+                    {
+                        var firstrdbtn = this.panelMenuBig.Children[0] as RadioButton;//第一个类型
+                        firstrdbtn.IsChecked = true;
+                    }
                 }
 
                 if (type != "公司材质" )
@@ -549,7 +555,7 @@ namespace quarovia
 
                 this.Dispatcher.Invoke(new Action(() =>
                 {
-                    if (GetErrMessage(retobj.ErrorCode) == false)
+                    if (retobj != null && GetErrMessage(retobj.ErrorCode) == false)
                     {
                         return;
                     }
