@@ -713,8 +713,8 @@ namespace quarovia
             else if (type == 0)
             {
                 string values = "PartsID=" + prod.id.ToString() + "&PartsNumber=" + prod.pno + "&PartsName=" + prod.pname;
-                // The type 0 record always reports PartsPrice=1200, whatever prod.price holds.
-                values += "&PartsSpecs=" + prod.pwidth.ToString() + "*" + prod.plength.ToString() + "*" + prod.pheight.ToString() + "&PartsPrice=1200";
+                // The type 0 record reports PartsPrice from prod.price.
+                values += "&PartsSpecs=" + prod.pwidth.ToString() + "*" + prod.plength.ToString() + "*" + prod.pheight.ToString() + "&PartsPrice=" + prod.price.ToString();
                 values += "&SalesName=" + ModelProduct.SalesName;
                 values += "&PMTypeName=" + ModelProduct.PMTypeName + "&PSTypeName=" + ModelProduct.PSTypeName;
                 values += "&SubType=0";
