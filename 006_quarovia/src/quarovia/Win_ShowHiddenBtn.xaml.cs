@@ -99,8 +99,8 @@ namespace quarovia
         public bool ChangeState()
         {
             this.IsShowHidden = !IsShowHidden;
-            gridHouseMap.Visibility = Visibility.Hidden;
-            Opt_ShowHiddenClick.Visibility = Visibility.Hidden;
+            gridHouseMap.Visibility = IsShowHidden ? Visibility.Visible : Visibility.Hidden;
+            Opt_ShowHiddenClick.Visibility = IsShowHidden ? Visibility.Visible : Visibility.Hidden;
             return this.IsShowHidden;
         }
 
