@@ -68,12 +68,12 @@ namespace WELBENOR
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
             RoomTP = comb.Text;
-            // Each box must hold a whole number, because Convert.ToInt32 throws on blanks or
-            // decimals. C and D are read even while disabled.
-            LenA = Convert.ToInt32(obj_Achang.Text);
-            LenB = Convert.ToInt32(obj_Bchang.Text);
-            LenC = Convert.ToInt32(obj_Cchang.Text);
-            LenD = Convert.ToInt32(obj_Dchang.Text);
+            // Each box may hold a decimal number; a blank or unreadable box reads as 0.
+            // C and D are read even while disabled.
+            LenA = ParseLen(obj_Achang.Text);
+            LenB = ParseLen(obj_Bchang.Text);
+            LenC = ParseLen(obj_Cchang.Text);
+            LenD = ParseLen(obj_Dchang.Text);
             // Wall height, thickness and angle may hold decimals.
             WallHeight = Convert.ToDouble(obj_WallGao.Text);
             WallHou = Convert.ToDouble(obj_WallHou.Text);
@@ -82,6 +82,12 @@ namespace WELBENOR
             // window.
             onqueren?.Invoke(this);
 
+        }
+
+        private static float ParseLen(string text)
+        {
+            float value;
+            return float.TryParse(text, out value) ? value : 0;
         }
 
         private void Grid_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
