@@ -194,6 +194,7 @@ namespace GarraVia
             if (m_sence.N_Paramets.N_AutoSave)
             {
                 AutoSave = new System.Threading.Thread(AutoSaveFile);
+                AutoSave.IsBackground = true;
                 AutoSave.Start();
             }
         }
@@ -291,7 +292,10 @@ namespace GarraVia
                 }
                 else
                 {
-                    New_SaveFile(filename, islincun);
+                    if (!New_SaveFile(filename, islincun))
+                    {
+                        return false;
+                    }
                 }
                 //保存成功后 需要重新下载数据 
                 panel_3D.IsOpen3D = false;
@@ -803,6 +807,16 @@ namespace GarraVia
             }
             catch (Exception)
             {
+                try
+                {
+                    if (File.Exists(strLocalFilePath))
+                    {
+                        File.Delete(strLocalFilePath);
+                    }
+                }
+                catch (Exception)
+                {
+                }
             }
 
         }
@@ -891,8 +905,8 @@ namespace GarraVia
             {
                 OnProgressBarLoadModel_Next(1);
             }
-            CurrentCount++;
-            if (CurrentCount >= SumDownCount && CurXmlString != null)
+            int doneCount = Interlocked.Increment(ref CurrentCount);
+            if (doneCount >= SumDownCount && CurXmlString != null)
             {
                 //所有下载完毕之后执行函数
                 SetDownLoadState(false);
@@ -1074,6 +1088,7 @@ namespace GarraVia
                 if (AutoSave == null)
                 {
                     AutoSave = new System.Threading.Thread(AutoSaveFile);
+                    AutoSave.IsBackground = true;
                     AutoSave.Start();
                 }
             }
