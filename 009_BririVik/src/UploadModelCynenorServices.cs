@@ -167,11 +167,13 @@ namespace BririVik
         {
             bool flag = false;
             var md5 = FileHelper.GetMD5HashFromFile(fullname);
+            FileStream fileStream = null;
+            BinaryReader binaryReader = null;
             try
             {
 
-                FileStream fileStream = new FileStream(fullname, FileMode.Open);
-                BinaryReader binaryReader = new BinaryReader(fileStream);
+                fileStream = new FileStream(fullname, FileMode.Open);
+                binaryReader = new BinaryReader(fileStream);
                 long length = fileStream.Length;
                 long num = 20971520L;
                 // 20971520 is 20 × 1024 × 1024, the same 20 MB chunk size as above.
@@ -188,10 +190,15 @@ namespace BririVik
                 {
                     num = 20971520L;
                     byte[] array = binaryReader.ReadBytes((int)num);
-                    // Chunk results are not checked here; flag turns true once every chunk has
-                    // been sent, and resDT holds the UrlPath of the last reply.
+                    // A failed chunk ends the upload with false; flag turns true once every chunk
+                    // has succeeded, and resDT holds the UrlPath of the last reply.
                     returnModel = usingClient.CUpload(md5, returnModel.FileName, array, i, num2, fileStream.Length, "2",
                         "cxp", mess);
+                    if (!returnModel.Status)
+                    {
+                        resDT = "";
+                        return false;
+                    }
                 }
                 resDT = returnModel.UrlPath;
                 binaryReader.Dispose();
@@ -204,6 +211,11 @@ namespace BririVik
             {
                 // On an exception resDT carries the error message and the method returns false.
                 resDT = ex.Message;
+            }
+            finally
+            {
+                binaryReader?.Dispose();
+                fileStream?.Dispose();
             }
             return flag;
         }
