@@ -793,7 +793,7 @@ namespace GarviMex
             obj_mentao_kuan.Text = xmlelt1.GetAttribute("width");
 
             obj_mentao.IsChecked = true;
-            this.HasZsline = 1;
+            this.MenTao = 1;
             if (!string.IsNullOrWhiteSpace(obj_mentaogaodu.Text))
             {
                 this.ZsLine_height = float.Parse(obj_mentaogaodu.Text);
@@ -806,12 +806,12 @@ namespace GarviMex
 
             if (!string.IsNullOrWhiteSpace(obj_mentao_kuan.Text))
             {
-                this.ZsLine_depth = float.Parse(obj_mentao_kuan.Text);
+                this.MenTao_Kuan = float.Parse(obj_mentao_kuan.Text);
             }
             else
             {
                 obj_mentao_kuan.Text = "10";
-                this.ZsLine_depth = 10;
+                this.MenTao_Kuan = 10;
             }
 
 
