@@ -856,15 +856,15 @@ namespace ExcelTemplateDLL
                     // scaled by PriceRate.
                     cell10.SetCellValue(ofsData.FactoryPrice * (1 + (ofsData.AddFeeRate) / 100) * ofsData.Discount);//设置零售价
                     // A base price of 0 or 999999 marks the row as having no quote. This
-                    // assignment replaces whatever the area check set above.
-                    isError = ofsData.FactoryPrice != 999999 && ofsData.FactoryPrice != 0 ? false : true;
+                    // assignment keeps any mark the area check set above.
+                    isError = ofsData.FactoryPrice != 999999 && ofsData.FactoryPrice != 0 ? isError : true;
 
                 }
                 else
                 {
                     cell10.CellStyle = PriceStyle2;
                     cell10.SetCellValue(ofsData.Price * (1 + (ofsData.AddFeeRate) / 100) * ofsData.Discount);//设置零售价
-                    isError = ofsData.Price != 999999 && ofsData.Price != 0 ? false : true;
+                    isError = ofsData.Price != 999999 && ofsData.Price != 0 ? isError : true;
 
                 }
 
