@@ -349,13 +349,13 @@ namespace ExcelTemplateDLL
                        && a.BaseMat == s.BaseMat && a.ColorNumber == s.ColorNumber
                        && a.Holewidth == s.Holewidth && a.Holeheight == s.Holeheight && a.ObjectList.Count == s.ObjectList.Count
                        && a.QiCheng == s.QiCheng).ToList();
-                    // varTemp only serves as a quick pre-check on group-level fields. The
-                    // part-by-part comparison below runs over every entry in varList, and the
+                    // varTemp holds the entries that match on group-level fields. The
+                    // part-by-part comparison below runs over those entries, and the
                     // first entry whose parts all match receives the count.
                     if (varTemp.Count != 0)
                     {
                         bool isadd = true;
-                        foreach (SingleGroup sgroup in varList)
+                        foreach (SingleGroup sgroup in varTemp)
                         {
                             #region 单包部分;
                             // Parts are compared by position, so two doors with the same parts in
@@ -377,7 +377,7 @@ namespace ExcelTemplateDLL
                                     && sgroup.ObjectList[i].Material.BaseName == s.ObjectList[i].Material.BaseName//基材名称
                                     && sgroup.ObjectList[i].Material.BaseMat == s.ObjectList[i].Material.BaseMat//基材颜色编号
                                  )) && sgroup.ObjectList[i].VarList.Count == s.ObjectList[i].VarList.Count
-                                    && (sgroup.ObjectList[i].VarList.Count > 0 ? (sgroup.ObjectList[i].VarList[0].Value == s.ObjectList[i].VarList[0].Value && sgroup.ObjectList[i].VarList[1].Value == s.ObjectList[i].VarList[1].Value && sgroup.ObjectList[i].VarList[2].Value == s.ObjectList[i].VarList[2].Value) : true))
+                                    && (sgroup.ObjectList[i].VarList.Count > 0 ? (sgroup.ObjectList[i].VarList[0].Value == s.ObjectList[i].VarList[0].Value && (sgroup.ObjectList[i].VarList.Count < 2 || sgroup.ObjectList[i].VarList[1].Value == s.ObjectList[i].VarList[1].Value) && (sgroup.ObjectList[i].VarList.Count < 3 || sgroup.ObjectList[i].VarList[2].Value == s.ObjectList[i].VarList[2].Value)) : true))
                                 {
                                     isadd = true;
                                     #region 多门不是移门;
@@ -644,9 +644,9 @@ namespace ExcelTemplateDLL
                     if (varTemp.Count != 0)
                     {
 
-                        // The pre-check above also requires an equal Name, but this loop matches
-                        // on link code and size only.
-                        foreach (SingleGroup sgroup in varList)
+                        // This loop walks only the pre-check matches, so an equal Name is
+                        // required as well as link code and size.
+                        foreach (SingleGroup sgroup in varTemp)
                         {
                             if (s.LinkCode == sgroup.LinkCode
                                 && sgroup.Width == s.Width && sgroup.Height == s.Height && sgroup.Depth == s.Depth)
@@ -698,7 +698,7 @@ namespace ExcelTemplateDLL
                     if (varTemp.Count != 0)
                     {
                         bool isadd = true;
-                        foreach (SingleGroup sgroup in varList)
+                        foreach (SingleGroup sgroup in varTemp)
                         {
                             // For each drawer part that is present on s (box, face, handle,
                             // track), a mismatch with the stored group skips that group and moves
@@ -711,7 +711,7 @@ namespace ExcelTemplateDLL
                                     // before the check, so it stays on the last candidate tried
                                     // even when no merge happens.
                                     s.Box.ParentNode = sgroup;
-                                    if (!(s.Box.Width == sgroup.Box.Width && s.Box.Depth == sgroup.Box.Depth && s.Box.Height == sgroup.Box.Height && s.Box.Type == sgroup.Box.Type))
+                                    if (sgroup.Box == null || !(s.Box.Width == sgroup.Box.Width && s.Box.Depth == sgroup.Box.Depth && s.Box.Height == sgroup.Box.Height && s.Box.Type == sgroup.Box.Type))
                                     {
                                         continue;
                                     }
@@ -719,7 +719,7 @@ namespace ExcelTemplateDLL
                                 if (s.Face != null)
                                 {
                                     s.Face.ParentNode = sgroup;
-                                    if (!(s.Face.Name == sgroup.Face.Name &&
+                                    if (sgroup.Face == null || !(s.Face.Name == sgroup.Face.Name &&
                                         s.Face.Width == sgroup.Face.Width && s.Face.Height == sgroup.Face.Height && s.Face.Depth == sgroup.Face.Depth
                                         && s.Face.BaseMat == sgroup.Face.BaseMat && s.Face.ColorNumber == sgroup.Face.ColorNumber))
                                     {
@@ -729,7 +729,7 @@ namespace ExcelTemplateDLL
                                 if (s.Handle != null)
                                 {
                                     s.Handle.ParentNode = sgroup;
-                                    if (!(s.Handle.LinkCode == sgroup.Handle.LinkCode && s.Handle.Name == sgroup.Handle.Name))
+                                    if (sgroup.Handle == null || !(s.Handle.LinkCode == sgroup.Handle.LinkCode && s.Handle.Name == sgroup.Handle.Name))
                                     {
                                         continue;
                                     }
@@ -737,7 +737,7 @@ namespace ExcelTemplateDLL
                                 if (s.Track != null)
                                 {
                                     s.Track.ParentNode = sgroup;
-                                    if (!(s.Track.LinkCode == sgroup.Track.LinkCode && s.Track.Name == sgroup.Track.Name))
+                                    if (sgroup.Track == null || !(s.Track.LinkCode == sgroup.Track.LinkCode && s.Track.Name == sgroup.Track.Name))
                                     {
                                         continue;
                                     }
@@ -848,26 +848,16 @@ namespace ExcelTemplateDLL
                         }
                         result = (Convert.ToDouble(temps) / pown).ToString();
                         break;
-                    // Rounds up only when the first digit after the scaled point is not 0. For
-                    // example, 1.231 with num 2 becomes 123.1, then 124.1, then "124", then 1.24.
-                    // But 1.2301 becomes 123.01, then "123", then 1.23.
+                    // Rounds up whenever the scaled value has a fraction. For
+                    // example, 1.231 with num 2 becomes 123.1, then "124", then 1.24.
+                    // And 1.2301 becomes 123.01, then "124", then 1.24.
                     case "2":
                         double xpown = Math.Pow(10, num);
                         double xtemp = float1 * xpown;
                         string xxtemp = xtemp.ToString();
                         if (xxtemp.Contains("."))
                         {
-                            string no = xxtemp.Substring(xxtemp.IndexOf(".") + 1, 1);
-                            if (no != "0")
-                            {
-                                xtemp += 1;
-                                xxtemp = xtemp.ToString();
-                                xxtemp = xxtemp.Substring(0, xxtemp.IndexOf("."));
-                            }
-                            else
-                            {
-                                xxtemp = xxtemp.Substring(0, xxtemp.IndexOf("."));
-                            }
+                            xxtemp = Math.Ceiling(Convert.ToDouble(xxtemp)).ToString();
                         }
                         result = (Convert.ToDouble(xxtemp) / xpown).ToString();
                         break;
