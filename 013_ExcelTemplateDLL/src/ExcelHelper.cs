@@ -289,7 +289,7 @@ namespace ExcelTemplateDLL
             valueStyle4.Alignment = HorizontalAlignment.Center; //对齐格式--水平居中
             valueStyle4.VerticalAlignment = VerticalAlignment.Center;  //对齐格式--垂直居中
             valueStyle4.SetFont(fontContent);//设置字体
-            valueStyle4.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0000");
+            valueStyle4.DataFormat = style3Format.GetFormat("0.0000");
 
             //名称单元格格式
             style = workbook.CreateCellStyle();   //创建ICellStyle对象
