@@ -971,16 +971,16 @@ public class ExcelTemplate
 					// Both are raised by AddFeeRate percent, for example 200 with AddFeeRate 10
 					// gives 220.
 					priceCell.SetCellValue((double)(ofsData.FactoryPrice) * (1 + ofsData.AddFeeRate / 100));
-					// The error flag is reassigned here from the price alone. A price of 999999 or
+					// The error flag is also set here from the price. A price of 999999 or
 					// 0 means the item has no quote.
-					err = ofsData.FactoryPrice == 999999 || ofsData.FactoryPrice == 0;   //金额为999999或0表示无报价
+					err = err || ofsData.FactoryPrice == 999999 || ofsData.FactoryPrice == 0;   //金额为999999或0表示无报价
 				}
 				else
 				{
 
 					priceCell.CellStyle = PriceStyle2;
 					priceCell.SetCellValue((double)(ofsData.Price) * (1 + ofsData.AddFeeRate / 100));
-                    err = ofsData.Price == 999999 || ofsData.Price == 0;   //金额为999999或0表示无报价
+                    err = err || ofsData.Price == 999999 || ofsData.Price == 0;   //金额为999999或0表示无报价
 				}
 
 
