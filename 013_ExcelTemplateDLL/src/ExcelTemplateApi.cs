@@ -283,7 +283,7 @@ namespace ExcelTemplateDLL
                 // price is 0.
                 m.Price = (compose.CustomerPrice == 0) ? compose.SealsPrice : compose.CustomerPrice;//销售价
                 m.FactoryPrice = compose.FactoryPrice;//出厂价
-                m.Discount = compose.DiscountRate;//折扣
+                m.Discount = (compose.DiscountRate == 0) ? 1 : compose.DiscountRate;//折扣
                 m.TotalAmounts = Convert.ToDouble((compose.TotalAmounts != null && compose.TotalAmounts != "") ? compose.TotalAmounts : "0");//结算价格
                 m.SplitName = compose.SplitName;//计价方式
                 m.CountMode = compose.CountMode;//统计方式
@@ -992,8 +992,7 @@ namespace ExcelTemplateDLL
                     {
                         isUnitPriceNull = true;
                         // With no area available, 100 is written as a placeholder and the row is
-                        // flagged. That flag can be replaced by the price check below, which
-                        // reassigns isUnitPriceNull.
+                        // flagged. The price check below keeps that flag set.
                         cell08.SetCellValue(100);
                     }
 
@@ -1013,14 +1012,14 @@ namespace ExcelTemplateDLL
                     cell09.SetCellValue(ofsData.FactoryPrice * (1+ofsData.AddFeeRate/100)* ofsData.Discount);
                     // A price of 999999 or 0 counts as "no quote" and turns the whole row into the
                     // error style.
-                    isUnitPriceNull = ofsData.FactoryPrice == 999999 || ofsData.FactoryPrice == 0;
+                    isUnitPriceNull = isUnitPriceNull || ofsData.FactoryPrice == 999999 || ofsData.FactoryPrice == 0;
                 }
                 else
                 {
                     cell09.CellStyle = PriceStyle2;
                     // Retail sheet: same rule as the supply sheet, but based on the sales price.
                     cell09.SetCellValue((ofsData.Price) * (1 + ofsData.AddFeeRate / 100) * ofsData.Discount);
-                    isUnitPriceNull = ofsData.Price == 999999 || ofsData.Price == 0;
+                    isUnitPriceNull = isUnitPriceNull || ofsData.Price == 999999 || ofsData.Price == 0;
                 }
                 ICell cell011 = row.CreateCell(11);
                 cell011.CellStyle = ValueStyle;
