@@ -609,7 +609,9 @@ namespace ExcelTemplateDLL
             try {
 
                 sheet.DisplayGridlines = false;
+                List<double> originalCounts = reportList.Select(a => a.Count).ToList();
                 createExcelSheetCustom(sheet, sceneBom, reportList, orderInfo);
+                for (int i = 0; i < reportList.Count; i++) { reportList[i].Count = originalCounts[i]; }
                 sheet2.DisplayGridlines = false;
                 createExcelSheetCustom(sheet2, sceneBom, reportList, orderInfo);
                 SetFooter(sheet);
