@@ -272,9 +272,11 @@ namespace ExcelTemplateDLL
                         data.FactoryPrice += factoryPrcie;
                     }
 
-                    // Board parts of every component also go into the rolled-up line. Their own
+                    // Board parts not already counted above also go into the rolled-up line. Their own
                     // rows are marked type 2 and hidden on the summary sheet.
-                    var objList = single.ObjectList.Where(a => a.IsReport == "1" && a.B_PriceType == "板材").ToList();
+                    var objList = single.ObjectList.Where(a => a.IsReport == "1" && a.B_PriceType == "板材"
+                        && !(single.GoodsType.Contains("门") && !a.ObjType.Contains("五金"))
+                        && !(single.GoodsType == "抽屉" && a.ObjType == "门板")).ToList();
                     if (objList.Count > 0)
                     {
                         foreach (var obj in objList)
@@ -606,9 +608,8 @@ namespace ExcelTemplateDLL
                 data.UnitName = box.UnitName;
                 data.Count = 1;
                 data.Price = box.CustomerPrice == 0 ? box.SealsPrice : box.CustomerPrice;
-                // The add-fee percentage is applied to the box price at this point.
-                data.Price *= (1 + box.AddFeeRate / 100);
-                data.FactoryPrice = box.FactoryPrice * (1 + box.AddFeeRate / 100);
+                // The add-fee percentage is applied when the price cell is written.
+                data.FactoryPrice = box.FactoryPrice;
                 data.TotalAmounts = box.TotalAmounts == null || box.TotalAmounts == "" ? 0 : Convert.ToDouble(box.TotalAmounts);
                 data.Discount = box.DiscountRate == 0 ? 1 : box.DiscountRate;
                 data.NoStandRate = 1;
@@ -998,8 +999,8 @@ namespace ExcelTemplateDLL
                     prodPriceCell.CellStyle = PriceStyle2;
                     prodPriceCell.SetCellValue(ofsData.FactoryPrice * (1 + ofsData.AddFeeRate / 100));
                     // A factory price of 0 or 999999 counts as unpriced and turns the row red.
-                    // This assignment replaces any flag set by the area check above.
-                    isError = ofsData.FactoryPrice != 999999 && ofsData.FactoryPrice != 0 ? false : true;
+                    // Any flag set by the area check above is kept.
+                    isError = isError || (ofsData.FactoryPrice != 999999 && ofsData.FactoryPrice != 0 ? false : true);
                 }
                 else
                 {
@@ -1007,7 +1008,7 @@ namespace ExcelTemplateDLL
                     prodPriceCell.SetCellValue(ofsData.Price * (1 + ofsData.AddFeeRate / 100));
                     // The same rule on the retail price: 0 or 999999 marks the row as having no
                     // quotation.
-                    isError = ofsData.Price != 999999 && ofsData.Price != 0 ? false : true;
+                    isError = isError || (ofsData.Price != 999999 && ofsData.Price != 0 ? false : true);
                 }
 
                 #endregion
@@ -1493,7 +1494,7 @@ namespace ExcelTemplateDLL
 
                 ICell cellValue12 = row3_4.GetCell(11);
                 cellValue12.CellStyle = Style;
-                cellValue12.SetCellValue(orderInfo.DesignerTel);
+                cellValue12.SetCellValue("");
 
                 row3_4.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 0, 1));
                 row3_4.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 2, 8));
