@@ -31,7 +31,7 @@ namespace ExcelTemplateDLL {
 			float floatTest = 0;
 			if (!float.TryParse(floatValue, out floatTest)) { 
 				return ""; 
-			} else if (floatValue.Contains('.')) {
+			} else if (floatValue.Contains('.') && !floatValue.Contains('E') && !floatValue.Contains('e')) {
 				string[] floatValueString = new string[floatValue.Length]; 
 				for (int i = 0; i < floatValue.Length; i++) {
 					floatValueString[i] = floatValue[i].ToString();
