@@ -384,10 +384,9 @@ namespace ExcelTemplateDLL
                 ICell cell5 = row.CreateCell(5);
                 cell5.CellStyle = style1;
                 cell5.SetCellValue(fpf.UnitName);
-                // This takes LastRowNum + 1 and the ComposeGroup overload takes LastRowNum. So
-                // this overload's merges and formula land one row further down than the
-                // ComposeGroup overload's for the same row.
-                int rowtwo = row.Sheet.LastRowNum + 1;
+                // Like the ComposeGroup overload, this takes LastRowNum, which is this row's own
+                // 0-based index because the caller creates the row first.
+                int rowtwo = row.Sheet.LastRowNum;
                 row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 6, 7));
                 ICell cell6 = row.CreateCell(6);
                 cell6.CellStyle = style1;
@@ -419,12 +418,9 @@ namespace ExcelTemplateDLL
                 ICell cell9 = row.CreateCell(9);
                 cell9.CellStyle = style1;
                 row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 10, 11));
-                // Formula row numbers are 1-based, so LastRowNum + 1 would only point at this row
-                // if the row were the sheet's last. The caller creates each data row before
-                // calling here. LastRowNum is then this row's 0-based index, and rowtwo ends up
-                // one row below it. For example, a row at index 9 yields "G10*I10" because rowtwo
-                // is 10.
-                var cnoe = "G" + rowtwo + "*I" + rowtwo;
+                // Formula row numbers are 1-based, so the 0-based index rowtwo is raised by one.
+                // For example, a row at index 9 yields "G10*I10".
+                var cnoe = "G" + (rowtwo + 1) + "*I" + (rowtwo + 1);
                 ICell cell10 = row.CreateCell(10);
                 cell10.CellStyle = priceStyle;
                 cell10.CellFormula = cnoe;
