@@ -312,28 +312,28 @@ namespace ExcelTemplateDLL
                 {
                     ofs.Number = 1;
                     // The first filter checks the group-level fields and the part count. The loop
-                    // below then walks all kept groups and compares parts by index, since the
-                    // lists are only known to be equal length for the filtered candidates.
+                    // below then walks only the filtered candidates and compares parts by index,
+                    // since the lists are only known to be equal length for them.
                     var existPP = PInformationDetailDataArr.Where(a => a.Name == ofs.Name && a.GoodsType == ofs.GoodsType && a.Width == ofs.Width && a.Height == ofs.Height && a.Depth == ofs.Depth && a.BaseMat == ofs.BaseMat && a.ColorNumber == ofs.ColorNumber && a.Holewidth == ofs.Holewidth && a.Holeheight == ofs.Holeheight && a.ObjectList.Count == ofs.ObjectList.Count && a.QiCheng == ofs.QiCheng).ToList();
                     if (existPP.Count != 0)
                     {
                         var result = true;
-                        // The loop runs over every kept group, not only the candidates in existPP.
-                        // If a kept group has more parts than ofs, ofs.ObjectList[i] can go out of
-                        // range.
-                        foreach (var existItem in PInformationDetailDataArr)
+                        // The loop runs only over the candidates in existPP, which have as many
+                        // parts as ofs.
+                        foreach (var existItem in existPP)
                         {
                             for (var i = 0; i < existItem.ObjectList.Count; i++)//单柜内部构件循环
                             {
                                 existItem.ObjectList[i].ParentNode = existItem;
                                 // Material fields only count when both sides have a Material;
                                 // otherwise that part of the check passes. When VarList is not
-                                // empty, its first three values are compared, so a non-empty
-                                // VarList must hold at least three entries.
+                                // empty, up to its first three values are compared.
                                 result = existItem.ObjectList[i].Oclass == ofs.ObjectList[i].Oclass && existItem.ObjectList[i].Name == ofs.ObjectList[i].Name && existItem.ObjectList[i].LinkCode == ofs.ObjectList[i].LinkCode && existItem.ObjectList[i].Sect == ofs.ObjectList[i].Sect && existItem.ObjectList[i].ObjType == ofs.ObjectList[i].ObjType
                                     && (existItem.ObjectList[i].Material != null && ofs.ObjectList[i].Material != null ? existItem.ObjectList[i].Material.ColorName == ofs.ObjectList[i].Material.ColorName && existItem.ObjectList[i].Material.PartsNumber == ofs.ObjectList[i].Material.PartsNumber && existItem.ObjectList[i].Material.BaseName == ofs.ObjectList[i].Material.BaseName && existItem.ObjectList[i].Material.BaseMat == ofs.ObjectList[i].Material.BaseMat : true)
                                     && existItem.ObjectList[i].VarList.Count == ofs.ObjectList[i].VarList.Count &&
-                                    (existItem.ObjectList[i].VarList.Count > 0 ? existItem.ObjectList[i].VarList[0].Value == ofs.ObjectList[i].VarList[0].Value && existItem.ObjectList[i].VarList[1].Value == ofs.ObjectList[i].VarList[1].Value && existItem.ObjectList[i].VarList[2].Value == ofs.ObjectList[i].VarList[2].Value : true);
+                                    (existItem.ObjectList[i].VarList.Count > 0 ? existItem.ObjectList[i].VarList[0].Value == ofs.ObjectList[i].VarList[0].Value : true) &&
+                                    (existItem.ObjectList[i].VarList.Count > 1 ? existItem.ObjectList[i].VarList[1].Value == ofs.ObjectList[i].VarList[1].Value : true) &&
+                                    (existItem.ObjectList[i].VarList.Count > 2 ? existItem.ObjectList[i].VarList[2].Value == ofs.ObjectList[i].VarList[2].Value : true);
                                 // For sliding doors, only the part fields are compared. For other
                                 // goods types the linked parts are also compared in order, by
                                 // name, number and specs. This only happens when both sides have a
@@ -373,7 +373,7 @@ namespace ExcelTemplateDLL
                             }
 
                             // If a kept group has no parts, result stays true from the start. In
-                            // that case the first kept group in the list takes the count.
+                            // that case the first candidate takes the count.
                             if (result)
                             {
                                 existItem.Number += 1;
@@ -525,15 +525,13 @@ namespace ExcelTemplateDLL
                 foreach (var ofs in varDataArr)//判断空间实例列表中的非空间对象是否重复
                 {
                     ofs.Number = 1;
-                    // The filter includes Name, but the loop below matches only on link code and
-                    // size. So the count can go to an earlier group that has a different name but
-                    // the same code and size.
+                    // The loop below matches on the same name, link code and size as the filter.
                     var existPP = PInformationDetailDataArr.Where(a => a.Name == ofs.Name && a.LinkCode == ofs.LinkCode && a.Width == ofs.Width && a.Height == ofs.Height && a.Depth == ofs.Depth).ToList();
                     if (existPP.Count != 0)
                     {
                         foreach (var existItem in PInformationDetailDataArr)
                         {
-                            if (ofs.LinkCode == existItem.LinkCode && existItem.Width == ofs.Width && existItem.Height == ofs.Height && existItem.Depth == ofs.Depth)
+                            if (ofs.Name == existItem.Name && ofs.LinkCode == existItem.LinkCode && existItem.Width == ofs.Width && existItem.Height == ofs.Height && existItem.Depth == ofs.Depth)
                             {
                                 existItem.Number += 1;
                                 break;
@@ -567,30 +565,29 @@ namespace ExcelTemplateDLL
                 {
                     ofs.Number = 1;
                     // A candidate must match on link code, name, goods type, size, base material,
-                    // colour number and part count. The loop below then looks at every kept group,
-                    // not only these candidates, so the drawer and part checks are what decide the
-                    // match.
+                    // colour number and part count. The loop below then looks only at these
+                    // candidates, and the drawer and part checks decide the match.
                     var existPP = PInformationDetailDataArr.Where(a => a.LinkCode == ofs.LinkCode && a.Name == ofs.Name && a.GoodsType == ofs.GoodsType && a.Width == ofs.Width && a.Height == ofs.Height && a.Depth == ofs.Depth && a.BaseMat == ofs.BaseMat && a.ColorNumber == ofs.ColorNumber && a.ObjectList.Count == ofs.ObjectList.Count).ToList();
                     if (existPP.Count != 0)
                     {
                         var notFound = true;
-                        foreach (var existItem in PInformationDetailDataArr)
+                        foreach (var existItem in existPP)
                         {
                             bool result;
                             //如果是抽屉信息的话还要比较抽屉的构建是否相同
                             if (ofs.GoodsType == "抽屉" && existItem.GoodsType == "抽屉")
                             {
                                 // The box, face, handle and track are only checked when the
-                                // incoming drawer has them. The kept group's matching member is
-                                // read without a null check, so when the incoming drawer has one
-                                // of these parts, the kept drawer must have it too.
+                                // incoming drawer has them. The kept group's face, handle and
+                                // track are read without a null check, so when the incoming drawer
+                                // has one of these parts, the kept drawer must have it too.
                                 if (ofs.Box != null)//盒体比较
                                 {
                                     // ParentNode is set before the comparison even when the
                                     // comparison then fails. This means an incoming drawer's parts
                                     // can end up pointing at a group they did not merge into.
                                     ofs.Box.ParentNode = existItem;
-                                    result = ofs.Box.Width == existItem.Box.Width && ofs.Box.Depth == existItem.Box.Depth && ofs.Box.Height == existItem.Box.Height && ofs.Box.Type == existItem.Box.Type;
+                                    result = existItem.Box != null && ofs.Box.Width == existItem.Box.Width && ofs.Box.Depth == existItem.Box.Depth && ofs.Box.Height == existItem.Box.Height && ofs.Box.Type == existItem.Box.Type;
                                     if (!result)
                                     {
                                         continue;
@@ -627,7 +624,7 @@ namespace ExcelTemplateDLL
                                     }
                                 }
                             }
-                            else
+                            else if (ofs.GoodsType == "抽屉" || existItem.GoodsType == "抽屉")
                             {
                                 //为后面比较做铺垫，如果这里不满足则跳过
                                 continue;
@@ -635,14 +632,14 @@ namespace ExcelTemplateDLL
 
                             result = true;
                             // Parts are compared by position, so the two lists must be in the same
-                            // order to match. Material is read directly here, so each part at that
-                            // index needs a non-null Material and VarList.
+                            // order to match. Material fields only count when both sides have a
+                            // Material, and each part at that index needs a non-null VarList.
                             for (var i = 0; i < existItem.ObjectList.Count; i++)//单柜内部构件循环
                             {
                                 existItem.ObjectList[i].ParentNode = existItem;
                                 result = existItem.ObjectList[i].Oclass == ofs.ObjectList[i].Oclass && existItem.ObjectList[i].Name == ofs.ObjectList[i].Name && existItem.ObjectList[i].LinkCode == ofs.ObjectList[i].LinkCode && existItem.ObjectList[i].Sect == ofs.ObjectList[i].Sect && existItem.ObjectList[i].ObjType == ofs.ObjectList[i].ObjType
-                                         && existItem.ObjectList[i].Material.ColorName == ofs.ObjectList[i].Material.ColorName && existItem.ObjectList[i].Material.PartsNumber == ofs.ObjectList[i].Material.PartsNumber && existItem.ObjectList[i].Material.BaseName == ofs.ObjectList[i].Material.BaseName
-                                         && existItem.ObjectList[i].Material.BaseMat == ofs.ObjectList[i].Material.BaseMat && existItem.ObjectList[i].VarList.Count == ofs.ObjectList[i].VarList.Count;
+                                         && (existItem.ObjectList[i].Material != null && ofs.ObjectList[i].Material != null ? existItem.ObjectList[i].Material.ColorName == ofs.ObjectList[i].Material.ColorName && existItem.ObjectList[i].Material.PartsNumber == ofs.ObjectList[i].Material.PartsNumber && existItem.ObjectList[i].Material.BaseName == ofs.ObjectList[i].Material.BaseName
+                                         && existItem.ObjectList[i].Material.BaseMat == ofs.ObjectList[i].Material.BaseMat : true) && existItem.ObjectList[i].VarList.Count == ofs.ObjectList[i].VarList.Count;
                                 if (!result)
                                 {
                                     break;
