@@ -89,6 +89,8 @@ namespace ExcelTemplateDLL
                 model.MinAmount = goods.MinAmount;
                 //加成费率
                 model.AddFeeRate = goods.AddFeeRate;
+
+                modelList.Add(model);
             }
         }
 
