@@ -316,9 +316,9 @@ namespace ExcelTemplateDLL
                 ICell celUnit = row.CreateCell(5);
                 celUnit.CellStyle = bodyStyle;
                 celUnit.SetCellValue(fpf.UnitName);
-                // The row is already created here, so LastRowNum + 1 points one past it. The same
-                // value is reused for these merges and for the formula.
-                var startRow = row.Sheet.LastRowNum + 1;
+                // The row is already created here and is the last one, so LastRowNum is its own
+                // index for these merges.
+                var startRow = row.Sheet.LastRowNum;
                 row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow, startRow, 6, 7));
                 ICell celNumber = row.CreateCell(6);
                 celNumber.CellStyle = bodyStyle;
@@ -352,10 +352,9 @@ namespace ExcelTemplateDLL
                 ICell celPrice2 = row.CreateCell(9);
                 celPrice2.CellStyle = bodyStyle;
                 row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow, startRow, 10, 11));
-                // startRow is LastRowNum + 1 after this row already exists, so it is this row's
-                // 1-based Excel number. Row index 9 gives "G10*I10": quantity in G times unit
-                // price in I.
-                string celTotalPriceFormula = "G" + startRow.ToString() + "*I" + startRow.ToString();
+                // startRow + 1 is this row's 1-based Excel number. Row index 9 gives "G10*I10":
+                // quantity in G times unit price in I.
+                string celTotalPriceFormula = "G" + (startRow + 1).ToString() + "*I" + (startRow + 1).ToString();
                 ICell celTotalPrice = row.CreateCell(10);
                 celTotalPrice.CellStyle = priceStyle;
                 celTotalPrice.CellFormula = celTotalPriceFormula;
