@@ -127,10 +127,10 @@ namespace ExcelTemplateDLL
                     newValue9.CellStyle = valueStyle;
                 }
                 float dar = Convert.ToSingle(ofsData.Face.TotalAmounts);//计算周长面积 =型材下料长度*数量 
-                if (ofsData.Face.UnitName != null && ofsData.Face.UnitName.Contains("平方"))
+                if ((ofsData.Face.UnitName != null && ofsData.Face.UnitName.Contains("平方")) || ofsData.Face.CountMode == "按面积计算")
                 {
-                    // Only for area units is the area written, as a ROUND formula. Any other unit
-                    // leaves both cells as empty strings.
+                    // Only for area units or area count mode is the area written, as a ROUND
+                    // formula. Anything else leaves both cells as empty strings.
                     newValue8.CellFormula = "ROUND(" + dar.ToString() + ",4)";
                     // The subtotal is worked out here as area × quantity, and only its text goes
                     // into ROUND. Area 0.5 and quantity 3 give "ROUND(1.5,4)".
