@@ -80,15 +80,14 @@ namespace ExcelTemplateDLL
                 {
                     item.Number = 1;
                     // The cheap header key only decides whether a deeper comparison is worth
-                    // doing. The deeper loop then walks every kept entry, not just these
-                    // candidates.
+                    // doing. The deeper loop then walks only these candidates.
                     List<SingleGroup> list = DataArr.Where(a => a.Name == item.Name && a.GoodsType == item.GoodsType && a.Width == item.Width && a.Height == item.Height && a.Depth == item.Depth && a.BaseMat == item.BaseMat && a.ColorNumber == item.ColorNumber && a.Holewidth == item.Holewidth && a.Holeheight == item.Holeheight && a.ObjectList.Count == item.ObjectList.Count && a.QiCheng == item.QiCheng).ToList();
                     if (list.Count != 0)
                     {
                         bool flag = true;
                         // The first kept entry whose parts all match absorbs the item and its
                         // Number goes up by one. If none matches, the item is kept as a new row.
-                        foreach (var dentity in DataArr)
+                        foreach (var dentity in list)
                         {
                             for (int i = 0; i < dentity.ObjectList.Count; i++)
                             {
@@ -182,12 +181,12 @@ namespace ExcelTemplateDLL
             {
                 item.Number = 1;
                 // The candidate key also needs IsReport, ObjType and Oclass to be equal. The
-                // increment loop below then picks the first kept part that matches on the narrower
+                // increment loop below then picks the first candidate that matches on the narrower
                 // set of fields.
                 List<OObject> list = DataArr.Where(a => a.Name == item.Name && a.IsReport == item.IsReport && a.ObjType == item.ObjType && a.Oclass == item.Oclass && a.Material.BaseMat == item.Material.BaseMat && a.Material.PartsNumber == item.Material.PartsNumber && a != null && item != null && a.VarList != null && a.VarList[0].Value == item.VarList[0].Value && a.VarList[1].Value == item.VarList[1].Value && a.VarList[2].Value == item.VarList[2].Value).ToList();
                 if (list.Count != 0)
                 {
-                    foreach (var dentity in DataArr)
+                    foreach (var dentity in list)
                     {
                         bool flag = dentity.Name == item.Name
                             && dentity.Material.BaseMat == item.Material.BaseMat
@@ -268,7 +267,7 @@ namespace ExcelTemplateDLL
                     if (list.Count != 0)
                     {
                         bool flag = true;
-                        foreach (var dentity in DataArr)
+                        foreach (var dentity in list)
                         {
                             bool match;
                             // For a drawer, each sub-part the item has (box, face, handle, track)
@@ -282,7 +281,7 @@ namespace ExcelTemplateDLL
                                     // before the comparison, so a merged drawer's sub-parts
                                     // already point at the row that counts them.
                                     item.Box.ParentNode = dentity;
-                                    match = item.Box.Width == dentity.Box.Width && item.Box.Depth == dentity.Box.Depth && item.Box.Height == dentity.Box.Height && item.Box.Type == dentity.Box.Type;
+                                    match = dentity.Box != null && item.Box.Width == dentity.Box.Width && item.Box.Depth == dentity.Box.Depth && item.Box.Height == dentity.Box.Height && item.Box.Type == dentity.Box.Type;
                                     if (!match)
                                         continue;
                                 }
@@ -324,10 +323,11 @@ namespace ExcelTemplateDLL
                                     && dentity.ObjectList[i].LinkCode == item.ObjectList[i].LinkCode
                                     && dentity.ObjectList[i].Sect == item.ObjectList[i].Sect
                                     && dentity.ObjectList[i].ObjType == item.ObjectList[i].ObjType
-                                    && dentity.ObjectList[i].Material.ColorName == item.ObjectList[i].Material.ColorName
+                                    && ((dentity.ObjectList[i].Material != null && item.ObjectList[i].Material != null) ? (
+                                    dentity.ObjectList[i].Material.ColorName == item.ObjectList[i].Material.ColorName
                                     && dentity.ObjectList[i].Material.PartsNumber == item.ObjectList[i].Material.PartsNumber
                                     && dentity.ObjectList[i].Material.BaseName == item.ObjectList[i].Material.BaseName
-                                    && dentity.ObjectList[i].Material.BaseMat == item.ObjectList[i].Material.BaseMat
+                                    && dentity.ObjectList[i].Material.BaseMat == item.ObjectList[i].Material.BaseMat) : true)
                                     && dentity.ObjectList[i].VarList.Count == item.ObjectList[i].VarList.Count;
                                 if (!match)
                                     break;
