@@ -153,7 +153,7 @@ namespace ExcelTemplateDLL
             valueStyle4.VerticalAlignment = VerticalAlignment.Center;
             valueStyle4.SetFont(fontContent);
             valueStyle4.DataFormat =
-                HSSFDataFormat.GetBuiltinFormat("0.0000");
+                format.GetFormat("0.0000");
 
             style = workbook.CreateCellStyle();
             style.BorderBottom = BorderStyle.Thin;
