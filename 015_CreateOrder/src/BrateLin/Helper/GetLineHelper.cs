@@ -12,6 +12,7 @@ namespace BrateLin.Helper
         {
             if (str == null) return "";
             int p = str.IndexOf(varname + "=");
+            while (p > 0 && str[p - 1] != '&' && str[p - 1] != '?') p = str.IndexOf(varname + "=", p + 1);
             if (p < 0) return "";
             int p1 = str.IndexOf("&", p);
             if (p1 < 0) return str.Substring(p + varname.Length + 1, str.Length - p - varname.Length - 1);
