@@ -77,6 +77,21 @@ namespace Tests.CreateOrder
             Assert.Equal("package", File.ReadAllText(Path.Combine(s.Upload, orderId.ToString(), "order1.zip")));
         }
 
+        [Fact]
+        public void OrderWhoseFileCannotBeUploadedIsNotReportedAsAdded()
+        {
+            string file = Path.Combine(s.Dir, "order3.zip");
+            File.WriteAllText(file, "package");
+            using (FileStream locked = new FileStream(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            using (OneKeyCreateOrders one = new OneKeyCreateOrders("primaryKey=1&userKey=1&token=tk"))
+            {
+                one.Show();
+                Type(one, "cmbCustomer", "钱七");
+                Type(one, "txtFile", file);
+                Assert.NotEqual("添加成功", one.Submit());
+            }
+        }
+
         // order.exe started with no argument: 一键下单, dealer login, order, 确定 on the message; the order form then
         // closes and Main returns. Run in an AppDomain of its own, which gives it WinForms' state of a program's one
         // UI thread.

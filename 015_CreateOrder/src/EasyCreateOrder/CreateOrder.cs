@@ -89,6 +89,10 @@ namespace EasyCreateOrder
                             FilePath = Path.GetFileName(FilePath);
                             string message;
                             bool brres = _Client.UpLoadFile(Creater, FilePath, stream.Length, FileType, OrderId, stream, out message);
+                            if (!brres)
+                            {
+                                throw new Exception(message);
+                            }
 
                         }
 
@@ -100,6 +104,7 @@ namespace EasyCreateOrder
             }
             catch (Exception e)
             {
+                throw new Exception(e.Message, e);
             }
         }
 
