@@ -54,12 +54,17 @@ namespace order.ZIP
         /// <param name="zipStream">压缩输出流</param>
         private static void CreateZipFiles(string sourceFilePath, ZipOutputStream zipStream)// 生成zip文件
         {
+            CreateZipFiles(sourceFilePath, zipStream, sourceFilePath.LastIndexOf("\\") + 1);
+        }
+
+        private static void CreateZipFiles(string sourceFilePath, ZipOutputStream zipStream, int nameStart)
+        {
             string[] filesArray = Directory.GetFileSystemEntries(sourceFilePath);
             foreach (string file in filesArray)
             {
                 if (Directory.Exists(file))
                 {
-                    CreateZipFiles(file, zipStream);
+                    CreateZipFiles(file, zipStream, nameStart);
                 }
                 else
                 {
@@ -68,10 +73,9 @@ namespace order.ZIP
                     // array.
                     byte[] buffer = new byte[fileStream.Length];
                     fileStream.Read(buffer, 0, buffer.Length);
-                    // Entry names keep only one parent level. For root "C:\a\", "C:\a\x.txt" gives
-                    // "x.txt". In the recursive call the root is "C:\a\sub" with no trailing
-                    // separator, so "C:\a\sub\y.txt" gives "sub\y.txt".
-                    string tempFile = file.Substring(sourceFilePath.LastIndexOf("\\") + 1);
+                    // Entry names are relative to the top-level root. For root "C:\a\", "C:\a\x.txt"
+                    // gives "x.txt" and "C:\a\sub\deep\y.txt" gives "sub\deep\y.txt".
+                    string tempFile = file.Substring(nameStart);
                     ZipEntry entry = new ZipEntry(tempFile);
                     entry.DateTime = DateTime.Now;
                     // The size is set before PutNextEntry so the entry header carries it.
