@@ -666,8 +666,12 @@ namespace CadDraw
                         }
                     }
                     //包含非靠墙柜
-                    foreach (string s in groupList)
+                    foreach (string s in groupList.ToList())
                     {
+                        if (!groupList.Contains(s))
+                        {
+                            continue;
+                        }
                         List<ComposeGroup> groupcomposeList = new List<ComposeGroup>();
                         foreach (var cg in list)
                         {
@@ -681,9 +685,8 @@ namespace CadDraw
                                     cg.VarList.Var[j].Value == "1") //默认靠墙
                                 {
                                     groupcomposeList.Add(cg);
-                                    // Removing items from groupList while it is being enumerated
-                                    // throws InvalidOperationException on the next iteration,
-                                    // which is not caught here.
+                                    // The loop above enumerates a copy of groupList, so IDs
+                                    // removed here are skipped when their turn comes.
                                     groupList.Remove(cg.NodeID);
                                     istatamiid = 1;
                                 }

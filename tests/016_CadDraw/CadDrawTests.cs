@@ -24,12 +24,13 @@ namespace Tests.CadDraw
 
         public void Dispose() { try { Directory.Delete(dir, true); } catch { } }
 
-        /// <summary>The shipped config.xml exporting into this test's folder; returns the path as the jobs take it.</summary>
-        private string Config()
+        /// <summary>The shipped config.xml exporting into this test's folder, with one setting changed if given; returns the path as the jobs take it.</summary>
+        private string Config(string setting = null, string value = null)
         {
             var doc = new XmlDocument();
             doc.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "016_CadDraw", "Config", "config.xml"));
             doc.SelectSingleNode("RootNode/Epath").InnerText = Path.Combine(dir, "export");
+            if (setting != null) doc.SelectSingleNode("RootNode/" + setting).InnerText = value;
             doc.Save(Path.Combine(dir, "Config", "config.xml"));
             return dir + "\\Config\\config.xml";
         }
@@ -132,6 +133,24 @@ namespace Tests.CadDraw
             Assert.Equal(new[] { "order-1.dwg", "order-2.dwg" }, views.Select(Path.GetFileName));
             Assert.Matches(@"^order\d{14}$", Path.GetFileName(Path.GetDirectoryName(views[0])));
             Assert.Equal(4, Entities(views[1]).Count(e => e[0] == "Box"));
+            Assert.Contains(Entities(views[1]), e => e[0] == "Box" && MinCorner(e).SequenceEqual(new double[] { 1000, 0, 0 }));
+        }
+
+        [Fact]
+        public void CADThreeViews_ByHeads_AddsTzlxCabinetToEveryFreeGroup()
+        {
+            Func<string, string> tzlx = v => "<VarList><Var NickName=\"Tzlx\" Value=\"" + v + "\" /></VarList>";
+            string xml = Scene("order", Cabinet("A", 0, "", "1", tzlx("0")), Cabinet("B", 1000, "", "2", tzlx("0")), Cabinet("C", 2000, "", "3", tzlx("1")));
+            Config("IsGroup", "2");
+
+            bool ok;
+            CadInfo.CADThreeViews(xml, new AcadApplication(), out ok, dir);
+
+            Assert.True(ok);
+            // C (Tzlx 1) is drawn with each of A and B, not alone
+            var views = Directory.GetFiles(Path.Combine(dir, "export"), "order-*.dwg", SearchOption.AllDirectories).OrderBy(f => f).ToList();
+            Assert.Equal(new[] { "order-1.dwg", "order-2.dwg" }, views.Select(Path.GetFileName));
+            Assert.All(views, v => Assert.Contains(Entities(v), e => e[0] == "Box" && MinCorner(e).SequenceEqual(new double[] { 2000, 0, 0 })));
             Assert.Contains(Entities(views[1]), e => e[0] == "Box" && MinCorner(e).SequenceEqual(new double[] { 1000, 0, 0 }));
         }
 
