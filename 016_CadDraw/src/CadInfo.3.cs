@@ -68,8 +68,8 @@ namespace CadDraw
                 {
                     DteObject = Activator.CreateInstance(RotType, true);
                     DTE2Object = (DTE2)DteObject;
-                    // This Register is paired with the Revoke after DTE2Object.Quit at the end,
-                    // and that Revoke only runs when bReadLock is true.
+                    // This Register is paired with the Revoke after DTE2Object.Quit at the end or
+                    // before a rethrow, and that Revoke only runs when bReadLock is true.
                     BuiltMethod.MessageFilter.Register();
                     DTE2Object.MainWindow.Activate();
                     DTE2Object.MainWindow.Visible = false; //hide main VS window
@@ -647,7 +647,7 @@ namespace CadDraw
                         bool IsZhushi = Convert.ToBoolean(rootNode.SelectSingleNode("./AssemblyRemark").InnerText);
                         if (IsZhushi)
                         {
-                            if (sGroup.Memo != null && sGroup.Memo.Trim() != "")
+                            if (sGroup.Memo != null && sGroup.Memo.Trim() != "" && sGroup.Transform != null)
                             {
                                 ExtentMemo em = new ExtentMemo();
                                 em.Memo = sGroup.Memo;
@@ -680,9 +680,9 @@ namespace CadDraw
                         double gshR2 = tfGroupXYZ[2];
                         double gshR3 = pX;
                         double gshR4 = pY;
-                        double gshR5 = Convert.ToDouble(sGroup.Transform.length);
-                        double Rsgt = Convert.ToDouble(sGroup.Transform.x);
-                        double Rsgt1 = Convert.ToDouble(sGroup.Transform.y);
+                        double gshR5 = sGroup.Transform != null ? Convert.ToDouble(sGroup.Transform.length) : 0;
+                        double Rsgt = tfGroupXYZ[0];
+                        double Rsgt1 = tfGroupXYZ[1];
 
                         // The width dimension runs 120 below the door's top edge and the height
                         // dimension 120 right of its left edge. For a door at X 100, Z 0, width
@@ -696,11 +696,10 @@ namespace CadDraw
 
                         if (sGroup.GoodsType.Contains("榻榻米"))
                         {
-                            // For tatami groups the door's Y is added into the shared tsgXYZ. It
-                            // is taken back out only for 左开/右开 doors. Otherwise the added Y stays
-                            // in tsgXYZ for every later door group of this compose group, and also
-                            // for the remark rotation and the sliding-door legend.
-                            tsgXYZ[1] = tsgXYZ[1] + Convert.ToDouble(sGroup.Transform.y);
+                            // For tatami groups the door's Y is added into the shared tsgXYZ while
+                            // this door is drawn. It is taken back out right away for 左开/右开
+                            // doors, and after the dimension lines for the others.
+                            tsgXYZ[1] = tsgXYZ[1] + gshR1;
                             //绘制尺寸标示信息
                             double[] p3 = new double[3];
                             double[] p4 = new double[3];
@@ -713,7 +712,7 @@ namespace CadDraw
                             // Y over its length, and this replaces the points computed above.
                             if (sGroup.OpenDir == "左开" || sGroup.OpenDir == "右开")
                             {
-                                tsgXYZ[1] = tsgXYZ[1] - Convert.ToDouble(sGroup.Transform.y);
+                                tsgXYZ[1] = tsgXYZ[1] - gshR1;
                                 //绘制尺寸标示信息
                                 Model.SetPoint.ConvertPoint(Rsgt, gshR1, 0, p1);
                                 Model.SetPoint.ConvertPoint(Rsgt, gshR1 + gshR5, 0, pa);
@@ -766,6 +765,10 @@ namespace CadDraw
                             {
                                 double[] pri2 = { tsgXYZ[0] + gshR + gshR3, gshR1, tsgXYZ[2] + gshR2 };
                                 myLine16.Move(myLine16.EndPoint, pri2);
+                            }
+                            if (sGroup.OpenDir != "左开" && sGroup.OpenDir != "右开")
+                            {
+                                tsgXYZ[1] = tsgXYZ[1] - gshR1;
                             }
                         }
                         else
@@ -1169,6 +1172,11 @@ namespace CadDraw
                 // Any failure in the drawing loop is logged and rethrown, so nothing is plotted or
                 // saved.
                 LogHelper.WriteLog(typeof(CadInfo), "C在CAD中生成失败！" + e);
+                if (bReadLock)
+                {
+                    DTE2Object.Quit();
+                    BuiltMethod.MessageFilter.Revoke();
+                }
                 throw e;
             }
             // 锁定文字图层文件
@@ -1382,8 +1390,12 @@ namespace CadDraw
             catch (Exception exc)
             {
                 LogHelper.WriteLog(typeof(CadInfo), "CAD转PDF异常！" + exc);
-                // A plot failure is rethrown, so the save, the close and the DTE Quit below do not
-                // run.
+                // A plot failure is rethrown, so the save and the close below do not run.
+                if (bReadLock)
+                {
+                    DTE2Object.Quit();
+                    BuiltMethod.MessageFilter.Revoke();
+                }
                 throw exc;
 
             }
@@ -1403,6 +1415,11 @@ namespace CadDraw
                 catch (Exception e)
                 {
                     LogHelper.WriteLog(typeof(CadInfo), "CAD生成保存失败！" + e);
+                    if (bReadLock)
+                    {
+                        DTE2Object.Quit();
+                        BuiltMethod.MessageFilter.Revoke();
+                    }
                     throw e;
                 }
             }
