@@ -1497,14 +1497,17 @@ namespace CadDraw
             // Mode 1 writes one DXF per shaped bar into savepath\<xml name>, named by order code
             // (or XML name) plus CNC code. Mode 1 uses scenebom.OrderCode, so it needs the
             // SceneBOM reading.
+            if (savepath == null) savepath = exportPath;
             if (IsDxf == 1)
             {
                 if (drills.Count > 0)
                 {
                     foreach (Object item in drills)
                     {
-                        // Each part gets its own new document, and none of them is closed here.
+                        // Each part gets its own new document, which is closed once the part is done.
                         doc = AcadApp.Documents.Add("acadiso.dwt");
+                        try
+                        {
                         var transform = item.Transform;
                         string shapedata1 = transform.shapedata;
                         string pathdata1 = transform.pathdata;
@@ -1729,6 +1732,11 @@ namespace CadDraw
                                 doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + scenebom.OrderCode + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
                             }
                         }
+                        }
+                        finally
+                        {
+                            doc.Close(false, Type.Missing);
+                        }
                     }
                 }
             }
@@ -1739,6 +1747,8 @@ namespace CadDraw
                     foreach (Object item in drills)
                     {
                         doc = AcadApp.Documents.Add("acadiso.dwt");
+                        try
+                        {
                         var transform = item.Transform;
                         string shapedata1 = transform.shapedata;
                         string pathdata1 = transform.pathdata;
@@ -1985,6 +1995,11 @@ namespace CadDraw
                             {
                                 doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + Panelno.ToString() + @"\" + scenebom.OrderCode + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
                             }
+                        }
+                        }
+                        finally
+                        {
+                            doc.Close(false, Type.Missing);
                         }
                     }
                 }
