@@ -237,8 +237,8 @@ namespace CadDraw
                                                 // Entries in captionstr are separated by ';', and a
                                                 // repeated entry gets a count suffix. A second
                                                 // "A(白)" turns the entry into "A(白)×2". A third one
-                                                // finds "A(白)×2", strips the last two characters to
-                                                // compare, parses 2 and writes "A(白)×3". The
+                                                // finds "A(白)×2", strips the count after the last ×
+                                                // to compare, parses 2 and writes "A(白)×3". The
                                                 // trailing ';' leaves an empty last element that
                                                 // matches no caption.
                                                 string[] arr = captionstr.Split(';');
@@ -248,7 +248,7 @@ namespace CadDraw
                                                     string arr_temp = "";
                                                     if (arr[jj].Contains(")×"))
                                                     {
-                                                        arr_temp = arr[jj].Substring(0, arr[jj].Length - 2);
+                                                        arr_temp = arr[jj].Substring(0, arr[jj].LastIndexOf("×"));
                                                     }
                                                     else
                                                     {
@@ -460,6 +460,11 @@ namespace CadDraw
             {
                 CadDraw.Method.LogHelper.WriteLog(typeof(CadDraw.CadInfo), e.Message);
                 MessageBox.Show("请重新导出CAD.", "温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                if (flag)
+                {
+                    dte.Quit();
+                    BuiltMethod.MessageFilter.Revoke();
+                }
                 return;
             }
 
@@ -485,6 +490,11 @@ namespace CadDraw
             if (sceneBOM == null && ComposeDto==null)
             {
                 MessageBox.Show("读取文件有误。请重新开启CAD程序", "温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                if (flag)
+                {
+                    dte.Quit();
+                    BuiltMethod.MessageFilter.Revoke();
+                }
                 return;
             }
             string OrderCode = "";
