@@ -184,6 +184,7 @@ namespace CadDraw
             string repeatstr = "";
             List<RepeatSize> RepeatSizeList = new List<RepeatSize>();
             int collotNodeJGJ = 0;
+            bool wallsDrawn = false;
             #region  重绘
             foreach (Model.ComposeGroup composegroup in ComposeGroupList)
             {
@@ -428,11 +429,10 @@ namespace CadDraw
                                 innerGroup.Objects.Add(innerPanel);
                                 innerPanel.Draw();
                             }
-                            // While House_type is set and the counter is zero, the walls are drawn
+                            // While House_type is set and the walls are not yet drawn, they are drawn
                             // and the loftframe, model, loft, vbar, hbar and dbar branches are
-                            // skipped for that object. The tagging loops below also write this
-                            // counter.
-                            if (collotNodeJGJ == 0 & House_type)
+                            // skipped for that object.
+                            if (!wallsDrawn & House_type)
                             {
                                 cxPartqiangmian innerPanel = new cxPartqiangmian();
                                 innerPanel.AcadDoc = doc;
@@ -440,6 +440,7 @@ namespace CadDraw
                                 innerPanel.WallList = WallList;
                                 innerPanel.Draw();
                                 collotNodeJGJ++;
+                                wallsDrawn = true;
                             }
                             else if (singleobject.cclass == "loftframe")
                             {
@@ -663,7 +664,7 @@ namespace CadDraw
                         bool AssemblyRemark = Convert.ToBoolean(rootNode.SelectSingleNode("./AssemblyRemark").InnerText);
                         if (AssemblyRemark)
                         {
-                            if (singleGroup.Memo != null && singleGroup.Memo.Trim() != "")
+                            if (singleGroup.Memo != null && singleGroup.Memo.Trim() != "" && singleGroup.Transform != null)
                             {
                                 Model.ExtentMemo extentmemo = new Model.ExtentMemo();
                                 extentmemo.Memo = singleGroup.Memo;
@@ -691,7 +692,7 @@ namespace CadDraw
                     // Door labels are placed in the front view. The view is switched back to top
                     // afterwards, so later steps keep the top view they expect.
                     if (DoorRemark) { 
-                        if (singleGroup.GoodsType.Contains("门"))
+                        if (singleGroup.GoodsType.Contains("门") && transarea != null)
                         {
                             //门标注
                             doc.SendCommand("-view _front ");
@@ -1697,7 +1698,7 @@ namespace CadDraw
                     // The QR image is looked for as "o" + order code + ".jpg" in a qrcode folder
                     // beside savepath. It is placed 30 units high at the X/Y from the config, and
                     // only when the file exists.
-                    string QRCodeLocal = Path.GetDirectoryName(savepath) + "\\qrcode\\o" + sceneBom.OrderCode + ".jpg";
+                    string QRCodeLocal = Path.GetDirectoryName(savepath) + "\\qrcode\\o" + OrderCode + ".jpg";
                     if (File.Exists(QRCodeLocal))
                     {
                         AcadRasterImage r = pspace.AddRaster(QRCodeLocal, point, 30,0);

@@ -94,6 +94,18 @@ namespace Tests.CadDraw
             Assert.True(File.Exists(Path.Combine(dir, "out", "order.pdf")));
         }
 
+        [Fact]
+        public void ServerCADdraw_WithDoorLabels_DrawsADoorGroupWithoutTransform()
+        {
+            string door = "<SingleGroup Name=\"掩门\" GoodsType=\"掩门\" OpenDir=\"左开\">" + Part("门板", "D01", 400, 18, 2000, 0, -18, 0) + "</SingleGroup>";
+            string xml = Scene("order", Cabinet("A", 0, "", "1", door));
+            Directory.CreateDirectory(Path.Combine(dir, "out"));
+
+            CadInfo.ServerCADdraw(xml, new AcadApplication(), Path.Combine(dir, "out", "order"), false, false, Config("DoorRemark", "true"));
+
+            Assert.Equal(5, Entities(Path.Combine(dir, "out", "order.dwg")).Count(e => e[0] == "Box"));
+        }
+
         private const string Hole = "<Drill Name=\"三合一\" Diam=\"15\" Depth=\"12\"><Transform x=\"0\" y=\"37\" z=\"100\" x0=\"0\" y0=\"37\" z0=\"100\" face=\"0\" /></Drill>";
 
         [Fact]
