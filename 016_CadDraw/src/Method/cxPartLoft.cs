@@ -539,8 +539,8 @@ namespace CadDraw.Method
             AcadLWPolyline pLW;
             pLW = AcadDoc.ModelSpace.AddLightWeightPolyline(points);
             pLW.Closed = true;
-            // A linetype scale of 0 is passed straight to the polyline.
-            pLW.LinetypeScale = 0;
+            // A linetype scale of 1 is passed straight to the polyline.
+            pLW.LinetypeScale = 1;
             pLW.TransformBy(getTransform());
         }
 
