@@ -229,7 +229,7 @@ namespace CadDraw.Method
                     // Chooses the array direction from the angle band, with the spacing sign
                     // following the facing; angles in the gaps between the bands go to the last
                     // case.
-                    if (workaz > -30 && workaz < 30)
+                    if (workaz > 330 || workaz < 30)
                     {
                         NewSolid.ArrayRectangular(1, arrayCount, 1, 1, shapew, 1);
                     }
@@ -397,7 +397,7 @@ namespace CadDraw.Method
                             workaz += 360;
                         }
                     }
-                    if (workaz > -30 && workaz < 30)
+                    if (workaz > 330 || workaz < 30)
                     {
                         NewSolid.ArrayRectangular(1, arrayCount, 1, 1, shapew, 1);
                     }
