@@ -167,7 +167,7 @@ namespace Tests.Report
         /// Config/ProductMaterialConfig.xml) as the current directory, as the design program starts report.exe,
         /// runs OutPutExcel against the quote stand-in and restores the directory.
         /// </summary>
-        private static void RunOutPutExcel(string bom)
+        private static void RunOutPutExcel(string bom, string config = "")
         {
             string install = Path.Combine(Path.GetTempPath(), "report-test-" + Guid.NewGuid().ToString("N"));
             string cwd = Path.Combine(install, "report");
@@ -178,7 +178,7 @@ namespace Tests.Report
             File.WriteAllText(Path.Combine(install, "Config", "ObjectTypeConfig.xml"),
                 "<Config><ObjTypes><Var Name='侧板' Type='板件' IsCabinet='1'/></ObjTypes></Config>");
             File.WriteAllText(Path.Combine(cwd, "Config", "ProductMaterialConfig.xml"),
-                "<Product><SingleGroup Name='地柜单元' CrmType='柜体'><Object Name='侧板' UnitName='块'/></SingleGroup></Product>");
+                "<Product><SingleGroup Name='地柜单元' CrmType='柜体'><Object Name='侧板' UnitName='块'/></SingleGroup>" + config + "</Product>");
             if (File.Exists(ReportFile))
                 File.Delete(ReportFile);
 
@@ -225,6 +225,14 @@ namespace Tests.Report
                 // UnitName comes from ProductMaterialConfig.xml, which is read only when ObjectTypeConfig.xml is there.
                 Assert.Equal("块", line.GetCell(7).ToString());
             }
+        }
+
+        [Fact]
+        public void ConfigGroupWithoutNameIsSkipped()
+        {
+            RunOutPutExcel(string.Format(Bom, "ColorName='白橡'"), "<SingleGroup CrmType='柜体'/>");
+
+            Assert.True(File.Exists(ReportFile));
         }
 
         [Fact]

@@ -437,7 +437,7 @@ namespace report.DAL
                         exp2 += "@SubType='" + gt + "' ";
                     }
                 }
-                if (exp == "")
+                if (exp2 == "")
                 {   
                     continue;
                 }
@@ -540,7 +540,7 @@ namespace report.DAL
                         exp2 += "@LinkCode='" + LinkCode + "'";
                     }
                 }
-                if (exp == "")
+                if (exp2 == "")
                 {
                     continue;
                 }
@@ -580,12 +580,14 @@ namespace report.DAL
                             // Here ColorName and BaseName are cleared on the Object's first
                             // Material child rather than on the Object.
                             XmlNode Mnode = objnode.SelectSingleNode("Material");
-                            CreateAttributeValue(Mnode, "ColorName", "");
+                            if (Mnode != null)
+                                CreateAttributeValue(Mnode, "ColorName", "");
                         }
                         if (IsBase == "0")
                         {
                             XmlNode Mnode = objnode.SelectSingleNode("Material");
-                            CreateAttributeValue(Mnode, "BaseName", "");
+                            if (Mnode != null)
+                                CreateAttributeValue(Mnode, "BaseName", "");
                         }
                     }
                 }
@@ -630,7 +632,7 @@ namespace report.DAL
                         exp2 += "@Number='" + LinkCode + "'";
                     }
                 }
-                if (exp == "")
+                if (exp2 == "")
                 {
                     continue;
                 }
@@ -725,7 +727,7 @@ namespace report.DAL
                         exp2 += "@Number='" + LinkCode + "'";
                     }
                 }
-                if (exp == "")
+                if (exp2 == "")
                 {
                     continue;
                 }
