@@ -368,8 +368,11 @@ namespace ScenseBase
                     float R_1 = Convert.ToSingle(optPT.N_RCenterPT.X - optPT.N_Radius);
                     float R_2 = Convert.ToSingle(optPT.N_RCenterPT.Y - optPT.N_Radius);
                     float R_3 = Convert.ToSingle(optPT.N_Radius * 2);
-                    // Unlike the drawing overloads, this adds the arc even when its radius is 0.
-                    path.AddArc(R_1, R_2, R_3, R_3, optPT.N_StartAng, optPT.N_EndAng);
+                    // Like the drawing overloads, this skips the arc while its radius is still 0.
+                    if (R_3 > 0)
+                    {
+                        path.AddArc(R_1, R_2, R_3, R_3, optPT.N_StartAng, optPT.N_EndAng);
+                    }
                 }
             }
             return path;
@@ -578,7 +581,7 @@ namespace ScenseBase
                 X2 = SN - SA + 360;
             }
 
-            // When the mid-point offset X1 exceeds the end offset X2, the arc runs from SA toward
+            // When the mid-point offset X1 does not exceed the end offset X2, the arc runs from SA toward
             // SN. Otherwise it starts at SN and sweeps back to SA. The result pair is always the
             // start angle and then a positive sweep in degrees.
             bool isX1MaxThanX2 = false;
@@ -593,7 +596,7 @@ namespace ScenseBase
             List<float> f = new List<float>();
             float SAResult = 0;
             float R2Result = 0;
-            if (isX1MaxThanX2)
+            if (!isX1MaxThanX2)
             {
                 if (SN > SA)
                 {

@@ -64,6 +64,11 @@ namespace Tests.ScenseBase
             GraphicsPath outline = Helper_DrawGraph.N_GetClosePath(square);
             Assert.False(outline.IsVisible(990, 990));
             Assert.True(outline.IsVisible(900, 900));
+            // a bulge point within 100 of its chord keeps radius 0 and adds no arc to the outline
+            List<PointH> flat = new List<PointH> { new PointH(0, 0), new PointH(500, 10), new PointH(1000, 0), new PointH(1000, 1000), new PointH(0, 1000) };
+            flat[1].N_Type = PointHType.OutCricle;
+            Helper_DrawGraph.N_SetPointsIsArc(flat);
+            Assert.True(Helper_DrawGraph.N_GetClosePath(flat).IsVisible(500, 500));
             RectangleF arcBand = Helper_DrawGraph.N_PathIsArc(square[2], 100).GetBounds();
             Assert.Equal(700f + 350f, arcBand.Right, 0);
         }
