@@ -86,6 +86,7 @@ namespace Tests.BomExcelDLL
 
         [Theory]
         [InlineData("Cynenor")]
+        [InlineData("Seltetec")]
         public void DrawerOnlyGroup_MergesItsLabelRow_AndLaterGroupsStay(string maker)
         {
             // 抽屉柜 holds only a drawer, so the drawer's label and first panel share the group's name row.

@@ -1583,7 +1583,7 @@ namespace BomExcelDLL.Excel
                         List<OObject> clist2 = item.ObjectList.Where(a => a.VarList[2] == null || (Convert.ToDouble(a.VarList[2].Value)) == 18).ToList();
                         //创建行
                         int subrow2 = sheet.LastRowNum + 1;//小组合起始行
-                        int startsub2 = subrow2;
+                        int startsub2 = containCount != 0 ? subrow2 : subrow1;
                         //小组合计数器
                         int unitcount = 0;
                         IRow row2 = null;
@@ -1839,10 +1839,10 @@ namespace BomExcelDLL.Excel
                     foreach (SingleGroup item in wickrclist)
                     {
 
-                        List<OObject> clist3 = item.ObjectList.Where(a => (Convert.ToDouble(a.VarList[2].Value)) == 18).ToList();
+                        List<OObject> clist3 = item.ObjectList.Where(a => a.VarList[2] == null || (Convert.ToDouble(a.VarList[2].Value)) == 18).ToList();
                         //创建行
                         int subrow2 = sheet.LastRowNum + 1;//小组合起始行
-                        int startsub2 = subrow2;
+                        int startsub2 = containCount != 0 ? subrow2 : subrow1;
                         //小组合计数器
                         int unitcount = 0;
                         IRow row2 = null;
