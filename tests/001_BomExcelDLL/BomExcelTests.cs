@@ -139,6 +139,7 @@ namespace Tests.BomExcelDLL
         }
 
         [Theory]
+        [InlineData("Cynenor")]
         [InlineData("Seltetec")]
         public void UnreadableSettingsFile_TheListIsStillWritten(string maker)
         {

@@ -365,12 +365,12 @@ namespace BomExcelDLL.Excel
         private static int CalColumnCount(int columnCount, MLSet mlset)
         {
             //如果底板或者层板零件输出
-            if (mlset.OutPut != null && mlset.OutPut.Vars.Count == 2 && mlset.OutPut.Vars[0].Value == "0")
+            if (mlset != null && mlset.OutPut != null && mlset.OutPut.Vars.Count == 2 && mlset.OutPut.Vars[0].Value == "0")
             {
                 columnCount--;
             }
             //如果只输出异形板
-            if (mlset.OutPut != null && mlset.OutPut.Vars.Count == 2 && mlset.OutPut.Vars[1].Value == "0")
+            if (mlset != null && mlset.OutPut != null && mlset.OutPut.Vars.Count == 2 && mlset.OutPut.Vars[1].Value == "0")
             {
                 columnCount--;
             }
@@ -384,7 +384,7 @@ namespace BomExcelDLL.Excel
         private static int SelectOutPut(IRow row, ICellStyle style, int addc, MLSet mlset, OObject obj)
         {
             //如果不输出异形板
-            if (mlset.OutPut != null && mlset.OutPut.Vars.Count == 2 && mlset.OutPut.Vars[1].Value == "0")
+            if (mlset != null && mlset.OutPut != null && mlset.OutPut.Vars.Count == 2 && mlset.OutPut.Vars[1].Value == "0")
             {
                 addc--;
             }
@@ -395,7 +395,7 @@ namespace BomExcelDLL.Excel
                 cell.SetCellValue("1");
             }
             //如果不输出板件
-            if (mlset.OutPut != null && mlset.OutPut.Vars.Count == 2 && mlset.OutPut.Vars[0].Value == "0")
+            if (mlset != null && mlset.OutPut != null && mlset.OutPut.Vars.Count == 2 && mlset.OutPut.Vars[0].Value == "0")
             {
                 addc--;
             }
