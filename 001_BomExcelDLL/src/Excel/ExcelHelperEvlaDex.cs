@@ -45,9 +45,9 @@ namespace BomExcelDLL.Excel
                 List<PanelDataModel> panelList = DataHanderHelp.DealWithBillOfMater(dataPath);
                 sheet.DisplayGridlines = false;
                 CreateBillOfMaterial(sheet, configPath, panelList);
-                // The file is opened in place rather than truncated, then opened with the program
-                // associated with its extension once it exists.
-                fileStream = new FileStream(savePath, FileMode.OpenOrCreate);
+                // The file is replaced, then opened with the program associated with its extension
+                // once it exists.
+                fileStream = new FileStream(savePath, FileMode.Create);
                 workbook.Write(fileStream);
                 fileStream.Close();
                 if (File.Exists(savePath)) { Process.Start(savePath); }
@@ -434,7 +434,7 @@ namespace BomExcelDLL.Excel
                 CreateDecorationList(scenebom, sheet3);
                 #endregion
                 CreateDoorList(scenebom, workbook);
-                fileStream = new FileStream(savePath, FileMode.OpenOrCreate);
+                fileStream = new FileStream(savePath, FileMode.Create);
                 workbook.Write(fileStream);
                 fileStream.Close();
                 if (File.Exists(savePath)) { Process.Start(savePath); }
@@ -2589,11 +2589,10 @@ namespace BomExcelDLL.Excel
                             cell0.SetCellValue(obj.Name);
                             ICell cell1 = objRow.GetCell(1);
                             cell1.CellStyle = cellStyle1;
-                            // Every object of a sliding door must have a material.
-                            cell1.SetCellValue(obj.Material.ColorName);
+                            cell1.SetCellValue(obj.Material != null ? obj.Material.ColorName : "");
                             ICell cell2 = objRow.GetCell(2);
                             cell2.CellStyle = cellStyle1;
-                            cell2.SetCellValue(obj.Material.BaseName);
+                            cell2.SetCellValue(obj.Material != null ? obj.Material.BaseName : "");
                             ICell cell3 = objRow.GetCell(3);
                             cell3.CellStyle = cellStyle1;
                             ICell cell4 = objRow.GetCell(4);
