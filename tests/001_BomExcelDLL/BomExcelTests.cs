@@ -124,6 +124,7 @@ namespace Tests.BomExcelDLL
         [Theory]
         [InlineData("Cynenor")]
         [InlineData("Seltetec")]
+        [InlineData("Calrorex")]
         [InlineData("EvlaDex")]
         public void SlidingDoorPartWithoutMaterial_GetsARowWithNoColour(string maker)
         {

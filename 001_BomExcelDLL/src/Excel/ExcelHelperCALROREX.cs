@@ -495,8 +495,8 @@ namespace BomExcelDLL.Excel
 
                 //生成门类清单
                 CreateDoorList(sceneBom, workbook);
-                // OpenOrCreate keeps any existing file and writes from its start.
-                fileStream = new FileStream(savePath, FileMode.OpenOrCreate);
+                // Create replaces any existing file.
+                fileStream = new FileStream(savePath, FileMode.Create);
                 workbook.Write(fileStream);
                 fileStream.Close();
 
@@ -1937,8 +1937,7 @@ namespace BomExcelDLL.Excel
         {
             List<SingleGroup> doorlist = new List<SingleGroup>();
             // This method has no try block of its own. Any exception raised here, for example from
-            // orderSpecSize or a null Material, reaches the caller's catch and skips the save step
-            // that follows.
+            // orderSpecSize, reaches the caller's catch and skips the save step that follows.
             foreach (var composeGroup in scenebom.ComposeGroupList)
             {
                 foreach (SingleGroup singleGroup in composeGroup.SingleGroupList)
@@ -2152,10 +2151,10 @@ namespace BomExcelDLL.Excel
                             cell10.SetCellValue(obj.Name);
                             ICell cell11 = row1.GetCell(1);
                             cell11.CellStyle = cellStyleHead;
-                            cell11.SetCellValue(obj.Material.ColorName);
+                            cell11.SetCellValue(obj.Material != null ? obj.Material.ColorName : "");
                             ICell cell12 = row1.GetCell(2);
                             cell12.CellStyle = cellStyleHead;
-                            cell12.SetCellValue(obj.Material.BaseName);
+                            cell12.SetCellValue(obj.Material != null ? obj.Material.BaseName : "");
                             ICell cell20 = row1.GetCell(3);
                             cell20.CellStyle = cellStyleHead;
                             ICell cell21 = row1.GetCell(4);
