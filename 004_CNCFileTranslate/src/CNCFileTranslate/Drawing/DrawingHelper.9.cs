@@ -267,10 +267,11 @@ namespace CNCFileTranslate.Drawing
                     drillTmp.Depth = depth;
                     drillTmp.Diam = diam;
                     drillTmp.Face = face;
-                    // A missing FaceSide is stored as 0. A non-numeric value throws here.
+                    // A missing FaceSide is stored as -1, so the chains can tell it from an
+                    // explicit 0. A non-numeric value throws here.
                     if (faceSide != "")
                         drillTmp.FaceSide = Convert.ToInt32(faceSide);
-                    else drillTmp.FaceSide = 0;
+                    else drillTmp.FaceSide = -1;
                     gridList.Add(drillTmp);
 
                     System.Drawing.PointF ptFlag = new System.Drawing.PointF();
@@ -1830,11 +1831,12 @@ namespace CNCFileTranslate.Drawing
                 //左侧孔钻位置及标注
                 for (int i = 0; i < listRF.Count; i++)
                 {
-                    // The view is chosen per drill: FaceSide 1 with Code1 set uses the bottom
-                    // view. pt1 is still carried over from the previous drill, so a list that
-                    // mixes views chains across the two views.
+                    // The view is chosen per drill, by the rule that placed its hole: any FaceSide
+                    // but 0 uses the bottom view, unless only Code2 is set. pt1 is still carried
+                    // over from the previous drill, so a list that mixes views chains across the
+                    // two views.
                     ptpara = ptt;
-                    if (listRF[i].FaceSide == 1 && path1 != "")
+                    if (listRF[i].FaceSide != 0 && !(path1 == "" && path2 != ""))
                         ptpara = ptb;
                     // The chain starts at the panel top (Y = 0) and each segment runs from the
                     // previous hole to the next. Example: YA 32 and 96 with intwid 600 give
@@ -1865,7 +1867,7 @@ namespace CNCFileTranslate.Drawing
                 for (int i = 0; i < listRB.Count; i++)
                 {
                     ptpara = ptt;
-                    if (listRB[i].FaceSide == 1 && path1 != "")
+                    if (listRB[i].FaceSide != 0 && !(path1 == "" && path2 != ""))
                         ptpara = ptb;
                     // Face 3 chains sit dis units right of the panel's right edge, with extension
                     // lines reaching back left to the edge.
@@ -1893,7 +1895,7 @@ namespace CNCFileTranslate.Drawing
                 for (int i = 0; i < listTF.Count; i++)
                 {
                     ptpara = ptt;
-                    if (listTF[i].FaceSide == 1 && path1 != "")
+                    if (listTF[i].FaceSide != 0 && !(path1 == "" && path2 != ""))
                         ptpara = ptb;
                     // Face 4 chains run above the top edge. With isYangwen 2 they move below the
                     // drawn part, at intlen, matching the flipped drilling direction.
@@ -1933,7 +1935,7 @@ namespace CNCFileTranslate.Drawing
                 for (int i = 0; i < listTB.Count; i++)
                 {
                     ptpara = ptt;
-                    if (listTB[i].FaceSide == 1 && path1 != "")
+                    if (listTB[i].FaceSide != 0 && !(path1 == "" && path2 != ""))
                         ptpara = ptb;
                     // Face 5 chains are mirrored from face 4: below the bottom edge normally and
                     // above the top edge when isYangwen is 2.
