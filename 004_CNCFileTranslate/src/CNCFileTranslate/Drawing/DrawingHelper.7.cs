@@ -190,12 +190,12 @@ namespace CNCFileTranslate.Drawing
                             {
                                 pt21 = new PointF(pt11.X + fMachinXA * scals, pt11.Y + fMachinYA * scals);
                                 pt22 = new PointF(pt11.X + fMachinXE * scals, pt11.Y + fMachinYE * scals);
-                                // The groove rectangle always starts at XA and extends to the
-                                // right by Length. It is centred on YA with a height of Diam. For
-                                // example, XA 50, YA 100, Diam 6 and Length 300 give a rectangle
-                                // from (50, 97) that is 300 by 6. XE and YE are used only for the
-                                // dimension line.
-                                graph.DrawRectangle(Pens.Black, pt21.X, pt21.Y - fDiam / 2 * scals, fMachinLength * scals, fDiam * scals);
+                                // The groove rectangle starts at the smaller of XA and XE and
+                                // extends to the right by Length. It is centred on YA with a
+                                // height of Diam. For example, XA 50, YA 100, Diam 6 and Length
+                                // 300 give a rectangle from (50, 97) that is 300 by 6. YE is used
+                                // only for the dimension line.
+                                graph.DrawRectangle(Pens.Black, Math.Min(pt21.X, pt22.X), pt21.Y - fDiam / 2 * scals, fMachinLength * scals, fDiam * scals);
                                 pt21 = new PointF(pt11.X + fMachinXA * scals, pt11.Y + (fMachinYA + fDiam / 2) * scals);
                                 pt22 = new PointF(pt11.X + fMachinXA * scals, pt11.Y + (fMachinYA + fDiam / 2 + 10) * scals);
                                 graph.DrawLine(Pens.Cyan, pt21, pt22);
@@ -369,7 +369,7 @@ namespace CNCFileTranslate.Drawing
                                 // face's origin pt12.
                                 pt21 = new PointF(pt12.X + fMachinXA * scals, pt12.Y + fMachinYA * scals);
                                 pt22 = new PointF(pt12.X + fMachinXE * scals, pt12.Y + fMachinYE * scals);
-                                graph.DrawRectangle(Pens.Black, pt21.X, pt21.Y - fDiam / 2 * scals, fMachinLength * scals, fDiam * scals);
+                                graph.DrawRectangle(Pens.Black, Math.Min(pt21.X, pt22.X), pt21.Y - fDiam / 2 * scals, fMachinLength * scals, fDiam * scals);
                                 pt21 = new PointF(pt12.X + fMachinXA * scals, pt12.Y + (fMachinYA + fDiam / 2) * scals);
                                 pt22 = new PointF(pt12.X + fMachinXA * scals, pt12.Y + (fMachinYA + fDiam / 2 + 10) * scals);
                                 graph.DrawLine(Pens.Cyan, pt21, pt22);
