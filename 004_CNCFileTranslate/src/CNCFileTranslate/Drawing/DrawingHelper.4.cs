@@ -364,10 +364,11 @@ namespace CNCFileTranslate.Drawing
                                 // reached only for slots.
                                 break;
                             }
-                            // A slot is drawn as a rectangle starting at (XA,YA) and extending by
-                            // Length along one axis. Equal XA and XE means the slot runs
-                            // vertically, and anything else is drawn horizontally. The slot's own
-                            // thickness is the Diam value.
+                            // A slot is drawn as a rectangle starting at (XA,YA), or at the smaller
+                            // of XA and XE for a horizontal slot, and extending by Length along one
+                            // axis. Equal XA and XE means the slot runs vertically, and anything
+                            // else is drawn horizontally. The slot's own thickness is the Diam
+                            // value.
                             drawPoint = new PointF(frontOrigin.X + xa, frontOrigin.Y + ya);
                             lineEnd = new PointF(frontOrigin.X + xe, frontOrigin.Y + ye);
                             // The direction test is exact float equality, so start and end X must
@@ -381,7 +382,7 @@ namespace CNCFileTranslate.Drawing
                             }
                             else
                             {
-                                graphics.DrawRectangle(Pens.Black, drawPoint.X, drawPoint.Y - (diameter / 2f), slotLength, diameter);
+                                graphics.DrawRectangle(Pens.Black, Math.Min(drawPoint.X, lineEnd.X), drawPoint.Y - (diameter / 2f), slotLength, diameter);
                             }
                             // The slot length is dimensioned beside the slot, 10 units off its
                             // left side for vertical slots or below it for horizontal ones. The
@@ -582,7 +583,7 @@ namespace CNCFileTranslate.Drawing
                             }
                             else
                             {
-                                graphics.DrawRectangle(Pens.Black, drawPoint.X, drawPoint.Y - (diameter / 2f), slotLength, diameter);
+                                graphics.DrawRectangle(Pens.Black, Math.Min(drawPoint.X, lineEnd.X), drawPoint.Y - (diameter / 2f), slotLength, diameter);
                             }
                             if (xa == xe)
                             {
