@@ -168,8 +168,9 @@ namespace CNCFileTranslate.Drawing
                             {
                                 // For a slot, startPoint is offset by half the width only across
                                 // the slot, not along it. The rectangle therefore starts at the
-                                // slot's start coordinate and extends for its full length.
-                                startPoint = xa == xe ? new PointF(centerPoint.X + xa - diam / 2, centerPoint.Y + ya) : new PointF(centerPoint.X + xa, centerPoint.Y + ya - diam / 2);
+                                // slot's start coordinate, or at the smaller X of its two ends for a
+                                // horizontal slot, and extends for its full length.
+                                startPoint = xa == xe ? new PointF(centerPoint.X + xa - diam / 2, centerPoint.Y + ya) : new PointF(centerPoint.X + Math.Min(xa, xe), centerPoint.Y + ya - diam / 2);
                                 // When xa equals xe the slot runs vertically. Its length is
                                 // dimensioned on a line 10 pixels to the right of the slot.
                                 // Otherwise the slot runs horizontally and the length line sits 10
@@ -343,7 +344,7 @@ namespace CNCFileTranslate.Drawing
                         case 1:
                             if (name == "开槽")
                             {
-                                startPoint = xa == xe ? new PointF(centerPoint.X + xa - diam / 2, centerPoint.Y + ya) : new PointF(centerPoint.X + xa, centerPoint.Y + ya - diam / 2);
+                                startPoint = xa == xe ? new PointF(centerPoint.X + xa - diam / 2, centerPoint.Y + ya) : new PointF(centerPoint.X + Math.Min(xa, xe), centerPoint.Y + ya - diam / 2);
                                 if (xa == xe)
                                 {
                                     lineStart = new PointF(centerPoint.X + xa + diam / 2, centerPoint.Y + ya);
