@@ -165,12 +165,12 @@ namespace CNCFileTranslate.Drawing
                         case 0:
                             if (drillName == "开槽")
                             {
-                                // The slot rectangle starts at XA, not centred on it, and is
+                                // The slot rectangle starts at the smaller of XA and XE and is
                                 // centred on YA across its width. For example, XA = 50, YA = 100,
                                 // diameter 8 and length 200 on a horizontal slot give a rectangle
                                 // from x 150 to 350 and y 196 to 204 with the default origin. A
                                 // vertical slot is centred on XA instead and starts at YA.
-                                pointsFP = drillXa == drillXe ? new PointF(oPoint.X + drillXa - drillDiam / 2, oPoint.Y + drillYa) : new PointF(oPoint.X + drillXa, oPoint.Y + drillYa - drillDiam / 2);
+                                pointsFP = drillXa == drillXe ? new PointF(oPoint.X + drillXa - drillDiam / 2, oPoint.Y + drillYa) : new PointF(oPoint.X + Math.Min(drillXa, drillXe), oPoint.Y + drillYa - drillDiam / 2);
                                 // Equal start and end X means the slot runs vertically. Its length
                                 // dimension then goes 10 pixels to the right of the slot,
                                 // otherwise 10 pixels below it.
@@ -384,7 +384,7 @@ namespace CNCFileTranslate.Drawing
                         case 1:
                             if (drillName == "开槽")
                             {
-                                pointsFP = drillXa == drillXe ? new PointF(oPoint.X + drillXa - drillDiam / 2, oPoint.Y + drillYa) : new PointF(oPoint.X + drillXa, oPoint.Y + drillYa - drillDiam / 2);
+                                pointsFP = drillXa == drillXe ? new PointF(oPoint.X + drillXa - drillDiam / 2, oPoint.Y + drillYa) : new PointF(oPoint.X + Math.Min(drillXa, drillXe), oPoint.Y + drillYa - drillDiam / 2);
                                 if (drillXa == drillXe)
                                 {
                                     //绘制辅助线
