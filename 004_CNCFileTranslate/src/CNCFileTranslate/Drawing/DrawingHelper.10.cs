@@ -291,8 +291,8 @@ namespace CNCFileTranslate.Drawing
                                 wPt2 = new PointF(ptSide.X + xe * scals, ptSide.Y + ye * scals);
                                 // Equal start and end X means the groove runs along Y. The
                                 // rectangle is then diam wide, centred on xa, and lg long downward
-                                // from ya. Otherwise it runs along X, starting at xa, and is diam
-                                // tall, centred on ya.
+                                // from ya. Otherwise it runs along X, starting at the smaller of
+                                // xa and xe, and is diam tall, centred on ya.
                                 if (xa == xe)
                                 {
                                     graph.FillRectangle(hb, wPt1.X - (diam / 2) * scals, wPt1.Y, diam * scals, lg * scals);
@@ -300,8 +300,8 @@ namespace CNCFileTranslate.Drawing
                                 }
                                 else
                                 {
-                                    graph.FillRectangle(hb, wPt1.X, wPt1.Y - (diam / 2) * scals, lg * scals, diam * scals);
-                                    graph.DrawRectangle(Pens.Black, wPt1.X, wPt1.Y - (diam / 2) * scals, lg * scals, diam * scals);
+                                    graph.FillRectangle(hb, Math.Min(wPt1.X, wPt2.X), wPt1.Y - (diam / 2) * scals, lg * scals, diam * scals);
+                                    graph.DrawRectangle(Pens.Black, Math.Min(wPt1.X, wPt2.X), wPt1.Y - (diam / 2) * scals, lg * scals, diam * scals);
                                 }
                                 // This dimensions the groove length lg, offset 20 mm beside the
                                 // groove, and places the lg text at its midpoint.
@@ -824,8 +824,8 @@ namespace CNCFileTranslate.Drawing
                                     }
                                     else
                                     {
-                                        graph.FillRectangle(hb, wPt1.X, wPt1.Y - (diam / 2) * scals, lg * scals, diam * scals);
-                                        graph.DrawRectangle(Pens.Black, wPt1.X, wPt1.Y - (diam / 2) * scals, lg * scals, diam * scals);
+                                        graph.FillRectangle(hb, Math.Min(wPt1.X, wPt2.X), wPt1.Y - (diam / 2) * scals, lg * scals, diam * scals);
+                                        graph.DrawRectangle(Pens.Black, Math.Min(wPt1.X, wPt2.X), wPt1.Y - (diam / 2) * scals, lg * scals, diam * scals);
                                     }
                                     if (xa == xe)
                                     {
@@ -1300,7 +1300,7 @@ namespace CNCFileTranslate.Drawing
                                     }
                                     else
                                     {
-                                        graph.DrawRectangle(Pens.Black, wPt1.X, wPt1.Y - (diam / 2) * scals, lg * scals, diam * scals);
+                                        graph.DrawRectangle(Pens.Black, Math.Min(wPt1.X, wPt2.X), wPt1.Y - (diam / 2) * scals, lg * scals, diam * scals);
 
                                     }
                                     if (xa == xe)
