@@ -288,8 +288,7 @@ namespace CNCFileTranslate.Drawing
                                 pt2 = new System.Drawing.PointF(ptt.X + xe * scals, ptt.Y + ye * scals);
                                 // xa == xe means the groove runs along Y: it is diam wide, centred
                                 // on xa, and extends grooveLen downward from ya. Otherwise it runs
-                                // along X from xa, centred on ya. Either way the groove is drawn
-                                // starting at the (xa,ya) end.
+                                // along X from the smaller of xa and xe, centred on ya.
                                 if (xa == xe)
                                 {
                                     // Half the width on each side of the centre line. Example: xa
@@ -299,7 +298,7 @@ namespace CNCFileTranslate.Drawing
                                 }
                                 else
                                 {
-                                    graph.DrawRectangle(System.Drawing.Pens.Black, pt1.X, pt1.Y - diam / 2 * scals, grooveLen * scals, diam * scals);
+                                    graph.DrawRectangle(System.Drawing.Pens.Black, Math.Min(pt1.X, pt2.X), pt1.Y - diam / 2 * scals, grooveLen * scals, diam * scals);
                                 }
                                 //图纸右侧标注槽宽
                                 if (xa == xe)
@@ -784,7 +783,7 @@ namespace CNCFileTranslate.Drawing
                                     }
                                     else
                                     {
-                                        graph.DrawRectangle(System.Drawing.Pens.Black, pt1.X, pt1.Y - diam / 2 * scals, grooveLen * scals, diam * scals);
+                                        graph.DrawRectangle(System.Drawing.Pens.Black, Math.Min(pt1.X, pt2.X), pt1.Y - diam / 2 * scals, grooveLen * scals, diam * scals);
                                     }
                                     //右侧标注槽宽
                                     if (xa == xe)
@@ -1196,7 +1195,7 @@ namespace CNCFileTranslate.Drawing
                                     }
                                     else
                                     {
-                                        graph.DrawRectangle(System.Drawing.Pens.Black, pt1.X, pt1.Y - diam / 2 * scals, grooveLen * scals, diam * scals);
+                                        graph.DrawRectangle(System.Drawing.Pens.Black, Math.Min(pt1.X, pt2.X), pt1.Y - diam / 2 * scals, grooveLen * scals, diam * scals);
                                     }
                                     //右侧标注槽宽
                                     if (xa == xe)
