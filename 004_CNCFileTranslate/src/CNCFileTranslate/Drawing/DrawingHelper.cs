@@ -150,9 +150,16 @@ namespace CNCFileTranslate.Drawing
                         // positions are mirrored about the panel height so that they are measured
                         // from the opposite long edge. For example, with a height of 600, a ya of
                         // 100 becomes 500. Only ya and ye are flipped. The y value and the X
-                        // coordinates keep their original values.
+                        // coordinates keep their original values. A vertical slot then has its
+                        // ends swapped, so that ya stays its upper end.
                         ya = faceCoordinateH - ya;
                         ye = faceCoordinateH - ye;
+                        if (name == "开槽" && xa == xe)
+                        {
+                            float yTemp = ya;
+                            ya = ye;
+                            ye = yTemp;
+                        }
                     }
 
                     PointF startPoint = new PointF();
