@@ -261,6 +261,14 @@ namespace CNCFileTranslate.Drawing
                         ya = L - ya;
                         ye = L - ye;
                     }
+                    // A mirrored vertical groove has its ends swapped, so that ya stays its upper
+                    // end, from which it is drawn.
+                    if (drawType != 0 && dname == "开槽" && xa == xe)
+                    {
+                        float yTemp = ya;
+                        ya = ye;
+                        ye = yTemp;
+                    }
 
                     CDrill drill = new CDrill();
                     drill.Name = dname;
