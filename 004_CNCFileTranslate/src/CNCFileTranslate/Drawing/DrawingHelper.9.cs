@@ -256,6 +256,14 @@ namespace CNCFileTranslate.Drawing
                         ya = (float)(intlen - ya);
                         ye = (float)(intlen - ye);
                     }
+                    // A mirrored vertical groove has its ends swapped, so that ya stays its upper
+                    // end, from which it is drawn.
+                    if (isYangwen != 0 && name == "开槽" && xa == xe)
+                    {
+                        float yTemp = ya;
+                        ya = ye;
+                        ye = yTemp;
+                    }
                     // The record keeps the mirrored YA/YE, so the edge dimension chains further
                     // down measure the drawn positions, not the raw XML values.
                     CDrill drillTmp = new CDrill();
