@@ -229,6 +229,14 @@ namespace CNCFileTranslate.Drawing
                         ye = drawWidth - ye;
                         flipMode = 2;
                     }
+                    // A mirrored vertical slot has its ends swapped, so that ya stays its upper
+                    // end, from which it is drawn.
+                    if ((flipMode != 0) && (name == "开槽") && (xa == xe))
+                    {
+                        float yTemp = ya;
+                        ya = ye;
+                        ye = yTemp;
+                    }
                     PointF drawPoint = new PointF();
                     switch (face)
                     {
