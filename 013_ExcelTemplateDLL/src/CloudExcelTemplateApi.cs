@@ -1405,7 +1405,7 @@ namespace ExcelTemplateDLL
 
                 ICell cell26 = infoRow5.GetCell(11);
                 cell26.CellStyle = Style;
-                cell26.SetCellValue(orderInfo.DesignerTel);
+                cell26.SetCellValue("");
 
                 sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 0, 1));
                 sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 2, 8));
@@ -2048,8 +2048,8 @@ namespace ExcelTemplateDLL
             ValueStyle4.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ValueStyle4.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             ValueStyle4.SetFont(fontContent);
-            // Built-in four-decimal format, used for the total area column.
-            ValueStyle4.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0000");//设置为四位小数类型
+            // Four-decimal format, used for the total area column.
+            ValueStyle4.DataFormat = format4.GetFormat("0.0000");//设置为四位小数类型
 
         }
         /// <summary>
