@@ -236,7 +236,7 @@ public class ExcelTemplate
             ExcelTemplate.ValueStyle4.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ExcelTemplate.ValueStyle4.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             ExcelTemplate.ValueStyle4.SetFont(ExcelTemplate.fontContent);
-            ExcelTemplate.ValueStyle4.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0000");
+            ExcelTemplate.ValueStyle4.DataFormat = dataformat4.GetFormat("0.0000");
         }
 
         /// <summary>
@@ -1447,7 +1447,7 @@ public class ExcelTemplate
 				productSizeCell.SetCellValue("产品尺寸：");
 				ICell productSizeValueCell = productNameRow.GetCell(11);
 				productSizeValueCell.CellStyle = ExcelTemplate.Style;
-				productSizeValueCell.SetCellValue(orderInfo.DesignerTel);
+				productSizeValueCell.SetCellValue("");
 				productNameRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 0, 1));
 				productNameRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 2, 8));
 				productNameRow.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 9, 10));
