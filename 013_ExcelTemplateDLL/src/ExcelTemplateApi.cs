@@ -185,7 +185,7 @@ namespace ExcelTemplateDLL
             ValueStyle4.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Center;
             ValueStyle4.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
             ValueStyle4.SetFont(fontContent);
-            ValueStyle4.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0000");
+            ValueStyle4.DataFormat = format3.GetFormat("0.0000");
         }
 
         #endregion
@@ -1510,8 +1510,7 @@ namespace ExcelTemplateDLL
 
                 ICell cell43 = rowfw.GetCell(11);
                 cell43.CellStyle = Style;
-                // Fills the product-size field from DesignerTel.
-                cell43.SetCellValue(orderInfo.DesignerTel);
+                cell43.SetCellValue("");
 
    
                 sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 0, 1));
