@@ -193,7 +193,7 @@ namespace ExcelTemplateDLL
             ValueStyle4.Alignment = HorizontalAlignment.Center;
             ValueStyle4.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle4.SetFont(fontContent);
-            ValueStyle4.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0000");
+            ValueStyle4.DataFormat = format4.GetFormat("0.0000");
         }
 
         /// <summary>
@@ -1390,7 +1390,7 @@ namespace ExcelTemplateDLL
                 numbercell54.SetCellValue("产品尺寸：");
                 ICell numbercell55 = row.GetCell(11);//产品尺寸
                 numbercell55.CellStyle = Style;
-                numbercell55.SetCellValue(orderInfo.DesignerTel);
+                numbercell55.SetCellValue("");
                 sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 0, 1));
                 sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 2, 8));
                 sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 9, 10));
