@@ -2074,7 +2074,7 @@ namespace ExcelTemplateDLL
             ValueStyle4.Alignment = HorizontalAlignment.Center;
             ValueStyle4.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle4.SetFont(fontContent);
-            ValueStyle4.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0000");
+            ValueStyle4.DataFormat = format4.GetFormat("0.0000");
         }
     }
 }
