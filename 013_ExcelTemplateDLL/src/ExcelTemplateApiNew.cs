@@ -188,7 +188,7 @@ namespace ExcelTemplateDLL
             ValueStyle4.Alignment = HorizontalAlignment.Center;
             ValueStyle4.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle4.SetFont(fontContent);
-            ValueStyle4.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0000");
+            ValueStyle4.DataFormat = format4.GetFormat("0.0000");
             ValueStyle5 = workbook.CreateCellStyle();
             ValueStyle5.BorderBottom = BorderStyle.Thin;
             ValueStyle5.BorderLeft = BorderStyle.Thin;
@@ -882,7 +882,7 @@ namespace ExcelTemplateDLL
                     Pricecell.SetCellValue(ofsData.FactoryPrice);
                     // Both 999999 and 0 count as "no price" and make the row take ErrorStyle
                     // further down.
-                    noPrice = ofsData.FactoryPrice == 999999 || ofsData.FactoryPrice == 0 ? true : false;
+                    noPrice = noPrice || ofsData.FactoryPrice == 999999 || ofsData.FactoryPrice == 0 ? true : false;
                 }
                 else
                 {
@@ -890,7 +890,7 @@ namespace ExcelTemplateDLL
                     // The dealer sheet shows the customer price scaled by the order's PriceRate.
                     // The supply sheet shows the factory price unscaled.
                     Pricecell.SetCellValue(ofsData.Price * orderInfo.PriceRate);
-                    noPrice = ofsData.Price == 999999 || ofsData.Price == 0 ? true : false;
+                    noPrice = noPrice || ofsData.Price == 999999 || ofsData.Price == 0 ? true : false;
                 }
 
                 ICell Ratecell = row.CreateCell(11);
@@ -1437,7 +1437,7 @@ namespace ExcelTemplateDLL
                 cprojectsize.SetCellValue("产品尺寸：");
                 ICell cprojectsizev = row5.GetCell(11);
                 cprojectsizev.CellStyle = Style;
-                cprojectsizev.SetCellValue(orderInfo.DesignerTel);
+                cprojectsizev.SetCellValue("");
                 //产品名称 产品名称    产品尺寸     产品尺寸
                 sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 0, 1));
                 sheet.AddMergedRegionUnsafe(new CellRangeAddress(5, 5, 2, 8));
