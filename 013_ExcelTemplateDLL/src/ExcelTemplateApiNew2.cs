@@ -210,7 +210,7 @@ namespace ExcelTemplateDLL
             ValueStyle4.Alignment = HorizontalAlignment.Center;
             ValueStyle4.VerticalAlignment = VerticalAlignment.Center;
             ValueStyle4.SetFont(fontContent);
-            ValueStyle4.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0000");
+            ValueStyle4.DataFormat = dataformat4.GetFormat("0.0000");
 
             ValueStyle5 = workbook.CreateCellStyle();
             ValueStyle5.BorderBottom = BorderStyle.Thin;
@@ -960,7 +960,7 @@ namespace ExcelTemplateDLL
                     }
                     else
                     {
-                        // An area-priced line with no area is flagged. On the staff sheet this
+                        // An area-priced line with no area is flagged. On the owner sheet this
                         // flag is what turns the row red.
                         typeNo = true;
                         cellTotalArea.SetCellValue(100);
@@ -982,9 +982,9 @@ namespace ExcelTemplateDLL
                     ICell cellPurchasePrice = row.CreateCell(10);
                     cellPurchasePrice.CellStyle = PriceStyle2;
                     cellPurchasePrice.SetCellValue(ofsData.FactoryPrice);
-                    // On the owner sheet this replaces the flag set above, so only a factory price
-                    // of 999999 or 0 marks the row as unpriced.
-                    typeNo = ofsData.FactoryPrice == 999999 || ofsData.FactoryPrice == 0 ? true : false;
+                    // On the owner sheet a factory price of 999999 or 0 also marks the row as
+                    // unpriced.
+                    typeNo = typeNo || ofsData.FactoryPrice == 999999 || ofsData.FactoryPrice == 0 ? true : false;
                     //列 L 非标系数
                     ICell cellNonStand = row.CreateCell(11);
                     cellNonStand.CellStyle = ValueStyle;
