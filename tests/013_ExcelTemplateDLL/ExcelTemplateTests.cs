@@ -51,9 +51,19 @@ namespace Tests.ExcelTemplateDLL
 
         private static readonly string OutFile = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
 
-        private static SceneBOM ReadBom()
+        // An area-priced cabinet whose area is missing but whose prices are valid.
+        private const string AreaBom = @"<SceneBOM OrderCode=""D2024001"">
+  <ComposeGroup Name=""面积柜"" IsReport=""1"" DataClass=""8、成品"" RoomName=""主卧"" SplitName=""整体计价"" B_PriceType=""柜体"" PriceTypeSort=""1"" UnitName=""平方米"" CountMode=""按面积计算""
+                CustomerPrice=""200"" DiscountRate=""1"" FactoryPrice=""100"" width=""1800"" height=""2400"" depth=""600"" NonStandard=""1"" Allotype=""1"">
+    <SingleGroup Name=""柜体单元"" IsReport=""0"" NodeID=""S1"">
+      <Object class=""Panel"" Name=""左侧板"" IsReport=""0"" ObjType=""板件"" />
+    </SingleGroup>
+  </ComposeGroup>
+</SceneBOM>";
+
+        private static SceneBOM ReadBom(string xml = Bom)
         {
-            using (var reader = new StringReader(Bom))
+            using (var reader = new StringReader(xml))
             {
                 return (SceneBOM)new XmlSerializer(typeof(SceneBOM)).Deserialize(reader);
             }
@@ -226,6 +236,92 @@ namespace Tests.ExcelTemplateDLL
             ExcelTemplateApiNew2.DealWidthSceneBOMProducts(bom, list);
             ExcelTemplateApiNew2.ExportExcelReport(bom, list, Order(), "1", Path.GetTempPath());
             AssertWorkbook(new[] { "导购设计师权限价格", "老板权限价格" }, "导购设计师权限价格", "老板权限价格", true);
+        }
+
+        private static void Export(Action<SceneBOM, List<ReportDataModel>> deal, Action<SceneBOM, List<ReportDataModel>, OrderInfoDataModel, string, string> export, SceneBOM bom)
+        {
+            var list = new List<ReportDataModel>();
+            deal(bom, list);
+            export(bom, list, Order(), "1", Path.GetTempPath());
+        }
+
+        private static void AssertMarkedUnquoted(params string[] sheets)
+        {
+            using (HSSFWorkbook book = Written())
+            {
+                foreach (string name in sheets)
+                {
+                    Assert.True(SheetHasText(book.GetSheet(name), "产品无报价"), name);
+                }
+            }
+        }
+
+        // The placeholder area 100 must not pass as a priced line: the row is marked as having no quote.
+        [Fact]
+        public void AreaPricedLineWithoutArea_IsMarkedUnquoted()
+        {
+            Export(CloudExcelTemplateApi.DealWidthSceneBOMProducts, CloudExcelTemplateApi.ExportExcelReport, ReadBom(AreaBom));
+            AssertMarkedUnquoted("零售报价明细", "供货报价明细");
+            ExcelTemplate.ExportExcelReport(ReadBom(AreaBom), Order(), "1", Path.GetTempPath());
+            AssertMarkedUnquoted("零售报价明细", "供货报价明细");
+            Export(ExcelTemplateApi.DealWidthSceneBOMProducts, ExcelTemplateApi.ExportExcelReport, ReadBom(AreaBom));
+            AssertMarkedUnquoted("零售报价明细", "供货报价明细");
+            Export(ExcelTemplateApi3.DealWidthSceneBOMProducts, ExcelTemplateApi3.ExportExcelReport, ReadBom(AreaBom));
+            AssertMarkedUnquoted("零售报价", "零售报价明细", "供货报价明细");
+            Export(ExcelTemplateApiNew.DealWidthSceneBOMProducts, ExcelTemplateApiNew.ExportExcelReport, ReadBom(AreaBom));
+            AssertMarkedUnquoted("经销商报价明细");
+            Export(ExcelTemplateApiNew2.DealWidthSceneBOMProducts, ExcelTemplateApiNew2.ExportExcelReport, ReadBom(AreaBom));
+            AssertMarkedUnquoted("老板权限价格");
+        }
+
+        // A discount rate of 0 means no discount, not a price of 0.
+        [Fact]
+        public void ExcelTemplateApi_CabinetWithDiscountRateZero_KeepsItsPrice()
+        {
+            SceneBOM bom = ReadBom();
+            bom.ComposeGroupList[0].DiscountRate = 0;
+            Export(ExcelTemplateApi.DealWidthSceneBOMProducts, ExcelTemplateApi.ExportExcelReport, bom);
+            AssertWorkbook(new[] { "零售报价明细", "供货报价明细" }, "零售报价明细", "供货报价明细", true);
+        }
+
+        // Two equal 拉手 lines of 4 merge into one line of 8, on the second sheet as on the first.
+        [Fact]
+        public void ExcelTemplateApi2_EqualLines_MergeToTheSameCountOnBothSheets()
+        {
+            SceneBOM bom = ReadBom();
+            bom.GoodList.GoodList.Add(bom.GoodList.GoodList[0]);
+            Export(ExcelTemplateApi2.DealWidthSceneBOMProducts, ExcelTemplateApi2.ExportExcelReport, bom);
+            using (HSSFWorkbook book = Written())
+            {
+                foreach (string name in new[] { "零售报价明细", "供货报价明细" })
+                {
+                    ISheet sheet = book.GetSheet(name);
+                    IRow row = Enumerable.Range(0, sheet.LastRowNum + 1).Select(sheet.GetRow)
+                        .First(r => r != null && r.Cells.Any(c => c.CellType == CellType.String && c.StringCellValue == "拉手"));
+                    Assert.Equal(8.0, row.GetCell(8).NumericCellValue);
+                }
+            }
+        }
+
+        // In the rolled-up kitchen line a door's board panel counts once; a drawer box's add-fee is left to its price cell.
+        [Fact]
+        public void ExcelTemplateApi3_DoorPanelAndDrawerBox_PricedOnce()
+        {
+            SceneBOM bom = ReadBom(@"<SceneBOM OrderCode=""D2024001"">
+  <ComposeGroup Name=""地柜"" BigClass=""1"" IsReport=""1"" DataClass=""1、柜体"" RoomName=""厨房"">
+    <SingleGroup Name=""单门"" GoodsType=""平开门"" IsReport=""0"" NodeID=""S1"">
+      <Object Name=""门板"" IsReport=""1"" ObjType=""门板"" B_PriceType=""板材"" TotalAmounts=""1"" CustomerPrice=""100"" FactoryPrice=""60"" />
+    </SingleGroup>
+    <SingleGroup Name=""抽屉"" GoodsType=""抽屉"" IsReport=""1"" NodeID=""S2"">
+      <Box Name=""抽屉盒"" IsReport=""1"" CustomerPrice=""50"" FactoryPrice=""30"" AddFeeRate=""10"" />
+    </SingleGroup>
+  </ComposeGroup>
+</SceneBOM>");
+            var list = new List<ReportDataModel>();
+            ExcelTemplateApi3.DealWidthSceneBOMProducts(bom, list);
+            Assert.Equal(new[] { 100.0, 60.0 }, new[] { list[0].Price, list[0].FactoryPrice });
+            ReportDataModel box = list.Single(l => l.Name == "抽屉盒");
+            Assert.Equal(new[] { 50.0, 30.0 }, new[] { box.Price, box.FactoryPrice });
         }
 
         [Fact]
