@@ -536,7 +536,7 @@ namespace ExcelTemplateDLL
             {
                 return "";
             }
-            else if (s.Contains('.'))
+            else if (s.Contains('.') && !s.Contains('E') && !s.Contains('e'))
             {
                 string[] values = new string[s.Length];
                 for (int i = 0; i < s.Length; i++)
