@@ -111,8 +111,8 @@ namespace ExcelTemplateDLL
                                     && dentity.ObjectList[i].VarList.Count == item.ObjectList[i].VarList.Count &&
                                     (dentity.ObjectList[i].VarList.Count > 0 ? (
                                     dentity.ObjectList[i].VarList[0].Value == item.ObjectList[i].VarList[0].Value
-                                    && dentity.ObjectList[i].VarList[1].Value == item.ObjectList[i].VarList[1].Value
-                                    && dentity.ObjectList[i].VarList[2].Value == item.ObjectList[i].VarList[2].Value) : true);
+                                    && (dentity.ObjectList[i].VarList.Count < 2 || dentity.ObjectList[i].VarList[1].Value == item.ObjectList[i].VarList[1].Value)
+                                    && (dentity.ObjectList[i].VarList.Count < 3 || dentity.ObjectList[i].VarList[2].Value == item.ObjectList[i].VarList[2].Value)) : true);
                                 // Sliding doors ("移门") skip the connector comparison. Other goods
                                 // also need the same connector list, compared by name, number and
                                 // specs in order.
