@@ -224,7 +224,7 @@ namespace ExcelTemplateDLL
                     List<SingleGroup> list = DataArr.Where(a => a.Name == item.Name && a.LinkCode == item.LinkCode && a.Width == item.Width && a.Height == item.Height && a.Depth == item.Depth).ToList();
                     if (list.Count != 0)
                     {
-                        foreach (var dentity in DataArr)
+                        foreach (var dentity in list)
                         {
                             bool flag = item.LinkCode == dentity.LinkCode
                                 && dentity.Width == item.Width
