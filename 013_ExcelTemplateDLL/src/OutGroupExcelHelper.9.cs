@@ -307,7 +307,7 @@ namespace ExcelTemplateDLL
                                         continue;
                                 }
                             }
-                            else
+                            else if (item.GoodsType == "抽屉" || dentity.GoodsType == "抽屉")
                             {
                                 continue;
                             }
