@@ -730,22 +730,9 @@ namespace ExcelTemplateDLL
                         var tstr = val.ToString();
                         if (tstr.Contains("."))
                         {
-                            // Type "2" checks only the first digit after the point. For example
-                            // 123.04 is left as 123, which gives 1.23.
-                            string chk = tstr.Substring(tstr.IndexOf(".") + 1, 1);
-                            if (chk != "0")
-                            {
-                                // If val becomes a whole number after adding 1, its text has no
-                                // point and IndexOf returns -1. Substring then throws an
-                                // exception.
-                                val++;
-                                tstr = val.ToString();
-                                tstr = tstr.Substring(0, tstr.IndexOf("."));
-                            }
-                            else
-                            {
-                                tstr = tstr.Substring(0, tstr.IndexOf("."));
-                            }
+                            // Type "2" rounds up whenever there is a fraction. For example 123.04
+                            // becomes 124, which gives 1.24.
+                            tstr = Math.Ceiling(val).ToString();
                         }
 
                         var v = Convert.ToDouble(tstr) / rang;
