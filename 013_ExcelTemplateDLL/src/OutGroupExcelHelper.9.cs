@@ -441,26 +441,15 @@ namespace ExcelTemplateDLL
                         result = th1.ToString();
                         break;
                     case "2":
-                        // Rounds up by scaling and looking only at the first digit after the
-                        // point. For example, 3.141 with num 2 gives 314.1, then 315, then 3.15.
-                        // But 3.1401 gives 314.01, whose first decimal digit is 0, so the result
-                        // is 3.14.
+                        // Rounds up whenever the scaled value has a fraction. For example,
+                        // 3.141 with num 2 gives 314.1, then 315, then 3.15, and 3.1401 gives
+                        // 314.01, then 315, then 3.15.
                         double bs1 = Math.Pow(10, num);
                         double temds1 = d * bs1;
                         string strtemds1 = temds1.ToString();
                         if (strtemds1.Contains('.'))
                         {
-                            string p = strtemds1.Substring(strtemds1.IndexOf(".") + 1, 1);
-                            if (p != "0")
-                            {
-                                temds1 = temds1 + 1;
-                                strtemds1 = temds1.ToString();
-                                strtemds1 = strtemds1.Substring(0, strtemds1.IndexOf("."));
-                            }
-                            else
-                            {
-                                strtemds1 = strtemds1.Substring(0, strtemds1.IndexOf("."));
-                            }
+                            strtemds1 = Math.Ceiling(temds1).ToString();
                         }
                         double th2 = Convert.ToDouble(strtemds1) / bs1;
                         result = th2.ToString();
