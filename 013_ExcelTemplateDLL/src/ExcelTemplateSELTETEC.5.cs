@@ -124,7 +124,7 @@ namespace ExcelTemplateDLL
                     totalCell.CellStyle = valueStyle;
                 }
                 float totalAmounts = System.Convert.ToSingle(ofsData.Face.TotalAmounts);
-                if (ofsData.Face.UnitName != null && ofsData.Face.UnitName.Contains("平方"))
+                if (ofsData.Face.UnitName != null && ofsData.Face.UnitName.Contains("平方") || ofsData.Face.CountMode == "按面积计算")
                 {
                     //灰底
                     totalAmountCell.CellFormula = "ROUND(" + totalAmounts.ToString() + ",4)";
