@@ -141,7 +141,7 @@ namespace ExcelTemplateDLL
             valueStyle4.Alignment = HorizontalAlignment.Center;
             valueStyle4.VerticalAlignment = VerticalAlignment.Center;
             valueStyle4.SetFont(fontContent);
-            valueStyle4.DataFormat = HSSFDataFormat.GetBuiltinFormat("0.0000");
+            valueStyle4.DataFormat = format.GetFormat("0.0000");
 
 
             // cell style
