@@ -47,9 +47,7 @@ namespace CreateOrder.OrderReportPart
                         strWhere += "@Number='" + LinkCode + "'";
                     }
                 }
-                // exp is a non-empty constant, so this never skips. When both Name and LinkCode
-                // are empty the predicate becomes "[]", which is invalid XPath and throws.
-                if (exp == "")
+                if (strWhere == "")
                 {
                     continue;
                 }
@@ -140,7 +138,7 @@ namespace CreateOrder.OrderReportPart
                         strWhere += "@Number='" + LinkCode + "'";
                     }
                 }
-                if (exp == "")
+                if (strWhere == "")
                 {
                     continue;
                 }
@@ -444,7 +442,7 @@ namespace CreateOrder.OrderReportPart
                         strWhere += "@SubType='" + GoodsType + "' ";
                     }
                 }
-                if (exp == "")
+                if (strWhere == "")
                 {
                     continue;
                 }
@@ -535,7 +533,7 @@ namespace CreateOrder.OrderReportPart
                         strWhere += "@LinkCode='" + LinkCode + "'";
                     }
                 }
-                if (exp == "")
+                if (strWhere == "")
                 {
                     continue;
                 }
@@ -572,15 +570,15 @@ namespace CreateOrder.OrderReportPart
                     }
                     if (isColor == "0")
                     {
-                        // Assumes each matched Object has a Material child; if it has none, xn is
-                        // null.
                         XmlNode xn = childNode2.SelectSingleNode("Material");
-                        XmlHelper.CreateAttributeValue(xn, "ColorName", "");
+                        if (xn != null)
+                            XmlHelper.CreateAttributeValue(xn, "ColorName", "");
                     }
                     if (isBase == "0")
                     {
                         XmlNode xn = childNode2.SelectSingleNode("Material");
-                        XmlHelper.CreateAttributeValue(xn, "BaseName", "");
+                        if (xn != null)
+                            XmlHelper.CreateAttributeValue(xn, "BaseName", "");
                     }
                 }
             }
