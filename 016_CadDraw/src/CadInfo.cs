@@ -74,6 +74,11 @@ namespace CadDraw
                 LogHelper.WriteLog(typeof(CadInfo), e.Message);
                 MessageBox.Show("请重新导出CAD.", "温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1,
                                 MessageBoxOptions.DefaultDesktopOnly);
+                if (Mark)
+                {
+                    dte2.Quit();
+                    BuiltMethod.MessageFilter.Revoke();
+                }
                 return;
             }
 
@@ -102,6 +107,11 @@ namespace CadDraw
             {
                 MessageBox.Show("读取文件有误。请重新开启CAD程序", "温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1,
                                 MessageBoxOptions.DefaultDesktopOnly);
+                if (Mark)
+                {
+                    dte2.Quit();
+                    BuiltMethod.MessageFilter.Revoke();
+                }
                 return;
             }
             string OrderCode = "";
@@ -1787,7 +1797,7 @@ namespace CadDraw
             {
 
                 // Visual Studio is quit and the filter revoked only when the instance was created
-                // at the start. The early returns above leave it running.
+                // at the start.
                 dte2.Quit();
                 BuiltMethod.MessageFilter.Revoke();
             }
