@@ -72,6 +72,11 @@ namespace CadDraw
             {
                 LogHelper.WriteLog(typeof(CadInfo), e.Message);
                 System.Windows.Forms.MessageBox.Show("请重新导出CAD.", "温馨提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, System.Windows.Forms.MessageBoxDefaultButton.Button1, System.Windows.Forms.MessageBoxOptions.DefaultDesktopOnly);
+                if (burnbooka)
+                {
+                    dte.Quit();
+                    BuiltMethod.MessageFilter.Revoke();
+                }
                 return;
             }
             // doc is always non-null here, because Documents.Add either returned a document or the
@@ -97,6 +102,11 @@ namespace CadDraw
             if (scenebom == null && composeLists == null)
             {
                 System.Windows.Forms.MessageBox.Show("读取文件有误。请重新开启CAD程序", "温馨提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, System.Windows.Forms.MessageBoxDefaultButton.Button1, System.Windows.Forms.MessageBoxOptions.DefaultDesktopOnly);
+                if (burnbooka)
+                {
+                    dte.Quit();
+                    BuiltMethod.MessageFilter.Revoke();
+                }
                 return;
             }
 
