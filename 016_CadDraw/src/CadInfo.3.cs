@@ -88,6 +88,11 @@ namespace CadDraw
                     LogHelper.WriteLog(typeof(CadInfo), e.Message);
                     MessageBox.Show("请重新导出CAD.", "温馨提示", MessageBoxButtons.OK,
                                      MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+                    if (bReadLock)
+                    {
+                        DTE2Object.Quit();
+                        BuiltMethod.MessageFilter.Revoke();
+                    }
                     return;
                 }
             }
