@@ -1505,8 +1505,7 @@ namespace CadDraw
 
             #region 导出dxf文件
             // Mode 1 writes one DXF per shaped bar into savepath\<xml name>, named by order code
-            // (or XML name) plus CNC code. Mode 1 uses scenebom.OrderCode, so it needs the
-            // SceneBOM reading.
+            // (or XML name) plus CNC code.
             if (savepath == null) savepath = exportPath;
             if (IsDxf == 1)
             {
@@ -1602,13 +1601,13 @@ namespace CadDraw
                             {
                                 System.IO.Directory.CreateDirectory(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath));
                             }
-                            if (scenebom.OrderCode == null || scenebom.OrderCode == "")
+                            if (OrderCode == null || OrderCode == "")
                             {
                                 doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
                             }
                             else
                             {
-                                doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + scenebom.OrderCode + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
+                                doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + OrderCode + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
                             }
                         }
                         else if (item.cclass == "hbar")
@@ -1666,13 +1665,13 @@ namespace CadDraw
                             {
                                 System.IO.Directory.CreateDirectory(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath));
                             }
-                            if (scenebom.OrderCode == null || scenebom.OrderCode == "")
+                            if (OrderCode == null || OrderCode == "")
                             {
                                 doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
                             }
                             else
                             {
-                                doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + scenebom.OrderCode + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
+                                doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + OrderCode + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
                             }
                         }
                         else if (item.cclass == "dbar")
@@ -1733,13 +1732,13 @@ namespace CadDraw
                             {
                                 System.IO.Directory.CreateDirectory(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath));
                             }
-                            if (scenebom.OrderCode == null || scenebom.OrderCode == "")
+                            if (OrderCode == null || OrderCode == "")
                             {
                                 doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
                             }
                             else
                             {
-                                doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + scenebom.OrderCode + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
+                                doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + OrderCode + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
                             }
                         }
                         }
@@ -1802,13 +1801,13 @@ namespace CadDraw
                             {
                                 System.IO.Directory.CreateDirectory(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + PanelNo.ToString());
                             }
-                            if (scenebom.OrderCode == null || scenebom.OrderCode == "")
+                            if (OrderCode == null || OrderCode == "")
                             {
                                 doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + PanelNo.ToString() + @"\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
                             }
                             else
                             {
-                                doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + PanelNo.ToString() + @"\" + scenebom.OrderCode + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
+                                doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + PanelNo.ToString() + @"\" + OrderCode + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
                             }
                         }
                         else if (item.cclass == "vbar")
@@ -1867,13 +1866,13 @@ namespace CadDraw
                             {
                                 System.IO.Directory.CreateDirectory(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + Panelno.ToString());
                             }
-                            if (scenebom.OrderCode == null || scenebom.OrderCode == "")
+                            if (OrderCode == null || OrderCode == "")
                             {
                                 doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + Panelno.ToString() + @"\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
                             }
                             else
                             {
-                                doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + Panelno.ToString() + @"\" + scenebom.OrderCode + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
+                                doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + Panelno.ToString() + @"\" + OrderCode + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
                             }
                         }
                         else if (item.cclass == "hbar")
@@ -1933,13 +1932,13 @@ namespace CadDraw
                             {
                                 System.IO.Directory.CreateDirectory(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + Panelno.ToString());
                             }
-                            if (scenebom.OrderCode == null || scenebom.OrderCode == "")
+                            if (OrderCode == null || OrderCode == "")
                             {
                                 doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + Panelno.ToString() + @"\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
                             }
                             else
                             {
-                                doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + Panelno.ToString() + @"\" + scenebom.OrderCode + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
+                                doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + Panelno.ToString() + @"\" + OrderCode + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
                             }
                         }
                         else if (item.cclass == "dbar")
@@ -1997,13 +1996,13 @@ namespace CadDraw
                             {
                                 System.IO.Directory.CreateDirectory(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + Panelno.ToString());
                             }
-                            if (scenebom.OrderCode == null || scenebom.OrderCode == "")
+                            if (OrderCode == null || OrderCode == "")
                             {
                                 doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + Panelno.ToString() + @"\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
                             }
                             else
                             {
-                                doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + Panelno.ToString() + @"\" + scenebom.OrderCode + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
+                                doc.SaveAs(savepath + "\\" + System.IO.Path.GetFileNameWithoutExtension(XMLpath) + "\\" + Panelno.ToString() + @"\" + OrderCode + item.CncCode.Code + ".dxf", AcSaveAsType.ac2004_dxf, Type.Missing);
                             }
                         }
                         }

@@ -131,6 +131,18 @@ namespace Tests.CadDraw
         }
 
         [Fact]
+        public void DrawHoleSiteNew_WithDxf_WritesTheDxfsOfAComposeList()
+        {
+            // a compose list carries no order code: the DXFs are named by the XML name
+            string xml = Scene("order", Cabinet("A", 0, Hole));
+            File.WriteAllText(xml, File.ReadAllText(xml).Replace("<SceneBOM OrderCode=\"\">", "<ComposeList>").Replace("</SceneBOM>", "</ComposeList>"));
+
+            CadInfo.DrawHoleSiteNew(xml, new AcadApplication(), Path.Combine(dir, "out"), false, false, Config(), null, 2);
+
+            Assert.Equal(4, Directory.GetFiles(Path.Combine(dir, "out", "order", "0"), "order*.dxf").Length);
+        }
+
+        [Fact]
         public void CADThreeViews_WritesOneDrawingPerGroup()
         {
             string xml = Scene("order", Cabinet("A", 0), Cabinet("B", 1000, "", "2"));
