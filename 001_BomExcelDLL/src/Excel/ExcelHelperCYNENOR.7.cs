@@ -998,7 +998,7 @@ private static void CreateDataRow1(KeyValuePair<string, int> panelData, int cell
             {
                 return "";
             }
-            if (str1.Contains('.'))
+            if (str1.Contains('.') && !str1.Contains('E') && !str1.Contains('e'))
             {
                 string[] str = new string[str1.Length];
                 for (int i = 0; i < str1.Length; i++)
