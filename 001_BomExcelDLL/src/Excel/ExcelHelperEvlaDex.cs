@@ -3855,7 +3855,7 @@ namespace BomExcelDLL.Excel
                 return "";
             }
 
-            if (value1.Contains('.'))
+            if (value1.Contains('.') && !value1.Contains('E') && !value1.Contains('e'))
             {
                 string[] a = new string[value1.Length];
                 for (int i = 0; i < value1.Length; i++)
