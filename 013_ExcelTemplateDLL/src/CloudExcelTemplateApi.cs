@@ -1819,7 +1819,7 @@ namespace ExcelTemplateDLL
             {
                 return "";
             }
-            if (valuenew.Contains('.'))
+            if (valuenew.Contains('.') && !valuenew.Contains('E') && !valuenew.Contains('e'))
             {
                 string[] valuearray = new string[valuenew.Length];
                 for (int i = 0; i < valuenew.Length; i++)
