@@ -73,7 +73,7 @@ namespace ExcelTemplateDLL
             {
                 return "";
             }
-            if (valueStr.Contains('.'))
+            if (valueStr.Contains('.') && !valueStr.Contains('E') && !valueStr.Contains('e'))
             {
                 string[] arry = new string[valueStr.Length];
                 for (int i = 0; i < valueStr.Length; i++)
