@@ -1806,7 +1806,7 @@ public class ExcelTemplate
             {
                 return "";
             }
-            else if (values.Contains('.'))
+            else if (values.Contains('.') && !values.Contains('E') && !values.Contains('e'))
             {
                 string[] _values = new string[values.Length];
                 for (int i = 0; i < values.Length; i++)
