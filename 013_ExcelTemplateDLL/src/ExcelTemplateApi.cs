@@ -1920,7 +1920,7 @@ namespace ExcelTemplateDLL
             {
                 return "";
             }
-            if (result.Contains("."))//小数
+            if (result.Contains(".") && !result.Contains('E') && !result.Contains('e'))//小数
             {
 
                 string[] chars = new string[result.Length];
