@@ -1752,7 +1752,7 @@ namespace ExcelTemplateDLL
             {
                 return "";
             }
-            if (str.Contains('.'))
+            if (str.Contains('.') && !str.Contains('E') && !str.Contains('e'))
             {
                 string[] chars = new string[str.Length];
                 for (int i = 0; i < str.Length; i++)
