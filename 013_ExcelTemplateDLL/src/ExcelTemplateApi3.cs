@@ -1874,7 +1874,7 @@ namespace ExcelTemplateDLL
             }
             else
             {
-                if (str.Contains('.'))
+                if (str.Contains('.') && !str.Contains('E') && !str.Contains('e'))
                 {
                     string[] tmparry = new string[str.Length];
                     for (int i = 0; i < str.Length; i++)
