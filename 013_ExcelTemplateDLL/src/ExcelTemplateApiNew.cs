@@ -1804,7 +1804,7 @@ namespace ExcelTemplateDLL
             }
             else
             {
-                if (str.Contains('.'))
+                if (str.Contains('.') && !str.Contains('E') && !str.Contains('e'))
                 {
                     string[] strs = new string[str.Length];
                     for (int i = 0; i < str.Length; i++)
