@@ -2124,7 +2124,7 @@ namespace ExcelTemplateDLL
             {
                 return "";
             }
-            if (valstring.Contains('.'))
+            if (valstring.Contains('.') && !valstring.Contains('E') && !valstring.Contains('e'))
             {
                 string[] nStrings = new string[valstring.Length];
 
