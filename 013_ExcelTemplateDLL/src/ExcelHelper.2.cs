@@ -386,17 +386,17 @@ namespace ExcelTemplateDLL
                 ICell cell_column6 = row.CreateCell(5);
                 cell_column6.CellStyle = style;
                 cell_column6.SetCellValue(fpf.UnitName);
-                // The row has just been created, so LastRowNum is its 0-based index, and dis is
-                // its 1-based Excel number. For example, index 9 gives dis 10 and the formula
-                // "G10*I10".
+                // The row has just been created, so LastRowNum is its 0-based index, which the
+                // merges take, and dis is its 1-based Excel number. For example, index 9 gives dis 10
+                // and the formula "G10*I10".
                 int dis = row.Sheet.LastRowNum + 1;
-                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(dis, dis, 6, 7));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(dis - 1, dis - 1, 6, 7));
                 ICell cell_column7 = row.CreateCell(6);
                 cell_column7.CellStyle = style;
                 cell_column7.SetCellValue(fpf.Count);
                 ICell cell_column8 = row.CreateCell(7);
                 cell_column8.CellStyle = style;
-                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(dis, dis, 8, 9));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(dis - 1, dis - 1, 8, 9));
                 float price = 0;
                 // On the sheet named "成品销售报价表", the customer price is used, falling back to the
                 // sales price when the customer price is 0. Every other sheet uses the factory
@@ -421,7 +421,7 @@ namespace ExcelTemplateDLL
                 cell_column9.SetCellValue(price);
                 ICell cell_column10 = row.CreateCell(9);
                 cell_column10.CellStyle = style;
-                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(dis, dis, 10, 11));
+                row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(dis - 1, dis - 1, 10, 11));
                 // Amount = quantity (G) × unit price (I) on the same 1-based row. For example, 3 ×
                 // 150.00 gives 450.00.
                 string formula = "G" + dis + "*I" + dis;
