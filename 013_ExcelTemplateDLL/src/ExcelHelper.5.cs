@@ -106,7 +106,7 @@ namespace ExcelTemplateDLL
                 // TotalAmounts must parse as a number, or the conversion throws before any amount
                 // is written.
                 float tAmount = Convert.ToSingle(ofsData.Face.TotalAmounts);
-                if ((ofsData.Face.UnitName != null) && (ofsData.Face.UnitName.Contains("平方")))//面积 
+                if ((ofsData.Face.UnitName != null) && (ofsData.Face.UnitName.Contains("平方")) || (ofsData.Face.CountMode == "按面积计算"))//面积 
                 {
                     // The area is embedded as a literal inside ROUND(...,4); column J is that area
                     // times quantity, computed here rather than by a cell reference.
