@@ -680,8 +680,8 @@ namespace ExcelTemplateDLL
         /// <returns>验证之后的合并好的集合</returns>
         private static List<SingleGroup> ValidateFunctionUnit(List<SingleGroup> varDataArr)
         {//联动代码一致,单组名称一致,单组产品类型,
-            // Only drawers ("抽屉") are ever merged. Groups of any other GoodsType fall through to
-            // varList.Add even when all their fields match.
+            // Drawers ("抽屉") also compare their box, face, handle and track; a drawer never
+            // merges with a group of another GoodsType.
             List<SingleGroup> varList = new List<SingleGroup>();
             try
             {
@@ -743,13 +743,13 @@ namespace ExcelTemplateDLL
                                     }
                                 }
                             }
-                            else
+                            else if (s.GoodsType == "抽屉" || sgroup.GoodsType == "抽屉")
                             {
                                 continue;
                             }
                             bool isSame = true;
-                            // Objects are compared by position. Material is read without a null
-                            // test here, unlike in ValidateDoorsCompare.
+                            // Objects are compared by position. Material fields only count when
+                            // both sides have a Material, as in ValidateDoorsCompare.
                             for (int i = 0; i < sgroup.ObjectList.Count; i++)
                             {
                                 sgroup.ObjectList[i].ParentNode = sgroup;
@@ -758,10 +758,10 @@ namespace ExcelTemplateDLL
                                    || sgroup.ObjectList[i].LinkCode != s.ObjectList[i].LinkCode//联动码
                                    || sgroup.ObjectList[i].Sect != s.ObjectList[i].Sect//片料选择
                                    || sgroup.ObjectList[i].ObjType != s.ObjectList[i].ObjType//物料类型
-                                   || sgroup.ObjectList[i].Material.ColorName != s.ObjectList[i].Material.ColorName//颜色名称电机黄
+                                   || sgroup.ObjectList[i].Material != null && s.ObjectList[i].Material != null && (sgroup.ObjectList[i].Material.ColorName != s.ObjectList[i].Material.ColorName//颜色名称电机黄
                                    || sgroup.ObjectList[i].Material.PartsNumber != s.ObjectList[i].Material.PartsNumber//颜色编号黄-pe12替换
                                    || sgroup.ObjectList[i].Material.BaseName != s.ObjectList[i].Material.BaseName//基材名称
-                                   || sgroup.ObjectList[i].Material.BaseMat != s.ObjectList[i].Material.BaseMat//基材颜色编号
+                                   || sgroup.ObjectList[i].Material.BaseMat != s.ObjectList[i].Material.BaseMat)//基材颜色编号
                                    || sgroup.ObjectList[i].VarList.Count != s.ObjectList[i].VarList.Count
                                    )
                                 {
