@@ -8,7 +8,7 @@ using static Tests.ExcelTemplateDLL.OutGroupExcelHelperTests;
 
 namespace Tests.ExcelTemplateDLL
 {
-    // The same BOM and checks as OutGroupExcelHelperTests, on the SELTETEC quote.
+    // The same BOM and checks as OutGroupExcelHelperTests, on the SELTETEC and ExcelHelper quotes.
     public class ExcelTemplateSELTETECTests : IDisposable
     {
         public ExcelTemplateSELTETECTests()
@@ -22,10 +22,20 @@ namespace Tests.ExcelTemplateDLL
             File.Delete(OutFile);
         }
 
-        [Fact]
-        public void CreatExcelOfferSTemplate_FinishedGoodsMergesStayOnTheirRows()
+        private static void Export(bool excelHelper)
         {
-            new ExcelTemplateSELTETEC().creatExcelOfferSTemplate(ReadBom(), Order());
+            if (excelHelper)
+                new ExcelHelper().creatExcelOfferSTemplate(ReadBom(), Order());
+            else
+                new ExcelTemplateSELTETEC().creatExcelOfferSTemplate(ReadBom(), Order());
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CreatExcelOfferSTemplate_FinishedGoodsMergesStayOnTheirRows(bool excelHelper)
+        {
+            Export(excelHelper);
             using (HSSFWorkbook book = Written())
             {
                 AssertMergesDoNotOverlap(book.GetSheet("成品销售报价表"));
@@ -33,10 +43,12 @@ namespace Tests.ExcelTemplateDLL
             }
         }
 
-        [Fact]
-        public void CreatExcelOfferSTemplate_AreaPricedFrontInPieces_HasAnAmount()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CreatExcelOfferSTemplate_AreaPricedFrontInPieces_HasAnAmount(bool excelHelper)
         {
-            new ExcelTemplateSELTETEC().creatExcelOfferSTemplate(ReadBom(), Order());
+            Export(excelHelper);
             using (HSSFWorkbook book = Written())
             {
                 // area 0.16 × price 200 on the factory sheet
