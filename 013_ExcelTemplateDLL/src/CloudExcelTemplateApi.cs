@@ -1696,34 +1696,19 @@ namespace ExcelTemplateDLL
                         reslut = returnValue.ToString();
                         break;
                     case "2":
-                        // "2" rounds up, but it only looks at the first digit after the point once
-                        // the value is scaled. Example: 1.231 with num 2 gives 123.1, which
-                        // becomes 124 and then 1.24. 1.2305 gives 123.05, whose first digit is 0,
-                        // so it is cut to 1.23.
+                        // "2" rounds up whenever the scaled value has a fraction. Example: 1.231
+                        // with num 2 gives 123.1, which becomes 124 and then 1.24. 1.2305 gives
+                        // 123.05, which also becomes 124, so 1.24.
                         double del2 = Math.Pow(10, num);
                         double tempValue2 = value * del2;
                         string tempValueStr2 = tempValue2.ToString();
                         if (tempValueStr2.Contains("."))
                         {
-                            string pre = tempValueStr2.Substring(tempValueStr2.IndexOf(".") + 1, 1);
-                            if (pre != "0")
-                            {
-                                //进一
-                                tempValue2 = tempValue2 + 1;
-                                tempValueStr2 = tempValue2.ToString();
-                                tempValueStr2 = tempValueStr2.Substring(0, tempValueStr2.IndexOf("."));
-                                double returnValue2 = Convert.ToDouble(tempValueStr2) / del2;
-                                reslut = returnValue2.ToString();
-                                break;
-                            }
-                            else
-                            {
-                                //截断
-                                tempValueStr2 = tempValueStr2.Substring(0, tempValueStr2.IndexOf("."));
-                                double returnValue2 = Convert.ToDouble(tempValueStr2) / del2;
-                                reslut = returnValue2.ToString();
-                                break;
-                            }
+                            //进一
+                            tempValueStr2 = Math.Ceiling(Convert.ToDouble(tempValueStr2)).ToString();
+                            double returnValue2 = Convert.ToDouble(tempValueStr2) / del2;
+                            reslut = returnValue2.ToString();
+                            break;
 
                         }
                         else
