@@ -1713,21 +1713,10 @@ public class ExcelTemplate
                         string s = m.ToString();
                         if (s.Contains("."))
                         {
-                            // Round-up mode looks only at the first digit after the shifted point.
-                            // Example: 1.2305 with num 2 gives 123.05; the first digit is 0, so
-                            // the result stays 1.23. 1.235 gives 123.5, which becomes 124, so
-                            // 1.24.
-                            string ssss = s.Substring(s.IndexOf(".") + 1, 1);
-                            if (ssss != "0")
-                            {
-                                m = m + 1;
-                                s = m.ToString();
-                                s = s.Substring(0, s.IndexOf("."));
-                            }
-                            else
-                            {
-                                s = s.Substring(0, s.IndexOf("."));
-                            }
+                            // Round-up mode raises any fraction left after the shifted point.
+                            // Example: 1.2305 with num 2 gives 123.05, which becomes 124, so
+                            // 1.24. 1.235 gives 123.5, which becomes 124, so 1.24.
+                            s = Math.Ceiling(Convert.ToDouble(s)).ToString();
                         }
                         double mmm = Convert.ToDouble(s) / gg;
                         reuslt = mmm.ToString();
