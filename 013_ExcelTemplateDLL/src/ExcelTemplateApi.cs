@@ -1823,23 +1823,10 @@ namespace ExcelTemplateDLL
 
                         if (strTmp.Contains("."))
                         {
-                            // Rounding up looks only at the first digit after the point. Example:
-                            // 2.341 with num 2 gives 234.1, which has a non-zero first digit, so
-                            // 235, giving 2.35. 234.01 would stay at 234.
-                            string StrCount = strTmp.Substring(strTmp.IndexOf(".") + 1, 1);
-
-                            if (StrCount != "0")
-                            {
-                                intResult++;
-                                strTmp = intResult.ToString();
-                                // intResult keeps its fraction after ++, so the text is cut at the
-                                // point again.
-                                strTmp = strTmp.Substring(0, strTmp.IndexOf("."));
-                            }
-                            else
-                            {
-                                strTmp = strTmp.Substring(0, strTmp.IndexOf("."));
-                            }
+                            // Rounding up raises any fraction after the point. Example: 2.341
+                            // with num 2 gives 234.1, which becomes 235, giving 2.35. 234.01
+                            // also becomes 235.
+                            strTmp = Math.Ceiling(Convert.ToDouble(strTmp)).ToString();
                         }
                         double resultValue = (double)(Convert.ToDouble(strTmp) / EX);
                         formatStr = resultValue.ToString();
