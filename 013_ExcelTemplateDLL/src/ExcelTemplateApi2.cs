@@ -1666,21 +1666,10 @@ namespace ExcelTemplateDLL
                             string tempString = tempValue1.ToString();
                             if (tempString.Contains("."))
                             {
-                                // Only the first digit after the scaled point is checked. So 1.231
-                                // with 2 decimals gives 1.24, but 1.2301 gives 123.01, whose first
-                                // digit is 0, so it stays 1.23.
-                                string numbtemp = tempString.Substring(tempString.IndexOf(".") + 1, 1);
-
-                                if (numbtemp != "0")
-                                {
-                                    tempValue1 = tempValue1 + 1;
-                                    tempString = tempValue1.ToString();
-                                    tempString = tempString.Substring(0, tempString.IndexOf("."));
-                                }
-                                else
-                                {
-                                    tempString = tempString.Substring(0, tempString.IndexOf("."));
-                                }
+                                // Any fraction after the scaled point rounds up. So 1.231 with 2
+                                // decimals gives 1.24, and 1.2301 gives 123.01, which also becomes
+                                // 124, so 1.24.
+                                tempString = Math.Ceiling(Convert.ToDouble(tempString)).ToString();
 
                             }
                             double cc = Convert.ToDouble(tempString) / temp;
