@@ -1768,21 +1768,10 @@ namespace ExcelTemplateDLL
                         string stringnum2 = tmpnum2.ToString();
                         if (stringnum2.Contains("."))
                         {
-                            // Only the first digit after the point is checked. For example, 1.231
-                            // with two places becomes 123.1, the digit 1 is not zero so it becomes
-                            // 124, then 1.24. A value such as 123.05 is not rounded up.
-                            string endfour = stringnum2.Substring(stringnum2.IndexOf(".") + 1, 1);
-                            if (endfour != "0")
-                            {
-                                tmpnum2 += 1;
-                                stringnum2 = tmpnum2.ToString();
-                                stringnum2 = stringnum2.Substring(0, stringnum2.IndexOf(".")).ToString();
-
-                            }
-                            else
-                            {
-                                stringnum2 = stringnum2.Substring(0, stringnum2.IndexOf(".")).ToString();
-                            }
+                            // Any fraction after the point rounds up. For example, 1.231 with two
+                            // places becomes 123.1, then 124, then 1.24. A value such as 123.05
+                            // also becomes 124.
+                            stringnum2 = Math.Ceiling(Convert.ToDouble(stringnum2)).ToString();
                         }
                         double hasnum2 = Convert.ToDouble(stringnum2) / tmp;
                         value = hasnum2.ToString();
