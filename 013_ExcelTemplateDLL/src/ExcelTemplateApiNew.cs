@@ -1693,23 +1693,10 @@ namespace ExcelTemplateDLL
                         String s1 = v2.ToString();
                         if (s1.Contains("."))
                         {
-                            // Only the first digit after the point decides whether to round up.
-                            // For example, 1.234 with num 2 gives 123.4, its first decimal is '4',
-                            // so it becomes 124 and then 1.24. But 1.2304 gives 123.04, its first
-                            // decimal is '0', so the result is just truncated to 1.23.
-                            String s2 = s1.Substring(s1.IndexOf(".") + 1, 1);
-                            if (s2 != "0")
-                            {
-                                v2 += 1;
-                                s1 = v2.ToString();
-                                // This relies on v2 + 1 still containing '.', which holds here
-                                // because the first decimal was non-zero.
-                                s1 = s1.Substring(0, s1.IndexOf("."));
-                            }
-                            else
-                            {
-                                s1 = s1.Substring(0, s1.IndexOf("."));
-                            }
+                            // Any fraction after the point rounds up. For example, 1.234 with
+                            // num 2 gives 123.4, which becomes 124 and then 1.24. And 1.2304
+                            // gives 123.04, which also becomes 124, so 1.24.
+                            s1 = Math.Ceiling(Double.Parse(s1)).ToString();
                         }
                         double dx = Double.Parse(s1) / pw;
                         str = dx.ToString();
