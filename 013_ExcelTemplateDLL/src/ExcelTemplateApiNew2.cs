@@ -2037,19 +2037,9 @@ namespace ExcelTemplateDLL
                     string m = valueString.ToString();
                     if (m.Contains("."))
                     {
-                        // Only the first digit after the point is checked, so 1.2301 to 2 places
-                        // (123.01) is truncated to 1.23, not raised.
-                        string end = m.Substring(m.IndexOf(".") + 1, 1);
-                        if (end != "0")
-                        {
-                            valueString += 1;
-                            m = valueString.ToString();
-                            m = m.Substring(0, m.IndexOf("."));
-                        }
-                        else
-                        {
-                            m = m.Substring(0, m.IndexOf("."));
-                        }
+                        // Any fraction after the point rounds up, so 1.2301 to 2 places
+                        // (123.01) is raised to 1.24.
+                        m = Math.Ceiling(Convert.ToDouble(m)).ToString();
                     }
                     double res = Convert.ToDouble(m) / p;
                     obj = res.ToString();
