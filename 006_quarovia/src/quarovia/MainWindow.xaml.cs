@@ -67,9 +67,9 @@ namespace quarovia
         #region ---系统变量---
         public List<TechnologyFile> App_TechnologyFile;
         //启动时间
-        // public int Time = 0;  // repeat of the field in Mainwindow.2.xaml.cs; built once there
+        // public int Time = 0;  // repeat of the field in MainWindow.Constructor.xaml.cs; built once there
         //等待框
-        // MainMenuInfo.WaittingForm waittingForm;  // repeat of the field in Mainwindow.2.xaml.cs; built once there
+        // MainMenuInfo.WaittingForm waittingForm;  // repeat of the field in MainWindow.Constructor.xaml.cs; built once there
         #endregion
         #endregion
 
@@ -83,9 +83,9 @@ namespace quarovia
         #region    ---功能模块---
         public MainMenuInfo.Win_PanelParam win_3Dpanel;
         //模块更新
-        // public global::MainMenuInfo.Management.UpdateInfoPart updateinfoPart;  // repeat of the field in Mainwindow.2.xaml.cs; built once there
+        // public global::MainMenuInfo.Management.UpdateInfoPart updateinfoPart;  // repeat of the field in MainWindow.Constructor.xaml.cs; built once there
         //检测当前状态
-        // public bool IsVerPanEdit;  // repeat of the field in Mainwindow.2.xaml.cs; built once there
+        // public bool IsVerPanEdit;  // repeat of the field in MainWindow.Constructor.xaml.cs; built once there
         //旋转状态判断
         int ObjRot = 0;
         public int mjyPicType; // 工艺图类型
@@ -113,15 +113,15 @@ namespace quarovia
         public bool BuJianIsShow;
         public MainMenuInfo.Win_PanelParam win_Panel_ZuJianBianJi;
         public bool ZuJianIsShow;
-        // [DllImport("user32.dll", EntryPoint = "SetFocus")]  // repeat of the field in Mainwindow.2.xaml.cs; built once there
-        // public extern static IntPtr SetFocus(IntPtr hWnd);  // repeat of the field in Mainwindow.2.xaml.cs; built once there
+        // [DllImport("user32.dll", EntryPoint = "SetFocus")]  // repeat of the field in MainWindow.Constructor.xaml.cs; built once there
+        // public extern static IntPtr SetFocus(IntPtr hWnd);  // repeat of the field in MainWindow.Constructor.xaml.cs; built once there
 
-        // public string exePath;  // repeat of the field in Mainwindow.2.xaml.cs; built once there
+        // public string exePath;  // repeat of the field in MainWindow.Constructor.xaml.cs; built once there
         /// <summary>
         /// The right-hand menu is created with the window, so SetShowFunction can change its
         /// buttons before the menu is ever shown.
         /// </summary>
-        // public Win_RightMenu win_rightmenu = new Win_RightMenu();  // repeat of the field in Mainwindow.2.xaml.cs; built once there
+        // public Win_RightMenu win_rightmenu = new Win_RightMenu();  // repeat of the field in MainWindow.Constructor.xaml.cs; built once there
         /// <summary>
         /// Every optional control is first put back to a default state and then opened per client,
         /// so a repeat call with another ClientName leaves no visibility from the earlier call. The

@@ -30,7 +30,7 @@ namespace quarovia
         public Win_ToolBar2D win_toolbar2d = new Win_ToolBar2D();
 
         /// <summary>
-        /// The owned windows other pieces reach through the class (static fields declared in Mainwindow.2) are created once,
+        /// The owned windows other pieces reach through the class (static fields declared in MainWindow.Constructor) are created once,
         /// with the class.
         /// </summary>
         static MainWindow()
