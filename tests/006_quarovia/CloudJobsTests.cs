@@ -15,7 +15,7 @@ namespace Tests.Quarovia
 {
     /// <summary>
     /// The main window's cloud jobs against the stand-in: the cloud design upload and the product sort. (The render upload's
-    /// dd holds the main window, a WPF type Mono cannot load.)
+    /// CloudRenderUpload holds the main window, a WPF type Mono cannot load.)
     /// </summary>
     [Collection("CloudService")]
     public class CloudJobsTests : IDisposable

@@ -50,16 +50,16 @@ namespace quarovia
 
         #region 云渲染上传
         /// <summary>
-        /// The upload of a cloud render job (dd.uip) has ended: the progress shows the outcome, and a failure its reason.
+        /// The upload of a cloud render job (CloudRenderUpload.Upload) has ended: the progress shows the outcome, and a failure its reason.
         /// </summary>
-        private void uir(IAsyncResult result)
+        private void CloudRenderUploadEnded(IAsyncResult result)
         {
-            dd upload = null;
+            CloudRenderUpload upload = null;
             var call = result as System.Runtime.Remoting.Messaging.AsyncResult;
             if (call != null)
             {
                 var action = call.AsyncDelegate as Action<RenderServices.Job>;
-                upload = action?.Target as dd;
+                upload = action?.Target as CloudRenderUpload;
                 action?.EndInvoke(result);
             }
             if (upload != null && upload.Success)
@@ -81,18 +81,18 @@ namespace quarovia
 
     /// <summary>
     /// One cloud render upload: the packed scene (cloud\cloud.zip) goes to the freest render server with the job
-    /// (uip runs on a worker thread; MainWindow.uir reads the outcome).
+    /// (Upload runs on a worker thread; MainWindow.CloudRenderUploadEnded reads the outcome).
     /// </summary>
-    public class dd
+    public class CloudRenderUpload
     {
         /// <summary>主窗口</summary>
-        public MainWindow wq;
+        public MainWindow mainWindow;
         /// <summary>上次递交的场景文件（LastFile\tempcloud.cx3d）</summary>
         public string lastfilePath = "";
         public bool Success;
         public string ErrMess = "";
 
-        public void uip(RenderServices.Job job)
+        public void Upload(RenderServices.Job job)
         {
             string err = "";
             var server = RenderServices.N_GetCloudPath(ref err);

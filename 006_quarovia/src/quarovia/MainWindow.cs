@@ -688,8 +688,8 @@ namespace quarovia
             // 云端项目-保存cx3d场景文件并进行打包上传操作(UI界面交互逻辑处理)
             else if (sPram == "SaveCloudFinish")
             {
-                dd eee = new dd();
-                eee.wq = this;
+                CloudRenderUpload cloudUpload = new CloudRenderUpload();
+                cloudUpload.mainWindow = this;
 
                 Panel_3D_OnProgressBar_Load3D_Next(40, "处理渲染文件中");
                 string filer = BRIRIVIK.Helper.WebSetting.exePath + "\\\\" + "cloud" + "\\\\" + "tempcloud.cx3d";
@@ -710,8 +710,8 @@ namespace quarovia
 
                 string LastFileDir = localdir + "\\LastFile";
                 Directory.CreateDirectory(LastFileDir);
-                eee.lastfilePath = LastFileDir + "\\tempcloud.cx3d";
-                if (File.Exists(eee.lastfilePath))
+                cloudUpload.lastfilePath = LastFileDir + "\\tempcloud.cx3d";
+                if (File.Exists(cloudUpload.lastfilePath))
                 {
                     if (settingCx != null)
                     {
@@ -752,7 +752,7 @@ namespace quarovia
                 }
                 // The scene is copied only after the repeat check, so LastFile holds this scene
                 // for the next comparison. The second copy goes into the folder that gets zipped.
-                File.Copy(filer, eee.lastfilePath, true);
+                File.Copy(filer, cloudUpload.lastfilePath, true);
                 Directory.CreateDirectory(localdir1);
                 File.Copy(filer, filer1, true);
                 string localpath1 = BRIRIVIK.Helper.WebSetting.exePath + @"\\cloud\\tempcloud";
@@ -798,9 +798,9 @@ namespace quarovia
                     return;
                 }
                 Panel_3D_OnProgressBar_Load3D_Next(50, "上传渲染文件中");
-                // The upload runs on a thread-pool thread with mJobInfo, and uir is called when it
-                // ends. This handler returns at once, with the bar left at 50.
-                new Action<BririVik.RenderServices.Job>(eee.uip).BeginInvoke(mJobInfo, new AsyncCallback(uir), null);
+                // The upload runs on a thread-pool thread with mJobInfo, and CloudRenderUploadEnded is
+                // called when it ends. This handler returns at once, with the bar left at 50.
+                new Action<BririVik.RenderServices.Job>(cloudUpload.Upload).BeginInvoke(mJobInfo, new AsyncCallback(CloudRenderUploadEnded), null);
 
             }
             #endregion
