@@ -460,11 +460,7 @@ namespace CadDraw
             {
                 CadDraw.Method.LogHelper.WriteLog(typeof(CadDraw.CadInfo), e.Message);
                 MessageBox.Show("请重新导出CAD.", "温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
-                if (flag)
-                {
-                    dte.Quit();
-                    BuiltMethod.MessageFilter.Revoke();
-                }
+                QuitHiddenVisualStudio(dte, flag);
                 return;
             }
 
@@ -490,11 +486,7 @@ namespace CadDraw
             if (sceneBOM == null && ComposeDto==null)
             {
                 MessageBox.Show("读取文件有误。请重新开启CAD程序", "温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
-                if (flag)
-                {
-                    dte.Quit();
-                    BuiltMethod.MessageFilter.Revoke();
-                }
+                QuitHiddenVisualStudio(dte, flag);
                 return;
             }
             string OrderCode = "";
@@ -969,11 +961,7 @@ namespace CadDraw
                 }
             }
 
-            if (flag)
-            {
-                dte.Quit();
-                BuiltMethod.MessageFilter.Revoke();
-            }
+            QuitHiddenVisualStudio(dte, flag);
         }
 
         protected override void Dispose(bool disposing)

@@ -88,11 +88,7 @@ namespace CadDraw
                     LogHelper.WriteLog(typeof(CadInfo), e.Message);
                     MessageBox.Show("请重新导出CAD.", "温馨提示", MessageBoxButtons.OK,
                                      MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
-                    if (bReadLock)
-                    {
-                        DTE2Object.Quit();
-                        BuiltMethod.MessageFilter.Revoke();
-                    }
+                    QuitHiddenVisualStudio(DTE2Object, bReadLock);
                     return;
                 }
             }
@@ -1177,11 +1173,7 @@ namespace CadDraw
                 // Any failure in the drawing loop is logged and rethrown, so nothing is plotted or
                 // saved.
                 LogHelper.WriteLog(typeof(CadInfo), "C在CAD中生成失败！" + e);
-                if (bReadLock)
-                {
-                    DTE2Object.Quit();
-                    BuiltMethod.MessageFilter.Revoke();
-                }
+                QuitHiddenVisualStudio(DTE2Object, bReadLock);
                 throw e;
             }
             // 锁定文字图层文件
@@ -1396,11 +1388,7 @@ namespace CadDraw
             {
                 LogHelper.WriteLog(typeof(CadInfo), "CAD转PDF异常！" + exc);
                 // A plot failure is rethrown, so the save and the close below do not run.
-                if (bReadLock)
-                {
-                    DTE2Object.Quit();
-                    BuiltMethod.MessageFilter.Revoke();
-                }
+                QuitHiddenVisualStudio(DTE2Object, bReadLock);
                 throw exc;
 
             }
@@ -1420,20 +1408,12 @@ namespace CadDraw
                 catch (Exception e)
                 {
                     LogHelper.WriteLog(typeof(CadInfo), "CAD生成保存失败！" + e);
-                    if (bReadLock)
-                    {
-                        DTE2Object.Quit();
-                        BuiltMethod.MessageFilter.Revoke();
-                    }
+                    QuitHiddenVisualStudio(DTE2Object, bReadLock);
                     throw e;
                 }
             }
             // Quit is called only when a DTE instance was created above.
-            if (bReadLock)
-            {
-                DTE2Object.Quit();
-                BuiltMethod.MessageFilter.Revoke();
-            }
+            QuitHiddenVisualStudio(DTE2Object, bReadLock);
         }
     }
 }

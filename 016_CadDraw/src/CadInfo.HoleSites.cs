@@ -72,11 +72,7 @@ namespace CadDraw
             {
                 LogHelper.WriteLog(typeof(CadInfo), e.Message);
                 System.Windows.Forms.MessageBox.Show("请重新导出CAD.", "温馨提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, System.Windows.Forms.MessageBoxDefaultButton.Button1, System.Windows.Forms.MessageBoxOptions.DefaultDesktopOnly);
-                if (burnbooka)
-                {
-                    dte.Quit();
-                    BuiltMethod.MessageFilter.Revoke();
-                }
+                QuitHiddenVisualStudio(dte, burnbooka);
                 return;
             }
             // doc is always non-null here, because Documents.Add either returned a document or the
@@ -102,11 +98,7 @@ namespace CadDraw
             if (scenebom == null && composeLists == null)
             {
                 System.Windows.Forms.MessageBox.Show("读取文件有误。请重新开启CAD程序", "温馨提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information, System.Windows.Forms.MessageBoxDefaultButton.Button1, System.Windows.Forms.MessageBoxOptions.DefaultDesktopOnly);
-                if (burnbooka)
-                {
-                    dte.Quit();
-                    BuiltMethod.MessageFilter.Revoke();
-                }
+                QuitHiddenVisualStudio(dte, burnbooka);
                 return;
             }
 
@@ -2118,11 +2110,7 @@ namespace CadDraw
             #endregion
             // The Visual Studio instance started above is quit here, and the message filter is
             // revoked. An exception earlier in the method skips this step.
-            if (burnbooka)
-            {
-                dte.Quit();
-                BuiltMethod.MessageFilter.Revoke();
-            }
+            QuitHiddenVisualStudio(dte, burnbooka);
         }
     }
 }

@@ -74,11 +74,7 @@ namespace CadDraw
                 LogHelper.WriteLog(typeof(CadInfo), e.Message);
                 MessageBox.Show("请重新导出CAD.", "温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1,
                                 MessageBoxOptions.DefaultDesktopOnly);
-                if (Mark)
-                {
-                    dte2.Quit();
-                    BuiltMethod.MessageFilter.Revoke();
-                }
+                QuitHiddenVisualStudio(dte2, Mark);
                 return;
             }
 
@@ -107,11 +103,7 @@ namespace CadDraw
             {
                 MessageBox.Show("读取文件有误。请重新开启CAD程序", "温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1,
                                 MessageBoxOptions.DefaultDesktopOnly);
-                if (Mark)
-                {
-                    dte2.Quit();
-                    BuiltMethod.MessageFilter.Revoke();
-                }
+                QuitHiddenVisualStudio(dte2, Mark);
                 return;
             }
             string OrderCode = "";
@@ -1793,14 +1785,22 @@ namespace CadDraw
                 }
                 
             }
-            if (Mark)
-            {
+            // Visual Studio is quit and the filter revoked only when the instance was created at
+            // the start.
+            QuitHiddenVisualStudio(dte2, Mark);
+        }//方法结束
 
-                // Visual Studio is quit and the filter revoked only when the instance was created
-                // at the start.
-                dte2.Quit();
+        /// <summary>
+        /// Quits the hidden Visual Studio that a drawing job started for its message filter, and
+        /// revokes the filter; does nothing when <paramref name="started"/> is false.
+        /// </summary>
+        private static void QuitHiddenVisualStudio(EnvDTE80.DTE2 dte, bool started)
+        {
+            if (started)
+            {
+                dte.Quit();
                 BuiltMethod.MessageFilter.Revoke();
             }
-        }//方法结束
+        }
     }
 }
