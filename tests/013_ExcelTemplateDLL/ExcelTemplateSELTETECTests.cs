@@ -4,6 +4,7 @@ using ExcelTemplateDLL;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Xunit;
+using static Tests.ExcelTemplateDLL.ExcelTemplateTests;
 using static Tests.ExcelTemplateDLL.OutGroupExcelHelperTests;
 
 namespace Tests.ExcelTemplateDLL
@@ -25,9 +26,9 @@ namespace Tests.ExcelTemplateDLL
         private static void Export(bool excelHelper)
         {
             if (excelHelper)
-                new ExcelHelper().creatExcelOfferSTemplate(ReadBom(), Order());
+                new ExcelHelper().creatExcelOfferSTemplate(DrawerBom(), Order());
             else
-                new ExcelTemplateSELTETEC().creatExcelOfferSTemplate(ReadBom(), Order());
+                new ExcelTemplateSELTETEC().creatExcelOfferSTemplate(DrawerBom(), Order());
         }
 
         [Theory]

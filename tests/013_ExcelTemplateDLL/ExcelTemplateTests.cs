@@ -19,8 +19,8 @@ namespace Tests.ExcelTemplateDLL
     public class ExcelTemplateTests : IDisposable
     {
         // A 1x1 PNG for the caption picture (title.png) and the PDF stamp (black.png).
-        private static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
-        private static readonly string TitlePng = Path.Combine(Application.StartupPath, "title.png");
+        internal static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
+        internal static readonly string TitlePng = Path.Combine(Application.StartupPath, "title.png");
 
         public ExcelTemplateTests()
         {
@@ -49,7 +49,7 @@ namespace Tests.ExcelTemplateDLL
   </GoodsList>
 </SceneBOM>";
 
-        private static readonly string OutFile = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
+        internal static readonly string OutFile = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
 
         // An area-priced cabinet whose area is missing but whose prices are valid.
         private const string AreaBom = @"<SceneBOM OrderCode=""D2024001"">
@@ -61,7 +61,7 @@ namespace Tests.ExcelTemplateDLL
   </ComposeGroup>
 </SceneBOM>";
 
-        private static SceneBOM ReadBom(string xml = Bom)
+        internal static SceneBOM ReadBom(string xml = Bom)
         {
             using (var reader = new StringReader(xml))
             {
@@ -69,7 +69,7 @@ namespace Tests.ExcelTemplateDLL
             }
         }
 
-        private static OrderInfoDataModel Order()
+        internal static OrderInfoDataModel Order()
         {
             return new OrderInfoDataModel { OrderNumber = "D2024001", CustomerName = "李四", Designer = "王五", DesignerTel = "139", ShopName = "一号店", PriceRate = 1 };
         }
@@ -81,7 +81,7 @@ namespace Tests.ExcelTemplateDLL
             return list;
         }
 
-        private static HSSFWorkbook Written()
+        internal static HSSFWorkbook Written()
         {
             using (var fs = File.OpenRead(OutFile))
             {

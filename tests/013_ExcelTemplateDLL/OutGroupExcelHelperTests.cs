@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Windows.Forms;
-using System.Xml.Serialization;
-using DataModel.DataModel;
 using DataModel.DocumentStructModel;
 using ExcelTemplateDLL;
 using ExcelTemplateDLL.Model;
@@ -12,18 +9,15 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using Xunit;
+using static Tests.ExcelTemplateDLL.ExcelTemplateTests;
 
 namespace Tests.ExcelTemplateDLL
 {
     // The quotes of OutGroupExcelHelper and ExcelTemplateSELTETEC (ExcelTemplateSELTETECTests uses
-    // the BOM and checks below). Both write <StartupPath>/excel/定制家居报价.xls beside title.png.
+    // the BOM and checks below). Both write <StartupPath>/excel/定制家居报价.xls beside title.png,
+    // with the files and readers of ExcelTemplateTests.
     public class OutGroupExcelHelperTests : IDisposable
     {
-        // A 1x1 PNG for the caption picture.
-        internal static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
-        internal static readonly string TitlePng = Path.Combine(Application.StartupPath, "title.png");
-        internal static readonly string OutFile = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
-
         public OutGroupExcelHelperTests()
         {
             File.WriteAllBytes(TitlePng, Png);
@@ -49,25 +43,9 @@ namespace Tests.ExcelTemplateDLL
   </GoodsList>
 </SceneBOM>";
 
-        internal static SceneBOM ReadBom()
+        internal static SceneBOM DrawerBom()
         {
-            using (var reader = new StringReader(Bom))
-            {
-                return (SceneBOM)new XmlSerializer(typeof(SceneBOM)).Deserialize(reader);
-            }
-        }
-
-        internal static OrderInfoDataModel Order()
-        {
-            return new OrderInfoDataModel { OrderNumber = "D2024002", CustomerName = "李四", Designer = "王五", DesignerTel = "139", ShopName = "一号店", PriceRate = 1 };
-        }
-
-        internal static HSSFWorkbook Written()
-        {
-            using (var fs = File.OpenRead(OutFile))
-            {
-                return new HSSFWorkbook(fs);
-            }
+            return ReadBom(Bom);
         }
 
         // No two different merged regions of the sheet share a cell.
@@ -103,14 +81,14 @@ namespace Tests.ExcelTemplateDLL
         public void DealWidthSceneBOMProducts_ListsFinishedGoods()
         {
             var list = new List<ReportDataModel>();
-            OutGroupExcelHelper.DealWidthSceneBOMProducts(ReadBom(), list);
+            OutGroupExcelHelper.DealWidthSceneBOMProducts(DrawerBom(), list);
             Assert.Equal(4.0, list.Single(l => l.Name == "拉手").Count);
         }
 
         [Fact]
         public void CreatExcelOfferSTemplate_FinishedGoodsMergesStayOnTheirRows()
         {
-            OutGroupExcelHelper.creatExcelOfferSTemplate(ReadBom(), Order());
+            OutGroupExcelHelper.creatExcelOfferSTemplate(DrawerBom(), Order());
             using (HSSFWorkbook book = Written())
             {
                 AssertMergesDoNotOverlap(book.GetSheet("成品销售报价表"));
@@ -121,7 +99,7 @@ namespace Tests.ExcelTemplateDLL
         [Fact]
         public void CreatExcelOfferSTemplate_AreaPricedFrontInPieces_HasAnAmount()
         {
-            OutGroupExcelHelper.creatExcelOfferSTemplate(ReadBom(), Order());
+            OutGroupExcelHelper.creatExcelOfferSTemplate(DrawerBom(), Order());
             using (HSSFWorkbook book = Written())
             {
                 // area 0.16 × price 200 on the factory sheet
