@@ -630,12 +630,11 @@ namespace ExcelTemplateDLL
 
                 SetFooter(dealerSheet);
                 SetFooter(suppitySheet);
-                // FileMode.OpenOrCreate writes from the start of an existing file without
-                // truncating it. Both export paths write to this same fixed file under the startup
-                // folder.
+                // FileMode.Create replaces an existing file. Both export paths write to this same
+                // fixed file under the startup folder.
                 string path = Path.Combine(System.Windows.Forms.Application.StartupPath, "excel", "定制家居报价.xls");
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
-                writeStream = new FileStream(path, FileMode.OpenOrCreate);
+                writeStream = new FileStream(path, FileMode.Create);
                 workbook.Write(writeStream);
             }
 
@@ -682,7 +681,7 @@ namespace ExcelTemplateDLL
                 SetFooter(dealerSheet);
                 string path = Path.Combine(System.Windows.Forms.Application.StartupPath, "excel", "定制家居报价.xls");
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
-                writeStream = new FileStream(path, FileMode.OpenOrCreate);
+                writeStream = new FileStream(path, FileMode.Create);
                 workbook.Write(writeStream);
             }
             catch (Exception ex)

@@ -214,7 +214,7 @@ namespace ExcelTemplateDLL
                 // path, so each run replaces the earlier output.
                 string path = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
-                fs = new FileStream(path, FileMode.OpenOrCreate);
+                fs = new FileStream(path, FileMode.Create);
                 workbook.Write(fs);
             }
             catch (Exception ex)
@@ -257,7 +257,7 @@ namespace ExcelTemplateDLL
                 SetFooter(sheet2);
                 string path = Path.Combine(Application.StartupPath, "excel", "定制家居报价.xls");
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
-                fs = new FileStream(path, FileMode.OpenOrCreate);
+                fs = new FileStream(path, FileMode.Create);
                 workbook.Write(fs);
             }
             catch (Exception ex)

@@ -87,6 +87,7 @@ namespace GenerateDXF
             try
             {
                 bool state = false;
+                bool failed = false;
                 string xmlpath = inputfile;
 
                 XmlDocument xmldoc = new XmlDocument();
@@ -111,14 +112,15 @@ namespace GenerateDXF
                     {
 
                         state = false;
+                        failed = true;
                     }
                     if (pointData != null)
                     {
                         // Files are named by the CncCode value here, not by NodeID as in Main.
                         state = generate(pointData, cncNode.Attributes["Code"].Value, outputfile);
-                        if (state)
+                        if (!state)
                         {
-                          
+                            failed = true;
                         }
 
                     }
@@ -127,9 +129,9 @@ namespace GenerateDXF
 
 
 
-                // Only the last panel's result decides the return: "0" for success, "2" for
-                // failure. Any exception returns its message instead.
-                return state ? "0" : "2";
+                // "0" only when every panel produced its DXF, "2" when any failed. Any exception
+                // returns its message instead.
+                return state && !failed ? "0" : "2";
             }
             catch (Exception ex)
             {

@@ -224,8 +224,10 @@ namespace Tests.ExcelTemplateDLL
             SceneBOM bom = ReadBom();
             var list = new List<ReportDataModel>();
             ExcelTemplateApiNew.DealWidthSceneBOMProducts(bom, list);
+            WriteLargerOldOutput();
             ExcelTemplateApiNew.ExportExcelReport(bom, list, Order(), "1", Path.GetTempPath());
             AssertWorkbook(new[] { "经销商报价明细", "供货报价明细" }, "经销商报价明细", "供货报价明细", true);
+            Assert.True(new FileInfo(OutFile).Length < OldOutputLength);
         }
 
         [Fact]
@@ -334,8 +336,19 @@ namespace Tests.ExcelTemplateDLL
         [Fact]
         public void ExcelTemplateSELTETEC_FactoryAndCustomerQuote()
         {
+            WriteLargerOldOutput();
             new ExcelTemplateSELTETEC().creatExcelOfferSTemplate(ReadBom(), Order());
             AssertWorkbook(new[] { "客户详细报价表", "出厂报价表", "成品销售报价表", "成品出厂报价表" }, "客户详细报价表", "出厂报价表");
+            Assert.True(new FileInfo(OutFile).Length < OldOutputLength);
+        }
+
+        // An earlier, larger export at the output path must be replaced, not written over in place.
+        private const int OldOutputLength = 1 << 22;
+
+        private static void WriteLargerOldOutput()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(OutFile));
+            File.WriteAllBytes(OutFile, new byte[OldOutputLength]);
         }
 
         [Fact]

@@ -130,6 +130,9 @@ namespace Tests.GenerateDXFTests
             File.WriteAllText(input, Bom(Panel("N003", "C3", "<CutShape/>")), Encoding.UTF8);
             Assert.Equal("2", Program.generateDXF(input, outDir));
             Assert.False(File.Exists(outDir + "C3.dxf"));
+            // A failed panel before a good one still fails the run.
+            File.WriteAllText(input, Bom(Panel("N003", "C3", "<CutShape/>") + good), Encoding.UTF8);
+            Assert.Equal("2", Program.generateDXF(input, outDir));
 
             // An arc on the last entry closes onto the first point: a quarter circle, bulge tan(90°/4).
             File.WriteAllText(input, Bom(Panel("N004", "C4", "<CutShape Shape=\"100,0,0;100,100,0;0,100,100,0,0,1\"/>")), Encoding.UTF8);

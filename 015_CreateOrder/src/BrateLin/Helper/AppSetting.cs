@@ -5,10 +5,13 @@ namespace BrateLin.Helper
 {
     internal class AppSetting
     {
+        private static string installDirectory;
         public static string InstallDirectory
         {
             get
             {
+                // A directory that was set is returned as it is.
+                if (installDirectory != null) return installDirectory;
                 // Drops the last separator and everything after it, so C:\App\bin gives C:\App.
                 string TheName = CurrentDirectory;
                 //获取当前绝对路径
@@ -19,7 +22,7 @@ namespace BrateLin.Helper
 
             set
             {
-                InstallDirectory = value;
+                installDirectory = value;
             }
         }
 
