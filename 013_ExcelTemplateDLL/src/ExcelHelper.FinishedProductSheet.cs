@@ -153,11 +153,6 @@ namespace ExcelTemplateDLL
                     {
                         //主组成
                         int comRow = sheet.LastRowNum + 1;
-                        // These merges are added before the row exists. The row helpers also add
-                        // merges for the same cells, so this column layout must match theirs.
-                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(comRow, comRow, 6, 7));
-                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(comRow, comRow, 8, 9));
-                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(comRow, comRow, 10, 11));
                         IRow comDataRow = sheet.CreateRow(comRow);
                         // The helper sets the height to 18 afterwards, so the height the row ends
                         // up with is 18.
@@ -173,9 +168,6 @@ namespace ExcelTemplateDLL
                         if (single.IsReport == "1")
                         {
                             int singRow = sheet.LastRowNum + 1;
-                            sheet.AddMergedRegionUnsafe(new CellRangeAddress(singRow, singRow, 6, 7));
-                            sheet.AddMergedRegionUnsafe(new CellRangeAddress(singRow, singRow, 8, 9));
-                            sheet.AddMergedRegionUnsafe(new CellRangeAddress(singRow, singRow, 10, 11));
                             IRow singleDataRow = sheet.CreateRow(singRow);
                             singleDataRow.HeightInPoints = 80;
                             createFinshProductDataRow(singleDataRow, single);
@@ -192,9 +184,6 @@ namespace ExcelTemplateDLL
                         if (good.PartsNumber == "" || good.PartsName == "" || good.SalesName == "其他")
                             continue;
                         int goodRow = sheet.LastRowNum + 1;
-                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(goodRow, goodRow, 6, 7));
-                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(goodRow, goodRow, 8, 9));
-                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(goodRow, goodRow, 10, 11));
                         IRow goodDataRow = sheet.CreateRow(goodRow);
                         goodDataRow.HeightInPoints = 80;
                         createFinshProductDataRow(goodDataRow, good);

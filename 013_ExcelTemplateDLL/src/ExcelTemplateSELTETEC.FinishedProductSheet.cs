@@ -155,12 +155,6 @@ namespace ExcelTemplateDLL
                 {
                     //非空数据行
                     int rowtwo = sheet.LastRowNum + 1;
-                    // These merges are added before the row exists and are added again inside
-                    // createFinshProductDataRow. The column pairs G:H, I:J and K:L line up with
-                    // the merged column titles.
-                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 6, 7));
-                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 8, 9));
-                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 10, 11));
                     IRow row2 = sheet.CreateRow(rowtwo);
                     row2.HeightInPoints = 80f;
                     // The ComposeGroup overload resets the height to 18 points, overriding the 80
@@ -179,9 +173,6 @@ namespace ExcelTemplateDLL
                             continue;
                         //非空数据行
                         int rowtwo = sheet.LastRowNum + 1;
-                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 6, 7));
-                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 8, 9));
-                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 10, 11));
                         IRow row2 = sheet.CreateRow(rowtwo);
                         row2.HeightInPoints = 80f;
                         // The GoodsData overload also resets the row height to 18 points.
@@ -491,7 +482,7 @@ namespace ExcelTemplateDLL
                 cell5.CellStyle = style1;
                 cell5.SetCellValue(compose.UnitName);
                 // The caller has already created this row, so LastRowNum is this row's own 0-based
-                // index. The merges below repeat the ones the caller added for the same row.
+                // index. Only these merges join the row's G:H, I:J and K:L.
                 int rowtwo = row.Sheet.LastRowNum;
                 row.Sheet.AddMergedRegionUnsafe(new CellRangeAddress(rowtwo, rowtwo, 6, 7));
                 ICell cell6 = row.CreateCell(6);

@@ -118,13 +118,10 @@ namespace ExcelTemplateDLL
                 sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow4, startRow4, 10, 11));
                 var startRow5 = sheet.LastRowNum + 1;
                 // Composed groups are written before single items. Each row takes the next free
-                // index, with its merges for the quantity, price and amount pairs.
+                // index, and its row writer merges the quantity, price and amount pairs.
                 foreach (ComposeGroup compose in ofsDataList)
                 {
                     var startRow6 = sheet.LastRowNum + 1;
-                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow6, startRow6, 6, 7));
-                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow6, startRow6, 8, 9));
-                    sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow6, startRow6, 10, 11));
                     IRow dataRow = sheet.CreateRow(startRow6);
                     dataRow.HeightInPoints = 80f;
                     createFinshProductDataRow(dataRow, compose);
@@ -143,9 +140,6 @@ namespace ExcelTemplateDLL
                             continue;
                         }
                         var startRow6 = sheet.LastRowNum + 1;
-                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow6, startRow6, 6, 7));
-                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow6, startRow6, 8, 9));
-                        sheet.AddMergedRegionUnsafe(new CellRangeAddress(startRow6, startRow6, 10, 11));
                         IRow dataRow = sheet.CreateRow(startRow6);
                         dataRow.HeightInPoints = 80f;
                         createFinshProductDataRow(dataRow, good);

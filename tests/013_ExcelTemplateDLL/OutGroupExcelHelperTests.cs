@@ -48,10 +48,11 @@ namespace Tests.ExcelTemplateDLL
             return ReadBom(Bom);
         }
 
-        // No two different merged regions of the sheet share a cell.
+        // No merged region of the sheet appears twice, and no two different ones share a cell.
         internal static void AssertMergesDoNotOverlap(ISheet sheet)
         {
             List<CellRangeAddress> merges = Enumerable.Range(0, sheet.NumMergedRegions).Select(i => sheet.GetMergedRegion(i)).ToList();
+            Assert.Equal(merges.Select(m => m.FormatAsString()).Distinct(), merges.Select(m => m.FormatAsString()));
             foreach (CellRangeAddress a in merges)
             {
                 foreach (CellRangeAddress b in merges.Where(b => b.FormatAsString() != a.FormatAsString()))
