@@ -206,6 +206,23 @@ namespace Tests.CadDraw
         }
 
         [Fact]
+        public void DrawHoleSiteNew_TatamiLeftOpenDoorWithTwoHinges_TurnsItsHingeDimensionsAboutOnePoint()
+        {
+            Func<double, string> hinge = y => "<Drill Name=\"门铰孔\" Diam=\"35\" Depth=\"12\"><Transform x=\"0\" y=\"" + y + "\" z=\"0\" x0=\"0\" y0=\"" + y + "\" z0=\"0\" face=\"4\" /></Drill>";
+            string tatami = "<ComposeGroup Name=\"TT\" GoodsType=\"榻榻米\"><Transform width=\"1000\" length=\"1000\" height=\"400\" x=\"0\" y=\"0\" z=\"0\" az=\"90\" />" +
+                "<SingleGroup Name=\"翻门\" GoodsType=\"榻榻米翻门\" OpenDir=\"左开\"><Transform width=\"1000\" length=\"500\" height=\"18\" x=\"0\" y=\"100\" z=\"400\" />" +
+                Part("门板", "D01", 1000, 500, 18, 0, 100, 400, hinge(200) + hinge(450)) + "</SingleGroup></ComposeGroup>";
+            string xml = Scene("order", tatami);
+
+            CadInfo.DrawHoleSiteNew(xml, new AcadApplication(), Path.Combine(dir, "out"), false, false, Config(), null, 0);
+
+            string doors = Directory.GetFiles(Path.Combine(dir, "out"), "order-1*.dwg", SearchOption.AllDirectories).Single();
+            // the chain from the group's edge to the first hinge (100) and on to the second (250) is turned with the group as one line
+            var dims = Entities(doors).Where(e => e[0] == "DimAligned").ToList();
+            Assert.Equal(dims.Single(e => e[4] == "100")[5].Split(';')[1], dims.Single(e => e[4] == "250")[5].Split(';')[0]);
+        }
+
+        [Fact]
         public void Batch_DrawsEveryJobOfTwoScenes_EachIntoItsOwnFolders()
         {
             string read = Path.Combine(dir, "read"), export = Path.Combine(dir, "export"), door = Path.Combine(dir, "door");

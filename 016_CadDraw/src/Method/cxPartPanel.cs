@@ -262,12 +262,11 @@ namespace CadDraw.Method
                             Zmax = Convert.ToDouble(item.Transform.x);
                             if (sg.OpenDir == "右开" || sg.OpenDir == "左开")
                             {
-                                // This runs once for each hole while the condition holds. The
-                                // pivot y therefore drops by the group's y for every hole in the
-                                // list, not just once.
-                                angle_O[1] -= Convert.ToDouble(sg.Transform.y);
                                 if (c == 0)
                                 {
+                                    // The pivot y drops by the group's y once, back to the
+                                    // compose group's y.
+                                    angle_O[1] -= Convert.ToDouble(sg.Transform.y);
                                     DrillTempZ = Convert.ToDouble(sg.Transform.y);
                                 }
                                 ZmaxX = 0; x = 0;
