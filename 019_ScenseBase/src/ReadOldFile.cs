@@ -243,8 +243,7 @@ namespace ScenseBase
                     door.Width= W;
                     door.Height = H;
                     door.Length = L;
-                    // Only the door center has its Y negated here. The window and balcony centers
-                    // keep the file's Y as is.
+                    // Y is negated as for walls, for doors, windows and balconies alike.
                     door.CenterPT = new PointF(PX, -PY);
                     door.Angle = Convert.ToSingle( RZ);
                     door.ClassName = "";
@@ -257,7 +256,7 @@ namespace ScenseBase
                     win.Width = W;
                     win.Height = H;
                     win.Length = L;
-                    win.CenterPT = new PointF(PX, PY);
+                    win.CenterPT = new PointF(PX, -PY);
                     win.Angle = Convert.ToSingle(RZ);
                     win.ClassName = "";
                     oldobjectdata.Windows.Add(win);
@@ -269,7 +268,7 @@ namespace ScenseBase
                     bal.Width = W;
                     bal.Height = H;
                     bal.Length = L;
-                    bal.CenterPT = new PointF(PX, PY);
+                    bal.CenterPT = new PointF(PX, -PY);
                     bal.Angle = Convert.ToSingle(RZ);
                     bal.ClassName = "";
                     oldobjectdata.Balconys.Add(bal);

@@ -63,7 +63,7 @@ namespace Tests.ScenseBase
                 "<WallData StartX=\"0\" StartY=\"0\" EndX=\"4000\" EndY=\"0\" Thickness=\"240\" Height=\"2800\"/>" +
                 "<WallData StartX=\"4000\" StartY=\"0\" EndX=\"4000\" EndY=\"3000\" Thickness=\"240\" Height=\"2800\"/>" +
                 "<InWallData Type=\"DOOR\" PosX=\"2000\" PosY=\"0\" Length=\"240\" Width=\"900\" Height=\"2100\" RotateZ=\"0\"/>" +
-                "<InWallData Type=\"Window\" PosX=\"4000\" PosY=\"-1500\" Length=\"240\" Width=\"1200\" Height=\"1500\" RotateZ=\"90\"/>" +
+                "<InWallData Type=\"Window\" PosX=\"4000\" PosY=\"1500\" Length=\"240\" Width=\"1200\" Height=\"1500\" RotateZ=\"90\"/>" +
                 "<CabinetLayout type=\"doorWindow\"><Part type=\"SingleDoor\" uid=\"u1\"><Values PX=\"3000\" PY=\"0\" D=\"240\" W=\"800\" H=\"2000\"/></Part></CabinetLayout>" +
                 "</Root>");
             new ReadOldFile { m_sence = scene3 }.ReadFile(wj, Old_DataSours_TP.OldSvj);
@@ -75,6 +75,23 @@ namespace Tests.ScenseBase
             long partDoorId = house3.getObjList("door").Single(d => d.getRect().X > 2500).getObjectID();
             Assert.Contains("<object class=\"svjCabData\">", house3.Y_OtherData);
             Assert.Contains("id=\"" + partDoorId + "\"", house3.Y_OtherData);
+        }
+
+        [Fact]
+        public void Svj_WindowsAndBalconiesLandOnTheirWalls()
+        {
+            Scene scene = new Scene();
+            string wj = Path.Combine(dir, "wall.xml");
+            File.WriteAllText(wj, "<Root>" +
+                "<WallData StartX=\"0\" StartY=\"0\" EndX=\"0\" EndY=\"4000\" Thickness=\"240\" Height=\"2800\"/>" +
+                "<InWallData Type=\"Window\" PosX=\"0\" PosY=\"1000\" Length=\"240\" Width=\"1200\" Height=\"1500\" RotateZ=\"90\"/>" +
+                "<InWallData Type=\"Balcony\" PosX=\"0\" PosY=\"3000\" Length=\"240\" Width=\"1500\" Height=\"2400\" RotateZ=\"90\"/>" +
+                "</Root>");
+            new ReadOldFile { m_sence = scene }.ReadFile(wj, Old_DataSours_TP.OldSvj);
+            RectangleF window = scene.getcurhouse().getObjList("window").Single().getRect();
+            RectangleF balcony = scene.getcurhouse().getObjList("balcony").Single().getRect();
+            Assert.Equal(-1000f, window.Y + window.Height / 2, 1);
+            Assert.Equal(-3000f, balcony.Y + balcony.Height / 2, 1);
         }
 
         [Fact]
