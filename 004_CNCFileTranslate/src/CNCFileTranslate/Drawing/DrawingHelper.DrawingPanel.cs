@@ -541,10 +541,10 @@ namespace CNCFileTranslate.Drawing
                                         wPt2 = new PointF(ptSide.X + (xa + lg / 2 + 100) * scals, ptSide.Y + (W - (W - ya - diam / 2) / 2) * scals);
                                         graph.TranslateTransform(wPt2.X, wPt2.Y);
                                         graph.RotateTransform(-90);
-                                        // The label uses the fractional w while the line ends use
-                                        // the rounded W, so the number can differ slightly from
-                                        // the drawn length.
-                                        graph.DrawString((w - ya - diam / 2).ToString(), new Font("宋体", 8 * scals), Brushes.Black, new PointF(0, 0));
+                                        // The label uses the fractional size along Y (l for 竖纹
+                                        // bars) while the line ends use the rounded W, so the
+                                        // number can differ slightly from the drawn length.
+                                        graph.DrawString(((strMarkDir == "竖纹" ? l : w) - ya - diam / 2).ToString(), new Font("宋体", 8 * scals), Brushes.Black, new PointF(0, 0));
                                         graph.ResetTransform();
                                     }
                                 }
@@ -1043,7 +1043,7 @@ namespace CNCFileTranslate.Drawing
                                             wPt2 = new PointF(ptSide.X + (xa + lg / 2 + 100) * scals, ptSide.Y + (W - (W - ya - diam / 2) / 2) * scals);
                                             graph.TranslateTransform(wPt2.X, wPt2.Y);
                                             graph.RotateTransform(-90);
-                                            graph.DrawString((w - ya - diam / 2).ToString(), new Font("宋体", 8 * scals), Brushes.Black, new PointF(0, 0));
+                                            graph.DrawString(((strMarkDir == "竖纹" ? l : w) - ya - diam / 2).ToString(), new Font("宋体", 8 * scals), Brushes.Black, new PointF(0, 0));
                                             graph.ResetTransform();
                                         }
                                     }
@@ -1519,7 +1519,7 @@ namespace CNCFileTranslate.Drawing
                                             wPt2 = new PointF(ptCode.X + (xa + lg / 2 + 100) * scals, ptCode.Y + (W - (W - ya - diam / 2) / 2) * scals);
                                             graph.TranslateTransform(wPt2.X, wPt2.Y);
                                             graph.RotateTransform(-90);
-                                            graph.DrawString((w - ya - diam / 2).ToString(), new Font("宋体", 8 * scals), Brushes.Black, new PointF(0, 0));
+                                            graph.DrawString(((strMarkDir == "竖纹" ? l : w) - ya - diam / 2).ToString(), new Font("宋体", 8 * scals), Brushes.Black, new PointF(0, 0));
                                             graph.ResetTransform();
                                         }
                                     }

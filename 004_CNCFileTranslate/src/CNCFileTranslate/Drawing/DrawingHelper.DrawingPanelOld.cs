@@ -506,10 +506,10 @@ namespace CNCFileTranslate.Drawing
                                         pt2 = new System.Drawing.PointF(ptt.X + (xa + grooveLen / 2 + 100) * scals, ptt.Y + (intwid - (intwid - ya - diam / 2) / 2) * scals);
                                         graph.TranslateTransform(pt2.X, pt2.Y);
                                         graph.RotateTransform(-90);
-                                        // The printed gap uses the unrounded vwid while the line
-                                        // itself uses intwid, so the two can differ by up to half
-                                        // a unit.
-                                        graph.DrawString((vwid - ya - diam / 2).ToString(), new System.Drawing.Font("宋体", 8 * scals), System.Drawing.Brushes.Black, new System.Drawing.PointF(0, 0));
+                                        // The printed gap uses the unrounded size along Y (vlen
+                                        // for "竖纹" bars) while the line itself uses intwid, so
+                                        // the two can differ by up to half a unit.
+                                        graph.DrawString(((grain == "竖纹" ? vlen : vwid) - ya - diam / 2).ToString(), new System.Drawing.Font("宋体", 8 * scals), System.Drawing.Brushes.Black, new System.Drawing.PointF(0, 0));
                                         //复位原始坐标系
                                         graph.ResetTransform();
                                     }
@@ -959,7 +959,7 @@ namespace CNCFileTranslate.Drawing
                                             pt2 = new System.Drawing.PointF(ptt.X + (xa + grooveLen / 2 + 100) * scals, ptt.Y + (intwid - (intwid - ya - diam / 2) / 2) * scals);
                                             graph.TranslateTransform(pt2.X, pt2.Y);
                                             graph.RotateTransform(-90);
-                                            graph.DrawString((vwid - ya - diam / 2).ToString(), new System.Drawing.Font("宋体", 8 * scals), System.Drawing.Brushes.Black, new System.Drawing.PointF(0, 0));
+                                            graph.DrawString(((grain == "竖纹" ? vlen : vwid) - ya - diam / 2).ToString(), new System.Drawing.Font("宋体", 8 * scals), System.Drawing.Brushes.Black, new System.Drawing.PointF(0, 0));
                                             //复位原始坐标系
                                             graph.ResetTransform();
                                         }
@@ -1371,7 +1371,7 @@ namespace CNCFileTranslate.Drawing
                                             pt2 = new System.Drawing.PointF(ptb.X + (xa + grooveLen / 2 + 100) * scals, ptb.Y + (intwid - (intwid - ya - diam / 2) / 2) * scals);
                                             graph.TranslateTransform(pt2.X, pt2.Y);
                                             graph.RotateTransform(-90);
-                                            graph.DrawString((vwid - ya - diam / 2).ToString(), new System.Drawing.Font("宋体", 8 * scals), System.Drawing.Brushes.Black, new System.Drawing.PointF(0, 0));
+                                            graph.DrawString(((grain == "竖纹" ? vlen : vwid) - ya - diam / 2).ToString(), new System.Drawing.Font("宋体", 8 * scals), System.Drawing.Brushes.Black, new System.Drawing.PointF(0, 0));
                                             //复位原始坐标系
                                             graph.ResetTransform();
                                         }
