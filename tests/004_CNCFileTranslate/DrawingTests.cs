@@ -199,6 +199,47 @@ namespace Tests.CNCFileTranslate
         }
 
         [Fact]
+        public void BarWithVerticalGrain_HasItsBottomViewBelowTheDrawnLength()
+        {
+            string bar = "<Object class='hbar' Name='竖纹条'><Var NickName='Length' Value='800' /><Var NickName='Width' Value='300' /><Var NickName='Thickness' Value='18' />" +
+                "<Material MapDir='竖纹' /><Transform Shape='0,0,0,0,0,0;800,0,0,0,0,0;800,300,0,0,0,0;0,300,0,0,0,0' /></Object>";
+            using (Bitmap old = White(600, 2000))
+            using (Bitmap bmp = White(600, 2000))
+            {
+                using (Graphics g = Graphics.FromImage(old))
+                    DrawingHelper.DrawingPanel_Old(g, Node(bar), new PointF(0, 0), new Rectangle(0, 0, 600, 2000), 1f);
+                using (Graphics g = Graphics.FromImage(bmp))
+                    DrawingHelper.DrawingPanel(g, Node(bar), new PointF(0, 0), new Rectangle(0, 0, 600, 2000), 1f);
+
+                // the top view is 300 wide and 800 high, from y 100 to 900; the bottom view starts 800 + 200 (or 120) below it
+                Assert.True(Ink(old, 250, 900, 1) && Ink(old, 250, 1900, 1));
+                Assert.False(Ink(old, 250, 1400, 1));
+                Assert.True(Ink(bmp, 250, 900, 1) && Ink(bmp, 250, 1820, 1));
+                Assert.False(Ink(bmp, 250, 1320, 1));
+            }
+        }
+
+        [Fact]
+        public void DrawingPanel111_BoardWiderThanLong_IsDrawnAndLabelledLikeTheTurnedBoard()
+        {
+            string board = "<Object Name='背板'><Var NickName='Length' Value='{0}' /><Var NickName='Width' Value='{1}' /><Var NickName='Thickness' Value='18' />" +
+                "<CncCode Code1='B1' /><DrillData><Drill Name='胶粒孔' Diam='8' Depth='12' Face='0' X='37' Y='300' XA='37' YA='300' ZA='0' /></DrillData></Object>";
+            using (Bitmap turned = White(800, 600))
+            using (Bitmap bmp = White(800, 600))
+            {
+                using (Graphics g = Graphics.FromImage(turned))
+                    DrawingHelper.DrawingPanel111(g, Node(string.Format(board, 600, 400)), new PointF(0, 0), new Rectangle(0, 0, 800, 600), 1f);
+                using (Graphics g = Graphics.FromImage(bmp))
+                    DrawingHelper.DrawingPanel111(g, Node(string.Format(board, 400, 600)), new PointF(0, 0), new Rectangle(0, 0, 800, 600), 1f);
+
+                // both are a 600 x 400 outline; the lower-half hole is labelled 400 - 300 from the bottom edge
+                for (int x = 0; x < bmp.Width; x++)
+                    for (int y = 0; y < bmp.Height; y++)
+                        Assert.Equal(turned.GetPixel(x, y), bmp.GetPixel(x, y));
+            }
+        }
+
+        [Fact]
         public void PointArray_ScalesAndOffsetsPoints_AndReadsArcFields()
         {
             List<Position> scaled = DrawingHelper.PointArray("0,0,0,0,0,0;400,300,50,10,20,A", new PointF(100, 50), "", "panel", 0.5f);

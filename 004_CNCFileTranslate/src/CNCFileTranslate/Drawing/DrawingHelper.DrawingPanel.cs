@@ -147,12 +147,12 @@ namespace CNCFileTranslate.Drawing
 
 
                 // The upper view is offset 100 mm on both axes from pt. The lower view sits under
-                // it at w + 120 mm, which leaves a 120 mm band for the dimensions between the two
-                // views. Example: w = 400 at scals 0.5 gives a 260-unit gap between the two view
-                // origins.
+                // it at the drawn height W + 120 mm, which leaves a 120 mm band for the dimensions
+                // between the two views. Example: W = 400 at scals 0.5 gives a 260-unit gap
+                // between the two view origins.
                 ptSide = new PointF(pt.X + 100 * scals, pt.Y + 100 * scals);
                 DrawingCoordinateSystem(graph, ptSide);
-                ptCode = new PointF(pt.X + 100 * scals, ptSide.Y + (w + 120) * scals);
+                ptCode = new PointF(pt.X + 100 * scals, ptSide.Y + (W + 120) * scals);
                 DrawingCoordinateSystem(graph, ptCode);
                 // Plain panels are drawn as rectangles of L x W. Bar types delegate to
                 // SpecialPanel and take back the origin it returns, and every later coordinate is

@@ -60,16 +60,19 @@ namespace CNCFileTranslate.Drawing
                 int iLength = Convert.ToInt32(fLength);
                 int iWidth = Convert.ToInt32(fWidth);
 
-                // Only the integers are swapped, so the outline is always drawn with its longer
-                // side along X. fLength and fWidth keep their original order, and the labels that
-                // subtract from them use that order. For example, Length 400 and Width 600 give a
-                // 600 x 400 outline, but the labels compute 600 - YA.
+                // The sizes are swapped so the outline is always drawn with its longer side along
+                // X, and fLength and fWidth with them, so the labels that subtract from them
+                // measure to the drawn edges. For example, Length 400 and Width 600 give a 600 x
+                // 400 outline and labels of 400 - YA.
                 if (iLength < iWidth)
                 {
                     int iTemp;
                     iTemp = iLength;
                     iLength = iWidth;
                     iWidth = iTemp;
+                    float fTemp = fLength;
+                    fLength = fWidth;
+                    fWidth = fTemp;
                 }
                 #endregion
 
@@ -320,8 +323,8 @@ namespace CNCFileTranslate.Drawing
                                     pt22 = new PointF(pt11.X + (fMachinXA + 20) * scals, pt11.Y - 50 * scals);
                                     // In the right half, the X label is the distance to the right
                                     // edge. For example, with Length 2000 and XA 1700 the label is
-                                    // 300. The subtraction uses fLength, not the swapped and
-                                    // rounded iLength.
+                                    // 300. The subtraction uses fLength, swapped like iLength but
+                                    // not rounded.
                                     graph.DrawString((fLength - fMachinXA).ToString(), new Font("宋体", 8 * scals), Brushes.Black, pt22);
                                     if (fMachinYA < iWidth / 2)
                                     {

@@ -142,10 +142,10 @@ namespace CNCFileTranslate.Drawing
                 // = (0,0) and scals = 0.5 give ptt = (50,50).
                 ptt = new System.Drawing.PointF(pt.X + 100 * scals, pt.Y + 100 * scals);
                 DrawingCoordinateSystem(graph, ptt);
-                // The bottom view sits below the top view by the part width plus a 200-unit gap.
-                // Example: ptt.Y = 50, vwid = 600, scals = 0.5 gives ptb.Y = 50 + 800 * 0.5 = 450.
-                // The gap uses vwid even when intwid was swapped for "竖纹" bars.
-                ptb = new System.Drawing.PointF(pt.X + 100 * scals, ptt.Y + (vwid + 200) * scals);
+                // The bottom view sits below the top view by the drawn height intwid plus a
+                // 200-unit gap. Example: ptt.Y = 50, intwid = 600, scals = 0.5 gives ptb.Y = 50 +
+                // 800 * 0.5 = 450.
+                ptb = new System.Drawing.PointF(pt.X + 100 * scals, ptt.Y + (intwid + 200) * scals);
                 DrawingCoordinateSystem(graph, ptb);
                 // Non-bar parts are plain rectangles with the rounded length along X and the
                 // rounded width along Y.
