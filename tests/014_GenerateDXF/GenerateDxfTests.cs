@@ -126,7 +126,7 @@ namespace Tests.GenerateDXFTests
             File.WriteAllText(input, Bom(good + Panel("N002", "C2", "")), Encoding.UTF8);
             Assert.Equal("1", Program.generateDXF(input, outDir));
 
-            // A CutShape without Shape data leaves the last result failed: "2".
+            // A CutShape without Shape data fails the run: "2".
             File.WriteAllText(input, Bom(Panel("N003", "C3", "<CutShape/>")), Encoding.UTF8);
             Assert.Equal("2", Program.generateDXF(input, outDir));
             Assert.False(File.Exists(outDir + "C3.dxf"));
