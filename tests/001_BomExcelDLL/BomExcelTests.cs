@@ -223,6 +223,34 @@ namespace Tests.BomExcelDLL
             Assert.Equal(new[] { "1", "左侧板", "720", "560", "718", "558", "18" }, panel.Take(7).ToArray());
         }
 
+        [Theory]
+        [InlineData("Cynenor")]
+        [InlineData("Seltetec")]
+        [InlineData("Calrorex")]
+        [InlineData("EvlaDex")]
+        public void ALargeOrderIsStillWritten(string maker)
+        {
+            // 100 cabinets of 40 panels, no two of one size, give more bordered rows than an .xls
+            // file can hold cell styles.
+            var doc = XDocument.Load(Data("bom.xml"));
+            XElement cabinet = doc.Root.Element("ComposeGroup");
+            XElement panel = cabinet.Descendants("Object").First();
+            for (int n = 1; n < 40; n++)
+                panel.AddAfterSelf(new XElement(panel));
+            for (int id = 2; id <= 100; id++)
+            {
+                var copy = new XElement(cabinet);
+                copy.SetAttributeValue("ID", id);
+                doc.Root.Add(copy);
+            }
+            int length = 0;
+            foreach (XElement v in doc.Descendants("Var").Where(e => (string)e.Attribute("NickName") == "Length"))
+                v.SetAttributeValue("Value", ++length);
+
+            var wb = Read(Export(maker, doc));
+            Assert.NotNull(RowWith(wb.GetSheet(maker == "EvlaDex" ? "地柜100" : "柜体清单明细"), "左侧板"));
+        }
+
         [Fact]
         public void CreateTableFormData_WritesOnlyTheVisibleConfiguredColumns()
         {

@@ -29,6 +29,11 @@ namespace BomExcelDLL.Excel
         /// 数据字体
         /// </summary>
         private static IFont dataFont;
+        /// <summary>
+        /// CreateRow给每行的样式，及其所属的工作簿
+        /// </summary>
+        private static ICellStyle rowStyle;
+        private static IWorkbook rowStyleWorkbook;
         #endregion
 
         #region 公有方法
@@ -1092,20 +1097,24 @@ namespace BomExcelDLL.Excel
         /// <param name="columnCount"></param>
         private static IRow CreateRow(IRow row, int columnCount)
         {
-            // Each call creates a new style and font in the workbook, even for the same look. A
-            // large row count therefore adds one style and one font per row.
+            // All rows of a workbook share one style and font, made at its first call.
             row.HeightInPoints = 23;
 
             //新建单元格，设置列边框，标题字体
-            ICellStyle cellStyleHead = row.Sheet.Workbook.CreateCellStyle();
-            cellStyleHead.BorderBottom = BorderStyle.Thin;
-            cellStyleHead.BorderLeft = BorderStyle.Thin;
-            cellStyleHead.BorderRight = BorderStyle.Thin;
-            cellStyleHead.BorderTop = BorderStyle.Thin;
-            IFont font = row.Sheet.Workbook.CreateFont();
-            font.FontHeightInPoints = 17;
-            font.Boldweight = 700;
-            cellStyleHead.SetFont(font);
+            ICellStyle cellStyleHead = rowStyle;
+            if (rowStyleWorkbook != row.Sheet.Workbook)
+            {
+                cellStyleHead = rowStyle = row.Sheet.Workbook.CreateCellStyle();
+                rowStyleWorkbook = row.Sheet.Workbook;
+                cellStyleHead.BorderBottom = BorderStyle.Thin;
+                cellStyleHead.BorderLeft = BorderStyle.Thin;
+                cellStyleHead.BorderRight = BorderStyle.Thin;
+                cellStyleHead.BorderTop = BorderStyle.Thin;
+                IFont font = row.Sheet.Workbook.CreateFont();
+                font.FontHeightInPoints = 17;
+                font.Boldweight = 700;
+                cellStyleHead.SetFont(font);
+            }
 
             // Cells 0 to columnCount-1 are created bordered, so later GetCell calls on these
             // indices never return null.

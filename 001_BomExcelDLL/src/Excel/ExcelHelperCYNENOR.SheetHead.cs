@@ -774,19 +774,24 @@ namespace BomExcelDLL.Excel
             // Every row built here is 23 points high. Callers that need another height must set it
             // after this call.
             row.HeightInPoints = 23;
-            // Each call adds a new cell style and font to the workbook. The binary .xls format has
-            // a limited number of cell styles per workbook, so calling this many times adds up.
-            ICellStyle style = row.Sheet.Workbook.CreateCellStyle();
-            //边框样式
-            style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
-            style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
-            style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
-            style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+            // All rows of a workbook share one cell style and font, made at its first call, as the
+            // binary .xls format has a limited number of cell styles per workbook.
+            ICellStyle style = rowStyle;
+            if (rowStyleWorkbook != row.Sheet.Workbook)
+            {
+                style = rowStyle = row.Sheet.Workbook.CreateCellStyle();
+                rowStyleWorkbook = row.Sheet.Workbook;
+                //边框样式
+                style.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
+                style.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
 
-            IFont font = row.Sheet.Workbook.CreateFont();
-            font.FontHeightInPoints = 17;
-            font.Boldweight = (short)FontBoldWeight.Bold;
-            style.SetFont(font);
+                IFont font = row.Sheet.Workbook.CreateFont();
+                font.FontHeightInPoints = 17;
+                font.Boldweight = (short)FontBoldWeight.Bold;
+                style.SetFont(font);
+            }
             // Creates cells 0 to columnCount - 1. A columnCount of 0 or less creates no cells, and
             // any later GetCell on this row then returns null.
             for (int i = 0; i < columnCount; i++)

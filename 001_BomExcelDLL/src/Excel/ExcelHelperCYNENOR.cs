@@ -17,6 +17,9 @@ namespace BomExcelDLL.Excel
     {
         private static IFont headFont;
         private static IFont dataFont;
+        // The style CreateRow gives every row, and the workbook it was made in.
+        private static ICellStyle rowStyle;
+        private static IWorkbook rowStyleWorkbook;
         
 
         public static void CreateTableFromDataNew(string dataPath, string savePath, MLSet mlset)

@@ -20,6 +20,9 @@ namespace BomExcelDLL.Excel
     {
         static IFont headFont;
         static IFont dataFont;
+        // The style CreateRow gives every row, and the workbook it was made in.
+        static ICellStyle rowStyle;
+        static IWorkbook rowStyleWorkbook;
 
 
         /// <summary>
@@ -1136,18 +1139,23 @@ namespace BomExcelDLL.Excel
         /// <returns></returns>
         private static IRow CreateRow(IRow row, int columnCount)
         {
-            // Recreates cells 0 to columnCount − 1, replacing any that exist. Each call adds a new
-            // border style and font to the workbook.
+            // Recreates cells 0 to columnCount − 1, replacing any that exist. All rows of a
+            // workbook share one border style and font, made at its first call.
             row.HeightInPoints = 23;
-            ICellStyle cellStyle1 = row.Sheet.Workbook.CreateCellStyle();
-            cellStyle1.BorderBottom = BorderStyle.Thin;
-            cellStyle1.BorderLeft = BorderStyle.Thin;
-            cellStyle1.BorderRight = BorderStyle.Thin;
-            cellStyle1.BorderTop = BorderStyle.Thin;
-            IFont font2H = row.Sheet.Workbook.CreateFont();
-            font2H.FontHeightInPoints = (short)17;
-            font2H.Boldweight = (short)FontBoldWeight.Bold;
-            cellStyle1.SetFont(font2H);
+            ICellStyle cellStyle1 = rowStyle;
+            if (rowStyleWorkbook != row.Sheet.Workbook)
+            {
+                cellStyle1 = rowStyle = row.Sheet.Workbook.CreateCellStyle();
+                rowStyleWorkbook = row.Sheet.Workbook;
+                cellStyle1.BorderBottom = BorderStyle.Thin;
+                cellStyle1.BorderLeft = BorderStyle.Thin;
+                cellStyle1.BorderRight = BorderStyle.Thin;
+                cellStyle1.BorderTop = BorderStyle.Thin;
+                IFont font2H = row.Sheet.Workbook.CreateFont();
+                font2H.FontHeightInPoints = (short)17;
+                font2H.Boldweight = (short)FontBoldWeight.Bold;
+                cellStyle1.SetFont(font2H);
+            }
 
 
             for (int i = 0; i < columnCount; i++)

@@ -20,6 +20,9 @@ namespace BomExcelDLL.Excel
 
         private static IFont headFont;
         private static IFont dataFont;
+        // The style CreateRow gives every row, and the workbook it was made in.
+        private static ICellStyle rowStyle;
+        private static IWorkbook rowStyleWorkbook;
 
         public static void CreateTableFormData(string dataPath, string configPath, string savePath)
         {
@@ -1211,18 +1214,23 @@ namespace BomExcelDLL.Excel
         {
             // Every title and data row passes through here first, because the other helpers use
             // GetCell and do not create cells. This helper gives each cell a thin border and a
-            // bold 17pt font.
+            // bold 17pt font, in one style shared by all rows of the workbook.
             row.HeightInPoints = 23;
 
-            ICellStyle cellStyle = row.Sheet.Workbook.CreateCellStyle();
-            cellStyle.BorderBottom = BorderStyle.Thin;
-            cellStyle.BorderLeft = BorderStyle.Thin;
-            cellStyle.BorderRight = BorderStyle.Thin;
-            cellStyle.BorderTop = BorderStyle.Thin;
-            IFont font = row.Sheet.Workbook.CreateFont();
-            font.FontHeightInPoints = (short)17;
-            font.Boldweight = 700;
-            cellStyle.SetFont(font);
+            ICellStyle cellStyle = rowStyle;
+            if (rowStyleWorkbook != row.Sheet.Workbook)
+            {
+                cellStyle = rowStyle = row.Sheet.Workbook.CreateCellStyle();
+                rowStyleWorkbook = row.Sheet.Workbook;
+                cellStyle.BorderBottom = BorderStyle.Thin;
+                cellStyle.BorderLeft = BorderStyle.Thin;
+                cellStyle.BorderRight = BorderStyle.Thin;
+                cellStyle.BorderTop = BorderStyle.Thin;
+                IFont font = row.Sheet.Workbook.CreateFont();
+                font.FontHeightInPoints = (short)17;
+                font.Boldweight = 700;
+                cellStyle.SetFont(font);
+            }
 
             // Any cell index at or beyond columnCount is not created. Writing there through
             // GetCell would fail on a null cell.
