@@ -492,7 +492,8 @@ namespace ScenseBase
                             className = strItem.Where(x => x.Contains("info")).FirstOrDefault();
                             if (!string.IsNullOrWhiteSpace(className))
                             {
-                                var psdata = className.Split(',');
+                                // The info value after its key lists ';'-separated key=value pairs.
+                                var psdata = className.Substring(className.IndexOf('=') + 1).Split(';');
                                 SplicString(psdata, "PSTypeName", '=', ref PSName);
                             }
                             //换算成现在的数据-单位为毫米

@@ -117,6 +117,16 @@ namespace Tests.ScenseBase
         }
 
         [Fact]
+        public void ShPlan_AnItemKnownOnlyByItsPSType_IsLoadedAsASwingWindow()
+        {
+            Scene scene = new Scene();
+            string sh = Path.Combine(dir, "pstype.txt");
+            File.WriteAllText(sh, ShPlan(extra: "!name=豪华单扇#p1&xpos=2000&ypos=3000&zpos=900&rot=0&length=200&width=1200&zheight=1500&info=PSTypeName=平开窗;Image3D=29-1003;PSGroup=开启窗;"));
+            new ReadOldFile { m_sence = scene }.ReadFile(sh, Old_DataSours_TP.OldSH);
+            Assert.Equal(new[] { "平开窗", "推拉窗" }, scene.getcurhouse().getObjList("window").Select(w => w.m_name).OrderBy(n => n));
+        }
+
+        [Fact]
         public void ReadFile_ParsesEachFileAfresh()
         {
             Scene scene = new Scene();
