@@ -212,6 +212,21 @@ namespace Tests.BomExcelDLL
         }
 
         [Fact]
+        public void Cynenor_PartsBrandsEndingInASemicolon_StillListsEveryPanel()
+        {
+            var doc = XDocument.Load(Data("bom.xml"));
+            doc.Root.SetAttributeValue("PartsBrands", "铰链,B1;");
+            doc.Descendants("SingleGroup").First().SetAttributeValue("GoodsType", "掩门");
+            XElement side = doc.Descendants("Object").First(o => (string)o.Attribute("Name") == "左侧板");
+            side.Add(new XElement("LinkParts", new XElement("Link", new XAttribute("Name", "缓冲铰链"), new XAttribute("Number", "JL01"))));
+
+            ISheet bom = Read(Export("Cynenor", doc)).GetSheet("BOM");
+            Assert.Equal("B1", RowWith(bom, "缓冲铰链")[49]);
+            Assert.Equal("B1", RowWith(bom, "铰链")[49]);
+            Assert.NotNull(RowWith(bom, "底板"));
+        }
+
+        [Fact]
         public void EvlaDex_WritesOneSheetPerCabinet()
         {
             string xls = TempXls();

@@ -1373,12 +1373,11 @@ namespace BomExcelDLL.DataModel
                                             if (list != "")
                                             {
                                                 // An entry without a comma, including the empty one
-                                                // left by a trailing ';', makes Split(',')[1] throw,
-                                                // which ends the whole parse.
+                                                // left by a trailing ';', is skipped.
                                                 string[] tmp = list.Split(';');
                                                 for (int i = 0; i < tmp.Length; i++)
                                                 {
-                                                    if (linkName.Contains(tmp[i].Split(',')[0]))
+                                                    if (tmp[i].Contains(",") && linkName.Contains(tmp[i].Split(',')[0]))
                                                     {
                                                         // "品牌0" means the brand from the XML is kept instead
                                                         // of being replaced.

@@ -550,9 +550,9 @@ namespace BomExcelDLL.Excel
                                 for (int j = 0; j < arr.Length; j++)
                                 {
 
-                                    // An entry with no ',' throws on [1]. The catch below then
-                                    // stops filling the rest of this row.
-                                    if (panelData.Name.Contains(arr[j].Split(',')[0])) //铰链品牌
+                                    // An entry with no ',', such as the empty one after a
+                                    // trailing ';', is skipped.
+                                    if (arr[j].Contains(",") && panelData.Name.Contains(arr[j].Split(',')[0])) //铰链品牌
                                     {
                                         cell.SetCellValue(arr[j].Split(',')[1]);
                                     }

@@ -3523,12 +3523,12 @@ namespace BomExcelDLL.Excel
                             // last match wins. With "铰链,A;拉手,B", a part named 铰链拉手 shows B.
                             if (panelData.OrderData.PartsBrands.Trim() != "")
                             {
-                                // Each entry needs a comma, so that index 1 exists after the
-                                // split.
+                                // An entry without a comma, such as the empty one after a
+                                // trailing ';', is skipped.
                                 string[] brands = panelData.OrderData.PartsBrands.Trim().Split(';');
                                 for (int j = 0; j < brands.Length; j++)
                                 {
-                                    if (panelData.Name.Contains(brands[j].Split(',')[0]))
+                                    if (brands[j].Contains(",") && panelData.Name.Contains(brands[j].Split(',')[0]))
                                     {
                                         cell.SetCellValue(brands[j].Split(',')[1]);
                                     }

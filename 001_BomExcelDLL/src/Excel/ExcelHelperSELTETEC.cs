@@ -4554,7 +4554,7 @@ namespace BomExcelDLL.Excel
                                 string[] tempers = temper.Split(';');
                                 for (int m = 0; m < tempers.Length; m++)
                                 {
-                                    if (panelData.Name.Contains(tempers[m].Split(',')[0]))
+                                    if (tempers[m].Contains(",") && panelData.Name.Contains(tempers[m].Split(',')[0]))
                                     {
                                         cell.SetCellValue(tempers[m].Split(',')[1]);
                                     }
