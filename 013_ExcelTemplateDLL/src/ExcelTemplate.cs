@@ -993,7 +993,7 @@ public class ExcelTemplate
 
 
 				ICell discountCell = row.CreateCell(12);
-				discountCell.CellStyle = ValueStyle;
+				discountCell.CellStyle = ValueStyle2;
 				discountCell.SetCellValue(ofsData.Discount == 0 ? 1 : ofsData.Discount);
 
 

@@ -1128,7 +1128,7 @@ namespace ExcelTemplateDLL
                 // rather than by the model values.
                 NoStandRateCell.SetCellValue(ofsData.NoStandRate == 0 ? 1 : ofsData.NoStandRate);
                 ICell DiscountRateCell = row.CreateCell(12);//折扣
-                DiscountRateCell.CellStyle = ValueStyle;
+                DiscountRateCell.CellStyle = ValueStyle2;
                 DiscountRateCell.SetCellValue(ofsData.Discount == 0 ? 1 : ofsData.Discount);
 
                 ICell PriceCell = row.CreateCell(13);//结算金额

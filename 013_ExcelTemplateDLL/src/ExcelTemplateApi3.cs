@@ -1018,7 +1018,7 @@ namespace ExcelTemplateDLL
                 noStandCell.SetCellValue(ofsData.NoStandRate == 0 ? 1 : ofsData.NoStandRate);
 
                 ICell cheapCell = row.CreateCell(12);// 折扣
-                cheapCell.CellStyle = ValueStyle;
+                cheapCell.CellStyle = ValueStyle2;
                 cheapCell.SetCellValue(ofsData.Discount == 0 ? 1 : ofsData.Discount);
 
                 #region 金额字段赋值
@@ -1111,7 +1111,7 @@ namespace ExcelTemplateDLL
                     IPicture pict = pa.CreatePicture(anchor, pictureIdx);
                 }
                 //合并单元格，第一个参数代表起始行，第二个参数代表结束行，第三个参数代表起始列，第四个参数代表结束列
-                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 0, (ColCount - 1)));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 0, 1));
                 sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 2, (ColCount - 1)));
 
             }

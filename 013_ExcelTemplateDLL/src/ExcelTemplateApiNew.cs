@@ -897,7 +897,7 @@ namespace ExcelTemplateDLL
                 Ratecell.SetCellValue(ofsData.NoStandRate == 0 ? 1 : ofsData.NoStandRate);
 
                 ICell Discountcell = row.CreateCell(12);
-                Discountcell.CellStyle = ValueStyle;
+                Discountcell.CellStyle = ValueStyle2;
                 Discountcell.SetCellValue(ofsData.Discount == 0 ? 1 : ofsData.Discount);
 
                 ICell TotalPricecell = row.CreateCell(13);
@@ -1008,7 +1008,7 @@ namespace ExcelTemplateDLL
                 }
 
                 //标题
-                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 0, 15));
+                sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 0, 1));
                 //主题行
                 sheet.AddMergedRegionUnsafe(new CellRangeAddress(0, 0, 2, ColCount - 1));
             }

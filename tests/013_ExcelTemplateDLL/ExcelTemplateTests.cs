@@ -169,6 +169,10 @@ namespace Tests.ExcelTemplateDLL
             using (HSSFWorkbook book = Written())
             {
                 Assert.Equal(sheets, SheetNames(book));
+                foreach (string name in sheets)
+                {
+                    OutGroupExcelHelperTests.AssertMergesDoNotOverlap(book.GetSheet(name));
+                }
                 Assert.Contains(500.0, NumbersInRowOf(book.GetSheet(retailSheet), "主卧衣柜"));
                 if (supplySheet != null)
                 {
@@ -238,6 +242,30 @@ namespace Tests.ExcelTemplateDLL
             ExcelTemplateApiNew2.DealWidthSceneBOMProducts(bom, list);
             ExcelTemplateApiNew2.ExportExcelReport(bom, list, Order(), "1", Path.GetTempPath());
             AssertWorkbook(new[] { "导购设计师权限价格", "老板权限价格" }, "导购设计师权限价格", "老板权限价格", true);
+        }
+
+        [Fact]
+        public void AFractionalDiscountIsShownWithItsDecimals()
+        {
+            Func<SceneBOM> discounted = () => ReadBom(Bom.Replace("DiscountRate=\"1\" FactoryPrice=\"300\"", "DiscountRate=\"0.85\" FactoryPrice=\"300\""));
+            Action<string> assertShown = sheetName =>
+            {
+                using (HSSFWorkbook book = Written())
+                {
+                    ISheet sheet = book.GetSheet(sheetName);
+                    IRow row = Enumerable.Range(0, sheet.LastRowNum + 1).Select(sheet.GetRow)
+                        .First(r => r != null && r.Cells.Any(c => c.CellType == CellType.String && c.StringCellValue == "主卧衣柜"));
+                    Assert.Equal("0.85", new DataFormatter().FormatCellValue(row.GetCell(12)));
+                }
+            };
+            ExcelTemplate.ExportExcelReport(discounted(), Order(), "1", Path.GetTempPath());
+            assertShown("零售报价明细");
+            Export(ExcelTemplateApi2.DealWidthSceneBOMProducts, ExcelTemplateApi2.ExportExcelReport, discounted());
+            assertShown("零售报价明细");
+            Export(ExcelTemplateApi3.DealWidthSceneBOMProducts, ExcelTemplateApi3.ExportExcelReport, discounted());
+            assertShown("零售报价明细");
+            Export(ExcelTemplateApiNew.DealWidthSceneBOMProducts, ExcelTemplateApiNew.ExportExcelReport, discounted());
+            assertShown("经销商报价明细");
         }
 
         private static void Export(Action<SceneBOM, List<ReportDataModel>> deal, Action<SceneBOM, List<ReportDataModel>, OrderInfoDataModel, string, string> export, SceneBOM bom)
