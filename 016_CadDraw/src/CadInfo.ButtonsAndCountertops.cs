@@ -951,13 +951,15 @@ namespace CadDraw
                     {
                     }
                     // Each output step has its own try, so a failed plot still lets the DWG be
-                    // saved. Close(false) does not save again.
+                    // saved. Close(false) does not save again; a failed save reaches the caller.
                     try
                     {
                         acadDoc.SaveAs(savepath);//保存dwg
+                    }
+                    finally
+                    {
                         acadDoc.Close(false);
                     }
-                    catch { }
                 }
             }
 

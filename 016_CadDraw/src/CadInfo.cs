@@ -1777,11 +1777,14 @@ namespace CadDraw
                     try
                     {
                        doc.SaveAs(savepath);
-                       // Closing without saving discards only changes made after SaveAs. If SaveAs
-                       // throws, Close is not reached and the document stays open.
+                    }
+                    finally
+                    {
+                       // Closing without saving discards only changes made after SaveAs. The
+                       // document is closed even when SaveAs throws, and that error reaches the
+                       // caller.
                        doc.Close(false);
                     }
-                    catch { }
                 }
                 
             }

@@ -95,6 +95,18 @@ namespace Tests.CadDraw
         }
 
         [Fact]
+        public void ServerCADdraw_ThatCannotSave_FailsAndClosesTheDrawing()
+        {
+            string xml = Scene("order", Cabinet("A", 0));
+            // the save path is taken by a folder
+            Directory.CreateDirectory(Path.Combine(dir, "out", "order.dwg"));
+            var acad = new AcadApplication();
+
+            Assert.ThrowsAny<Exception>(() => CadInfo.ServerCADdraw(xml, acad, Path.Combine(dir, "out", "order"), false, false, Config()));
+            Assert.Equal(0, acad.Documents.Count);
+        }
+
+        [Fact]
         public void ServerCADdraw_WithDoorLabels_DrawsADoorGroupWithoutTransform()
         {
             string door = "<SingleGroup Name=\"掩门\" GoodsType=\"掩门\" OpenDir=\"左开\">" + Part("门板", "D01", 400, 18, 2000, 0, -18, 0) + "</SingleGroup>";
