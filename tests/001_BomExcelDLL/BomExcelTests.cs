@@ -266,6 +266,19 @@ namespace Tests.BomExcelDLL
             Assert.NotNull(RowWith(wb.GetSheet(maker == "EvlaDex" ? "地柜100" : "柜体清单明细"), "左侧板"));
         }
 
+        [Theory]
+        [InlineData("Cynenor")]
+        [InlineData("Seltetec")]
+        [InlineData("Calrorex")]
+        [InlineData("EvlaDex")]
+        public void AListThatCannotBeSavedIsReported(string maker)
+        {
+            string xls = Path.Combine(Path.GetTempPath(), "bomexcel_" + Guid.NewGuid().ToString("N"), "物料清单.xls");
+            var e = Assert.Throws<System.Reflection.TargetInvocationException>(() =>
+                typeof(BomExcel).GetMethod("ToBomExcel" + maker).Invoke(null, new object[] { Data("bom.xml"), xls, "" }));
+            Assert.IsType<DirectoryNotFoundException>(e.InnerException);
+        }
+
         [Fact]
         public void CreateTableFormData_WritesOnlyTheVisibleConfiguredColumns()
         {

@@ -515,6 +515,9 @@ namespace BomExcelDLL.Excel
             }
             catch (Exception)
             {
+                // A failure before the workbook is written and closed reaches the caller; only
+                // a failure to open the saved file is dropped.
+                if (fileStream == null || fileStream.CanWrite) throw;
             }
             
         }

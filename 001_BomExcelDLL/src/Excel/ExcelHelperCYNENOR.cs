@@ -78,14 +78,15 @@ namespace BomExcelDLL.Excel
                     CreateCabinetBodyList_CutList(scenebom, sheet5, mlset);
 
                 }
-                // FileMode.Create overwrites an existing file. Any exception above is swallowed
-                // with no file written, and a failed write leaves the stream unclosed.
+                // FileMode.Create overwrites an existing file. Any exception above reaches the
+                // caller with no file written, and a failed write leaves the stream unclosed.
                 fs = new FileStream(savePath, FileMode.Create);
                 workbook.Write(fs);
                 fs.Close();
             }
             catch (Exception)
             {
+                throw;
             }
         }
         private static void CreateMiddleTableList(SceneBOM scenebom, ISheet sheet, MLSet mlset = null)

@@ -57,6 +57,9 @@ namespace BomExcelDLL.Excel
             }
             catch (Exception ex)
             {
+                // A failure before the workbook is written and closed reaches the caller; only
+                // a failure to open the saved file is dropped.
+                if (fileStream == null || fileStream.CanWrite) throw;
             }
         }
 
@@ -444,6 +447,9 @@ namespace BomExcelDLL.Excel
             }
             catch (Exception ex)
             {
+                // A failure before the workbook is written and closed reaches the caller; only
+                // a failure to open the saved file is dropped.
+                if (fileStream == null || fileStream.CanWrite) throw;
             }
         }
 

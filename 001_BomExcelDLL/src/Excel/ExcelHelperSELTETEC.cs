@@ -58,6 +58,9 @@ namespace BomExcelDLL.Excel
             }
             catch (Exception)
             {
+                // A failure before the workbook is written and closed reaches the caller; only
+                // a failure to open the saved file is dropped.
+                if (stream == null || stream.CanWrite) throw;
             }
         }
 
@@ -515,6 +518,9 @@ namespace BomExcelDLL.Excel
             }
             catch (Exception)
             {
+                // A failure before the workbook is written and closed reaches the caller; only
+                // a failure to open the saved file is dropped.
+                if (stream == null || stream.CanWrite) throw;
             }
         }
 

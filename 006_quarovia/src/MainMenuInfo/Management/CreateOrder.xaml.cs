@@ -157,7 +157,16 @@ namespace MainMenuInfo.Management
                         //BOM转换Excel表
                         string xmlPath = WebSetting.exePath + "\\cnc\\crm\\bom.xml";
                         string excelPath = WebSetting.exePath + "\\cnc\\crm\\物料清单.xls";
-                        BomExcelDLLHelper.BomToExcel(xmlPath, excelPath);
+                        // A material list that cannot be written is reported, and the CNC output
+                        // still goes on.
+                        try
+                        {
+                            BomExcelDLLHelper.BomToExcel(xmlPath, excelPath);
+                        }
+                        catch (Exception ex)
+                        {
+                            StyleHelper.ShowMessageBox_Info(ex.Message);
+                        }
                         //物料转DXF图纸
                         string tmpDxfPath = tmpFilePut + "\\dxf\\";
                         ReCreateDir(tmpDxfPath);
