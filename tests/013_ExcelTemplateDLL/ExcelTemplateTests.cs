@@ -94,19 +94,24 @@ namespace Tests.ExcelTemplateDLL
             return Enumerable.Range(0, book.NumberOfSheets).Select(i => book.GetSheetName(i)).ToArray();
         }
 
-        // The numeric values of the first row that holds the given text.
-        private static List<double> NumbersInRowOf(ISheet sheet, string text)
+        // The first row that holds the given text.
+        private static IRow RowOf(ISheet sheet, string text)
         {
             for (int r = 0; r <= sheet.LastRowNum; r++)
             {
                 IRow row = sheet.GetRow(r);
-                if (row == null || !row.Cells.Any(c => c.CellType == CellType.String && c.StringCellValue == text))
+                if (row != null && row.Cells.Any(c => c.CellType == CellType.String && c.StringCellValue == text))
                 {
-                    continue;
+                    return row;
                 }
-                return row.Cells.Where(c => c.CellType == CellType.Numeric).Select(c => c.NumericCellValue).ToList();
             }
             throw new Exception("no row with " + text + " on " + sheet.SheetName);
+        }
+
+        // The numeric values of the first row that holds the given text.
+        private static List<double> NumbersInRowOf(ISheet sheet, string text)
+        {
+            return RowOf(sheet, text).Cells.Where(c => c.CellType == CellType.Numeric).Select(c => c.NumericCellValue).ToList();
         }
 
         private static bool SheetHasText(ISheet sheet, string text)
@@ -252,9 +257,7 @@ namespace Tests.ExcelTemplateDLL
             {
                 using (HSSFWorkbook book = Written())
                 {
-                    ISheet sheet = book.GetSheet(sheetName);
-                    IRow row = Enumerable.Range(0, sheet.LastRowNum + 1).Select(sheet.GetRow)
-                        .First(r => r != null && r.Cells.Any(c => c.CellType == CellType.String && c.StringCellValue == "主卧衣柜"));
+                    IRow row = RowOf(book.GetSheet(sheetName), "主卧衣柜");
                     Assert.Equal("0.85", new DataFormatter().FormatCellValue(row.GetCell(12)));
                 }
             };
